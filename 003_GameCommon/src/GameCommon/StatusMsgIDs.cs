@@ -1,0 +1,10 @@
+namespace GameCommon
+{
+    /// <summary>
+    /// Only one id so far.
+    /// </summary>
+    public enum StatusMsgIDs
+    {
+        STATUS_CREATURE_DIE = 0
+    }
+}
