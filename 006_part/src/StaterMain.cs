@@ -299,9 +299,9 @@ public class StaterMain : MonoBehaviour
             return;
         }
 
-        // The bar follows app.initalProgress only with the Bundle loader. Otherwise the updater
+        // The bar follows app.initalProgress only with the BundleLocal loader. Otherwise the updater
         // events drive it through ApplyProgress.
-        if (AppInstance.app != null && AppStarter.platformSetting.assetLoader == AssetLoaderType.Bundle)
+        if (AppInstance.app != null && AppStarter.platformSetting.assetLoader == AssetLoaderType.BundleLocal)
         {
             progressBar.value = AppInstance.app.initalProgress;
             progressNumber = ((int)(progressBar.value * 100.0f)).ToString() + " %";
@@ -325,7 +325,7 @@ public class StaterMain : MonoBehaviour
     {
         progressBar.value = 0.0f;
 
-        if (AppStarter.platformSetting.assetLoader == AssetLoaderType.Version)
+        if (AppStarter.platformSetting.assetLoader == AssetLoaderType.BundleRemote)
         {
             noteMessage = "正在连接到服务器，请稍后......";
         }
@@ -337,8 +337,8 @@ public class StaterMain : MonoBehaviour
         ShowHUDContent();
         if (AssetManager.updater != null)
         {
-            // Auto download is off so PreDownload can show the log box first. Download then starts
-            // from OnLogBoxOk or the File retry.
+            // Auto download is off so NewVersion can show the log box first. Download then starts
+            // from OnLogBoxOk or the Download retry.
             AssetManager.updater.isAutoDownload = false;
 
             AssetManager.updater.ErrorEvent += OnAssetError;
@@ -370,7 +370,7 @@ public class StaterMain : MonoBehaviour
     {
         switch (type)
         {
-            case AssetUpdater.ErrorType.Config:
+            case AssetUpdater.ErrorType.Setting:
                 msgBoxMessage = "程序配置出错，请重新下载安装包。";
                 ShowMsgBox(false, true);
                 break;
@@ -388,7 +388,7 @@ public class StaterMain : MonoBehaviour
                 msgBoxMessage = "连接服务器失败，请检查网络后重试。";
                 ShowMsgBox(true, true);
                 break;
-            case AssetUpdater.ErrorType.File:
+            case AssetUpdater.ErrorType.Download:
                 m_RetryHandler = new Action(() =>
                 {
                     HideMsgBox();
@@ -404,11 +404,11 @@ public class StaterMain : MonoBehaviour
                 msgBoxMessage = string.Format("访问本地资源文件失败\n\n你可以关闭其他文件后再重试。");
                 ShowMsgBox(true, false);
                 break;
-            case AssetUpdater.ErrorType.Prepare:
+            case AssetUpdater.ErrorType.Data:
                 msgBoxMessage = "资源数据出错，请退出程序后重试。";
                 ShowMsgBox(false, true);
                 break;
-            case AssetUpdater.ErrorType.Local:
+            case AssetUpdater.ErrorType.Missing:
                 msgBoxMessage = "资源数据丢失，请退出程序后重试。";
                 ShowMsgBox(false, true);
                 break;
@@ -431,16 +431,16 @@ public class StaterMain : MonoBehaviour
 
         switch (step)
         {
-            case AssetUpdater.ProcessStep.Version:
+            case AssetUpdater.ProcessStep.CheckVersion:
                 noteMessage = "正在检测新版本，请稍后......";
                 break;
-            case AssetUpdater.ProcessStep.ReadLocal:
+            case AssetUpdater.ProcessStep.PreperData:
                 noteMessage = "正在准备核心资源文件，请稍后......";
                 break;
-            case AssetUpdater.ProcessStep.Verify:
+            case AssetUpdater.ProcessStep.Validate:
                 noteMessage = "正在验证本地资源文件，请稍后......";
                 break;
-            case AssetUpdater.ProcessStep.PreDownload:
+            case AssetUpdater.ProcessStep.NewVersion:
                 {
                     AssetUpdater.NewVersionInfo newVersionInfo = AssetManager.updater.newVersionInfo;
 

@@ -164,7 +164,7 @@ namespace CoreSystem.Asset
 			// A count of zero or less gives an empty result array, not null.
 			for (int i = 0; i < cloneInfo.count; i++) {
 				// clone object
-				UnityEngine.Object result = Instantiate(cloneInfo.sources[0]);
+				UnityEngine.Object result = UnityEngine.Object.Instantiate(cloneInfo.sources[0]);
 				// Each clone is attached to the persistent node as soon as it is made.
 				AttachToPersistentNode(result);
 				results.Add(result);

@@ -13,7 +13,7 @@ namespace CoreSystem.Components
         public static void Add(string assetPath, AssetEventHandler handler)
         {
             // Requests are only queued here; nothing loads until BeginLoad starts the queue.
-            ms_AssetLoader.Request(assetPath, assetOnly: true, userData: null, loadedHandler: handler);
+            ms_AssetLoader.Request(assetPath, 1, null, handler);
         }
 
         internal static void BeginLoad(AssetEventHandler loadedHandler, Basis.DefaultHandler completedHandler)

@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
 using CoreSystem.Assistant;
+using CoreSystem.Utility;
 using UnityEngine;
 
 namespace CoreSystem.Components

@@ -1,0 +1,78 @@
+// Prints what the screen shows as it changes: the splash image and its fade, every visible label
+// and progress bar, and the app once AppStarter has created and initialized it.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using CoreSystem.App;
+using UnityEngine;
+
+namespace Host
+{
+    public class ScreenPrinter
+    {
+        private Dictionary<string, string> m_Shown = new Dictionary<string, string>();
+        private readonly List<string> m_Lines = new List<string>();
+
+        /// <summary>Every line printed so far.</summary>
+        public List<string> lines
+        {
+            get { return m_Lines; }
+        }
+
+        public static bool IsAppInitialized()
+        {
+            FieldInfo field = typeof(AppInstance).GetField("m_IsInitialized", BindingFlags.Instance | BindingFlags.NonPublic);
+            return AppInstance.app != null && (bool)field.GetValue(AppInstance.app);
+        }
+
+        /// <summary>Prints the changes since the last call.</summary>
+        public void Print()
+        {
+            Dictionary<string, string> shown = new Dictionary<string, string>();
+            foreach (UITexture texture in UnityEngine.Object.FindObjectsOfType<UITexture>())
+            {
+                Material material = texture.material;
+                if (material == null)
+                    continue;
+                Texture next = material.GetTexture("_NextTex");
+                shown[Path(texture.transform)] = material.mainTexture.name
+                    + (next != null && next != material.mainTexture ? " -> " + next.name : string.Empty)
+                    + string.Format(" fade {0:0.0}", material.GetFloat("_Factor"));
+            }
+            foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
+                shown[Path(label.transform)] = label.text;
+            foreach (UISlider slider in UnityEngine.Object.FindObjectsOfType<UISlider>())
+                shown[Path(slider.transform)] = slider.value.ToString("0.00");
+            if (AppInstance.app != null)
+                shown["App"] = AppInstance.app.GetType().FullName + (IsAppInitialized() ? " initialized" : " created");
+
+            foreach (KeyValuePair<string, string> item in shown)
+            {
+                string old;
+                if (!m_Shown.TryGetValue(item.Key, out old) || old != item.Value)
+                    Write(item.Key + ": " + item.Value);
+            }
+            foreach (string key in m_Shown.Keys)
+            {
+                if (!shown.ContainsKey(key))
+                    Write(key + ": (hidden)");
+            }
+            m_Shown = shown;
+        }
+
+        private void Write(string line)
+        {
+            line = string.Format("[{0,4}] {1}", Time.frameCount, line);
+            m_Lines.Add(line);
+            Console.WriteLine(line);
+        }
+
+        private static string Path(Transform node)
+        {
+            string path = node.name;
+            for (Transform parent = node.parent; parent != null && parent.parent != null; parent = parent.parent)
+                path = parent.name + "/" + path;
+            return path;
+        }
+    }
+}
