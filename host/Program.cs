@@ -1,5 +1,10 @@
 // The start: loads the Starter scene and runs the frame loop as the engine does, printing what the
 // screen shows, until the app is up and the given number of frames more has run, or it quits.
+//
+//   Host [frames] [--android] [--channel NAME] [--package NAME] [--quit]
+//
+// --android runs as the Android player with the channel SDK's stand-in (channel and package are
+// what its init reports); --quit presses Escape (Android's back key) once the frames have run.
 using System;
 using System.Diagnostics;
 using System.Threading;
@@ -14,16 +19,37 @@ namespace Host
 
         public static int Main(string[] args)
         {
-            int framesAfterStart = args.Length > 0 ? int.Parse(args[0]) : 30;
+            int framesAfterStart = 30;
+            bool quit = false;
             StarterScene.Settings settings = new StarterScene.Settings();
+            for (int i = 0; i < args.Length; ++i)
+            {
+                switch (args[i])
+                {
+                    case "--android": Application.platform = RuntimePlatform.Android; break;
+                    case "--channel": AndroidSDKStandIn.channel = args[++i]; break;
+                    case "--package": AndroidSDKStandIn.packageName = args[++i]; break;
+                    case "--quit": quit = true; break;
+                    default: framesAfterStart = int.Parse(args[i]); break;
+                }
+            }
 
             StarterScene.Load(settings);
             ScreenPrinter printer = new ScreenPrinter();
             Stopwatch clock = Stopwatch.StartNew();
             double last = 0.0;
             int remaining = framesAfterStart;
-            while (!Application.isQuitting && remaining > 0)
+            while (!Application.isQuitting)
             {
+                if (remaining == 0)
+                {
+                    if (!quit)
+                        break;
+                    Console.WriteLine("press Escape");
+                    Input.SetKey(KeyCode.Escape, true);
+                    quit = false;
+                    remaining = framesAfterStart;
+                }
                 double now = clock.Elapsed.TotalSeconds;
                 double wait = last + FrameTime - now;
                 if (wait > 0.0)
@@ -34,7 +60,7 @@ namespace Host
                 PlayerLoop.RunFrame((float)(now - last));
                 last = now;
                 printer.Print();
-                if (ScreenPrinter.IsAppInitialized())
+                if (ScreenPrinter.IsAppInitialized() && remaining > 0)
                     --remaining;
             }
             Console.WriteLine(Application.isQuitting ? "quit" : "done");

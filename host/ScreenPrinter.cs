@@ -43,6 +43,8 @@ namespace Host
                 shown[Path(label.transform)] = label.text;
             foreach (UISlider slider in UnityEngine.Object.FindObjectsOfType<UISlider>())
                 shown[Path(slider.transform)] = slider.value.ToString("0.00");
+            if (AppInstance.sdkProxy != null)
+                shown["SDK"] = "channel " + AppInstance.sdkProxy.GetChannel() + ", package " + AppInstance.sdkProxy.GetPackage();
             if (AppInstance.app != null)
                 shown["App"] = AppInstance.app.GetType().FullName + (IsAppInitialized() ? " initialized" : " created");
 

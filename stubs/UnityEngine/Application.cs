@@ -65,12 +65,6 @@ namespace UnityEngine
         {
             File.WriteAllBytes(filename, new byte[0]);
         }
-
-        internal static void Reset()
-        {
-            isQuitting = false;
-            loadedLevelName = string.Empty;
-        }
     }
 
     /// <summary>An operation that is carried out, and done, at the first check after its frame.</summary>

@@ -102,6 +102,17 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The first active object of the name.</summary>
+        public static GameObject Find(string name)
+        {
+            foreach (GameObject go in PlayerLoop.GameObjects())
+            {
+                if (go.name == name && go.activeInHierarchy)
+                    return go;
+            }
+            return null;
+        }
+
         public Component AddComponent(Type componentType)
         {
             Component component = (Component)Activator.CreateInstance(componentType, true);

@@ -64,15 +64,6 @@ namespace UnityEngine
                 ms_ButtonsDown[i] = ms_ButtonsUp[i] = false;
             ms_Touches.Clear();
         }
-
-        internal static void Reset()
-        {
-            EndFrame();
-            ms_KeysHeld.Clear();
-            for (int i = 0; i < ms_ButtonsHeld.Length; ++i)
-                ms_ButtonsHeld[i] = false;
-            ms_MousePosition = Vector3.zero;
-        }
     }
 
     public struct Touch

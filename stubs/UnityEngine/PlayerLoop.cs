@@ -16,14 +16,17 @@ namespace UnityEngine
         private static readonly List<Coroutine> ms_Coroutines = new List<Coroutine>();
         private static readonly List<KeyValuePair<Object, float>> ms_Destroys = new List<KeyValuePair<Object, float>>();
         private static readonly Dictionary<string, MethodInfo> ms_MethodCache = new Dictionary<string, MethodInfo>();
-
-        /// <summary>Raised after each frame, with everything the frame did done.</summary>
-        public static event Action FrameEnded;
+        private static readonly List<Action> ms_Posted = new List<Action>();
 
         /// <summary>Runs one frame of deltaTime seconds.</summary>
         public static void RunFrame(float deltaTime)
         {
             Time.Advance(deltaTime);
+
+            Action[] posted = ms_Posted.ToArray();
+            ms_Posted.Clear();
+            foreach (Action action in posted)
+                action();
 
             foreach (MonoBehaviour behaviour in ms_Behaviours.ToArray())
             {
@@ -48,29 +51,12 @@ namespace UnityEngine
                 }
             }
             Input.EndFrame();
-            if (FrameEnded != null)
-                FrameEnded();
         }
 
-        /// <summary>
-        /// Destroys every object and forgets every behaviour and coroutine, as a new process of the
-        /// engine would start. The host and the tests call it between runs.
-        /// </summary>
-        public static void Reset()
+        /// <summary>Runs the action at the start of the next frame, as messages from outside arrive.</summary>
+        internal static void Post(Action action)
         {
-            foreach (GameObject go in ms_GameObjects.ToArray())
-            {
-                if (go.transform.parent == null)
-                    go.DestroyNow();
-            }
-            ms_GameObjects.Clear();
-            ms_Behaviours.Clear();
-            ms_Coroutines.Clear();
-            ms_Destroys.Clear();
-            FrameEnded = null;
-            Time.Reset();
-            Input.Reset();
-            Application.Reset();
+            ms_Posted.Add(action);
         }
 
         internal static IEnumerable<GameObject> GameObjects()

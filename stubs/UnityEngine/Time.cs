@@ -24,12 +24,5 @@ namespace UnityEngine
             ms_DeltaTime = deltaTime * timeScale;
             ms_Time += ms_DeltaTime;
         }
-
-        internal static void Reset()
-        {
-            ms_Time = ms_DeltaTime = ms_RealTime = 0.0f;
-            ms_FrameCount = 0;
-            timeScale = 1.0f;
-        }
     }
 }
