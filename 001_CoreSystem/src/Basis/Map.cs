@@ -30,6 +30,12 @@ namespace CoreSystem.Basis
 			Init(INITIAL_SIZE);
 		}
 
+		/// <summary>Makes room for capacity entries before it has to grow.</summary>
+		public Map(int capacity)
+		{
+			Init(Math.Max(capacity, 1));
+		}
+
 		public int Count
 		{
 			get { return m_Count; }
@@ -45,6 +51,19 @@ namespace CoreSystem.Basis
 		public V Value
 		{
 			get { return m_ValueSlots[m_Cursor]; }
+		}
+
+		/// <summary>The keys, in the order the cursor visits them.</summary>
+		public IEnumerable<K> Keys
+		{
+			get
+			{
+				for (int slot = 0; slot < m_TouchedSlots; ++slot)
+				{
+					if ((m_LinkSlots[slot].HashCode & HASH_FLAG) != 0)
+						yield return m_KeySlots[slot];
+				}
+			}
 		}
 
 		public V this[K key]
@@ -120,6 +139,12 @@ namespace CoreSystem.Basis
 		public void Clear()
 		{
 			Init(INITIAL_SIZE);
+		}
+
+		/// <summary>Empties the map and makes room for capacity entries.</summary>
+		public void Reset(int capacity)
+		{
+			Init(Math.Max(capacity, 1));
 		}
 
 		/// <summary>Rewinds the cursor to before the first entry.</summary>

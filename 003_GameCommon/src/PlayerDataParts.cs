@@ -1,0 +1,925 @@
+using System.Collections.Generic;
+using CoreSystem.Basis;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+/// <summary>
+/// Activity state of a player (FullPlayerInfo.activity_stats_).
+/// </summary>
+public class ActivityInfo : TBase
+{
+    public ActivityInfo()
+    {
+    }
+
+    public ActivityInfo(ActivityInfo src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ActivityInfo src)
+    {
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ActivityInfo");
+        oprot.WriteStructBegin(struc);
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Item bag of a player; items_use_count_ counts the uses of each item class.
+/// </summary>
+public class BagData : TBase
+{
+    public Map<int, short> items_use_count_ = new Map<int, short>(0);
+
+    public BagData()
+    {
+    }
+
+    public BagData(BagData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(BagData src)
+    {
+        items_use_count_.Reset(src.items_use_count_.Count);
+        for (Map<int, short>.Enumerator _i = src.items_use_count_.GetEnumerator(); _i.MoveNext(); )
+        {
+            items_use_count_[_i.Current.Key] = _i.Current.Value;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        TMap _map = iprot.ReadMapBegin();
+                        items_use_count_.Reset(_map.Count);
+                        for (int _i = 0; _i < _map.Count; ++_i)
+                        {
+                            int _key = 0;
+                            short _value = 0;
+                            _key = iprot.ReadI32();
+                            _value = iprot.ReadI16();
+                            items_use_count_[_key] = _value;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("BagData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (items_use_count_ != null) {
+            field.Name = "items_use_count_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.I16, items_use_count_.Count));
+            foreach (KeyValuePair<int, short> _iter in items_use_count_)
+            {
+                oprot.WriteI32(_iter.Key);
+                oprot.WriteI16(_iter.Value);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Servant (hero) bag of a player.
+/// </summary>
+public class ServantBagData : TBase
+{
+    public bool is_first_seek_hero_ = false;
+    public Map<short, short> seek_hero_column_ = new Map<short, short>(0);
+    public Map<short, int> covenant_ = new Map<short, int>(0);
+
+    public ServantBagData()
+    {
+    }
+
+    public ServantBagData(ServantBagData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ServantBagData src)
+    {
+        is_first_seek_hero_ = src.is_first_seek_hero_;
+        seek_hero_column_.Reset(src.seek_hero_column_.Count);
+        for (Map<short, short>.Enumerator _i = src.seek_hero_column_.GetEnumerator(); _i.MoveNext(); )
+        {
+            seek_hero_column_[_i.Current.Key] = _i.Current.Value;
+        }
+        covenant_.Reset(src.covenant_.Count);
+        for (Map<short, int>.Enumerator _i = src.covenant_.GetEnumerator(); _i.MoveNext(); )
+        {
+            covenant_[_i.Current.Key] = _i.Current.Value;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Bool) {
+                        is_first_seek_hero_ = iprot.ReadBool();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        TMap _map = iprot.ReadMapBegin();
+                        seek_hero_column_.Reset(_map.Count);
+                        for (int _i = 0; _i < _map.Count; ++_i)
+                        {
+                            short _key = 0;
+                            short _value = 0;
+                            _key = iprot.ReadI16();
+                            _value = iprot.ReadI16();
+                            seek_hero_column_[_key] = _value;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Map) {
+                        TMap _map = iprot.ReadMapBegin();
+                        covenant_.Reset(_map.Count);
+                        for (int _i = 0; _i < _map.Count; ++_i)
+                        {
+                            short _key = 0;
+                            int _value = 0;
+                            _key = iprot.ReadI16();
+                            _value = iprot.ReadI32();
+                            covenant_[_key] = _value;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ServantBagData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "is_first_seek_hero_";
+        field.Type = TType.Bool;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(is_first_seek_hero_);
+        oprot.WriteFieldEnd();
+        if (seek_hero_column_ != null) {
+            field.Name = "seek_hero_column_";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.I16, seek_hero_column_.Count));
+            foreach (KeyValuePair<short, short> _iter in seek_hero_column_)
+            {
+                oprot.WriteI16(_iter.Key);
+                oprot.WriteI16(_iter.Value);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (covenant_ != null) {
+            field.Name = "covenant_";
+            field.Type = TType.Map;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.I32, covenant_.Count));
+            foreach (KeyValuePair<short, int> _iter in covenant_)
+            {
+                oprot.WriteI16(_iter.Key);
+                oprot.WriteI32(_iter.Value);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Head of one email; the flags are 0 or 1.
+/// </summary>
+public class EmailInfo : TBase
+{
+    public int email_id_ = 0;
+    public string subject_ = "";
+    public long received_time_ = 0L;
+    public sbyte be_read_ = 0;
+    public sbyte contain_attachment_ = 0;
+    public sbyte get_attachment_ = 0;
+
+    public EmailInfo()
+    {
+    }
+
+    public EmailInfo(EmailInfo src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(EmailInfo src)
+    {
+        email_id_ = src.email_id_;
+        subject_ = src.subject_;
+        received_time_ = src.received_time_;
+        be_read_ = src.be_read_;
+        contain_attachment_ = src.contain_attachment_;
+        get_attachment_ = src.get_attachment_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        email_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.String) {
+                        subject_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I64) {
+                        received_time_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Byte) {
+                        be_read_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Byte) {
+                        contain_attachment_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 6:
+                    if (field.Type == TType.Byte) {
+                        get_attachment_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("EmailInfo");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "email_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(email_id_);
+        oprot.WriteFieldEnd();
+        if (subject_ != null) {
+            field.Name = "subject_";
+            field.Type = TType.String;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(subject_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "received_time_";
+        field.Type = TType.I64;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(received_time_);
+        oprot.WriteFieldEnd();
+        field.Name = "be_read_";
+        field.Type = TType.Byte;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(be_read_);
+        oprot.WriteFieldEnd();
+        field.Name = "contain_attachment_";
+        field.Type = TType.Byte;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(contain_attachment_);
+        oprot.WriteFieldEnd();
+        field.Name = "get_attachment_";
+        field.Type = TType.Byte;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(get_attachment_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Task state of one task kind (main, daily, achievement, emperor).
+/// </summary>
+public class TaskInfo : TBase
+{
+    public TaskInfo()
+    {
+    }
+
+    public TaskInfo(TaskInfo src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(TaskInfo src)
+    {
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("TaskInfo");
+        oprot.WriteStructBegin(struc);
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// How many of one commodity the player has bought.
+/// </summary>
+public class PurchaseLimitData : TBase
+{
+    public int num_ = 0;
+
+    public PurchaseLimitData()
+    {
+    }
+
+    public PurchaseLimitData(PurchaseLimitData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(PurchaseLimitData src)
+    {
+        num_ = src.num_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        num_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("PurchaseLimitData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "num_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(num_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Mission progress of a player.
+/// </summary>
+public class MissionTrack : TBase
+{
+    public int stars_count_ = 0;
+
+    public MissionTrack()
+    {
+    }
+
+    public MissionTrack(MissionTrack src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(MissionTrack src)
+    {
+        stars_count_ = src.stars_count_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        stars_count_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("MissionTrack");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "stars_count_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(stars_count_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Hegemony state of a player, or of the opponent (player_id_ -1 for an AI one).
+/// </summary>
+public class HegemonyData : TBase
+{
+    public long player_id_ = 0L;
+    public string player_name_ = "";
+    public int ai_type_ = 0;
+    public int team_fight_point_ = 0;
+
+    public HegemonyData()
+    {
+    }
+
+    public HegemonyData(HegemonyData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(HegemonyData src)
+    {
+        player_id_ = src.player_id_;
+        player_name_ = src.player_name_;
+        ai_type_ = src.ai_type_;
+        team_fight_point_ = src.team_fight_point_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I64) {
+                        player_id_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.String) {
+                        player_name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I32) {
+                        ai_type_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.I32) {
+                        team_fight_point_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("HegemonyData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "player_id_";
+        field.Type = TType.I64;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(player_id_);
+        oprot.WriteFieldEnd();
+        if (player_name_ != null) {
+            field.Name = "player_name_";
+            field.Type = TType.String;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(player_name_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "ai_type_";
+        field.Type = TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ai_type_);
+        oprot.WriteFieldEnd();
+        field.Name = "team_fight_point_";
+        field.Type = TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(team_fight_point_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// One commodity of the mystery shop.
+/// </summary>
+public class SecretGoodsData : TBase
+{
+    public int commodity_id_ = 0;
+    public int count_ = 0;
+    public int price_ = 0;
+    public sbyte half_state_ = 0;
+    public sbyte buy_times_limit_ = 0;
+
+    public SecretGoodsData()
+    {
+    }
+
+    public SecretGoodsData(SecretGoodsData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SecretGoodsData src)
+    {
+        commodity_id_ = src.commodity_id_;
+        count_ = src.count_;
+        price_ = src.price_;
+        half_state_ = src.half_state_;
+        buy_times_limit_ = src.buy_times_limit_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        commodity_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        count_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I32) {
+                        price_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Byte) {
+                        half_state_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Byte) {
+                        buy_times_limit_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SecretGoodsData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "commodity_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(commodity_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "count_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(count_);
+        oprot.WriteFieldEnd();
+        field.Name = "price_";
+        field.Type = TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(price_);
+        oprot.WriteFieldEnd();
+        field.Name = "half_state_";
+        field.Type = TType.Byte;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(half_state_);
+        oprot.WriteFieldEnd();
+        field.Name = "buy_times_limit_";
+        field.Type = TType.Byte;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(buy_times_limit_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// The two equipment ids of the split shop.
+/// </summary>
+public class SplitItemData : TBase
+{
+    public int equip_id1_ = 0;
+    public int equip_id2_ = 0;
+
+    public SplitItemData()
+    {
+    }
+
+    public SplitItemData(SplitItemData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SplitItemData src)
+    {
+        equip_id1_ = src.equip_id1_;
+        equip_id2_ = src.equip_id2_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        equip_id1_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        equip_id2_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SplitItemData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "equip_id1_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(equip_id1_);
+        oprot.WriteFieldEnd();
+        field.Name = "equip_id2_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(equip_id2_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
