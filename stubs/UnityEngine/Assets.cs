@@ -59,6 +59,28 @@ namespace UnityEngine
             this.shader = shader;
         }
 
+        public Material(Material source) : this(source.shader)
+        {
+            CopyPropertiesFromMaterial(source);
+        }
+
+        public Color color
+        {
+            get { object value; return m_Properties.TryGetValue("_Color", out value) && value is Color ? (Color)value : Color.white; }
+            set { SetColor("_Color", value); }
+        }
+
+        public void CopyPropertiesFromMaterial(Material source)
+        {
+            foreach (KeyValuePair<string, object> property in source.m_Properties)
+                m_Properties[property.Key] = property.Value;
+        }
+
+        public void SetColor(string propertyName, Color color)
+        {
+            m_Properties[propertyName] = color;
+        }
+
         public Shader shader { get; set; }
 
         public Texture mainTexture

@@ -8,7 +8,7 @@ namespace UnityEngine
     {
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Class)]
     public sealed class HideInInspector : Attribute
     {
     }
@@ -19,5 +19,21 @@ namespace UnityEngine
         public AddComponentMenu(string menuName)
         {
         }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        public readonly Type[] types;
+
+        public RequireComponent(params Type[] requiredComponents)
+        {
+            types = requiredComponents;
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ExecuteInEditMode : Attribute
+    {
     }
 }

@@ -42,9 +42,24 @@ namespace UnityEngine
             get { return GetComponent<Renderer>(); }
         }
 
+        public Collider collider { get { return GetComponent<Collider>(); } }
+        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+        public Animation animation { get { return GetComponent<Animation>(); } }
+        public Camera camera { get { return GetComponent<Camera>(); } }
+
         public Component GetComponent(Type type)
         {
             return m_GameObject.GetComponent(type);
+        }
+
+        public Component[] GetComponents(Type type)
+        {
+            return m_GameObject.GetComponents(type);
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            return m_GameObject.GetComponentInChildren<T>();
         }
 
         public T GetComponent<T>()

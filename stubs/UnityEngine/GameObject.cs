@@ -157,6 +157,62 @@ namespace UnityEngine
             return result.ToArray();
         }
 
+        public Component[] GetComponents(Type type)
+        {
+            return m_Components.FindAll(c => !c.m_Destroyed && type.IsInstanceOfType(c)).ToArray();
+        }
+
+        /// <summary>The first one on this object or, depth first, on an active child.</summary>
+        public T GetComponentInChildren<T>()
+        {
+            T[] found = GetComponentsInChildren<T>(false);
+            return found.Length > 0 ? found[0] : default(T);
+        }
+
+        public Collider collider { get { return GetComponent<Collider>(); } }
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+
+        /// <summary>An active object by name, or by a path of names from a root joined with '/'.</summary>
+        public static GameObject Find(string name)
+        {
+            string path = name.TrimStart('/');
+            int slash = path.IndexOf('/');
+            string first = slash < 0 ? path : path.Substring(0, slash);
+            foreach (GameObject go in PlayerLoop.GameObjects())
+            {
+                if (!go.activeInHierarchy)
+                    continue;
+                if (slash < 0 && go.name == name)
+                    return go;
+                if (slash >= 0 && go.transform.parent == null && go.name == first)
+                {
+                    Transform found = go.transform.Find(path.Substring(slash + 1));
+                    if (found != null && found.gameObject.activeInHierarchy)
+                        return found.gameObject;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>An object with the primitive's mesh, collider and renderer; the mesh holds no vertices.</summary>
+        public static GameObject CreatePrimitive(PrimitiveType type)
+        {
+            GameObject go = new GameObject(type.ToString());
+            Mesh mesh = new Mesh();
+            mesh.name = type.ToString();
+            go.AddComponent<MeshFilter>().sharedMesh = mesh;
+            if (type == PrimitiveType.Cube)
+                go.AddComponent<BoxCollider>();
+            else if (type == PrimitiveType.Sphere)
+                go.AddComponent<SphereCollider>();
+            else if (type == PrimitiveType.Capsule)
+                go.AddComponent<CapsuleCollider>();
+            else
+                go.AddComponent<MeshCollider>().sharedMesh = mesh;
+            go.AddComponent<MeshRenderer>().sharedMaterial = new Material((Shader)null);
+            return go;
+        }
+
         public T[] GetComponentsInChildren<T>()
         {
             return GetComponentsInChildren<T>(false);
@@ -180,6 +236,11 @@ namespace UnityEngine
             }
             foreach (Transform child in m_Transform.m_Children)
                 child.gameObject.CollectInChildren(result, includeInactive);
+        }
+
+        public void SendMessage(string methodName, SendMessageOptions options)
+        {
+            SendMessage(methodName, null, options);
         }
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)

@@ -16,6 +16,7 @@ namespace UnityEngine
         private static readonly List<Touch> ms_Touches = new List<Touch>();
         private static Vector3 ms_MousePosition = Vector3.zero;
 
+        public static bool GetKey(KeyCode key) { return ms_KeysHeld.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return ms_KeysDown.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return ms_KeysUp.Contains(key); }
         public static bool GetMouseButton(int button) { return ms_ButtonsHeld[button]; }
@@ -24,6 +25,29 @@ namespace UnityEngine
         public static Vector3 mousePosition { get { return ms_MousePosition; } }
         public static int touchCount { get { return ms_Touches.Count; } }
         public static Touch GetTouch(int index) { return ms_Touches[index]; }
+
+        /// <summary>
+        /// The engine's default axes from the held keys, unsmoothed: "Horizontal" is D or right
+        /// arrow minus A or left arrow, "Vertical" W or up arrow minus S or down arrow.
+        /// </summary>
+        public static float GetAxis(string axisName)
+        {
+            if (axisName == "Horizontal")
+                return Axis(KeyCode.D, KeyCode.RightArrow, KeyCode.A, KeyCode.LeftArrow);
+            if (axisName == "Vertical")
+                return Axis(KeyCode.W, KeyCode.UpArrow, KeyCode.S, KeyCode.DownArrow);
+            throw new System.ArgumentException("Input Axis " + axisName + " is not setup.");
+        }
+
+        private static float Axis(KeyCode plus, KeyCode plusAlt, KeyCode minus, KeyCode minusAlt)
+        {
+            float value = 0.0f;
+            if (GetKey(plus) || GetKey(plusAlt))
+                value += 1.0f;
+            if (GetKey(minus) || GetKey(minusAlt))
+                value -= 1.0f;
+            return value;
+        }
 
         /// <summary>Presses or releases a key, as of the next frame.</summary>
         public static void SetKey(KeyCode key, bool down)
@@ -86,6 +110,16 @@ namespace UnityEngine
     {
         None = 0,
         Escape = 27,
+        A = 97,
+        D = 100,
+        F = 102,
+        R = 114,
+        S = 115,
+        W = 119,
+        UpArrow = 273,
+        DownArrow = 274,
+        RightArrow = 275,
+        LeftArrow = 276,
         F12 = 293,
     }
 }

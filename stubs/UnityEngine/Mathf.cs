@@ -5,6 +5,23 @@ namespace UnityEngine
 {
     public static class Mathf
     {
+        public const float PI = (float)Math.PI;
+        public const float Infinity = float.PositiveInfinity;
+
+        public static float Sin(float f) { return (float)Math.Sin(f); }
+        public static float Cos(float f) { return (float)Math.Cos(f); }
+        public static float Ceil(float f) { return (float)Math.Ceiling(f); }
+        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
+        public static float Clamp01(float value) { return Clamp(value, 0.0f, 1.0f); }
+
+        public static float Max(params float[] values)
+        {
+            float m = values.Length > 0 ? values[0] : 0.0f;
+            foreach (float v in values)
+                m = v > m ? v : m;
+            return m;
+        }
+
         public static float Abs(float f) { return Math.Abs(f); }
         public static int Abs(int value) { return Math.Abs(value); }
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }

@@ -114,6 +114,14 @@ namespace UnityEngine
             return m;
         }
 
+        /// <summary>The point through the full matrix, divided by the w it gets.</summary>
+        public Vector3 MultiplyPoint(Vector3 p)
+        {
+            Vector3 v = MultiplyPoint3x4(p);
+            float w = this[3, 0] * p.x + this[3, 1] * p.y + this[3, 2] * p.z + this[3, 3];
+            return v / w;
+        }
+
         public Vector3 MultiplyPoint3x4(Vector3 p)
         {
             return new Vector3(

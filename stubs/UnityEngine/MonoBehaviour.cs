@@ -14,6 +14,8 @@ namespace UnityEngine
         [NonSerialized]
         internal bool m_Started = false;
 
+        public bool useGUILayout = true;
+
         internal void AwakeOnce()
         {
             if (m_Awoken)

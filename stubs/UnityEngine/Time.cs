@@ -10,6 +10,7 @@ namespace UnityEngine
         private static int ms_FrameCount = 0;
 
         public static float timeScale = 1.0f;
+        public static float fixedDeltaTime = 0.02f;
 
         public static float time { get { return ms_Time; } }
         public static float deltaTime { get { return ms_DeltaTime; } }

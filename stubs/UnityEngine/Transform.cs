@@ -116,5 +116,69 @@ namespace UnityEngine
             get { return m_Parent == null ? localRotation : m_Parent.rotation * localRotation; }
             set { localRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
         }
+
+        public Vector3 localEulerAngles
+        {
+            get { return localRotation.eulerAngles; }
+            set { localRotation = Quaternion.Euler(value); }
+        }
+
+        public Vector3 forward
+        {
+            get { return rotation * Vector3.forward; }
+            set { rotation = Quaternion.LookRotation(value); }
+        }
+
+        public Matrix4x4 worldToLocalMatrix
+        {
+            get { return localToWorldMatrix.inverse; }
+        }
+
+        /// <summary>The scales of the parents times the local one, axis by axis, as the engine approximates it.</summary>
+        public Vector3 lossyScale
+        {
+            get { return m_Parent == null ? localScale : Vector3.Scale(m_Parent.lossyScale, localScale); }
+        }
+
+        public Vector3 TransformPoint(Vector3 position)
+        {
+            return localToWorldMatrix.MultiplyPoint3x4(position);
+        }
+
+        public Vector3 TransformDirection(Vector3 direction)
+        {
+            return rotation * direction;
+        }
+
+        /// <summary>Turns about the axis, given in this transform's own frame, by angle degrees.</summary>
+        public void Rotate(Vector3 axis, float angle)
+        {
+            rotation = rotation * Quaternion.AngleAxis(angle, axis);
+        }
+
+        /// <summary>Points forward at the world position, with up kept toward the world's up.</summary>
+        public void LookAt(Vector3 worldPosition)
+        {
+            Vector3 dir = worldPosition - position;
+            if (dir != Vector3.zero)
+                rotation = Quaternion.LookRotation(dir, Vector3.up);
+        }
+
+        /// <summary>Whether this is the parent or below it; a transform is a child of itself.</summary>
+        public bool IsChildOf(Transform parent)
+        {
+            for (Transform node = this; node != null; node = node.m_Parent)
+            {
+                if (node == parent)
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>The same as Find: a child by name, or by a path of names.</summary>
+        public Transform FindChild(string name)
+        {
+            return Find(name);
+        }
     }
 }

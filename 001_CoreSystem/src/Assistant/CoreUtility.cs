@@ -26,6 +26,7 @@ namespace CoreSystem.Assistant
         }
 
         private static Dictionary<Transform, LocalTransform> ms_SavedLocalTransforms = new Dictionary<Transform, LocalTransform>();
+        private static Dictionary<Transform, LocalTransform> ms_SavedTransforms = new Dictionary<Transform, LocalTransform>();
 
         public static void Quit()
         {
@@ -33,13 +34,13 @@ namespace CoreSystem.Assistant
                 quitImpl();
         }
 
-        public static void Destroy(UnityEngine.Object obj)
+        public static void Destroy(this UnityEngine.Object obj)
         {
             if (obj != null)
                 UnityEngine.Object.Destroy(obj);
         }
 
-        public static void DestroyImmediate(UnityEngine.Object obj, bool allowDestroyingAssets)
+        public static void DestroyImmediate(UnityEngine.Object obj, bool allowDestroyingAssets = false)
         {
             if (obj != null)
                 UnityEngine.Object.DestroyImmediate(obj, allowDestroyingAssets);
@@ -48,6 +49,17 @@ namespace CoreSystem.Assistant
         public static bool IsAndroid()
         {
             return Application.platform == RuntimePlatform.Android;
+        }
+
+        public static bool IsMobile()
+        {
+            return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
+        }
+
+        public static void SetActive(GameObject go, bool value)
+        {
+            if (go != null)
+                go.SetActive(value);
         }
 
         /// <summary>
@@ -60,6 +72,11 @@ namespace CoreSystem.Assistant
                 return false;
             GameObject root = go.transform.root.gameObject;
             return root.activeSelf && !root.activeInHierarchy;
+        }
+
+        public static bool IsAsset(Transform transform)
+        {
+            return transform != null && IsAsset(transform.gameObject);
         }
 
         /// <summary>
@@ -139,11 +156,7 @@ namespace CoreSystem.Assistant
 
         public static void SaveLocalTransform(Transform transform)
         {
-            LocalTransform local;
-            local.position = transform.localPosition;
-            local.rotation = transform.localRotation;
-            local.scale = transform.localScale;
-            ms_SavedLocalTransforms[transform] = local;
+            SavePose(ms_SavedLocalTransforms, transform, transform.localPosition, transform.localRotation);
         }
 
         /// <summary>
@@ -151,13 +164,51 @@ namespace CoreSystem.Assistant
         /// </summary>
         public static void RevertLocalTransform(Transform transform)
         {
-            LocalTransform local;
-            if (!ms_SavedLocalTransforms.TryGetValue(transform, out local))
+            RevertPose(ms_SavedLocalTransforms, transform, false);
+        }
+
+        /// <summary>
+        /// Keeps the world position and rotation, and the local scale, for RevertTransform.
+        /// </summary>
+        public static void SaveTransform(Transform transform)
+        {
+            SavePose(ms_SavedTransforms, transform, transform.position, transform.rotation);
+        }
+
+        /// <summary>
+        /// Puts back the pose kept by SaveTransform, once.
+        /// </summary>
+        public static void RevertTransform(Transform transform)
+        {
+            RevertPose(ms_SavedTransforms, transform, true);
+        }
+
+        private static void SavePose(Dictionary<Transform, LocalTransform> saved, Transform transform, Vector3 position, Quaternion rotation)
+        {
+            LocalTransform pose;
+            pose.position = position;
+            pose.rotation = rotation;
+            pose.scale = transform.localScale;
+            saved[transform] = pose;
+        }
+
+        private static void RevertPose(Dictionary<Transform, LocalTransform> saved, Transform transform, bool world)
+        {
+            LocalTransform pose;
+            if (!saved.TryGetValue(transform, out pose))
                 return;
-            ms_SavedLocalTransforms.Remove(transform);
-            transform.localPosition = local.position;
-            transform.localRotation = local.rotation;
-            transform.localScale = local.scale;
+            saved.Remove(transform);
+            if (world)
+            {
+                transform.position = pose.position;
+                transform.rotation = pose.rotation;
+            }
+            else
+            {
+                transform.localPosition = pose.position;
+                transform.localRotation = pose.rotation;
+            }
+            transform.localScale = pose.scale;
         }
 
         public static void NormalizeTransform(Transform transform)
@@ -165,6 +216,11 @@ namespace CoreSystem.Assistant
             transform.localPosition = Vector3.zero;
             transform.localRotation = Quaternion.identity;
             transform.localScale = Vector3.one;
+        }
+
+        public static void NormalizeTransform(GameObject gameObject)
+        {
+            NormalizeTransform(gameObject.transform);
         }
 
         /// <summary>
@@ -181,6 +237,14 @@ namespace CoreSystem.Assistant
                     return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// The same walk, handing the functor the node it started from with each node visited.
+        /// </summary>
+        public static bool ForEach(Transform transform, Param2ReturnHandler<Transform, Transform, bool> functor)
+        {
+            return ForEach(transform, delegate(Transform item) { return functor(transform, item); });
         }
     }
 }

@@ -10,10 +10,29 @@ namespace CoreSystem.Assistant
     {
         public static DebugLevel Level = DebugLevel.Log;
 
+        public static bool IsInEditor
+        {
+            get { return Application.isEditor; }
+        }
+
+        /// <summary>
+        /// Debug mode is on while every message, plain logs included, is kept.
+        /// </summary>
+        public static bool IsDebugMode
+        {
+            get { return Level <= DebugLevel.Log; }
+        }
+
         public static void Log(string message)
         {
             if (Level <= DebugLevel.Log)
                 Debug.Log(message);
+        }
+
+        public static void Log(string message, UnityEngine.Object context)
+        {
+            if (Level <= DebugLevel.Log)
+                Debug.Log(message, context);
         }
 
         public static void LogWarning(string message)

@@ -30,6 +30,11 @@ namespace CoreSystem.Basis
 			Init(INITIAL_SIZE);
 		}
 
+		public Map(int capacity)
+		{
+			Init(Math.Max(capacity, 1));
+		}
+
 		public int Count
 		{
 			get { return m_Count; }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 
 namespace CoreSystem.Utility
@@ -36,6 +37,42 @@ namespace CoreSystem.Utility
             if (type == null)
                 return null;
             return Activator.CreateInstance(type, true);
+        }
+
+        private static readonly MethodInfo ms_MemberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>
+        /// A copy of the object: its own Clone when it has one, else a copy of its fields.
+        /// </summary>
+        public static object CloneInstance(object obj)
+        {
+            if (obj == null)
+                return null;
+            ICloneable cloneable = obj as ICloneable;
+            if (cloneable != null)
+                return cloneable.Clone();
+            return ms_MemberwiseClone.Invoke(obj, null);
+        }
+
+        /// <summary>
+        /// The instance methods of that name and parameter count, of any access, declared by the
+        /// objects' classes or their bases; each method once.
+        /// </summary>
+        public static MethodInfo[] GetMethodInfos(object[] objects, string name, int paramCount)
+        {
+            List<MethodInfo> result = new List<MethodInfo>();
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            foreach (object obj in objects)
+            {
+                if (obj == null)
+                    continue;
+                foreach (MethodInfo method in obj.GetType().GetMethods(flags))
+                {
+                    if (method.Name == name && method.GetParameters().Length == paramCount && !result.Contains(method))
+                        result.Add(method);
+                }
+            }
+            return result.ToArray();
         }
     }
 }

@@ -216,9 +216,9 @@ namespace EngineCommon.Animatronics
 		private void OnTransitionBegin(AnimationBase.AnimEventArgs args)
 		{
 			int layer = args.layer;
-			// The end handler also tests the TransitionBegin bit, so a single flag gates both
+			// The end handler also tests the Basis bit, so a single flag gates both
 			// begin and end events.
-			if((m_LayerEventMask[layer] & (int)EventFilterMask.TransitionBegin) == 0)
+			if((m_LayerEventMask[layer] & (int)EventFilterMask.Basis) == 0)
 				return;
 			
 			AnimationStateInfo stateCInfo = m_AnimationImpl.GetCurrentStateInfo(layer);
@@ -258,7 +258,7 @@ namespace EngineCommon.Animatronics
 		{
 			int layer = args.layer;
 			
-			if((m_LayerEventMask[layer] & (int)EventFilterMask.TransitionBegin) == 0)
+			if((m_LayerEventMask[layer] & (int)EventFilterMask.Basis) == 0)
 				return;
 			
 			AnimationStateInfo stateCInfo = m_AnimationImpl.GetCurrentStateInfo(layer);

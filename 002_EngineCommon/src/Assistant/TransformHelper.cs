@@ -325,22 +325,22 @@ namespace EngineCommon.Assistant
             }
         }
 
-        public static void AttachChild(Transform parent, Transform child)
+        public static void AttachChild(this Transform parent, Transform child)
         {
             CoreUtility.AttachChild(parent, child, false);
         }
 
-        public static void AttachChild(Transform parent, Transform child, bool inheritLayer)
+        public static void AttachChild(this Transform parent, Transform child, bool inheritLayer)
         {
             CoreUtility.AttachChild(parent, child, inheritLayer);
         }
 
-        public static void NormalizeTransform(Transform transform)
+        public static void NormalizeTransform(this Transform transform)
         {
             CoreUtility.NormalizeTransform(transform);
         }
 
-        public static void NormalizeTransform(GameObject gameObject)
+        public static void NormalizeTransform(this GameObject gameObject)
         {
             CoreUtility.NormalizeTransform(gameObject);
         }

@@ -7,6 +7,7 @@ namespace EngineCommon.Basis
 {
     using CoreSystem.Basis;
     using CoreSystem.Assistant;
+    using CoreSystem.Utility;
 
     /// <summary>
     /// PoolGenerator class

@@ -79,6 +79,7 @@ namespace EngineCommon.Components
         /// <summary>
         /// Powers of two, so these values can be combined as flags.
         /// </summary>
+        None = 0,
         Enter = 1,
         Stay = 2,
         Exit = 4,

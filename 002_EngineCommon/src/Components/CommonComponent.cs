@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using CoreSystem;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
-using CoreSystem.FileFormat;
 
 using EngineCommon.Assistant;
 using EngineCommon.Atomic;

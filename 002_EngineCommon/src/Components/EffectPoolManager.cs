@@ -9,6 +9,7 @@ using UnityEngine;
 using Debug = CoreSystem.Assistant.DebugHelper;
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
+using CoreSystem.Utility;
 
 #endregion
 
@@ -358,7 +359,7 @@ namespace EngineCommon.Components
 
         int GetAssetId(string filePath)
         {
-            return PathHelper.PathHashCode(filePath);
+            return StringHelper.PathHashCode(filePath);
         }
 
         static void OnDestroyByDisabled(GameObject go, int assetId)

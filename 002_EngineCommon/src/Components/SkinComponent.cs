@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CoreSystem.Animations;
 using CoreSystem.Assistant;
 using EngineCommon.Assistant;
 using UnityEngine;

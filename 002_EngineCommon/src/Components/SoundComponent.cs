@@ -1,5 +1,4 @@
 using CoreSystem.Basis;
-using CoreSystem.Suits;
 using CoreSystem.Assistant;
 using UnityEngine;
 

@@ -1074,7 +1074,7 @@ namespace EngineCommon.Animatronics.Simanim
             state.weight = 1.0f;
             state.speed = 1f;
             // Override layers blend, and every other layer mode is additive.
-            state.blendMode = layer.mode == LayerBlendMode.Override ? AnimationBlendMode.Blend : AnimationBlendMode.Additive;
+            state.blendMode = layer.mode == BlendMode.Override ? AnimationBlendMode.Blend : AnimationBlendMode.Additive;
         }
 
         protected virtual void PlayBlendTree(LayerData layer, BlendTreeData blendTree, float fadeLength)
