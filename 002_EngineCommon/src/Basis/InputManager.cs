@@ -104,9 +104,9 @@ namespace EngineCommon.Basis
 
             /// <summary>
             /// Time of the last accepted click or double click. Double-click timing is measured
-            /// from here.
+            /// from here; before the first click there is none, so the first is no double click.
             /// </summary>
-            public float clickTime = Time.realtimeSinceStartup;
+            public float clickTime = float.NegativeInfinity;
 
             public float slidingTime = Time.realtimeSinceStartup;
 

@@ -550,22 +550,20 @@ namespace EngineCommon.Basis
             else if (growStep == -2)
             {
                 // Recycle mode (-2): force-collect items in round-robin order starting at
-                // m_StopIndex, so the oldest handed-out slot is reused instead of growing. The
-                // wrap check uses Count - 1, so the last slot is never chosen as a start point
-                // here.
+                // m_StopIndex, so the oldest handed-out slot is reused instead of growing.
                 while (Collect(m_ItemPool[m_StopIndex].itemObject) == false)
                 {
                     m_StopIndex++;
-                    if (m_StopIndex >= m_ItemPool.Count - 1)
+                    if (m_StopIndex >= m_ItemPool.Count)
                     {
                         m_StopIndex = 0;
                     }
                 }
 
                 // Advance past the slot just reclaimed so the next recycle picks a different item.
-                // With 4 items the index cycles 0, 1, 2, 0.
+                // With 4 items the index cycles 0, 1, 2, 3, 0.
                 m_StopIndex++;
-                if (m_StopIndex >= m_ItemPool.Count - 1)
+                if (m_StopIndex >= m_ItemPool.Count)
                 {
                     m_StopIndex = 0;
                 }

@@ -318,7 +318,7 @@ namespace EngineCommon.Components
 			// Children go back to EffectPoolManager under the path they were created from.
 			// Children it refuses are remembered so they can be destroyed separately.
 			m_TempGoList.Clear();
-			for ( int i = 0; i < trans.childCount; ++i )
+			for ( int i = trans.childCount - 1; i >= 0; --i )
 			{
 				Transform child = trans.GetChild( i );
 				if ( !epm.Collect( path, child.gameObject ) )
