@@ -24,11 +24,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public readonly Type[] types;
-
         public RequireComponent(params Type[] requiredComponents)
         {
-            types = requiredComponents;
         }
     }
 

@@ -172,7 +172,10 @@ namespace UnityEngine
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
-        /// <summary>An active object by name, or by a path of names from a root joined with '/'.</summary>
+        /// <summary>
+        /// An active object by name, or by a path of names from a root joined with '/'; a leading
+        /// '/' asks for a root.
+        /// </summary>
         public static GameObject Find(string name)
         {
             string path = name.TrimStart('/');
@@ -182,7 +185,7 @@ namespace UnityEngine
             {
                 if (!go.activeInHierarchy)
                     continue;
-                if (slash < 0 && go.name == name)
+                if (slash < 0 && go.name == path && (path == name || go.transform.parent == null))
                     return go;
                 if (slash >= 0 && go.transform.parent == null && go.name == first)
                 {
