@@ -1,7 +1,14 @@
 // The start: loads the Starter scene and runs the frame loop as the engine does, printing what the
 // screen shows, until the app is up and the given number of frames more has run, or it quits.
+// Options set what the device and the scene would: --loader Resource|BundleLocal|BundleRemote,
+// --server URL (AppStarter.assetServerURL), --data DIR (Application.dataPath, whose StreamingAssets
+// holds the app's files), --local DIR (Application.persistentDataPath); --press has the player
+// press the first button of a box shown for a second. --load PATH and --scene NAME make the calls
+// the game's code makes once the app is up: AssetManager.LoadObject and AssetManager.LoadScene.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using CoreSystem.Asset;
 using UnityEngine;
@@ -14,13 +21,32 @@ namespace Host
 
         public static int Main(string[] args)
         {
-            int framesAfterStart = args.Length > 0 ? int.Parse(args[0]) : 30;
+            int framesAfterStart = 30;
             StarterScene.Settings settings = new StarterScene.Settings();
+            bool press = false;
+            List<string> loads = new List<string>();
+            string level = null;
+            for (int i = 0; i < args.Length; ++i)
+            {
+                switch (args[i])
+                {
+                case "--loader": settings.assetLoader = (AssetLoaderType)Enum.Parse(typeof(AssetLoaderType), args[++i]); break;
+                case "--server": settings.assetServerURL = args[++i]; break;
+                case "--data": Application.dataPath = Path.GetFullPath(args[++i]); break;
+                case "--local": Application.persistentDataPath = Path.GetFullPath(args[++i]); break;
+                case "--press": press = true; break;
+                case "--load": loads.Add(args[++i]); break;
+                case "--scene": level = args[++i]; break;
+                default: framesAfterStart = int.Parse(args[i]); break;
+                }
+            }
 
-            StarterScene.Load(settings);
+            StarterScene scene = StarterScene.Load(settings);
             ScreenPrinter printer = new ScreenPrinter();
+            printer.Watch();
             Stopwatch clock = Stopwatch.StartNew();
             double last = 0.0;
+            float shownSince = -1.0f;
             int remaining = framesAfterStart;
             while (!Application.isQuitting && remaining > 0)
             {
@@ -35,7 +61,24 @@ namespace Host
                 last = now;
                 printer.Print();
                 if (ScreenPrinter.IsAppInitialized())
-                    --remaining;
+                {
+                    if (remaining-- == framesAfterStart)
+                    {
+                        foreach (string path in loads)
+                            AssetManager.LoadObject(path);
+                        if (level != null)
+                            AssetManager.LoadScene(level);
+                    }
+                }
+                if (!press || scene.shownButton == null)
+                    shownSince = -1.0f;
+                else if (shownSince < 0.0f)
+                    shownSince = Time.time;
+                else if (Time.time - shownSince >= 1.0f)
+                {
+                    Console.WriteLine("press " + scene.Press());
+                    shownSince = -1.0f;
+                }
             }
             Console.WriteLine(Application.isQuitting ? "quit" : "done");
             return 0;

@@ -1,9 +1,11 @@
 // Prints what the screen shows as it changes: the splash image and its fade, every visible label
-// and progress bar, and the app once AppStarter has created and initialized it.
+// and progress bar, and the app once AppStarter has created and initialized it; with Watch, also
+// each asset the asset manager loads, and the objects of a loaded scene.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 using CoreSystem.App;
+using CoreSystem.Asset;
 using UnityEngine;
 
 namespace Host
@@ -23,6 +25,31 @@ namespace Host
         {
             FieldInfo field = typeof(AppInstance).GetField("m_IsInitialized", BindingFlags.Instance | BindingFlags.NonPublic);
             return AppInstance.app != null && (bool)field.GetValue(AppInstance.app);
+        }
+
+        /// <summary>Prints the asset manager's loads and failures as they come, and each loaded scene.</summary>
+        public void Watch()
+        {
+            AssetManager.AssetLoadedEvent += delegate(AssetEventArgs args)
+            {
+                List<string> names = new List<string>();
+                foreach (UnityEngine.Object item in args.results ?? new UnityEngine.Object[0])
+                    names.Add(item.name);
+                if (names.Count == 0 && args.source != null)
+                    names.Add("source " + args.source.name);
+                Write("Loaded " + args.name + (names.Count > 0 ? ": " + string.Join(", ", names.ToArray()) : string.Empty));
+            };
+            AssetManager.AssetLoadFailedEvent += delegate(AssetEventArgs args) { Write("Failed " + args.name); };
+            AssetManager.SceneLoadedEvent += delegate(string name)
+            {
+                if (!StringComparer.OrdinalIgnoreCase.Equals(name, Application.loadedLevelName))
+                    return;
+                foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+                {
+                    if (go.transform.parent == null)
+                        Write("Scene " + name + ": " + go.name + " at " + go.transform.position + " with " + go.transform.childCount + " children");
+                }
+            };
         }
 
         /// <summary>Prints the changes since the last call.</summary>

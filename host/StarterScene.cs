@@ -13,6 +13,9 @@ namespace Host
         public AppStarter starter;
         public StaterMain main;
         public AndroidSDKProxy sdkProxy;
+        public GameObject logBox;
+        public GameObject msgBox;
+        public GameObject msgBoxRetry;
 
         /// <summary>The scene's settings that a run may change before it wakes.</summary>
         public class Settings
@@ -58,6 +61,9 @@ namespace Host
             msgBoxQuit.transform.position = new Vector3(200.0f, -100.0f, 0.0f);
             msgBoxQuit.AddComponent<UIButtonOffset>();
             GameObject logBox = Child("LogBox", loadingPanel);
+            scene.logBox = logBox;
+            scene.msgBox = msgBox;
+            scene.msgBoxRetry = msgBoxRetry;
 
             GameObject mainObject = Inactive("StaterMain", roots);
             scene.main = mainObject.AddComponent<StaterMain>();
@@ -86,6 +92,32 @@ namespace Host
             foreach (GameObject root in roots)
                 root.SetActive(true);
             return scene;
+        }
+
+        /// <summary>
+        /// The message StaterMain's button sends (the scene wires the NGUI buttons to it) for the
+        /// first button of the box on show: OK on the log box, Retry, else Quit, on the message
+        /// box; null while no box shows.
+        /// </summary>
+        public string shownButton
+        {
+            get
+            {
+                if (logBox.activeInHierarchy)
+                    return "OnLogBoxOk";
+                if (!msgBox.activeInHierarchy)
+                    return null;
+                return msgBoxRetry.activeSelf ? "OnMsgBoxRetry" : "OnMsgBoxQuit";
+            }
+        }
+
+        /// <summary>Presses that button as the player would; the message sent, or null.</summary>
+        public string Press()
+        {
+            string button = shownButton;
+            if (button != null)
+                main.SendMessage(button, null, SendMessageOptions.RequireReceiver);
+            return button;
         }
 
         private static GameObject Inactive(string name, List<GameObject> roots)

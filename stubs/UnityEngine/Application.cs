@@ -41,8 +41,9 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Loads a level: the root objects not kept by DontDestroyOnLoad go, and the level becomes
-        /// the loaded one. The stand-in has no scene files, so the level itself brings nothing.
+        /// Loads a level: the root objects not kept by DontDestroyOnLoad go, the level becomes the
+        /// loaded one and the root objects of its scene, from a loaded scene bundle, wake in it.
+        /// There are no scene files, so a level of no loaded bundle brings nothing.
         /// </summary>
         public static void LoadLevel(string name)
         {
@@ -52,6 +53,12 @@ namespace UnityEngine
                     go.DestroyNow();
             }
             loadedLevelName = name;
+            foreach (Object root in AssetBundle.SceneObjects(name) ?? new Object[0])
+            {
+                GameObject go = root as GameObject;
+                if (go != null)
+                    go.Clone(null).name = go.name;
+            }
         }
 
         /// <summary>Loads the level the next frame; the operation is done then.</summary>

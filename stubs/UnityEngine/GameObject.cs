@@ -12,6 +12,8 @@ namespace UnityEngine
     {
         internal readonly List<Component> m_Components = new List<Component>();
         internal bool m_DontDestroyOnLoad = false;
+        /// <summary>Set on the root of a prefab asset read from a bundle, which is in no scene.</summary>
+        internal bool m_IsAsset = false;
         private bool m_ActiveSelf = true;
         private readonly Transform m_Transform;
 
@@ -57,7 +59,7 @@ namespace UnityEngine
         {
             get
             {
-                if (!m_ActiveSelf || m_Destroyed)
+                if (!m_ActiveSelf || m_Destroyed || m_IsAsset)
                     return false;
                 Transform parent = m_Transform.parent;
                 return parent == null || parent.gameObject.activeInHierarchy;

@@ -236,8 +236,9 @@ namespace CoreSystem.Asset
                 return;
             }
             AssetInfo info = null;
-            // A reload of a known id reuses its entry; the links of dependents are added again.
-            if (!m_AssetMap.TryGetValue(dataInfo.assetId, out info))
+            // A reload of a known id reuses its entry, and the links it holds on its dependents.
+            bool newEntry = !m_AssetMap.TryGetValue(dataInfo.assetId, out info);
+            if (newEntry)
             {
                 info = new AssetInfo(dataInfo.asset, dataInfo.sources, dataInfo.assetId);
                 m_AssetMap.Add(dataInfo.assetId, info);
@@ -253,9 +254,10 @@ namespace CoreSystem.Asset
             info.immortal = dataInfo.immortal;
             // The contain Links will increase their reference
             List<int> resultList = new List<int>();
-            // Each loaded dependent gains one link to this asset, which keeps it alive until this
-            // asset is removed.
-            m_Loader.GetDependents(dataInfo.assetId, resultList);
+            // Each dependent gains one link to this newly loaded asset, which keeps it alive until
+            // this asset is removed.
+            if (newEntry)
+                m_Loader.GetDependents(dataInfo.assetId, resultList);
             for (int i = 0; i < resultList.Count; ++i)
             {
                 int targetId = resultList[i];

@@ -215,7 +215,7 @@ namespace CoreSystem.Assistant
                     DebugHelper.LogWarning("The version number parsing failed: " + _version);
                     return 0;
                 }
-                number |= (uint)(tmp << i);
+                number |= (uint)(byte)tmp << ((3 - i) * 8);
             }
             return number;
         }
