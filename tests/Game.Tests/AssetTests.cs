@@ -204,10 +204,15 @@ namespace Game.Tests
             Assert.NotNull(Find("AppStarter"));
             Assert.Equal("arena", Application.loadedLevelName);
 
-            float start = Time.realtimeSinceStartup;
-            for (int i = 0; i < 5; ++i)
+            float start = 0.0f;
+            for (int i = 0; i < 30; ++i)
+            {
+                // The first 20 frames fill the component's record of frame times.
+                if (i == 20)
+                    start = Time.realtimeSinceStartup;
                 PlayerLoop.RunFrame(0.1f);
-            Assert.True(Time.realtimeSinceStartup - start >= 5 * 0.03f);
+            }
+            Assert.True(Time.realtimeSinceStartup - start >= 10 * 0.04f);
         }
 
         private static StarterScene Start(AssetLoaderType loader, string serverUrl)
