@@ -1,12 +1,16 @@
 // The start: loads the Starter scene and runs the frame loop as the engine does, printing what the
 // screen shows, until the app is up and the given number of frames more has run, or it quits.
-//
-//   Host [frames] [--android] [--channel NAME] [--package NAME] [--quit]
-//
-// --android runs as the Android player with the channel SDK's stand-in (channel and package are
-// what its init reports); --quit presses Escape (Android's back key) once the frames have run.
+// Options set what the device and the scene would: --android runs as the Android player with the
+// channel SDK's stand-in (--channel NAME and --package NAME are what its init reports); --loader Resource|BundleLocal|BundleRemote,
+// --server URL (AppStarter.assetServerURL), --data DIR (Application.dataPath, whose StreamingAssets
+// holds the app's files), --local DIR (Application.persistentDataPath); --press has the player
+// press the first button of a box shown for a second. --load PATH and --scene NAME make the calls
+// the game's code makes once the app is up: AssetManager.LoadObject and AssetManager.LoadScene.
+// --quit presses Escape (Android's back key) once the frames have run.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using CoreSystem.Asset;
 using UnityEngine;
@@ -20,25 +24,38 @@ namespace Host
         public static int Main(string[] args)
         {
             int framesAfterStart = 30;
-            bool quit = false;
             StarterScene.Settings settings = new StarterScene.Settings();
+            bool press = false;
+            bool quit = false;
+            List<string> loads = new List<string>();
+            string level = null;
             for (int i = 0; i < args.Length; ++i)
             {
                 switch (args[i])
                 {
-                    case "--android": Application.platform = RuntimePlatform.Android; break;
-                    case "--channel": AndroidSDKStandIn.channel = args[++i]; break;
-                    case "--package": AndroidSDKStandIn.packageName = args[++i]; break;
-                    case "--quit": quit = true; break;
-                    default: framesAfterStart = int.Parse(args[i]); break;
+                case "--loader": settings.assetLoader = (AssetLoaderType)Enum.Parse(typeof(AssetLoaderType), args[++i]); break;
+                case "--server": settings.assetServerURL = args[++i]; break;
+                case "--data": Application.dataPath = Path.GetFullPath(args[++i]); break;
+                case "--local": Application.persistentDataPath = Path.GetFullPath(args[++i]); break;
+                case "--press": press = true; break;
+                case "--load": loads.Add(args[++i]); break;
+                case "--scene": level = args[++i]; break;
+                case "--android": Application.platform = RuntimePlatform.Android; break;
+                case "--channel": AndroidSDKStandIn.channel = args[++i]; break;
+                case "--package": AndroidSDKStandIn.packageName = args[++i]; break;
+                case "--quit": quit = true; break;
+                default: framesAfterStart = int.Parse(args[i]); break;
                 }
             }
 
-            StarterScene.Load(settings);
+            StarterScene scene = StarterScene.Load(settings);
             ScreenPrinter printer = new ScreenPrinter();
+            printer.Watch();
             Stopwatch clock = Stopwatch.StartNew();
             double last = 0.0;
+            float shownSince = -1.0f;
             int remaining = framesAfterStart;
+            bool started = false;
             while (!Application.isQuitting)
             {
                 if (remaining == 0)
@@ -61,7 +78,26 @@ namespace Host
                 last = now;
                 printer.Print();
                 if (ScreenPrinter.IsAppInitialized() && remaining > 0)
+                {
                     --remaining;
+                    if (!started)
+                    {
+                        started = true;
+                        foreach (string path in loads)
+                            AssetManager.LoadObject(path);
+                        if (level != null)
+                            AssetManager.LoadScene(level);
+                    }
+                }
+                if (!press || scene.shownButton == null)
+                    shownSince = -1.0f;
+                else if (shownSince < 0.0f)
+                    shownSince = Time.time;
+                else if (Time.time - shownSince >= 1.0f)
+                {
+                    Console.WriteLine("press " + scene.Press());
+                    shownSince = -1.0f;
+                }
             }
             Console.WriteLine(Application.isQuitting ? "quit" : "done");
             return 0;
