@@ -85,6 +85,7 @@ namespace EngineCommon.Animatronics.Simanim
             {
                 length = this.length,
                 mode = this.mode,
+                controller = this.controller,
             };
             motions.Begin();
             while (motions.Next())

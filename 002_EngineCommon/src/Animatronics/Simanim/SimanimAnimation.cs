@@ -96,7 +96,13 @@ namespace EngineCommon.Animatronics.Simanim
         {
             if (!IsInit())
                 return;
-            
+            // Outside a transition, the current state's blend trees follow their parameters.
+            for (int i = 0; i < GetLayerCount(); i++)
+            {
+                SimanimStateInfo stateInfo = null;
+                if (m_StateInfoMap.TryGetValue(i, out stateInfo) && stateInfo.transition == null && stateInfo.currentState != null)
+                    SetMotionWeight(stateInfo.currentState.motion, 1.0f);
+            }
         }
 
         public override void LateUpdate()
@@ -459,7 +465,7 @@ namespace EngineCommon.Animatronics.Simanim
         {
             // With no default state set, the first non-null state becomes the default. This id is
             // written into the cloned library.
-            if(layer.defaultStateId == invalidId)
+            if(layer.defaultStateId == -1)
             {
                 DebugHelper.LogWarning("Simanim: No default status, the system will set the first one as the default state.");
 
@@ -472,7 +478,7 @@ namespace EngineCommon.Animatronics.Simanim
                     }
                 }
 
-                if(layer.defaultStateId == invalidId)
+                if(layer.defaultStateId == -1)
                 {
                     DebugHelper.LogError("Simanim: No default status, and can not find any state.");
                     return false;
@@ -580,13 +586,14 @@ namespace EngineCommon.Animatronics.Simanim
                         {
                             cdata.length = 0;
                         }
+                        if (cdata.length > blendTree.length)
+                            blendTree.length = cdata.length;
                     }
                     else
                     {
                         BlendTreeData blendTreeData = kvp.Key as BlendTreeData;
                         BuildBlendTree(blendTreeData);
-                        // A tree's length is the longest of its nested trees. Direct clip children
-                        // do not raise it here.
+                        // A tree's length is the longest of its clips and nested trees.
                         if (blendTreeData.length > blendTree.length)
                             blendTree.length = blendTreeData.length;
                     }
@@ -1170,6 +1177,7 @@ namespace EngineCommon.Animatronics.Simanim
                     {
                         lastMotion = blendTreeData.motions.Key;
                         threshold = blendTreeData.motions.Value;
+                        SetMotionWeight(lastMotion, weight);
                         continue;
                     }
 
@@ -1179,14 +1187,13 @@ namespace EngineCommon.Animatronics.Simanim
                     }
                     else
                     {
-                        // len is the gap between this threshold and the previous one. Two entries
-                        // with equal thresholds make len zero, and the division then yields
-                        // infinity or NaN.
+                        // len is the gap between this threshold and the previous one; past this
+                        // threshold the previous motion gets nothing and this one all the weight.
                         float len = blendTreeData.motions.Value - threshold;
                         float offset = value - threshold;
-                        float current = offset / len;
-                        SetMotionWeight(lastMotion, weight * current);
-                        SetMotionWeight(blendTreeData.motions.Key, weight * (1.0f - current));
+                        float current = Mathf.Clamp01(offset / len);
+                        SetMotionWeight(lastMotion, weight * (1.0f - current));
+                        SetMotionWeight(blendTreeData.motions.Key, weight * current);
                     }
 
                     lastMotion = blendTreeData.motions.Key;
