@@ -1,7 +1,7 @@
 // Stand-in for Unity's player loop, written for this project's host; not Unity's code.
 // The host calls RunFrame once a frame. A frame advances Time, calls Start on new behaviours,
-// then FixedUpdate, Update, the coroutines, LateUpdate and the end-of-frame coroutines, and
-// last destroys the objects whose Destroy is due.
+// then FixedUpdate, Update, the coroutines, LateUpdate, OnGUI and the end-of-frame coroutines,
+// and last destroys the objects whose Destroy is due.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -40,6 +40,8 @@ namespace UnityEngine
             CallEach("Update");
             ResumeCoroutines(false);
             CallEach("LateUpdate");
+            GUI.drawn.Clear();
+            CallEach("OnGUI");
             ResumeCoroutines(true);
 
             foreach (KeyValuePair<Object, float> pending in ms_Destroys.ToArray())

@@ -29,9 +29,9 @@ namespace EngineCommon.Components
         /// </summary>
         private void SwitchSkin(GameObject newSkinObject)
         {
-            // Assigning the current skin again is a no-op, so Start re-applying the serialized
-            // skin only does work when the field differs from what is already applied.
-            if (m_SkinObject == newSkinObject) return;
+            // Assigning the skin that is already on is a no-op; the saved skin, which is not on
+            // yet when Start passes it in, is put on.
+            if (m_SkinObject == newSkinObject && m_SrcChildren.Count != 0) return;
             if (newSkinObject == null)
             {
                 TakeOffSkin();

@@ -110,9 +110,9 @@ namespace EngineCommon.Components
                 TransformHelper.AttachChild(transform, go.transform, true);
                 m_HandleObjectList.Add(go);
 
-                // Handle local positions are stored as the vertex passed through this transform;
-                // Update reads them back unchanged as mesh-space vertices.
-                go.transform.localPosition = transform.TransformPoint(vertex);
+                // Handle local positions are the mesh-space vertices, which Update reads back
+                // unchanged.
+                go.transform.localPosition = vertex;
             }
         }
     }

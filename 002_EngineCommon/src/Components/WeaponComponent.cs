@@ -109,8 +109,6 @@ namespace EngineCommon.Components
             // weapon swap.
             EnableLeftTrail(leftTrailEnabled, m_LeftTrailState);
 
-            // BrakeWeapon returns early while m_CurrentBroken is true, so this call does not
-            // unparent the new weapon.
             if (m_CurrentBroken)
             {
                 BrakeWeapon();
@@ -342,8 +340,8 @@ namespace EngineCommon.Components
         }
 
         /// <summary>
-        /// The broken state is stored after calling BrakeWeapon or MendWeapon, since both read the
-        /// old value to decide whether to act.
+        /// The broken state is stored after calling MendWeapon, since it reads the old value to
+        /// decide whether to act.
         /// </summary>
         public bool Broken
         {
@@ -449,11 +447,6 @@ namespace EngineCommon.Components
         /// </summary>
         private void BrakeWeapon()
         {
-            if (m_CurrentBroken)
-            {
-                return;
-            }
-
             if (m_LeftWeapon != null)
             {
                 m_LeftWeapon.parent = transform;
