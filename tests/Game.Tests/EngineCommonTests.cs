@@ -12,7 +12,7 @@ namespace Game.Tests
     public class EngineCommonTests
     {
         /// <summary>Starts the app from the Starter scene and gives the scene its main camera.</summary>
-        private static void StartApp()
+        internal static void StartApp()
         {
             StarterScene.Load(new StarterScene.Settings());
             for (int frame = 0; frame < 100 && !ScreenPrinter.IsAppInitialized(); ++frame)
