@@ -219,9 +219,7 @@ public sealed class MovementComponent : ComponentBase
 
 	public bool IsCanMove()
 	{
-		// Returns true when the character is off the navmesh, the opposite of what the name
-		// suggests.
-		return IsInStopRegion();
+		return !IsInStopRegion();
 	}
 
 	/// Check isReached

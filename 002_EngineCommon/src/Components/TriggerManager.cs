@@ -96,12 +96,13 @@ namespace EngineCommon.Components
         }
 
         /// <summary>
-        /// Removes by id, so removing a duplicate that was rejected in Add also drops the
-        /// registered trigger with that id.
+        /// Only the trigger registered under its id is removed; a duplicate rejected in Add leaves
+        /// it registered.
         /// </summary>
         internal static void Remove(TriggerObject trigger)
         {
-            if (trigger == null || trigger.id == -1)
+            TriggerObject registered = null;
+            if (trigger == null || !ms_TriggerMap.TryGetValue(trigger.id, out registered) || registered != trigger)
                 return;
             trigger.TriggerEvent -= OnTriggerEvent;
             ms_TriggerMap.Remove(trigger.id);
