@@ -57,7 +57,8 @@ namespace Game.Tests
                 PlayerLoop.RunFrame(0.1f);
             Near(hero.transform.position + new Vector3(-14.1421f, 14.1421f, 0), view.position);
 
-            // The chat's "Camera fps" command: the free camera takes over and W moves it ahead.
+            // The chat's "Camera fps" command: the free camera takes over, stays as the hero moves on,
+            // and W moves it ahead.
             FirstPersonCamera fps = CameraSwitcher.Switch<FirstPersonCamera>();
             Assert.False(tps.enabled);
             Assert.True(fps.enabled);
@@ -69,6 +70,18 @@ namespace Game.Tests
             hero.transform.position += new Vector3(5, 0, 0);
             PlayerLoop.RunFrame(0.1f);
             Near(before + view.forward, view.position);
+
+            // A swipe with the right button turns it: 20 pixels in a 0.05 s frame turn it 20 degrees.
+            Vector3 heading = Vector3.Scale(view.forward, new Vector3(1, 0, 1));
+            foreach (float x in new float[] { 100, 110, 130, 150 })
+            {
+                Input.SetMousePosition(new Vector3(x, 100, 0));
+                Input.SetMouseButton(1, true);
+                PlayerLoop.RunFrame(0.05f);
+            }
+            Input.SetMouseButton(1, false);
+            PlayerLoop.RunFrame(0.05f);
+            Assert.Equal(20.0f, Vector3.Angle(heading, Vector3.Scale(view.forward, new Vector3(1, 0, 1))), 2);
 
             // "Camera tps" brings the follow camera back behind the hero.
             Assert.Same(tps, CameraSwitcher.Switch<ThirdPersonCamera>());
