@@ -19,11 +19,7 @@ namespace Game.Tests
         {
             AppDomainSetup setup = new AppDomainSetup();
             setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
-            AppDomain domain;
-            // Mono sets up its default domain's proxy on the first creation, and two test classes
-            // creating their first domains at once can race there.
-            lock (ms_Lock)
-                domain = AppDomain.CreateDomain("player", null, setup);
+            AppDomain domain = AppDomain.CreateDomain("player", null, setup);
             try
             {
                 domain.SetData("body", body);
