@@ -19,11 +19,6 @@ namespace UnityEngine
             set { m_Name = value; }
         }
 
-        public int GetInstanceID()
-        {
-            return m_InstanceId;
-        }
-
         public static bool operator ==(Object a, Object b)
         {
             bool aNull = (object)a == null || a.m_Destroyed;

@@ -191,14 +191,6 @@ namespace UnityEngine
         FreezeAll = 126,
     }
 
-    public enum ForceMode
-    {
-        Force = 0,
-        Impulse = 1,
-        VelocityChange = 2,
-        Acceleration = 5,
-    }
-
     /// <summary>
     /// A body that is not simulated: it keeps what is set, forces move nothing, and it reports
     /// itself asleep while it has no velocity.
