@@ -175,7 +175,7 @@ namespace EngineCommon.Components
 		/// <returns> 特效编号 </returns>
 		public uint Ground( string effectPath )
 		{
-			return Ground( effectPath, null );
+			return Ground( effectPath, string.Empty );
 		}
 
 		/// <summary>
@@ -497,6 +497,9 @@ namespace EngineCommon.Components
 						for ( ; lifeComponent.transform.childCount > 0; )
 						{
 							Transform childTrans = lifeComponent.transform.GetChild( 0 );
+							// The wrapper is named after its effect's path, so its effect goes back to that pool first.
+							for ( int i = childTrans.childCount - 1; i >= 0; --i )
+								EffectPoolManager.Instance.Collect( childTrans.name, childTrans.GetChild( i ).gameObject );
 							if ( !ms_EffectRootPool.Collect( childTrans.gameObject ) )
 							{
 								return true;
@@ -590,6 +593,10 @@ namespace EngineCommon.Components
 
 		void StopAllGroundAsynchronous()
 		{
+			// The ids are given up with the wrappers that m_GroundParent drains.
+			for ( int i = 0; i < m_GroundList.Count; ++i )
+				m_EffectMap.Remove( m_GroundList[i] );
+			m_GroundList.Clear();
 			if ( m_GroundParent != null )
 			{
 				m_GroundParent.enabled = true;
