@@ -44,6 +44,14 @@ namespace Game.Tests
             area.SendMessage(message, body.collider, SendMessageOptions.DontRequireReceiver);
         }
 
+        private static string Children(GameObject parent)
+        {
+            List<string> names = new List<string>();
+            foreach (Transform child in parent.transform)
+                names.Add(child.name);
+            return string.Join(" ", names.ToArray());
+        }
+
         [Fact]
         public void ATriggerWhoseIdIsTakenStaysOutAndItsLeavingKeepsTheFirstRegistered()
         {
@@ -100,6 +108,7 @@ namespace Game.Tests
 
         private static void GateScene()
         {
+            EffectTests.WriteResources("effects/gateclosed", "'name':'GateClosed'", "effects/gateopen", "'name':'GateOpen'");
             EngineCommonTests.StartApp();
             GameObject hero = new GameObject("Hero");
             hero.AddComponent<CapsuleCollider>();
@@ -139,6 +148,8 @@ namespace Game.Tests
             NavigatorTrigger navigator = leverArea.AddComponent<NavigatorTrigger>();
             navigator.enterOperate = NavigatorTrigger.OperateMode.Add;
             navigator.enterWalkMask = 1 << (15 + 3);
+            navigator.exitOperate = NavigatorTrigger.OperateMode.Remove;
+            navigator.exitWalkMask = navigator.enterWalkMask;
             AnimationTrigger push = leverArea.AddComponent<AnimationTrigger>();
             push.target = lever.gameObject;
             push.enterAnimation = "push";
@@ -171,9 +182,11 @@ namespace Game.Tests
                 hero.transform.position += (agent.destination - hero.transform.position).normalized * 0.5f;
                 PlayerLoop.RunFrame(0.1f);
             }
+            Assert.Equal("GateClosed(Clone)", Children(gate));
             Touch(leverArea, "OnTriggerEnter", wolf);
             Assert.False(block.State());
             Touch(leverArea, "OnTriggerEnter", hero);
+            PlayerLoop.RunFrame(0.1f);
             PlayerLoop.RunFrame(0.1f);
 
             Assert.Equal(MovementComponent.Default | (1 << 18), movement.walkableMask);
@@ -184,6 +197,7 @@ namespace Game.Tests
             Assert.Equal("open", Playing(door));
             Assert.Equal("push", Playing(lever));
             Assert.True(glow.activeSelf);
+            Assert.Equal("GateOpen(Clone)", Children(gate));
 
             // The portal, touched by the physics engine or through the registry, carries whoever enters.
             Touch(portal, "OnTriggerEnter", hero);
@@ -196,6 +210,12 @@ namespace Game.Tests
             }
 
             Assert.Equal(new[] { "load effects/gateclosed", "7 Enter Hero", "open 3", "load effects/gateopen", "8 Enter Hero", "8 Enter Wolf" }, log);
+
+            // Leaving the lever closes the gate again, and it swaps its open effect back for the closed one.
+            Touch(leverArea, "OnTriggerExit", hero);
+            PlayerLoop.RunFrame(0.1f);
+            PlayerLoop.RunFrame(0.1f);
+            Assert.Equal("GateClosed(Clone)", Children(gate));
         }
     }
 }

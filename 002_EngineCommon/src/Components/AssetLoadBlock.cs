@@ -22,7 +22,7 @@ namespace EngineCommon.Components
             // The previous child is destroyed before the new load, so at most one loaded child is
             // kept.
             if (m_CurrentChild != null)
-                CoreUtility.Destroy(m_CurrentChild);
+                CoreUtility.Destroy(m_CurrentChild.gameObject);
 
             // The load finishes later; fast open/close calls can attach more than one child, and
             // only the last one is tracked.
@@ -46,7 +46,7 @@ namespace EngineCommon.Components
         public override void TouchClose(BlockObject block)
         {
             if (m_CurrentChild != null)
-                CoreUtility.Destroy(m_CurrentChild);
+                CoreUtility.Destroy(m_CurrentChild.gameObject);
 
             // Unlike TouchOpen, this has no null check on parentTransform before attaching.
             AssetManager.LoadObject(closeAssetPath, 1, null, args =>
