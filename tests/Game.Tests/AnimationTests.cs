@@ -227,5 +227,33 @@ namespace Game.Tests
             }
             Assert.Equal(9, frames);
         }
+
+        [Fact]
+        public void TheMecanimWrapperHandsTheComponentsParametersToTheAnimator()
+        {
+            Isolated.Run(MecanimParameters);
+        }
+
+        private static void MecanimParameters()
+        {
+            GameObject actor = new GameObject("Actor");
+            actor.SetActive(false);
+            AnimationComponent component = actor.AddComponent<AnimationComponent>();
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(AnimationComponent).GetField("m_AnimImplMode", flags).SetValue(component, AnimationImplement.Mecanim);
+            typeof(AnimationComponent).GetField("m_MacanimAvatar", flags).SetValue(component, new Avatar());
+            typeof(AnimationComponent).GetField("m_MacanimController", flags).SetValue(component, new RuntimeAnimatorController());
+            actor.SetActive(true);
+            Frames(1);
+
+            component.GroupId = 3;
+            component.Speed = 2.5f;
+            component.PlaySkill(5);
+            Frames(1);
+            Animator animator = actor.GetComponent<Animator>();
+            Assert.Equal(3, animator.GetInteger(Hash("GroupId")));
+            Assert.Equal(2.5f, animator.GetFloat(Hash("Speed")));
+            Assert.Equal(5, animator.GetInteger(Hash("AnimId")));
+        }
     }
 }
