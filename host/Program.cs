@@ -1,12 +1,13 @@
 // The start: loads the Starter scene and runs the frame loop as the engine does, printing what the
 // screen shows, until the app is up and the given number of frames more has run, or it quits.
-// Options set what the device and the scene would: --android runs as the Android player with the
-// channel SDK's stand-in (--channel NAME and --package NAME are what its init reports); --loader Resource|BundleLocal|BundleRemote,
+// Options set what the device and the scene would: --loader Resource|BundleLocal|BundleRemote,
 // --server URL (AppStarter.assetServerURL), --data DIR (Application.dataPath, whose StreamingAssets
-// holds the app's files), --local DIR (Application.persistentDataPath); --press has the player
-// press the first button of a box shown for a second. --load PATH and --scene NAME make the calls
-// the game's code makes once the app is up: AssetManager.LoadObject and AssetManager.LoadScene.
-// --quit presses Escape (Android's back key) once the frames have run.
+// holds the app's files), --local DIR (Application.persistentDataPath); --android runs as the
+// Android player with the channel SDK's stand-in (--channel NAME and --package NAME are what its
+// init reports). --press has the player press the first button of a box shown for a second.
+// --load PATH and --scene NAME make the calls the game's code makes once the app is up:
+// AssetManager.LoadObject and AssetManager.LoadScene. --quit presses Escape (Android's back key)
+// once the frames have run.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
