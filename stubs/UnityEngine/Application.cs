@@ -57,7 +57,7 @@ namespace UnityEngine
             {
                 GameObject go = root as GameObject;
                 if (go != null)
-                    go.Clone(null).name = go.name;
+                    go.Clone().name = go.name;
             }
         }
 

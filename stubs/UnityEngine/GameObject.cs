@@ -86,9 +86,7 @@ namespace UnityEngine
                     continue;
                 if (active)
                 {
-                    behaviour.AwakeOnce();
-                    if (behaviour.enabled && !behaviour.m_Destroyed && activeInHierarchy)
-                        behaviour.CallEnable();
+                    Wake(behaviour);
                 }
                 else
                 {
@@ -114,13 +112,17 @@ namespace UnityEngine
             {
                 PlayerLoop.Register(behaviour);
                 if (activeInHierarchy)
-                {
-                    behaviour.AwakeOnce();
-                    if (behaviour.enabled && !behaviour.m_Destroyed && activeInHierarchy)
-                        behaviour.CallEnable();
-                }
+                    Wake(behaviour);
             }
             return component;
+        }
+
+        /// <summary>Awakes the behaviour once, then enables it if it and this object still are.</summary>
+        private void Wake(MonoBehaviour behaviour)
+        {
+            behaviour.AwakeOnce();
+            if (behaviour.enabled && !behaviour.m_Destroyed && activeInHierarchy)
+                behaviour.CallEnable();
         }
 
         public T AddComponent<T>() where T : Component
@@ -151,12 +153,17 @@ namespace UnityEngine
         public T[] GetComponents<T>()
         {
             List<T> result = new List<T>();
+            CollectOwn(result);
+            return result.ToArray();
+        }
+
+        private void CollectOwn<T>(List<T> result)
+        {
             foreach (Component component in m_Components)
             {
                 if (!component.m_Destroyed && component is T)
                     result.Add((T)(object)component);
             }
-            return result.ToArray();
         }
 
         public Component[] GetComponents(Type type)
@@ -234,11 +241,7 @@ namespace UnityEngine
         {
             if (!includeInactive && !activeInHierarchy)
                 return;
-            foreach (Component component in m_Components)
-            {
-                if (!component.m_Destroyed && component is T)
-                    result.Add((T)(object)component);
-            }
+            CollectOwn(result);
             foreach (Transform child in m_Transform.m_Children)
                 child.gameObject.CollectInChildren(result, includeInactive);
         }
@@ -317,7 +320,7 @@ namespace UnityEngine
         }
 
         /// <summary>Copies this tree, the way Instantiate does, and wakes the copy.</summary>
-        internal GameObject Clone(Transform parent)
+        internal GameObject Clone()
         {
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             List<KeyValuePair<Component, Component>> pairs = new List<KeyValuePair<Component, Component>>();
@@ -325,8 +328,6 @@ namespace UnityEngine
             foreach (KeyValuePair<Component, Component> pair in pairs)
                 SerializedCopy.CopyFields(pair.Key, pair.Value, map);
             copy.name = name + "(Clone)";
-            if (parent != null)
-                copy.m_Transform.SetParentRaw(parent);
             if (copy.activeInHierarchy)
                 copy.PropagateActivation(true);
             return copy;

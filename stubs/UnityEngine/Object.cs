@@ -101,10 +101,10 @@ namespace UnityEngine
                 throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject go = original as GameObject;
             if (go != null)
-                return go.Clone(null);
+                return go.Clone();
             Component component = original as Component;
             if (component != null)
-                return component.gameObject.Clone(null).GetComponent(component.GetType());
+                return component.gameObject.Clone().GetComponent(component.GetType());
             Object copy = (Object)original.MemberwiseClone();
             copy.m_Destroyed = false;
             copy.name = original.name + "(Clone)";

@@ -195,13 +195,13 @@ namespace Game.Tests
             PlayerLoop.RunFrame(0.1f);
 
             Assert.Equal(new float[] { 0.5f, 1.0f }, progress.ToArray());
-            GameObject crate = Find("Crate(Clone)");
+            GameObject crate = GameObject.Find("Crate(Clone)");
             Assert.Null(crate.transform.parent);
             Assert.Equal("(2.0, 0.0, 3.0)", crate.transform.position.ToString());
             Assert.Equal("(0.0, 0.7, 0.0, 0.7)", crate.transform.rotation.ToString());
-            Assert.Null(Find("CrateSpot"));
-            Assert.Null(Find("StaterMain"));
-            Assert.NotNull(Find("AppStarter"));
+            Assert.Null(GameObject.Find("CrateSpot"));
+            Assert.Null(GameObject.Find("StaterMain"));
+            Assert.NotNull(GameObject.Find("AppStarter"));
             Assert.Equal("arena", Application.loadedLevelName);
 
             float start = 0.0f;
@@ -245,16 +245,6 @@ namespace Game.Tests
                 PlayerLoop.RunFrame(0.1f);
                 printer.Print();
             }
-        }
-
-        private static GameObject Find(string name)
-        {
-            foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
-            {
-                if (go.name == name)
-                    return go;
-            }
-            return null;
         }
 
         private static GameObject LoadOne(string path, ScreenPrinter printer)

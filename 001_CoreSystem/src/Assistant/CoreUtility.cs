@@ -53,7 +53,7 @@ namespace CoreSystem.Assistant
 
         public static bool IsMobile()
         {
-            return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
+            return IsAndroid() || Application.platform == RuntimePlatform.IPhonePlayer;
         }
 
         public static void SetActive(GameObject go, bool value)

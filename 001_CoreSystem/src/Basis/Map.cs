@@ -156,13 +156,19 @@ namespace CoreSystem.Basis
 		/// <summary>Moves the cursor to the next entry; false once there is none.</summary>
 		public bool Next()
 		{
-			while (++m_Cursor < m_TouchedSlots)
+			m_Cursor = NextSlot(m_Cursor);
+			return m_Cursor < m_TouchedSlots;
+		}
+
+		/// <summary>The first slot in use after the given one, or m_TouchedSlots when none is.</summary>
+		private int NextSlot(int slot)
+		{
+			while (++slot < m_TouchedSlots)
 			{
-				if ((m_LinkSlots[m_Cursor].HashCode & HASH_FLAG) != 0)
-					return true;
+				if ((m_LinkSlots[slot].HashCode & HASH_FLAG) != 0)
+					return slot;
 			}
-			m_Cursor = m_TouchedSlots;
-			return false;
+			return m_TouchedSlots;
 		}
 
 		public Enumerator GetEnumerator()
@@ -275,13 +281,8 @@ namespace CoreSystem.Basis
 
 			public bool MoveNext()
 			{
-				while (++m_Slot < m_Map.m_TouchedSlots)
-				{
-					if ((m_Map.m_LinkSlots[m_Slot].HashCode & HASH_FLAG) != 0)
-						return true;
-				}
-				m_Slot = m_Map.m_TouchedSlots;
-				return false;
+				m_Slot = m_Map.NextSlot(m_Slot);
+				return m_Slot < m_Map.m_TouchedSlots;
 			}
 
 			public void Reset()
