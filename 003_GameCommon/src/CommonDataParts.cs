@@ -158,6 +158,13 @@ public class HegemonyBuildCfgData : TBase
     public int ai_id_ = 0;
     public short build_class_id_ = 0;
     public int gain_cd_limit_ = 0;
+    public string name_ = "";
+    public short open_build_level_ = 0;
+    public short max_level_ = 0;
+    public HegemonyNpcGenCfgData build_gen_ = new HegemonyNpcGenCfgData();
+    public Map<short, BuildProduceData> level_data_ = new Map<short, BuildProduceData>(0);
+    public Map<sbyte, HegemonyServantGenCfgData> servant_gen_ = new Map<sbyte, HegemonyServantGenCfgData>(0);
+    public Map<sbyte, TrainingConditionCfgData> defend_pos_condition_ = new Map<sbyte, TrainingConditionCfgData>(0);
 
     public HegemonyBuildCfgData()
     {
@@ -173,6 +180,37 @@ public class HegemonyBuildCfgData : TBase
         ai_id_ = src.ai_id_;
         build_class_id_ = src.build_class_id_;
         gain_cd_limit_ = src.gain_cd_limit_;
+        name_ = src.name_;
+        open_build_level_ = src.open_build_level_;
+        max_level_ = src.max_level_;
+        build_gen_.Clone(src.build_gen_);
+        level_data_ = new Map<short, BuildProduceData>(0);
+        Map<short, BuildProduceData>.Enumerator __pos_1 = src.level_data_.GetEnumerator();
+        while(__pos_1.MoveNext())
+        {
+            BuildProduceData __value_1;
+            __value_1 = new BuildProduceData();
+            __value_1.Clone(__pos_1.Current.Value);
+            level_data_[__pos_1.Current.Key] = __value_1;
+        }
+        servant_gen_ = new Map<sbyte, HegemonyServantGenCfgData>(0);
+        Map<sbyte, HegemonyServantGenCfgData>.Enumerator __pos_2 = src.servant_gen_.GetEnumerator();
+        while(__pos_2.MoveNext())
+        {
+            HegemonyServantGenCfgData __value_2;
+            __value_2 = new HegemonyServantGenCfgData();
+            __value_2.Clone(__pos_2.Current.Value);
+            servant_gen_[__pos_2.Current.Key] = __value_2;
+        }
+        defend_pos_condition_ = new Map<sbyte, TrainingConditionCfgData>(0);
+        Map<sbyte, TrainingConditionCfgData>.Enumerator __pos_3 = src.defend_pos_condition_.GetEnumerator();
+        while(__pos_3.MoveNext())
+        {
+            TrainingConditionCfgData __value_3;
+            __value_3 = new TrainingConditionCfgData();
+            __value_3.Clone(__pos_3.Current.Value);
+            defend_pos_condition_[__pos_3.Current.Key] = __value_3;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -209,6 +247,91 @@ public class HegemonyBuildCfgData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 4:
+                    if (field.Type == TType.String) {
+                        name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.I16) {
+                        open_build_level_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 6:
+                    if (field.Type == TType.I16) {
+                        max_level_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 7:
+                    if (field.Type == TType.Struct) {
+                        build_gen_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.Map) {
+                        level_data_ = new Map<short, BuildProduceData>(0);
+                        TMap _map_4 = iprot.ReadMapBegin();
+                        level_data_.Reset(_map_4.Count);
+                        for(int _i_4 = 0; _i_4 < _map_4.Count; _i_4++)
+                        {
+                            short _key_4;
+                            BuildProduceData _val_4;
+                            _key_4 = iprot.ReadI16();
+                            _val_4 = new BuildProduceData();
+                            _val_4.Read(iprot);
+                            level_data_[_key_4] = _val_4;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 9:
+                    if (field.Type == TType.Map) {
+                        servant_gen_ = new Map<sbyte, HegemonyServantGenCfgData>(0);
+                        TMap _map_5 = iprot.ReadMapBegin();
+                        servant_gen_.Reset(_map_5.Count);
+                        for(int _i_5 = 0; _i_5 < _map_5.Count; _i_5++)
+                        {
+                            sbyte _key_5;
+                            HegemonyServantGenCfgData _val_5;
+                            _key_5 = iprot.ReadByte();
+                            _val_5 = new HegemonyServantGenCfgData();
+                            _val_5.Read(iprot);
+                            servant_gen_[_key_5] = _val_5;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 10:
+                    if (field.Type == TType.Map) {
+                        defend_pos_condition_ = new Map<sbyte, TrainingConditionCfgData>(0);
+                        TMap _map_6 = iprot.ReadMapBegin();
+                        defend_pos_condition_.Reset(_map_6.Count);
+                        for(int _i_6 = 0; _i_6 < _map_6.Count; _i_6++)
+                        {
+                            sbyte _key_6;
+                            TrainingConditionCfgData _val_6;
+                            _key_6 = iprot.ReadByte();
+                            _val_6 = new TrainingConditionCfgData();
+                            _val_6.Read(iprot);
+                            defend_pos_condition_[_key_6] = _val_6;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -241,6 +364,79 @@ public class HegemonyBuildCfgData : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(gain_cd_limit_);
         oprot.WriteFieldEnd();
+        if (name_ != null) {
+            field.Name = "name_";
+            field.Type = TType.String;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(name_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "open_build_level_";
+        field.Type = TType.I16;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(open_build_level_);
+        oprot.WriteFieldEnd();
+        field.Name = "max_level_";
+        field.Type = TType.I16;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(max_level_);
+        oprot.WriteFieldEnd();
+        if (build_gen_ != null) {
+            field.Name = "build_gen_";
+            field.Type = TType.Struct;
+            field.ID = 7;
+            oprot.WriteFieldBegin(field);
+            build_gen_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        if (level_data_ != null) {
+            field.Name = "level_data_";
+            field.Type = TType.Map;
+            field.ID = 8;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, level_data_.Count));
+            Map<short, BuildProduceData>.Enumerator __pos_7 = level_data_.GetEnumerator();
+            while(__pos_7.MoveNext())
+            {
+                oprot.WriteI16(__pos_7.Current.Key);
+                __pos_7.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (servant_gen_ != null) {
+            field.Name = "servant_gen_";
+            field.Type = TType.Map;
+            field.ID = 9;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, servant_gen_.Count));
+            Map<sbyte, HegemonyServantGenCfgData>.Enumerator __pos_8 = servant_gen_.GetEnumerator();
+            while(__pos_8.MoveNext())
+            {
+                oprot.WriteByte(__pos_8.Current.Key);
+                __pos_8.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (defend_pos_condition_ != null) {
+            field.Name = "defend_pos_condition_";
+            field.Type = TType.Map;
+            field.ID = 10;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, defend_pos_condition_.Count));
+            Map<sbyte, TrainingConditionCfgData>.Enumerator __pos_9 = defend_pos_condition_.GetEnumerator();
+            while(__pos_9.MoveNext())
+            {
+                oprot.WriteByte(__pos_9.Current.Key);
+                __pos_9.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }

@@ -4,10 +4,17 @@ using Thrift.Protocol;
 using Thrift.Transport;
 
 /// <summary>
+/// Base of every object a scene holds; the creatures' info derives from it.
+/// </summary>
+public class BaseObjectInfo
+{
+}
+
+/// <summary>
 /// Base of PlayerInfo: what every creature in a scene has. A derived struct writes this part as a
 /// struct of its own before its own fields.
 /// </summary>
-public class CreatureInfo : TBase
+public class CreatureInfo : BaseObjectInfo, TBase
 {
     public long id_ = 0L;
     public string name_ = "";
@@ -22,6 +29,9 @@ public class CreatureInfo : TBase
     public int hit_ = 0;
     public int ai_id_ = 0;
     public short type_flag_ = 0;
+    public int res_id_ = 0;
+    public sbyte can_be_attack_ = 1;
+    public Coodinate2D pos_ = new Coodinate2D();
 
     public CreatureInfo()
     {
@@ -47,6 +57,9 @@ public class CreatureInfo : TBase
         hit_ = src.hit_;
         ai_id_ = src.ai_id_;
         type_flag_ = src.type_flag_;
+        res_id_ = src.res_id_;
+        can_be_attack_ = src.can_be_attack_;
+        pos_.Clone(src.pos_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -153,6 +166,27 @@ public class CreatureInfo : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 14:
+                    if (field.Type == TType.I32) {
+                        res_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 15:
+                    if (field.Type == TType.Byte) {
+                        can_be_attack_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 16:
+                    if (field.Type == TType.Struct) {
+                        pos_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -247,6 +281,26 @@ public class CreatureInfo : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteI16(type_flag_);
         oprot.WriteFieldEnd();
+        field.Name = "res_id_";
+        field.Type = TType.I32;
+        field.ID = 14;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(res_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "can_be_attack_";
+        field.Type = TType.Byte;
+        field.ID = 15;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(can_be_attack_);
+        oprot.WriteFieldEnd();
+        if (pos_ != null) {
+            field.Name = "pos_";
+            field.Type = TType.Struct;
+            field.ID = 16;
+            oprot.WriteFieldBegin(field);
+            pos_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }

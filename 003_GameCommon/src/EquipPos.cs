@@ -8,4 +8,5 @@ public enum EquipPos
     HELMET,     // 头盔
     WRIST,      // 手腕
     ACCESSORY,  // 饰品
+    SHOES,      // 鞋子
 };

@@ -8,6 +8,8 @@ using Thrift.Transport;
 /// </summary>
 public class ActivityInfo : TBase
 {
+    public ActivityDefendData defend_data_ = new ActivityDefendData();
+
     public ActivityInfo()
     {
     }
@@ -19,6 +21,7 @@ public class ActivityInfo : TBase
 
     public void Clone(ActivityInfo src)
     {
+        defend_data_.Clone(src.defend_data_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -34,6 +37,13 @@ public class ActivityInfo : TBase
             }
             switch (field.ID)
             {
+                case 1:
+                    if (field.Type == TType.Struct) {
+                        defend_data_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -47,6 +57,126 @@ public class ActivityInfo : TBase
     {
         TStruct struc = new TStruct("ActivityInfo");
         oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (defend_data_ != null) {
+            field.Name = "defend_data_";
+            field.Type = TType.Struct;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            defend_data_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// What the defend activity adds to the fighting servant: ATK/DEF/HP and the HP share it keeps.
+/// </summary>
+public class ActivityDefendData : TBase
+{
+    public int atk_addition_ = 0;
+    public int def_addition_ = 0;
+    public int hp_addition_ = 0;
+    public int hp_rate_ = 0;
+
+    public ActivityDefendData()
+    {
+    }
+
+    public ActivityDefendData(ActivityDefendData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ActivityDefendData src)
+    {
+        atk_addition_ = src.atk_addition_;
+        def_addition_ = src.def_addition_;
+        hp_addition_ = src.hp_addition_;
+        hp_rate_ = src.hp_rate_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        atk_addition_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        def_addition_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I32) {
+                        hp_addition_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.I32) {
+                        hp_rate_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ActivityDefendData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "atk_addition_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(atk_addition_);
+        oprot.WriteFieldEnd();
+        field.Name = "def_addition_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(def_addition_);
+        oprot.WriteFieldEnd();
+        field.Name = "hp_addition_";
+        field.Type = TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(hp_addition_);
+        oprot.WriteFieldEnd();
+        field.Name = "hp_rate_";
+        field.Type = TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(hp_rate_);
+        oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }

@@ -1,6 +1,7 @@
 using GameData.DataDefs;
 using GameObj.Components;
 using GameObj.Configs;
+using GameCommon;
 using UnityEngine;
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
@@ -117,32 +118,32 @@ namespace GameObj
         /// </summary>
         public override void AssistServantAttrAppend()
         {
-            if (CurrServantStatus != ServantStatus.FIGHT)
+            if (CurrServantStatus != ServantStatus.SERVANT_FIGHTTING)
             {
                 return;
             }
 
-            var atkChange = Owner.TotalAssistAttrs.GetResult(AttrTypes.ATK);
-            var defChange = Owner.TotalAssistAttrs.GetResult(AttrTypes.DEF);
-            var hpChange = Owner.TotalAssistAttrs.GetResult(AttrTypes.HP);
+            var atkChange = Owner.TotalAssistAttrs.GetResult(AttrTypes.ATTR_ATK);
+            var defChange = Owner.TotalAssistAttrs.GetResult(AttrTypes.ATTR_DEF);
+            var hpChange = Owner.TotalAssistAttrs.GetResult(AttrTypes.ATTR_HP);
 
             var rate = ServantCfgHelper.Instance.servant_misc_cfg_.assist_attr_rate_;
 
             //统御属性
-            AddAttrChange((sbyte)AttrTypes.ATK, (int)(atkChange * rate), 0);
-            AddAttrChange((sbyte)AttrTypes.DEF, (int)(defChange * rate), 0);
-            AddAttrChange((sbyte)AttrTypes.HP, (int)(hpChange * rate), 0);
+            AddAttrChange((sbyte)AttrTypes.ATTR_ATK, (int)(atkChange * rate), 0);
+            AddAttrChange((sbyte)AttrTypes.ATTR_DEF, (int)(defChange * rate), 0);
+            AddAttrChange((sbyte)AttrTypes.ATTR_HP, (int)(hpChange * rate), 0);
 
             //副将觉醒属性
             var servantgradeChange = (short)(servantData.grade_ * ServantCfgHelper.Instance.servant_misc_cfg_.servant_grade_hp_rate_ * 10000);
-            AddAttrChange((sbyte)AttrTypes.HP, 0, servantgradeChange);
+            AddAttrChange((sbyte)AttrTypes.ATTR_HP, 0, servantgradeChange);
 
             //副将星技属性
             if (servantData.gradation_ > 0)
             {
                 var currDegreeCfgDic = ServantCfgHelper.Instance.servant_inheritance_.servant_inheritance_[(sbyte)(servantData.gradation_ - 1)];
                 var servantStarChange = currDegreeCfgDic[0].hp_rate_;
-                AddAttrChange((sbyte)AttrTypes.HP, 0, servantStarChange);
+                AddAttrChange((sbyte)AttrTypes.ATTR_HP, 0, servantStarChange);
             }
         }
 
@@ -152,16 +153,16 @@ namespace GameObj
         /// </summary>
         public void DragonTowerAttrInit()
         {
-            if (CurrServantStatus != ServantStatus.FIGHT)
+            if (CurrServantStatus != ServantStatus.SERVANT_FIGHTTING)
             {
                 return;
             }
 
             var defendActivityData = Owner.FullPlayerData.activity_stats_.defend_data_;
 
-            AddAttrChange((sbyte)AttrTypes.ATK, 0, defendActivityData.atk_addition_);
-            AddAttrChange((sbyte)AttrTypes.DEF, 0, defendActivityData.def_addition_);
-            AddAttrChange((sbyte)AttrTypes.HP, 0, defendActivityData.hp_addition_);
+            AddAttrChange((sbyte)AttrTypes.ATTR_ATK, 0, defendActivityData.atk_addition_);
+            AddAttrChange((sbyte)AttrTypes.ATTR_DEF, 0, defendActivityData.def_addition_);
+            AddAttrChange((sbyte)AttrTypes.ATTR_HP, 0, defendActivityData.hp_addition_);
 
             //恢复血量
             var hp = (int)(CreatureData.hp_ * (defendActivityData.hp_rate_ / 10000f));
@@ -193,7 +194,7 @@ namespace GameObj
         /// </summary>
         public override bool PlaySwitchSkill(bool isGaming, long id)
         {
-            if (id == 0 || Owner.SkillOpIsEnable(SkillOpTypes.SWITCH) == false)
+            if (id == 0 || Owner.SkillOpIsEnable(SkillOpTypes.SWITCH_SKILL) == false)
             {
                 return false;
             }
@@ -258,7 +259,7 @@ namespace GameObj
 
         public override bool PlayAssistSkill(Servant caller, Vector3 targetPos)
         {
-            if (!Owner.SkillOpIsEnable(SkillOpTypes.ASSIST))
+            if (!Owner.SkillOpIsEnable(SkillOpTypes.ASSIST_SKILL))
             {
                 return false;
             }
@@ -277,7 +278,7 @@ namespace GameObj
                 return;
             }
 
-            if (isActive == false || CurrServantStatus == ServantStatus.GUARD)
+            if (isActive == false || CurrServantStatus == ServantStatus.SERVANT_PLATTING)
             {
                 showModified = false;
                 return;
@@ -365,7 +366,7 @@ namespace GameObj
 
             // Guarding servants do not run the AI. They only repeat normal attacks on the current
             // target.
-            if (CurrServantStatus == ServantStatus.GUARD)
+            if (CurrServantStatus == ServantStatus.SERVANT_PLATTING)
             {
                 var currEnemy = aiComponent.GetCurrentTarget(this);
                 if (currEnemy == null)
@@ -378,7 +379,7 @@ namespace GameObj
                     return;
                 }
 
-                PlaySkill(SkillOpTypes.NORMAL, currEnemy.Pos);
+                PlaySkill(SkillOpTypes.CLICK, currEnemy.Pos);
                 return;
             }
 
@@ -392,7 +393,7 @@ namespace GameObj
 
             // Any pending move target takes priority. Otherwise a skill marked end_move_forward_
             // pushes the servant 5 units forward and marks it as attacking.
-            if (CurrServantStatus == ServantStatus.GUARD || skillComponent.WaitingSkillID != 0)
+            if (CurrServantStatus == ServantStatus.SERVANT_PLATTING || skillComponent.WaitingSkillID != 0)
             {
                 return;
             }
@@ -453,7 +454,7 @@ namespace GameObj
         /// </summary>
         public override MoveTargetInfo GetMoveTargetInfo()
         {
-            if (CurrServantStatus == ServantStatus.GUARD)
+            if (CurrServantStatus == ServantStatus.SERVANT_PLATTING)
             {
                 return base.GetMoveTargetInfo();
             }
@@ -463,7 +464,7 @@ namespace GameObj
 
         public override void SetMoveTargetInfo(MoveTargetInfo info)
         {
-            if (CurrServantStatus == ServantStatus.GUARD)
+            if (CurrServantStatus == ServantStatus.SERVANT_PLATTING)
             {
                 base.SetMoveTargetInfo(info);
             }
@@ -590,7 +591,7 @@ namespace GameObj
             }
 
             #region 可连击技能
-            SkillOpTypes opType = SkillOpTypes.NORMAL;
+            SkillOpTypes opType = SkillOpTypes.CLICK;
             int skillID = PlayingSkillID;
 
             int nextSkillID = 0;
@@ -630,7 +631,7 @@ namespace GameObj
             {
                 // Before the PLAY stage or in local mode, skills play at level 1 whether learned
                 // or not.
-                if (Owner.FullPlayerData.game_stage_ < (sbyte)GameStageTypes.PLAY || LocalPlayerCfgHelper.Instance.localMode)
+                if (Owner.FullPlayerData.game_stage_ < (sbyte)PlayerGameStage.GAME_ON_GAMING || LocalPlayerCfgHelper.Instance.localMode)
                 {
                     skillLevel = 1;
                 }
@@ -662,7 +663,7 @@ namespace GameObj
         /// </summary>
         protected override void InitLogicComponents()
         {
-            if (CurrServantStatus != ServantStatus.GUARD)
+            if (CurrServantStatus != ServantStatus.SERVANT_PLATTING)
             {
                 base.InitLogicComponents();
             }

@@ -3,6 +3,7 @@ using CoreSystem.Basis;
 using GameObj.Configs;
 using GameObj.Components;
 using GameObj.Interfaces;
+using GameCommon;
 using UnityEngine;
 using System;
 using CoreSystem;
@@ -198,7 +199,7 @@ namespace GameObj
                 return;
             }
 
-            PlaySkill(SkillOpTypes.NORMAL, currEnemy.Pos);
+            PlaySkill(SkillOpTypes.CLICK, currEnemy.Pos);
         }
 
         #region 给策划做测试

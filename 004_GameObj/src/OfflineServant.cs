@@ -3,6 +3,7 @@ using GameData.DataDefs;
 using GameObj.Components;
 using GameObj.Configs;
 using GameObj.Interfaces;
+using GameCommon;
 using UnityEngine;
 
 namespace GameObj
@@ -44,7 +45,7 @@ namespace GameObj
                 return;
             }
 
-            PlaySkill(SkillOpTypes.NORMAL, currEnemy.Pos);
+            PlaySkill(SkillOpTypes.CLICK, currEnemy.Pos);
             return;
         }
     }

@@ -4,6 +4,7 @@ using GameData.DataDefs;
 using GameObj.Components;
 using GameObj.Configs;
 using GameObj.Interfaces;
+using GameCommon;
 using UnityEngine;
 
 namespace GameObj
@@ -67,32 +68,32 @@ namespace GameObj
         public override void AssistServantAttrAppend()
         {
             // Owner is checked here, unlike in the local servant.
-            if (CurrServantStatus != ServantStatus.FIGHT || owner == null)
+            if (CurrServantStatus != ServantStatus.SERVANT_FIGHTTING || owner == null)
             {
                 return;
             }
 
-            var atkChange = owner.TotalAssistAttrs.GetResult(AttrTypes.ATK);
-            var defChange = owner.TotalAssistAttrs.GetResult(AttrTypes.DEF);
-            var hpChange = owner.TotalAssistAttrs.GetResult(AttrTypes.HP);
+            var atkChange = owner.TotalAssistAttrs.GetResult(AttrTypes.ATTR_ATK);
+            var defChange = owner.TotalAssistAttrs.GetResult(AttrTypes.ATTR_DEF);
+            var hpChange = owner.TotalAssistAttrs.GetResult(AttrTypes.ATTR_HP);
 
             var rate = ServantCfgHelper.Instance.servant_misc_cfg_.assist_attr_rate_;
 
             //统御属性
-            AddAttrChange((sbyte)AttrTypes.ATK, (short)(atkChange * rate), 0);
-            AddAttrChange((sbyte)AttrTypes.DEF, (short)(defChange * rate), 0);
-            AddAttrChange((sbyte)AttrTypes.HP, (short)(hpChange * rate), 0);
+            AddAttrChange((sbyte)AttrTypes.ATTR_ATK, (short)(atkChange * rate), 0);
+            AddAttrChange((sbyte)AttrTypes.ATTR_DEF, (short)(defChange * rate), 0);
+            AddAttrChange((sbyte)AttrTypes.ATTR_HP, (short)(hpChange * rate), 0);
 
             //副将觉醒属性
             var servantgradeChange = (short)(servantData.grade_ * ServantCfgHelper.Instance.servant_misc_cfg_.servant_grade_hp_rate_ * 10000);
-            AddAttrChange((sbyte)AttrTypes.HP, 0, servantgradeChange);
+            AddAttrChange((sbyte)AttrTypes.ATTR_HP, 0, servantgradeChange);
 
             //副将星技属性
             var currDegreeCfgDic = ServantCfgHelper.Instance.servant_inheritance_.servant_inheritance_[servantData.gradation_];
             var enumerator = currDegreeCfgDic.GetEnumerator();
             enumerator.MoveNext();
             var servantStarChange = enumerator.Current.Value.hp_rate_;
-            AddAttrChange((sbyte)AttrTypes.HP, 0, servantStarChange);
+            AddAttrChange((sbyte)AttrTypes.ATTR_HP, 0, servantStarChange);
         }
 
         public override void ReEnterScene()

@@ -5,15 +5,10 @@ using CoreSystem.Basis;
 using GameCommon;
 using GameData;
 using GameData.DataDefs;
-using GameLib.Utilities;
 using GameObj.Assistant;
 using GameObj.Components;
 using GameObj.Configs;
-using GameObj.Controllers;
 using GameObj.Interfaces;
-using GameObj.SkillActions;
-using GameObj.SkillConditions;
-using GameObj.SkillEvents;
 using GameObj.SyncBehavior;
 using UnityEngine;
 

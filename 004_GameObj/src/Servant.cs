@@ -5,14 +5,12 @@ using CoreSystem.Assistant;
 using CoreSystem.Basis;
 using GameData;
 using GameData.DataDefs;
-using GameLib.Utilities;
 using GameObj.Assistant;
 using GameObj.Components;
 using GameObj.Configs;
-using GameObj.Controllers;
 using GameObj.Interfaces;
-using GameObj.SkillActions;
 using GameObj.SyncBehavior;
+using GameCommon;
 using UnityEngine;
 
 namespace GameObj
@@ -109,7 +107,7 @@ namespace GameObj
         public void InitAiID(int aiID)
         {
             // Companions in assist status use the role's assist AI and ignore the given id.
-            if (CurrServantStatus != ServantStatus.SSS_ASSIST)
+            if (CurrServantStatus != ServantStatus.SERVANT_ASSIST)
             {
                 creatureData.ai_id_ = aiID;
             }
@@ -268,26 +266,26 @@ namespace GameObj
                 int resID = equip.res_id_;
                 switch (equip.equip_pos_)
                 {
-                    case (int)EquipPos.Weapon:
+                    case (int)EquipPos.WEAPON:
                         InitWeaponResID(resID, equip.weapon_bind_type_);
                         break;
-                    case (int)EquipPos.Hair:
+                    case (int)EquipPos.HELMET:
                         break;
-                    case (int)EquipPos.Body:
+                    case (int)EquipPos.CLOTH:
                         // The body equipment sets skinPath before InitResCfg runs, so it overrides
                         // the default skin from the resource config.
                         skinPath = EquipResCfgHelper.Instance.GetPath(resID);
                         break;
-                    case (int)EquipPos.Accessory:
+                    case (int)EquipPos.ACCESSORY:
                         break;
-                    case (int)EquipPos.Shoes:
+                    case (int)EquipPos.SHOES:
                         break;
                 }
             }
 
             // Read after the learned index is filled in the constructor; it stays 0 when no assist
             // skill is learned.
-            AssistSkillID = GetSkillByOpType((sbyte)SkillOpTypes.SOT_ASSIST);
+            AssistSkillID = GetSkillByOpType((sbyte)SkillOpTypes.ASSIST_SKILL);
         }
 
         private void InitWeaponResID(int resID, sbyte bindType)
@@ -784,7 +782,7 @@ namespace GameObj
         public override bool IsValidTarget()
         {
             // Companions in assist status can never be targeted.
-            return !(CurrServantStatus == ServantStatus.SSS_ASSIST);
+            return !(CurrServantStatus == ServantStatus.SERVANT_ASSIST);
         }
 
         public override int GetTotalAngerVal()

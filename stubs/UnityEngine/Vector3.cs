@@ -31,6 +31,11 @@ namespace UnityEngine
         public static Vector3 forward { get { return new Vector3(0.0f, 0.0f, 1.0f); } }
         public static Vector3 right { get { return new Vector3(1.0f, 0.0f, 0.0f); } }
 
+        public static float SqrMagnitude(Vector3 a)
+        {
+            return a.sqrMagnitude;
+        }
+
         public static float Distance(Vector3 a, Vector3 b)
         {
             return (a - b).magnitude;

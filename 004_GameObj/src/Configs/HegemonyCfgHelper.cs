@@ -102,7 +102,7 @@ namespace GameObj.Configs
             // Reads through Instance, not this, so it always uses the shared table even when
             // called on another object.
             HegemonyBuildCfgData cfg = Instance.build_data_[build];
-            NpcClassData npc = NpcCfgHelper.Instance.Get( cfg.build_class_id_ );
+            NpcClassData npc = new NpcClassData( NpcCfgHelper.Instance.Get( cfg.build_class_id_ ) );
             BuildProduceData bpd = GetLevelData( cfg , level );
 
             // A missing attribute means 0. For example, a level with only Health 500 gives atk 0,

@@ -44,7 +44,7 @@ namespace GameObj.Configs
                         break;
                     default:
                         outStr = outStr.Replace("{" + data.condition_data_list_[i].index_.ToString() + "}", "");
-                        DebugHelper.Log("ItemBuyCondition Type Error :" + data.condition_data_list_[i].value_);
+                        DebugHelper.Log("ItemBuyCondition Type Error :" + data.condition_data_list_[i].type_);
                         break;
                 }
             }

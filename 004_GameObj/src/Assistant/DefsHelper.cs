@@ -1,0 +1,23 @@
+namespace GameData.DataDefs
+{
+    /// <summary>
+    /// 数据定义辅助：fills one data struct from another.
+    /// </summary>
+    public static class DefsHelper
+    {
+        public static class ServantInfoHelper
+        {
+            /// <summary>
+            /// Fills a servant's scene info from the servant as the bag keeps it.
+            /// </summary>
+            public static void FromServantData(ServantInfo info, ServantItemData servant, sbyte job)
+            {
+                info.class_id_ = (short)servant.class_id_;
+                info.learned_skills_ = servant.learned_skills_;
+                info.job_ = job;
+                info.grade_ = servant.grade_;
+                info.level_ = servant.level_;
+            }
+        }
+    }
+}

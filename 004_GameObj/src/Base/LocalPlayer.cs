@@ -1,0 +1,43 @@
+namespace GameObj
+{
+    /// <summary>
+    /// 本地玩家：the player of this client, with all of its data (bag, servants, money ...).
+    /// </summary>
+    public class LocalPlayer : Player
+    {
+        protected FullPlayerInfo fullPlayerData;
+
+        public LocalPlayer(FullPlayerInfo data)
+            : base(data)
+        {
+            fullPlayerData = data;
+        }
+
+        public FullPlayerInfo FullPlayerData
+        {
+            get { return fullPlayerData; }
+        }
+    }
+
+    /// <summary>
+    /// 虚拟玩家：another player this client plays by AI (the offline arena's opponent ...).
+    /// </summary>
+    public class VirtualPlayer : OtherPlayer
+    {
+        public VirtualPlayer(PlayerInfo data)
+            : base(data)
+        {
+        }
+    }
+
+    /// <summary>
+    /// 功能NPC：an NPC the player talks to.
+    /// </summary>
+    public class FuncNpc : Npc
+    {
+        public FuncNpc(NpcInfo data)
+            : base(data)
+        {
+        }
+    }
+}

@@ -1,0 +1,38 @@
+namespace GameObj
+{
+    /// <summary>
+    /// 移动目标类型
+    /// </summary>
+    public enum MoveTargetType
+    {
+        NONE,
+        NPC,
+        POS
+    }
+
+    /// <summary>
+    /// Which hand a weapon is bound to; 0 (neither) binds it to both.
+    /// </summary>
+    public enum GlobalHand
+    {
+        Left = 1,
+        Right = 2
+    }
+
+    /// <summary>
+    /// 限制：what a creature is kept from (being hurt ...).
+    /// </summary>
+    public enum LimitTypes
+    {
+        HURT
+    }
+
+    /// <summary>
+    /// 霸体等级：which hit reactions (hurt, fast move, float, knock-down) a creature ignores.
+    /// </summary>
+    public enum BatiLevel
+    {
+        NONE,
+        HURT_FASTMOVE_FUKONG_DAODI
+    }
+}

@@ -1,0 +1,3287 @@
+using System.Collections.Generic;
+using CoreSystem.Basis;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+/// <summary>
+/// A role's model and speeds.
+/// </summary>
+public class RoleMiscData : TBase
+{
+    public int res_id_ = 0;
+    public float idle_speed_ = 0f;
+    public float fight_speed_ = 0f;
+
+    public RoleMiscData()
+    {
+    }
+
+    public RoleMiscData(RoleMiscData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(RoleMiscData src)
+    {
+        res_id_ = src.res_id_;
+        idle_speed_ = src.idle_speed_;
+        fight_speed_ = src.fight_speed_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        res_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Double) {
+                        idle_speed_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Double) {
+                        fight_speed_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("RoleMiscData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "res_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(res_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "idle_speed_";
+        field.Type = TType.Double;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(idle_speed_);
+        oprot.WriteFieldEnd();
+        field.Name = "fight_speed_";
+        field.Type = TType.Double;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(fight_speed_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Equipment a role starts with.
+/// </summary>
+public class RoleInitEquipData : TBase
+{
+    public int class_id_ = 0;
+
+    public RoleInitEquipData()
+    {
+    }
+
+    public RoleInitEquipData(RoleInitEquipData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(RoleInitEquipData src)
+    {
+        class_id_ = src.class_id_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        class_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("RoleInitEquipData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "class_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(class_id_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A skill of a role and the op that plays it.
+/// </summary>
+public class RoleSkillData : TBase
+{
+    public int id_ = 0;
+    public sbyte op_type_ = 0;
+
+    public RoleSkillData()
+    {
+    }
+
+    public RoleSkillData(RoleSkillData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(RoleSkillData src)
+    {
+        id_ = src.id_;
+        op_type_ = src.op_type_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Byte) {
+                        op_type_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("RoleSkillData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(id_);
+        oprot.WriteFieldEnd();
+        field.Name = "op_type_";
+        field.Type = TType.Byte;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(op_type_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 角色配置: a role's AI, scale, model, its spawn/switch/summon skills, starting equipment and skills.
+/// </summary>
+public class RoleCfgData : TBase
+{
+    public int id_ = 0;
+    public int ai_id_ = 0;
+    public float scale_ = 0f;
+    public RoleMiscData misc_data_ = new RoleMiscData();
+    public int spawn_skill_id_ = 0;
+    public int switch_skill_id_ = 0;
+    public int summon_skill_id_ = 0;
+    public List<RoleInitEquipData> init_equips_ = new List<RoleInitEquipData>();
+    public List<RoleSkillData> skill_datas_ = new List<RoleSkillData>();
+
+    public RoleCfgData()
+    {
+    }
+
+    public RoleCfgData(RoleCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(RoleCfgData src)
+    {
+        id_ = src.id_;
+        ai_id_ = src.ai_id_;
+        scale_ = src.scale_;
+        misc_data_.Clone(src.misc_data_);
+        spawn_skill_id_ = src.spawn_skill_id_;
+        switch_skill_id_ = src.switch_skill_id_;
+        summon_skill_id_ = src.summon_skill_id_;
+        init_equips_ = new List<RoleInitEquipData>();
+        for(int __idx_1 = 0; __idx_1 < src.init_equips_.Count; __idx_1++)
+        {
+            RoleInitEquipData __elem_1;
+            __elem_1 = new RoleInitEquipData();
+            __elem_1.Clone(src.init_equips_[__idx_1]);
+            init_equips_.Add(__elem_1);
+        }
+        skill_datas_ = new List<RoleSkillData>();
+        for(int __idx_2 = 0; __idx_2 < src.skill_datas_.Count; __idx_2++)
+        {
+            RoleSkillData __elem_2;
+            __elem_2 = new RoleSkillData();
+            __elem_2.Clone(src.skill_datas_[__idx_2]);
+            skill_datas_.Add(__elem_2);
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        ai_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Double) {
+                        scale_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Struct) {
+                        misc_data_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.I32) {
+                        spawn_skill_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 6:
+                    if (field.Type == TType.I32) {
+                        switch_skill_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 7:
+                    if (field.Type == TType.I32) {
+                        summon_skill_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.List) {
+                        init_equips_ = new List<RoleInitEquipData>();
+                        TList _list_3 = iprot.ReadListBegin();
+                        for(int _i_3 = 0; _i_3 < _list_3.Count; _i_3++)
+                        {
+                            RoleInitEquipData _elem_3;
+                            _elem_3 = new RoleInitEquipData();
+                            _elem_3.Read(iprot);
+                            init_equips_.Add(_elem_3);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 9:
+                    if (field.Type == TType.List) {
+                        skill_datas_ = new List<RoleSkillData>();
+                        TList _list_4 = iprot.ReadListBegin();
+                        for(int _i_4 = 0; _i_4 < _list_4.Count; _i_4++)
+                        {
+                            RoleSkillData _elem_4;
+                            _elem_4 = new RoleSkillData();
+                            _elem_4.Read(iprot);
+                            skill_datas_.Add(_elem_4);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("RoleCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(id_);
+        oprot.WriteFieldEnd();
+        field.Name = "ai_id_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ai_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "scale_";
+        field.Type = TType.Double;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(scale_);
+        oprot.WriteFieldEnd();
+        if (misc_data_ != null) {
+            field.Name = "misc_data_";
+            field.Type = TType.Struct;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            misc_data_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "spawn_skill_id_";
+        field.Type = TType.I32;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(spawn_skill_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "switch_skill_id_";
+        field.Type = TType.I32;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(switch_skill_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "summon_skill_id_";
+        field.Type = TType.I32;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(summon_skill_id_);
+        oprot.WriteFieldEnd();
+        if (init_equips_ != null) {
+            field.Name = "init_equips_";
+            field.Type = TType.List;
+            field.ID = 8;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, init_equips_.Count));
+            for(int __idx_5 = 0; __idx_5 < init_equips_.Count; __idx_5++)
+            {
+                init_equips_[__idx_5].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (skill_datas_ != null) {
+            field.Name = "skill_datas_";
+            field.Type = TType.List;
+            field.ID = 9;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, skill_datas_.Count));
+            for(int __idx_6 = 0; __idx_6 < skill_datas_.Count; __idx_6++)
+            {
+                skill_datas_[__idx_6].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A servant's role: the RoleCfgData part, then the AI it uses while it assists.
+/// </summary>
+public class ServantRoleCfgData : RoleCfgData
+{
+    public int assist_ai_id_ = 0;
+
+    public ServantRoleCfgData()
+    {
+    }
+
+    public ServantRoleCfgData(ServantRoleCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ServantRoleCfgData src)
+    {
+        base.Clone(src);
+        assist_ai_id_ = src.assist_ai_id_;
+    }
+
+    public override void Read(TProtocol iprot)
+    {
+        base.Read(iprot);
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        assist_ai_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public override void Write(TProtocol oprot)
+    {
+        base.Write(oprot);
+        TStruct struc = new TStruct("ServantRoleCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "assist_ai_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(assist_ai_id_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// The role of each job.
+/// </summary>
+public class JobRoleCfg : TBase
+{
+    public Map<sbyte, RoleCfgData> role_datas_ = new Map<sbyte, RoleCfgData>(0);
+
+    public JobRoleCfg()
+    {
+    }
+
+    public JobRoleCfg(JobRoleCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(JobRoleCfg src)
+    {
+        role_datas_ = new Map<sbyte, RoleCfgData>(0);
+        Map<sbyte, RoleCfgData>.Enumerator __pos_7 = src.role_datas_.GetEnumerator();
+        while(__pos_7.MoveNext())
+        {
+            RoleCfgData __value_7;
+            __value_7 = new RoleCfgData();
+            __value_7.Clone(__pos_7.Current.Value);
+            role_datas_[__pos_7.Current.Key] = __value_7;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        role_datas_ = new Map<sbyte, RoleCfgData>(0);
+                        TMap _map_8 = iprot.ReadMapBegin();
+                        role_datas_.Reset(_map_8.Count);
+                        for(int _i_8 = 0; _i_8 < _map_8.Count; _i_8++)
+                        {
+                            sbyte _key_8;
+                            RoleCfgData _val_8;
+                            _key_8 = iprot.ReadByte();
+                            _val_8 = new RoleCfgData();
+                            _val_8.Read(iprot);
+                            role_datas_[_key_8] = _val_8;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("JobRoleCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (role_datas_ != null) {
+            field.Name = "role_datas_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, role_datas_.Count));
+            Map<sbyte, RoleCfgData>.Enumerator __pos_9 = role_datas_.GetEnumerator();
+            while(__pos_9.MoveNext())
+            {
+                oprot.WriteByte(__pos_9.Current.Key);
+                __pos_9.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A model: its id and skin prefab path.
+/// </summary>
+public class RoleResCfgData : TBase
+{
+    public int res_id_ = 0;
+    public string skin_path_ = "";
+
+    public RoleResCfgData()
+    {
+    }
+
+    public RoleResCfgData(RoleResCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(RoleResCfgData src)
+    {
+        res_id_ = src.res_id_;
+        skin_path_ = src.skin_path_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        res_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.String) {
+                        skin_path_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("RoleResCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "res_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(res_id_);
+        oprot.WriteFieldEnd();
+        if (skin_path_ != null) {
+            field.Name = "skin_path_";
+            field.Type = TType.String;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(skin_path_);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Models by id.
+/// </summary>
+public class RoleResCfg : TBase
+{
+    public Map<int, RoleResCfgData> res_datas_ = new Map<int, RoleResCfgData>(0);
+
+    public RoleResCfg()
+    {
+    }
+
+    public RoleResCfg(RoleResCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(RoleResCfg src)
+    {
+        res_datas_ = new Map<int, RoleResCfgData>(0);
+        Map<int, RoleResCfgData>.Enumerator __pos_10 = src.res_datas_.GetEnumerator();
+        while(__pos_10.MoveNext())
+        {
+            RoleResCfgData __value_10;
+            __value_10 = new RoleResCfgData();
+            __value_10.Clone(__pos_10.Current.Value);
+            res_datas_[__pos_10.Current.Key] = __value_10;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        res_datas_ = new Map<int, RoleResCfgData>(0);
+                        TMap _map_11 = iprot.ReadMapBegin();
+                        res_datas_.Reset(_map_11.Count);
+                        for(int _i_11 = 0; _i_11 < _map_11.Count; _i_11++)
+                        {
+                            int _key_11;
+                            RoleResCfgData _val_11;
+                            _key_11 = iprot.ReadI32();
+                            _val_11 = new RoleResCfgData();
+                            _val_11.Read(iprot);
+                            res_datas_[_key_11] = _val_11;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("RoleResCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (res_datas_ != null) {
+            field.Name = "res_datas_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, res_datas_.Count));
+            Map<int, RoleResCfgData>.Enumerator __pos_12 = res_datas_.GetEnumerator();
+            while(__pos_12.MoveNext())
+            {
+                oprot.WriteI32(__pos_12.Current.Key);
+                __pos_12.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A job's attributes.
+/// </summary>
+public class JobAttrCfgData : TBase
+{
+    public double floating_atk_ = 0.0;
+
+    public JobAttrCfgData()
+    {
+    }
+
+    public JobAttrCfgData(JobAttrCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(JobAttrCfgData src)
+    {
+        floating_atk_ = src.floating_atk_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Double) {
+                        floating_atk_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("JobAttrCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "floating_atk_";
+        field.Type = TType.Double;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(floating_atk_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Attributes by job.
+/// </summary>
+public class JobAttrCfg : TBase
+{
+    public Map<sbyte, JobAttrCfgData> job_attrs_ = new Map<sbyte, JobAttrCfgData>(0);
+
+    public JobAttrCfg()
+    {
+    }
+
+    public JobAttrCfg(JobAttrCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(JobAttrCfg src)
+    {
+        job_attrs_ = new Map<sbyte, JobAttrCfgData>(0);
+        Map<sbyte, JobAttrCfgData>.Enumerator __pos_13 = src.job_attrs_.GetEnumerator();
+        while(__pos_13.MoveNext())
+        {
+            JobAttrCfgData __value_13;
+            __value_13 = new JobAttrCfgData();
+            __value_13.Clone(__pos_13.Current.Value);
+            job_attrs_[__pos_13.Current.Key] = __value_13;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        job_attrs_ = new Map<sbyte, JobAttrCfgData>(0);
+                        TMap _map_14 = iprot.ReadMapBegin();
+                        job_attrs_.Reset(_map_14.Count);
+                        for(int _i_14 = 0; _i_14 < _map_14.Count; _i_14++)
+                        {
+                            sbyte _key_14;
+                            JobAttrCfgData _val_14;
+                            _key_14 = iprot.ReadByte();
+                            _val_14 = new JobAttrCfgData();
+                            _val_14.Read(iprot);
+                            job_attrs_[_key_14] = _val_14;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("JobAttrCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (job_attrs_ != null) {
+            field.Name = "job_attrs_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, job_attrs_.Count));
+            Map<sbyte, JobAttrCfgData>.Enumerator __pos_15 = job_attrs_.GetEnumerator();
+            while(__pos_15.MoveNext())
+            {
+                oprot.WriteByte(__pos_15.Current.Key);
+                __pos_15.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Servant rules: switch and assist cooldowns (s), assist uses, assist attribute rate, HP rate by grade.
+/// </summary>
+public class ServantMiscCfg : TBase
+{
+    public float fight_out_cd_ = 0f;
+    public float assist_out_cd_ = 0f;
+    public short assist_skill_max_play_ = 0;
+    public double assist_attr_rate_ = 0.0;
+    public double servant_grade_hp_rate_ = 0.0;
+
+    public ServantMiscCfg()
+    {
+    }
+
+    public ServantMiscCfg(ServantMiscCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ServantMiscCfg src)
+    {
+        fight_out_cd_ = src.fight_out_cd_;
+        assist_out_cd_ = src.assist_out_cd_;
+        assist_skill_max_play_ = src.assist_skill_max_play_;
+        assist_attr_rate_ = src.assist_attr_rate_;
+        servant_grade_hp_rate_ = src.servant_grade_hp_rate_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Double) {
+                        fight_out_cd_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Double) {
+                        assist_out_cd_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I16) {
+                        assist_skill_max_play_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Double) {
+                        assist_attr_rate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Double) {
+                        servant_grade_hp_rate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ServantMiscCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "fight_out_cd_";
+        field.Type = TType.Double;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(fight_out_cd_);
+        oprot.WriteFieldEnd();
+        field.Name = "assist_out_cd_";
+        field.Type = TType.Double;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(assist_out_cd_);
+        oprot.WriteFieldEnd();
+        field.Name = "assist_skill_max_play_";
+        field.Type = TType.I16;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(assist_skill_max_play_);
+        oprot.WriteFieldEnd();
+        field.Name = "assist_attr_rate_";
+        field.Type = TType.Double;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(assist_attr_rate_);
+        oprot.WriteFieldEnd();
+        field.Name = "servant_grade_hp_rate_";
+        field.Type = TType.Double;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(servant_grade_hp_rate_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A servant class: its job, attack spread and role.
+/// </summary>
+public class ServantAttrCfg : TBase
+{
+    public sbyte job_ = 0;
+    public double floating_atk_ = 0.0;
+    public int role_id_ = 0;
+
+    public ServantAttrCfg()
+    {
+    }
+
+    public ServantAttrCfg(ServantAttrCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ServantAttrCfg src)
+    {
+        job_ = src.job_;
+        floating_atk_ = src.floating_atk_;
+        role_id_ = src.role_id_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Byte) {
+                        job_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Double) {
+                        floating_atk_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I32) {
+                        role_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ServantAttrCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "job_";
+        field.Type = TType.Byte;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(job_);
+        oprot.WriteFieldEnd();
+        field.Name = "floating_atk_";
+        field.Type = TType.Double;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(floating_atk_);
+        oprot.WriteFieldEnd();
+        field.Name = "role_id_";
+        field.Type = TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(role_id_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// The HP bonus (ten-thousandths) of a star tier.
+/// </summary>
+public class ServantInheritanceData : TBase
+{
+    public int hp_rate_ = 0;
+
+    public ServantInheritanceData()
+    {
+    }
+
+    public ServantInheritanceData(ServantInheritanceData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ServantInheritanceData src)
+    {
+        hp_rate_ = src.hp_rate_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        hp_rate_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ServantInheritanceData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "hp_rate_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(hp_rate_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Star tiers by gradation.
+/// </summary>
+public class ServantInheritanceCfg : TBase
+{
+    public Map<sbyte, Map<int, ServantInheritanceData>> servant_inheritance_ = new Map<sbyte, Map<int, ServantInheritanceData>>(0);
+
+    public ServantInheritanceCfg()
+    {
+    }
+
+    public ServantInheritanceCfg(ServantInheritanceCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ServantInheritanceCfg src)
+    {
+        servant_inheritance_ = new Map<sbyte, Map<int, ServantInheritanceData>>(0);
+        Map<sbyte, Map<int, ServantInheritanceData>>.Enumerator __pos_16 = src.servant_inheritance_.GetEnumerator();
+        while(__pos_16.MoveNext())
+        {
+            Map<int, ServantInheritanceData> __value_16;
+            __value_16 = new Map<int, ServantInheritanceData>(0);
+            Map<int, ServantInheritanceData>.Enumerator __pos_17 = __pos_16.Current.Value.GetEnumerator();
+            while(__pos_17.MoveNext())
+            {
+                ServantInheritanceData __value_17;
+                __value_17 = new ServantInheritanceData();
+                __value_17.Clone(__pos_17.Current.Value);
+                __value_16[__pos_17.Current.Key] = __value_17;
+            }
+            servant_inheritance_[__pos_16.Current.Key] = __value_16;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        servant_inheritance_ = new Map<sbyte, Map<int, ServantInheritanceData>>(0);
+                        TMap _map_18 = iprot.ReadMapBegin();
+                        servant_inheritance_.Reset(_map_18.Count);
+                        for(int _i_18 = 0; _i_18 < _map_18.Count; _i_18++)
+                        {
+                            sbyte _key_18;
+                            Map<int, ServantInheritanceData> _val_18;
+                            _key_18 = iprot.ReadByte();
+                            _val_18 = new Map<int, ServantInheritanceData>(0);
+                            TMap _map_19 = iprot.ReadMapBegin();
+                            _val_18.Reset(_map_19.Count);
+                            for(int _i_19 = 0; _i_19 < _map_19.Count; _i_19++)
+                            {
+                                int _key_19;
+                                ServantInheritanceData _val_19;
+                                _key_19 = iprot.ReadI32();
+                                _val_19 = new ServantInheritanceData();
+                                _val_19.Read(iprot);
+                                _val_18[_key_19] = _val_19;
+                            }
+                            iprot.ReadMapEnd();
+                            servant_inheritance_[_key_18] = _val_18;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ServantInheritanceCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (servant_inheritance_ != null) {
+            field.Name = "servant_inheritance_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Map, servant_inheritance_.Count));
+            Map<sbyte, Map<int, ServantInheritanceData>>.Enumerator __pos_20 = servant_inheritance_.GetEnumerator();
+            while(__pos_20.MoveNext())
+            {
+                oprot.WriteByte(__pos_20.Current.Key);
+                oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, __pos_20.Current.Value.Count));
+                Map<int, ServantInheritanceData>.Enumerator __pos_21 = __pos_20.Current.Value.GetEnumerator();
+                while(__pos_21.MoveNext())
+                {
+                    oprot.WriteI32(__pos_21.Current.Key);
+                    __pos_21.Current.Value.Write(oprot);
+                }
+                oprot.WriteMapEnd();
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 副将配置: rules, roles by id, classes by id, star tiers.
+/// </summary>
+public class ServantCfg : TBase
+{
+    public ServantMiscCfg servant_misc_cfg_ = new ServantMiscCfg();
+    public Map<int, ServantRoleCfgData> role_cfgs_ = new Map<int, ServantRoleCfgData>(0);
+    public Map<int, ServantAttrCfg> attr_cfgs_ = new Map<int, ServantAttrCfg>(0);
+    public ServantInheritanceCfg servant_inheritance_ = new ServantInheritanceCfg();
+
+    public ServantCfg()
+    {
+    }
+
+    public ServantCfg(ServantCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ServantCfg src)
+    {
+        servant_misc_cfg_.Clone(src.servant_misc_cfg_);
+        role_cfgs_ = new Map<int, ServantRoleCfgData>(0);
+        Map<int, ServantRoleCfgData>.Enumerator __pos_22 = src.role_cfgs_.GetEnumerator();
+        while(__pos_22.MoveNext())
+        {
+            ServantRoleCfgData __value_22;
+            __value_22 = new ServantRoleCfgData();
+            __value_22.Clone(__pos_22.Current.Value);
+            role_cfgs_[__pos_22.Current.Key] = __value_22;
+        }
+        attr_cfgs_ = new Map<int, ServantAttrCfg>(0);
+        Map<int, ServantAttrCfg>.Enumerator __pos_23 = src.attr_cfgs_.GetEnumerator();
+        while(__pos_23.MoveNext())
+        {
+            ServantAttrCfg __value_23;
+            __value_23 = new ServantAttrCfg();
+            __value_23.Clone(__pos_23.Current.Value);
+            attr_cfgs_[__pos_23.Current.Key] = __value_23;
+        }
+        servant_inheritance_.Clone(src.servant_inheritance_);
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Struct) {
+                        servant_misc_cfg_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        role_cfgs_ = new Map<int, ServantRoleCfgData>(0);
+                        TMap _map_24 = iprot.ReadMapBegin();
+                        role_cfgs_.Reset(_map_24.Count);
+                        for(int _i_24 = 0; _i_24 < _map_24.Count; _i_24++)
+                        {
+                            int _key_24;
+                            ServantRoleCfgData _val_24;
+                            _key_24 = iprot.ReadI32();
+                            _val_24 = new ServantRoleCfgData();
+                            _val_24.Read(iprot);
+                            role_cfgs_[_key_24] = _val_24;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Map) {
+                        attr_cfgs_ = new Map<int, ServantAttrCfg>(0);
+                        TMap _map_25 = iprot.ReadMapBegin();
+                        attr_cfgs_.Reset(_map_25.Count);
+                        for(int _i_25 = 0; _i_25 < _map_25.Count; _i_25++)
+                        {
+                            int _key_25;
+                            ServantAttrCfg _val_25;
+                            _key_25 = iprot.ReadI32();
+                            _val_25 = new ServantAttrCfg();
+                            _val_25.Read(iprot);
+                            attr_cfgs_[_key_25] = _val_25;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Struct) {
+                        servant_inheritance_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ServantCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (servant_misc_cfg_ != null) {
+            field.Name = "servant_misc_cfg_";
+            field.Type = TType.Struct;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            servant_misc_cfg_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        if (role_cfgs_ != null) {
+            field.Name = "role_cfgs_";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, role_cfgs_.Count));
+            Map<int, ServantRoleCfgData>.Enumerator __pos_26 = role_cfgs_.GetEnumerator();
+            while(__pos_26.MoveNext())
+            {
+                oprot.WriteI32(__pos_26.Current.Key);
+                __pos_26.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (attr_cfgs_ != null) {
+            field.Name = "attr_cfgs_";
+            field.Type = TType.Map;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, attr_cfgs_.Count));
+            Map<int, ServantAttrCfg>.Enumerator __pos_27 = attr_cfgs_.GetEnumerator();
+            while(__pos_27.MoveNext())
+            {
+                oprot.WriteI32(__pos_27.Current.Key);
+                __pos_27.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (servant_inheritance_ != null) {
+            field.Name = "servant_inheritance_";
+            field.Type = TType.Struct;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            servant_inheritance_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// An item class.
+/// </summary>
+public class ItemCfgData : TBase
+{
+    public int class_id_ = 0;
+    public string name_ = "";
+    public sbyte type_ = 0;
+
+    public ItemCfgData()
+    {
+    }
+
+    public ItemCfgData(ItemCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ItemCfgData src)
+    {
+        class_id_ = src.class_id_;
+        name_ = src.name_;
+        type_ = src.type_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        class_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.String) {
+                        name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Byte) {
+                        type_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ItemCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "class_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(class_id_);
+        oprot.WriteFieldEnd();
+        if (name_ != null) {
+            field.Name = "name_";
+            field.Type = TType.String;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(name_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "type_";
+        field.Type = TType.Byte;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(type_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// An equipment class: model, position, hand and the job that wears it (0 any).
+/// </summary>
+public class EquipCfgData : TBase
+{
+    public int class_id_ = 0;
+    public int res_id_ = 0;
+    public sbyte equip_pos_ = 0;
+    public sbyte weapon_bind_type_ = 0;
+    public sbyte job_ = 0;
+
+    public EquipCfgData()
+    {
+    }
+
+    public EquipCfgData(EquipCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(EquipCfgData src)
+    {
+        class_id_ = src.class_id_;
+        res_id_ = src.res_id_;
+        equip_pos_ = src.equip_pos_;
+        weapon_bind_type_ = src.weapon_bind_type_;
+        job_ = src.job_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        class_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        res_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Byte) {
+                        equip_pos_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Byte) {
+                        weapon_bind_type_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Byte) {
+                        job_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("EquipCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "class_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(class_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "res_id_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(res_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "equip_pos_";
+        field.Type = TType.Byte;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(equip_pos_);
+        oprot.WriteFieldEnd();
+        field.Name = "weapon_bind_type_";
+        field.Type = TType.Byte;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(weapon_bind_type_);
+        oprot.WriteFieldEnd();
+        field.Name = "job_";
+        field.Type = TType.Byte;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(job_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Items and equipment by class id.
+/// </summary>
+public class ItemCfg : TBase
+{
+    public Map<int, ItemCfgData> items_ = new Map<int, ItemCfgData>(0);
+    public Map<int, EquipCfgData> equips_ = new Map<int, EquipCfgData>(0);
+
+    public ItemCfg()
+    {
+    }
+
+    public ItemCfg(ItemCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ItemCfg src)
+    {
+        items_ = new Map<int, ItemCfgData>(0);
+        Map<int, ItemCfgData>.Enumerator __pos_28 = src.items_.GetEnumerator();
+        while(__pos_28.MoveNext())
+        {
+            ItemCfgData __value_28;
+            __value_28 = new ItemCfgData();
+            __value_28.Clone(__pos_28.Current.Value);
+            items_[__pos_28.Current.Key] = __value_28;
+        }
+        equips_ = new Map<int, EquipCfgData>(0);
+        Map<int, EquipCfgData>.Enumerator __pos_29 = src.equips_.GetEnumerator();
+        while(__pos_29.MoveNext())
+        {
+            EquipCfgData __value_29;
+            __value_29 = new EquipCfgData();
+            __value_29.Clone(__pos_29.Current.Value);
+            equips_[__pos_29.Current.Key] = __value_29;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        items_ = new Map<int, ItemCfgData>(0);
+                        TMap _map_30 = iprot.ReadMapBegin();
+                        items_.Reset(_map_30.Count);
+                        for(int _i_30 = 0; _i_30 < _map_30.Count; _i_30++)
+                        {
+                            int _key_30;
+                            ItemCfgData _val_30;
+                            _key_30 = iprot.ReadI32();
+                            _val_30 = new ItemCfgData();
+                            _val_30.Read(iprot);
+                            items_[_key_30] = _val_30;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        equips_ = new Map<int, EquipCfgData>(0);
+                        TMap _map_31 = iprot.ReadMapBegin();
+                        equips_.Reset(_map_31.Count);
+                        for(int _i_31 = 0; _i_31 < _map_31.Count; _i_31++)
+                        {
+                            int _key_31;
+                            EquipCfgData _val_31;
+                            _key_31 = iprot.ReadI32();
+                            _val_31 = new EquipCfgData();
+                            _val_31.Read(iprot);
+                            equips_[_key_31] = _val_31;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ItemCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (items_ != null) {
+            field.Name = "items_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, items_.Count));
+            Map<int, ItemCfgData>.Enumerator __pos_32 = items_.GetEnumerator();
+            while(__pos_32.MoveNext())
+            {
+                oprot.WriteI32(__pos_32.Current.Key);
+                __pos_32.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (equips_ != null) {
+            field.Name = "equips_";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, equips_.Count));
+            Map<int, EquipCfgData>.Enumerator __pos_33 = equips_.GetEnumerator();
+            while(__pos_33.MoveNext())
+            {
+                oprot.WriteI32(__pos_33.Current.Key);
+                __pos_33.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Equipment skin paths by model id.
+/// </summary>
+public class EquipResCfg : TBase
+{
+    public Map<int, string> paths_ = new Map<int, string>(0);
+
+    public EquipResCfg()
+    {
+    }
+
+    public EquipResCfg(EquipResCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(EquipResCfg src)
+    {
+        paths_ = new Map<int, string>(0);
+        Map<int, string>.Enumerator __pos_34 = src.paths_.GetEnumerator();
+        while(__pos_34.MoveNext())
+        {
+            string __value_34;
+            __value_34 = __pos_34.Current.Value;
+            paths_[__pos_34.Current.Key] = __value_34;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        paths_ = new Map<int, string>(0);
+                        TMap _map_35 = iprot.ReadMapBegin();
+                        paths_.Reset(_map_35.Count);
+                        for(int _i_35 = 0; _i_35 < _map_35.Count; _i_35++)
+                        {
+                            int _key_35;
+                            string _val_35;
+                            _key_35 = iprot.ReadI32();
+                            _val_35 = iprot.ReadString();
+                            paths_[_key_35] = _val_35;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("EquipResCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (paths_ != null) {
+            field.Name = "paths_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.String, paths_.Count));
+            Map<int, string>.Enumerator __pos_36 = paths_.GetEnumerator();
+            while(__pos_36.MoveNext())
+            {
+                oprot.WriteI32(__pos_36.Current.Key);
+                oprot.WriteString(__pos_36.Current.Value);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 蓄力: the skill released from a power-store skill at each store level.
+/// </summary>
+public class PowerStoreCfg : TBase
+{
+    public Map<int, Map<int, int>> next_skills_ = new Map<int, Map<int, int>>(0);
+
+    public PowerStoreCfg()
+    {
+    }
+
+    public PowerStoreCfg(PowerStoreCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(PowerStoreCfg src)
+    {
+        next_skills_ = new Map<int, Map<int, int>>(0);
+        Map<int, Map<int, int>>.Enumerator __pos_37 = src.next_skills_.GetEnumerator();
+        while(__pos_37.MoveNext())
+        {
+            Map<int, int> __value_37;
+            __value_37 = new Map<int, int>(0);
+            Map<int, int>.Enumerator __pos_38 = __pos_37.Current.Value.GetEnumerator();
+            while(__pos_38.MoveNext())
+            {
+                int __value_38;
+                __value_38 = __pos_38.Current.Value;
+                __value_37[__pos_38.Current.Key] = __value_38;
+            }
+            next_skills_[__pos_37.Current.Key] = __value_37;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        next_skills_ = new Map<int, Map<int, int>>(0);
+                        TMap _map_39 = iprot.ReadMapBegin();
+                        next_skills_.Reset(_map_39.Count);
+                        for(int _i_39 = 0; _i_39 < _map_39.Count; _i_39++)
+                        {
+                            int _key_39;
+                            Map<int, int> _val_39;
+                            _key_39 = iprot.ReadI32();
+                            _val_39 = new Map<int, int>(0);
+                            TMap _map_40 = iprot.ReadMapBegin();
+                            _val_39.Reset(_map_40.Count);
+                            for(int _i_40 = 0; _i_40 < _map_40.Count; _i_40++)
+                            {
+                                int _key_40;
+                                int _val_40;
+                                _key_40 = iprot.ReadI32();
+                                _val_40 = iprot.ReadI32();
+                                _val_39[_key_40] = _val_40;
+                            }
+                            iprot.ReadMapEnd();
+                            next_skills_[_key_39] = _val_39;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("PowerStoreCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (next_skills_ != null) {
+            field.Name = "next_skills_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, next_skills_.Count));
+            Map<int, Map<int, int>>.Enumerator __pos_41 = next_skills_.GetEnumerator();
+            while(__pos_41.MoveNext())
+            {
+                oprot.WriteI32(__pos_41.Current.Key);
+                oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, __pos_41.Current.Value.Count));
+                Map<int, int>.Enumerator __pos_42 = __pos_41.Current.Value.GetEnumerator();
+                while(__pos_42.MoveNext())
+                {
+                    oprot.WriteI32(__pos_42.Current.Key);
+                    oprot.WriteI32(__pos_42.Current.Value);
+                }
+                oprot.WriteMapEnd();
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 连击: the skill that follows a skill on each op.
+/// </summary>
+public class SkillComboCfg : TBase
+{
+    public Map<int, Map<sbyte, int>> combos_ = new Map<int, Map<sbyte, int>>(0);
+
+    public SkillComboCfg()
+    {
+    }
+
+    public SkillComboCfg(SkillComboCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SkillComboCfg src)
+    {
+        combos_ = new Map<int, Map<sbyte, int>>(0);
+        Map<int, Map<sbyte, int>>.Enumerator __pos_43 = src.combos_.GetEnumerator();
+        while(__pos_43.MoveNext())
+        {
+            Map<sbyte, int> __value_43;
+            __value_43 = new Map<sbyte, int>(0);
+            Map<sbyte, int>.Enumerator __pos_44 = __pos_43.Current.Value.GetEnumerator();
+            while(__pos_44.MoveNext())
+            {
+                int __value_44;
+                __value_44 = __pos_44.Current.Value;
+                __value_43[__pos_44.Current.Key] = __value_44;
+            }
+            combos_[__pos_43.Current.Key] = __value_43;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        combos_ = new Map<int, Map<sbyte, int>>(0);
+                        TMap _map_45 = iprot.ReadMapBegin();
+                        combos_.Reset(_map_45.Count);
+                        for(int _i_45 = 0; _i_45 < _map_45.Count; _i_45++)
+                        {
+                            int _key_45;
+                            Map<sbyte, int> _val_45;
+                            _key_45 = iprot.ReadI32();
+                            _val_45 = new Map<sbyte, int>(0);
+                            TMap _map_46 = iprot.ReadMapBegin();
+                            _val_45.Reset(_map_46.Count);
+                            for(int _i_46 = 0; _i_46 < _map_46.Count; _i_46++)
+                            {
+                                sbyte _key_46;
+                                int _val_46;
+                                _key_46 = iprot.ReadByte();
+                                _val_46 = iprot.ReadI32();
+                                _val_45[_key_46] = _val_46;
+                            }
+                            iprot.ReadMapEnd();
+                            combos_[_key_45] = _val_45;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SkillComboCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (combos_ != null) {
+            field.Name = "combos_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, combos_.Count));
+            Map<int, Map<sbyte, int>>.Enumerator __pos_47 = combos_.GetEnumerator();
+            while(__pos_47.MoveNext())
+            {
+                oprot.WriteI32(__pos_47.Current.Key);
+                oprot.WriteMapBegin(new TMap(TType.Byte, TType.I32, __pos_47.Current.Value.Count));
+                Map<sbyte, int>.Enumerator __pos_48 = __pos_47.Current.Value.GetEnumerator();
+                while(__pos_48.MoveNext())
+                {
+                    oprot.WriteByte(__pos_48.Current.Key);
+                    oprot.WriteI32(__pos_48.Current.Value);
+                }
+                oprot.WriteMapEnd();
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A stage of a skill: its time (s) and the weapon trails shown.
+/// </summary>
+public class SkillStageData : TBase
+{
+    public float time_ = 0f;
+    public int left_weapon_tail_id_ = -1;
+    public int right_weapon_tail_id_ = -1;
+
+    public SkillStageData()
+    {
+    }
+
+    public SkillStageData(SkillStageData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SkillStageData src)
+    {
+        time_ = src.time_;
+        left_weapon_tail_id_ = src.left_weapon_tail_id_;
+        right_weapon_tail_id_ = src.right_weapon_tail_id_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Double) {
+                        time_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        left_weapon_tail_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I32) {
+                        right_weapon_tail_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SkillStageData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "time_";
+        field.Type = TType.Double;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(time_);
+        oprot.WriteFieldEnd();
+        field.Name = "left_weapon_tail_id_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(left_weapon_tail_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "right_weapon_tail_id_";
+        field.Type = TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(right_weapon_tail_id_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A skill at a level.
+/// </summary>
+public class SkillLevelData : TBase
+{
+    public int hit_val_ = 0;
+
+    public SkillLevelData()
+    {
+    }
+
+    public SkillLevelData(SkillLevelData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SkillLevelData src)
+    {
+        hit_val_ = src.hit_val_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        hit_val_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SkillLevelData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "hit_val_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(hit_val_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 技能配置: type (normal, power store, ult), whether it ends moving forward, stages, levels.
+/// </summary>
+public class SkillCfgData : TBase
+{
+    public int id_ = 0;
+    public sbyte type_ = 0;
+    public bool end_move_forward_ = false;
+    public List<SkillStageData> stages_ = new List<SkillStageData>();
+    public Map<short, SkillLevelData> levels_ = new Map<short, SkillLevelData>(0);
+
+    public SkillCfgData()
+    {
+    }
+
+    public SkillCfgData(SkillCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SkillCfgData src)
+    {
+        id_ = src.id_;
+        type_ = src.type_;
+        end_move_forward_ = src.end_move_forward_;
+        stages_ = new List<SkillStageData>();
+        for(int __idx_49 = 0; __idx_49 < src.stages_.Count; __idx_49++)
+        {
+            SkillStageData __elem_49;
+            __elem_49 = new SkillStageData();
+            __elem_49.Clone(src.stages_[__idx_49]);
+            stages_.Add(__elem_49);
+        }
+        levels_ = new Map<short, SkillLevelData>(0);
+        Map<short, SkillLevelData>.Enumerator __pos_50 = src.levels_.GetEnumerator();
+        while(__pos_50.MoveNext())
+        {
+            SkillLevelData __value_50;
+            __value_50 = new SkillLevelData();
+            __value_50.Clone(__pos_50.Current.Value);
+            levels_[__pos_50.Current.Key] = __value_50;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Byte) {
+                        type_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Bool) {
+                        end_move_forward_ = iprot.ReadBool();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.List) {
+                        stages_ = new List<SkillStageData>();
+                        TList _list_51 = iprot.ReadListBegin();
+                        for(int _i_51 = 0; _i_51 < _list_51.Count; _i_51++)
+                        {
+                            SkillStageData _elem_51;
+                            _elem_51 = new SkillStageData();
+                            _elem_51.Read(iprot);
+                            stages_.Add(_elem_51);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Map) {
+                        levels_ = new Map<short, SkillLevelData>(0);
+                        TMap _map_52 = iprot.ReadMapBegin();
+                        levels_.Reset(_map_52.Count);
+                        for(int _i_52 = 0; _i_52 < _map_52.Count; _i_52++)
+                        {
+                            short _key_52;
+                            SkillLevelData _val_52;
+                            _key_52 = iprot.ReadI16();
+                            _val_52 = new SkillLevelData();
+                            _val_52.Read(iprot);
+                            levels_[_key_52] = _val_52;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SkillCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(id_);
+        oprot.WriteFieldEnd();
+        field.Name = "type_";
+        field.Type = TType.Byte;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(type_);
+        oprot.WriteFieldEnd();
+        field.Name = "end_move_forward_";
+        field.Type = TType.Bool;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(end_move_forward_);
+        oprot.WriteFieldEnd();
+        if (stages_ != null) {
+            field.Name = "stages_";
+            field.Type = TType.List;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, stages_.Count));
+            for(int __idx_53 = 0; __idx_53 < stages_.Count; __idx_53++)
+            {
+                stages_[__idx_53].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (levels_ != null) {
+            field.Name = "levels_";
+            field.Type = TType.Map;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, levels_.Count));
+            Map<short, SkillLevelData>.Enumerator __pos_54 = levels_.GetEnumerator();
+            while(__pos_54.MoveNext())
+            {
+                oprot.WriteI16(__pos_54.Current.Key);
+                __pos_54.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Skills by id.
+/// </summary>
+public class SkillCfg : TBase
+{
+    public Map<int, SkillCfgData> skills_ = new Map<int, SkillCfgData>(0);
+
+    public SkillCfg()
+    {
+    }
+
+    public SkillCfg(SkillCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SkillCfg src)
+    {
+        skills_ = new Map<int, SkillCfgData>(0);
+        Map<int, SkillCfgData>.Enumerator __pos_55 = src.skills_.GetEnumerator();
+        while(__pos_55.MoveNext())
+        {
+            SkillCfgData __value_55;
+            __value_55 = new SkillCfgData();
+            __value_55.Clone(__pos_55.Current.Value);
+            skills_[__pos_55.Current.Key] = __value_55;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        skills_ = new Map<int, SkillCfgData>(0);
+                        TMap _map_56 = iprot.ReadMapBegin();
+                        skills_.Reset(_map_56.Count);
+                        for(int _i_56 = 0; _i_56 < _map_56.Count; _i_56++)
+                        {
+                            int _key_56;
+                            SkillCfgData _val_56;
+                            _key_56 = iprot.ReadI32();
+                            _val_56 = new SkillCfgData();
+                            _val_56.Read(iprot);
+                            skills_[_key_56] = _val_56;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SkillCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (skills_ != null) {
+            field.Name = "skills_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, skills_.Count));
+            Map<int, SkillCfgData>.Enumerator __pos_57 = skills_.GetEnumerator();
+            while(__pos_57.MoveNext())
+            {
+                oprot.WriteI32(__pos_57.Current.Key);
+                __pos_57.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A learnable skill: hurt rate and time value at level 1 and their growth per level.
+/// </summary>
+public class SkillLearnCfgData : TBase
+{
+    public int skill_id_ = 0;
+    public double hurt_rate_ = 0.0;
+    public double hurt_rate_grow_ = 0.0;
+    public double time_val_ = 0.0;
+    public double time_val_grow_ = 0.0;
+
+    public SkillLearnCfgData()
+    {
+    }
+
+    public SkillLearnCfgData(SkillLearnCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SkillLearnCfgData src)
+    {
+        skill_id_ = src.skill_id_;
+        hurt_rate_ = src.hurt_rate_;
+        hurt_rate_grow_ = src.hurt_rate_grow_;
+        time_val_ = src.time_val_;
+        time_val_grow_ = src.time_val_grow_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        skill_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Double) {
+                        hurt_rate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Double) {
+                        hurt_rate_grow_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Double) {
+                        time_val_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Double) {
+                        time_val_grow_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SkillLearnCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "skill_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(skill_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "hurt_rate_";
+        field.Type = TType.Double;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(hurt_rate_);
+        oprot.WriteFieldEnd();
+        field.Name = "hurt_rate_grow_";
+        field.Type = TType.Double;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(hurt_rate_grow_);
+        oprot.WriteFieldEnd();
+        field.Name = "time_val_";
+        field.Type = TType.Double;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(time_val_);
+        oprot.WriteFieldEnd();
+        field.Name = "time_val_grow_";
+        field.Type = TType.Double;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(time_val_grow_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Learnable skills by id.
+/// </summary>
+public class SkillLearnCfg : TBase
+{
+    public Map<int, SkillLearnCfgData> learns_ = new Map<int, SkillLearnCfgData>(0);
+
+    public SkillLearnCfg()
+    {
+    }
+
+    public SkillLearnCfg(SkillLearnCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SkillLearnCfg src)
+    {
+        learns_ = new Map<int, SkillLearnCfgData>(0);
+        Map<int, SkillLearnCfgData>.Enumerator __pos_58 = src.learns_.GetEnumerator();
+        while(__pos_58.MoveNext())
+        {
+            SkillLearnCfgData __value_58;
+            __value_58 = new SkillLearnCfgData();
+            __value_58.Clone(__pos_58.Current.Value);
+            learns_[__pos_58.Current.Key] = __value_58;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        learns_ = new Map<int, SkillLearnCfgData>(0);
+                        TMap _map_59 = iprot.ReadMapBegin();
+                        learns_.Reset(_map_59.Count);
+                        for(int _i_59 = 0; _i_59 < _map_59.Count; _i_59++)
+                        {
+                            int _key_59;
+                            SkillLearnCfgData _val_59;
+                            _key_59 = iprot.ReadI32();
+                            _val_59 = new SkillLearnCfgData();
+                            _val_59.Read(iprot);
+                            learns_[_key_59] = _val_59;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SkillLearnCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (learns_ != null) {
+            field.Name = "learns_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, learns_.Count));
+            Map<int, SkillLearnCfgData>.Enumerator __pos_60 = learns_.GetEnumerator();
+            while(__pos_60.MoveNext())
+            {
+                oprot.WriteI32(__pos_60.Current.Key);
+                __pos_60.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 场景配置: a scene's name, type and level.
+/// </summary>
+public class SceneCfgData : TBase
+{
+    public short id_ = 0;
+    public string name_ = "";
+    public sbyte type_ = 0;
+    public string level_name_ = "";
+
+    public SceneCfgData()
+    {
+    }
+
+    public SceneCfgData(SceneCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SceneCfgData src)
+    {
+        id_ = src.id_;
+        name_ = src.name_;
+        type_ = src.type_;
+        level_name_ = src.level_name_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I16) {
+                        id_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.String) {
+                        name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Byte) {
+                        type_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.String) {
+                        level_name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SceneCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "id_";
+        field.Type = TType.I16;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(id_);
+        oprot.WriteFieldEnd();
+        if (name_ != null) {
+            field.Name = "name_";
+            field.Type = TType.String;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(name_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "type_";
+        field.Type = TType.Byte;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(type_);
+        oprot.WriteFieldEnd();
+        if (level_name_ != null) {
+            field.Name = "level_name_";
+            field.Type = TType.String;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(level_name_);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Scenes by number.
+/// </summary>
+public class SceneCfg : TBase
+{
+    public Map<short, SceneCfgData> scenes_ = new Map<short, SceneCfgData>(0);
+
+    public SceneCfg()
+    {
+    }
+
+    public SceneCfg(SceneCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SceneCfg src)
+    {
+        scenes_ = new Map<short, SceneCfgData>(0);
+        Map<short, SceneCfgData>.Enumerator __pos_61 = src.scenes_.GetEnumerator();
+        while(__pos_61.MoveNext())
+        {
+            SceneCfgData __value_61;
+            __value_61 = new SceneCfgData();
+            __value_61.Clone(__pos_61.Current.Value);
+            scenes_[__pos_61.Current.Key] = __value_61;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        scenes_ = new Map<short, SceneCfgData>(0);
+                        TMap _map_62 = iprot.ReadMapBegin();
+                        scenes_.Reset(_map_62.Count);
+                        for(int _i_62 = 0; _i_62 < _map_62.Count; _i_62++)
+                        {
+                            short _key_62;
+                            SceneCfgData _val_62;
+                            _key_62 = iprot.ReadI16();
+                            _val_62 = new SceneCfgData();
+                            _val_62.Read(iprot);
+                            scenes_[_key_62] = _val_62;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SceneCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (scenes_ != null) {
+            field.Name = "scenes_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, scenes_.Count));
+            Map<short, SceneCfgData>.Enumerator __pos_63 = scenes_.GetEnumerator();
+            while(__pos_63.MoveNext())
+            {
+                oprot.WriteI16(__pos_63.Current.Key);
+                __pos_63.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 陷阱/传送点: its NPC class, AI, place, facing (degrees) and event scripts.
+/// </summary>
+public class TrapCfgData : TBase
+{
+    public short class_id_ = 0;
+    public int ai_id_ = 0;
+    public Coodinate2D pt_ = new Coodinate2D();
+    public double direction_ = 0.0;
+    public string conditions_ = "";
+    public string events_ = "";
+    public string else_events_ = "";
+
+    public TrapCfgData()
+    {
+    }
+
+    public TrapCfgData(TrapCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(TrapCfgData src)
+    {
+        class_id_ = src.class_id_;
+        ai_id_ = src.ai_id_;
+        pt_.Clone(src.pt_);
+        direction_ = src.direction_;
+        conditions_ = src.conditions_;
+        events_ = src.events_;
+        else_events_ = src.else_events_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I16) {
+                        class_id_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        ai_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Struct) {
+                        pt_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Double) {
+                        direction_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.String) {
+                        conditions_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 6:
+                    if (field.Type == TType.String) {
+                        events_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 7:
+                    if (field.Type == TType.String) {
+                        else_events_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("TrapCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "class_id_";
+        field.Type = TType.I16;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(class_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "ai_id_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ai_id_);
+        oprot.WriteFieldEnd();
+        if (pt_ != null) {
+            field.Name = "pt_";
+            field.Type = TType.Struct;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            pt_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "direction_";
+        field.Type = TType.Double;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(direction_);
+        oprot.WriteFieldEnd();
+        if (conditions_ != null) {
+            field.Name = "conditions_";
+            field.Type = TType.String;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(conditions_);
+            oprot.WriteFieldEnd();
+        }
+        if (events_ != null) {
+            field.Name = "events_";
+            field.Type = TType.String;
+            field.ID = 6;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(events_);
+            oprot.WriteFieldEnd();
+        }
+        if (else_events_ != null) {
+            field.Name = "else_events_";
+            field.Type = TType.String;
+            field.ID = 7;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(else_events_);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
