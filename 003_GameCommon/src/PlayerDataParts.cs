@@ -271,13 +271,16 @@ public class BagData : TBase
 }
 
 /// <summary>
-/// Servant (hero) bag of a player.
+/// Servant (hero) bag of a player: its servants by guid, the fighting and assisting ones by slot.
 /// </summary>
 public class ServantBagData : TBase
 {
     public bool is_first_seek_hero_ = false;
     public Map<short, short> seek_hero_column_ = new Map<short, short>(0);
     public Map<short, int> covenant_ = new Map<short, int>(0);
+    public Map<long, ServantItemData> items_ = new Map<long, ServantItemData>(0);
+    public Map<sbyte, ServantRune> fight_servant_guid_ = new Map<sbyte, ServantRune>(0);
+    public Map<sbyte, ServantRune> assist_servant_guid_ = new Map<sbyte, ServantRune>(0);
 
     public ServantBagData()
     {
@@ -291,15 +294,48 @@ public class ServantBagData : TBase
     public void Clone(ServantBagData src)
     {
         is_first_seek_hero_ = src.is_first_seek_hero_;
-        seek_hero_column_.Reset(src.seek_hero_column_.Count);
-        for (Map<short, short>.Enumerator _i = src.seek_hero_column_.GetEnumerator(); _i.MoveNext(); )
+        seek_hero_column_ = new Map<short, short>(0);
+        Map<short, short>.Enumerator __pos_1 = src.seek_hero_column_.GetEnumerator();
+        while(__pos_1.MoveNext())
         {
-            seek_hero_column_[_i.Current.Key] = _i.Current.Value;
+            short __value_1;
+            __value_1 = __pos_1.Current.Value;
+            seek_hero_column_[__pos_1.Current.Key] = __value_1;
         }
-        covenant_.Reset(src.covenant_.Count);
-        for (Map<short, int>.Enumerator _i = src.covenant_.GetEnumerator(); _i.MoveNext(); )
+        covenant_ = new Map<short, int>(0);
+        Map<short, int>.Enumerator __pos_2 = src.covenant_.GetEnumerator();
+        while(__pos_2.MoveNext())
         {
-            covenant_[_i.Current.Key] = _i.Current.Value;
+            int __value_2;
+            __value_2 = __pos_2.Current.Value;
+            covenant_[__pos_2.Current.Key] = __value_2;
+        }
+        items_ = new Map<long, ServantItemData>(0);
+        Map<long, ServantItemData>.Enumerator __pos_3 = src.items_.GetEnumerator();
+        while(__pos_3.MoveNext())
+        {
+            ServantItemData __value_3;
+            __value_3 = new ServantItemData();
+            __value_3.Clone(__pos_3.Current.Value);
+            items_[__pos_3.Current.Key] = __value_3;
+        }
+        fight_servant_guid_ = new Map<sbyte, ServantRune>(0);
+        Map<sbyte, ServantRune>.Enumerator __pos_4 = src.fight_servant_guid_.GetEnumerator();
+        while(__pos_4.MoveNext())
+        {
+            ServantRune __value_4;
+            __value_4 = new ServantRune();
+            __value_4.Clone(__pos_4.Current.Value);
+            fight_servant_guid_[__pos_4.Current.Key] = __value_4;
+        }
+        assist_servant_guid_ = new Map<sbyte, ServantRune>(0);
+        Map<sbyte, ServantRune>.Enumerator __pos_5 = src.assist_servant_guid_.GetEnumerator();
+        while(__pos_5.MoveNext())
+        {
+            ServantRune __value_5;
+            __value_5 = new ServantRune();
+            __value_5.Clone(__pos_5.Current.Value);
+            assist_servant_guid_[__pos_5.Current.Key] = __value_5;
         }
     }
 
@@ -325,15 +361,16 @@ public class ServantBagData : TBase
                     break;
                 case 2:
                     if (field.Type == TType.Map) {
-                        TMap _map = iprot.ReadMapBegin();
-                        seek_hero_column_.Reset(_map.Count);
-                        for (int _i = 0; _i < _map.Count; ++_i)
+                        seek_hero_column_ = new Map<short, short>(0);
+                        TMap _map_6 = iprot.ReadMapBegin();
+                        seek_hero_column_.Reset(_map_6.Count);
+                        for(int _i_6 = 0; _i_6 < _map_6.Count; _i_6++)
                         {
-                            short _key = 0;
-                            short _value = 0;
-                            _key = iprot.ReadI16();
-                            _value = iprot.ReadI16();
-                            seek_hero_column_[_key] = _value;
+                            short _key_6;
+                            short _val_6;
+                            _key_6 = iprot.ReadI16();
+                            _val_6 = iprot.ReadI16();
+                            seek_hero_column_[_key_6] = _val_6;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -342,15 +379,73 @@ public class ServantBagData : TBase
                     break;
                 case 3:
                     if (field.Type == TType.Map) {
-                        TMap _map = iprot.ReadMapBegin();
-                        covenant_.Reset(_map.Count);
-                        for (int _i = 0; _i < _map.Count; ++_i)
+                        covenant_ = new Map<short, int>(0);
+                        TMap _map_7 = iprot.ReadMapBegin();
+                        covenant_.Reset(_map_7.Count);
+                        for(int _i_7 = 0; _i_7 < _map_7.Count; _i_7++)
                         {
-                            short _key = 0;
-                            int _value = 0;
-                            _key = iprot.ReadI16();
-                            _value = iprot.ReadI32();
-                            covenant_[_key] = _value;
+                            short _key_7;
+                            int _val_7;
+                            _key_7 = iprot.ReadI16();
+                            _val_7 = iprot.ReadI32();
+                            covenant_[_key_7] = _val_7;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Map) {
+                        items_ = new Map<long, ServantItemData>(0);
+                        TMap _map_8 = iprot.ReadMapBegin();
+                        items_.Reset(_map_8.Count);
+                        for(int _i_8 = 0; _i_8 < _map_8.Count; _i_8++)
+                        {
+                            long _key_8;
+                            ServantItemData _val_8;
+                            _key_8 = iprot.ReadI64();
+                            _val_8 = new ServantItemData();
+                            _val_8.Read(iprot);
+                            items_[_key_8] = _val_8;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Map) {
+                        fight_servant_guid_ = new Map<sbyte, ServantRune>(0);
+                        TMap _map_9 = iprot.ReadMapBegin();
+                        fight_servant_guid_.Reset(_map_9.Count);
+                        for(int _i_9 = 0; _i_9 < _map_9.Count; _i_9++)
+                        {
+                            sbyte _key_9;
+                            ServantRune _val_9;
+                            _key_9 = iprot.ReadByte();
+                            _val_9 = new ServantRune();
+                            _val_9.Read(iprot);
+                            fight_servant_guid_[_key_9] = _val_9;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 6:
+                    if (field.Type == TType.Map) {
+                        assist_servant_guid_ = new Map<sbyte, ServantRune>(0);
+                        TMap _map_10 = iprot.ReadMapBegin();
+                        assist_servant_guid_.Reset(_map_10.Count);
+                        for(int _i_10 = 0; _i_10 < _map_10.Count; _i_10++)
+                        {
+                            sbyte _key_10;
+                            ServantRune _val_10;
+                            _key_10 = iprot.ReadByte();
+                            _val_10 = new ServantRune();
+                            _val_10.Read(iprot);
+                            assist_servant_guid_[_key_10] = _val_10;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -383,10 +478,11 @@ public class ServantBagData : TBase
             field.ID = 2;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.I16, seek_hero_column_.Count));
-            foreach (KeyValuePair<short, short> _iter in seek_hero_column_)
+            Map<short, short>.Enumerator __pos_11 = seek_hero_column_.GetEnumerator();
+            while(__pos_11.MoveNext())
             {
-                oprot.WriteI16(_iter.Key);
-                oprot.WriteI16(_iter.Value);
+                oprot.WriteI16(__pos_11.Current.Key);
+                oprot.WriteI16(__pos_11.Current.Value);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -397,14 +493,126 @@ public class ServantBagData : TBase
             field.ID = 3;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.I32, covenant_.Count));
-            foreach (KeyValuePair<short, int> _iter in covenant_)
+            Map<short, int>.Enumerator __pos_12 = covenant_.GetEnumerator();
+            while(__pos_12.MoveNext())
             {
-                oprot.WriteI16(_iter.Key);
-                oprot.WriteI32(_iter.Value);
+                oprot.WriteI16(__pos_12.Current.Key);
+                oprot.WriteI32(__pos_12.Current.Value);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
         }
+        if (items_ != null) {
+            field.Name = "items_";
+            field.Type = TType.Map;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, items_.Count));
+            Map<long, ServantItemData>.Enumerator __pos_13 = items_.GetEnumerator();
+            while(__pos_13.MoveNext())
+            {
+                oprot.WriteI64(__pos_13.Current.Key);
+                __pos_13.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (fight_servant_guid_ != null) {
+            field.Name = "fight_servant_guid_";
+            field.Type = TType.Map;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, fight_servant_guid_.Count));
+            Map<sbyte, ServantRune>.Enumerator __pos_14 = fight_servant_guid_.GetEnumerator();
+            while(__pos_14.MoveNext())
+            {
+                oprot.WriteByte(__pos_14.Current.Key);
+                __pos_14.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (assist_servant_guid_ != null) {
+            field.Name = "assist_servant_guid_";
+            field.Type = TType.Map;
+            field.ID = 6;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, assist_servant_guid_.Count));
+            Map<sbyte, ServantRune>.Enumerator __pos_15 = assist_servant_guid_.GetEnumerator();
+            while(__pos_15.MoveNext())
+            {
+                oprot.WriteByte(__pos_15.Current.Key);
+                __pos_15.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A servant put in a slot.
+/// </summary>
+public class ServantRune : TBase
+{
+    public long guid_ = 0L;
+
+    public ServantRune()
+    {
+    }
+
+    public ServantRune(ServantRune src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ServantRune src)
+    {
+        guid_ = src.guid_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I64) {
+                        guid_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ServantRune");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "guid_";
+        field.Type = TType.I64;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(guid_);
+        oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }

@@ -19,6 +19,7 @@ public class UILabel : UIWidget
 public class UITexture : UIWidget
 {
     public Material material;
+    public Texture mainTexture;
 }
 
 public class UISlider : MonoBehaviour
@@ -36,4 +37,57 @@ public class UIButtonOffset : MonoBehaviour
     public Vector3 hover = new Vector3(0.0f, 0.0f, 0.0f);
     public Vector3 pressed = new Vector3(2.0f, -2.0f, 0.0f);
     public float duration = 0.2f;
+}
+
+public class UISprite : UIWidget
+{
+    public string spriteName = string.Empty;
+}
+
+/// <summary>Relays the NGUI messages of its game object to delegates; OnClick is the click's message.</summary>
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+
+    public VoidDelegate onClick;
+
+    private void OnClick()
+    {
+        if (onClick != null)
+            onClick(gameObject);
+    }
+
+    /// <summary>The listener of the game object, added on first use.</summary>
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener == null)
+            listener = go.AddComponent<UIEventListener>();
+        return listener;
+    }
+}
+
+/// <summary>Localized texts by key; no language is loaded here, so a key reads as itself.</summary>
+public static class Localization
+{
+    public static string Get(string key)
+    {
+        return key;
+    }
+}
+
+/// <summary>Plays the tweens of its target on a trigger; nothing moves here, so playing changes nothing.</summary>
+public class UIPlayTween : MonoBehaviour
+{
+    public GameObject tweenTarget;
+
+    public void Play(bool forward)
+    {
+    }
+
+    /// <summary>The message of the object turning on (sent by the game's code).</summary>
+    private void OnActivate(bool isActive)
+    {
+        Play(isActive);
+    }
 }

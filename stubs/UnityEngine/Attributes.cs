@@ -33,4 +33,12 @@ namespace UnityEngine
     public sealed class ExecuteInEditMode : Attribute
     {
     }
+
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    public sealed class ContextMenu : Attribute
+    {
+        public ContextMenu(string itemName)
+        {
+        }
+    }
 }

@@ -246,6 +246,11 @@ namespace UnityEngine
                 child.gameObject.CollectInChildren(result, includeInactive);
         }
 
+        public void SendMessage(string methodName, object value)
+        {
+            SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
+        }
+
         public void SendMessage(string methodName, SendMessageOptions options)
         {
             SendMessage(methodName, null, options);

@@ -10,6 +10,7 @@ namespace UnityEngine
     {
         private static float ms_Time = 0.0f;
         private static float ms_DeltaTime = 0.0f;
+        private static float ms_UnscaledDeltaTime = 0.0f;
         private static float ms_RealTime = 0.0f;
         private static readonly Stopwatch ms_FrameClock = Stopwatch.StartNew();
         private static int ms_FrameCount = 0;
@@ -19,6 +20,7 @@ namespace UnityEngine
 
         public static float time { get { return ms_Time; } }
         public static float deltaTime { get { return ms_DeltaTime; } }
+        public static float unscaledDeltaTime { get { return ms_UnscaledDeltaTime; } }
         public static float realtimeSinceStartup { get { return ms_RealTime + (float)ms_FrameClock.Elapsed.TotalSeconds; } }
         public static int frameCount { get { return ms_FrameCount; } }
         public static int renderedFrameCount { get { return ms_FrameCount; } }
@@ -28,6 +30,7 @@ namespace UnityEngine
             ++ms_FrameCount;
             ms_RealTime += System.Math.Max(deltaTime, (float)ms_FrameClock.Elapsed.TotalSeconds);
             ms_FrameClock.Restart();
+            ms_UnscaledDeltaTime = deltaTime;
             ms_DeltaTime = deltaTime * timeScale;
             ms_Time += ms_DeltaTime;
         }

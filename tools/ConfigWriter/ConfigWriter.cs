@@ -63,7 +63,10 @@ namespace ConfigWriter
             return result;
         }
 
-        private static void Fill(object target, Dictionary<string, object> fields)
+        /// <summary>
+        /// Sets the public fields of target that the JSON object names, as a table's "data" does.
+        /// </summary>
+        public static void Fill(object target, Dictionary<string, object> fields)
         {
             foreach (KeyValuePair<string, object> pair in fields)
             {

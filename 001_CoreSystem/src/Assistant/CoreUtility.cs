@@ -62,6 +62,12 @@ namespace CoreSystem.Assistant
                 go.SetActive(value);
         }
 
+        public static void SetActive(Component component, bool value)
+        {
+            if (component != null)
+                component.gameObject.SetActive(value);
+        }
+
         /// <summary>
         /// A prefab asset is in no scene: its root reports itself active but not active in the
         /// hierarchy.

@@ -1,4 +1,5 @@
 using CoreSystem.Basis;
+using GameCommon;
 using GameObj.Configs;
 
 namespace GameObj.Assistant
@@ -16,6 +17,16 @@ namespace GameObj.Assistant
             double value = 0;
             attrs.TryGetValue((int)type, out value);
             return value;
+        }
+
+        public void Add(AttrTypes type, double value)
+        {
+            attrs[(int)type] = GetResult(type) + value;
+        }
+
+        public void Clear()
+        {
+            attrs.Clear();
         }
     }
 
@@ -35,6 +46,70 @@ namespace GameObj.Assistant
                 }
                 return instance;
             }
+        }
+
+        /// <summary>
+        /// Sums the attributes of the assisting servants of a bag.
+        /// </summary>
+        public void CalcTotalAssistData(Map<long, ServantItemData> servants, FightPointCalcData data)
+        {
+            data.Clear();
+            var iter = servants.GetEnumerator();
+            while (iter.MoveNext())
+            {
+                if (iter.Current.Value.status_ == (sbyte)ServantStatus.SERVANT_ASSIST)
+                    AddServantAttrs(iter.Current.Value, data);
+            }
+        }
+
+        /// <summary>
+        /// Sums the attributes of assisting servants by slot.
+        /// </summary>
+        public void CalcTotalAssistData(Map<sbyte, ServantItemData> servants, FightPointCalcData data)
+        {
+            data.Clear();
+            var iter = servants.GetEnumerator();
+            while (iter.MoveNext())
+                AddServantAttrs(iter.Current.Value, data);
+        }
+
+        private static void AddServantAttrs(ServantItemData servant, FightPointCalcData data)
+        {
+            ServantAttrCfg cfg = ServantCfgHelper.Instance.GetAttrCfg(servant.class_id_);
+            if (cfg == null)
+                return;
+            data.Add(AttrTypes.ATTR_ATK, cfg.atk_);
+            data.Add(AttrTypes.ATTR_DEF, cfg.def_);
+            data.Add(AttrTypes.ATTR_HP, cfg.hp_);
+        }
+
+        /// <summary>
+        /// 战斗力: attack plus defence plus a tenth of HP, of the fighting servants and the assist
+        /// totals.
+        /// </summary>
+        public int GetPlayerFightPoint(FullPlayerInfo player, FightPointCalcData assist)
+        {
+            Map<sbyte, ServantItemData> fighting = new Map<sbyte, ServantItemData>();
+            var iter = player.servant_bag_data_.fight_servant_guid_.GetEnumerator();
+            while (iter.MoveNext())
+            {
+                ServantItemData servant = null;
+                if (player.servant_bag_data_.items_.TryGetValue(iter.Current.Value.guid_, out servant))
+                    fighting[iter.Current.Key] = servant;
+            }
+            return GetPlayerFightPoint(fighting, assist);
+        }
+
+        public int GetPlayerFightPoint(Map<sbyte, ServantItemData> fightServants, FightPointCalcData assist)
+        {
+            FightPointCalcData total = new FightPointCalcData();
+            var iter = fightServants.GetEnumerator();
+            while (iter.MoveNext())
+                AddServantAttrs(iter.Current.Value, total);
+            double atk = total.GetResult(AttrTypes.ATTR_ATK) + assist.GetResult(AttrTypes.ATTR_ATK);
+            double def = total.GetResult(AttrTypes.ATTR_DEF) + assist.GetResult(AttrTypes.ATTR_DEF);
+            double hp = total.GetResult(AttrTypes.ATTR_HP) + assist.GetResult(AttrTypes.ATTR_HP);
+            return (int)(atk + def + hp / 10);
         }
 
         /// <summary>

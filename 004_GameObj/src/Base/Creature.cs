@@ -26,6 +26,18 @@ namespace GameObj
         protected bool showModified = false;
         private Vector3 pos;
         private Vector3 direction = Vector3.forward;
+        private static int instanceIDBase = 0;
+        private readonly int instanceID = ++instanceIDBase;
+
+        /// <summary>
+        /// Raised when the object is activated or deactivated.
+        /// </summary>
+        public event ActiveHandler ActiveEvent;
+
+        public int GetInstanceID()
+        {
+            return instanceID;
+        }
 
         /// <summary>
         /// Where the object stands; its model's place once it has one.
@@ -58,7 +70,14 @@ namespace GameObj
         public bool Active
         {
             get { return isActive; }
-            set { isActive = value; }
+            set
+            {
+                if (isActive == value)
+                    return;
+                isActive = value;
+                if (ActiveEvent != null)
+                    ActiveEvent(this, value);
+            }
         }
 
         public bool IsShow
@@ -110,19 +129,26 @@ namespace GameObj
         public PhysicsComponent physics;
         public DataComponent dataComponent;
         public MoveComponent moveComponent;
+        public EffectComponent Effection;
         public ISkillSyncer SkillSyncer;
+        /// <summary>
+        /// The creatures whose places follow this one's.
+        /// </summary>
+        public List<Creature> PosSyncToCreature = new List<Creature>();
+        public event DieHandler DieEvent;
+        public event DieTimeOutHandler DieTimeOutEvent;
         /// <summary>
         /// What runs when the creature dies; null lets the subclass's own rule stand alone.
         /// </summary>
         public DiePolicy diePolicy;
         public bool ShowDataDirty = false;
-        public float IdleSpeed = 1;
-        public float FightSpeed = 1;
-        public float DataSpeed = 1;
+        public double IdleSpeed = 1;
+        public double FightSpeed = 1;
+        public double DataSpeed = 1;
         public int WeaponResIDLeft = 0;
         public int WeaponResIDRight = 0;
         public int StorePowerLevel = 0;
-        public bool AllowDeadType = false;
+        public byte AllowDeadType = 0;
         public int GameState = 0;
         protected int angerVal = 0;
         protected short mp = 0;
@@ -175,6 +201,11 @@ namespace GameObj
             get { return creatureData.hp_ <= 0; }
         }
 
+        public bool IsAlive()
+        {
+            return !IsDead;
+        }
+
         #region 生命周期
         /// <summary>
         /// Puts the creature into a scene and starts its init; the model loads through the asset
@@ -189,7 +220,8 @@ namespace GameObj
         protected virtual bool Init()
         {
             InitResCfg();
-            Pos = new Vector3((float)creatureData.pos_.x_, 0, (float)creatureData.pos_.y_);
+            Pos = ScenePos(creatureData.pos_);
+            Direction = new Vector3((float)System.Math.Sin(creatureData.direction_), 0, (float)System.Math.Cos(creatureData.direction_));
             if (string.IsNullOrEmpty(skinPath) ||
                 AssetManager.LoadObjectWrapper(skinPath, 1, null, OnModelLoaded) == AssetManager.invaildId)
             {
@@ -231,6 +263,9 @@ namespace GameObj
             physics = model.GetComponent<PhysicsComponent>();
             if (physics == null)
                 physics = model.AddComponent<PhysicsComponent>();
+            Effection = model.GetComponent<EffectComponent>();
+            if (Effection == null)
+                Effection = model.AddComponent<EffectComponent>();
             OnAssetLoaded();
             InitLogicComponents();
             isObjectReady = true;
@@ -384,6 +419,8 @@ namespace GameObj
         public virtual void SetTotalAngerVal(int val, double duration)
         {
             angerVal = val;
+            if (CurrScene != null)
+                CurrScene.OnAngerValChange(this, val, duration);
         }
 
         public virtual short GetMP()
@@ -482,6 +519,8 @@ namespace GameObj
 
         public virtual void OnSkillStageChange(SkillCfgDataHelper cfgData, SkillStageDataHelper stageData, int PlayingSkillLevel, EventDataList eventDataLst)
         {
+            if (CurrScene != null)
+                CurrScene.OnSkillStageChange(this, cfgData, stageData, PlayingSkillLevel, eventDataLst);
         }
 
         public virtual void OnSkillEndStage(SkillCfgDataHelper cfgData)
@@ -498,14 +537,33 @@ namespace GameObj
 
         public virtual void OnSkillStorePowerBegin(double duration)
         {
+            if (CurrScene != null)
+                CurrScene.OnSkillStorePowerBegin(this, duration);
         }
 
         public virtual void OnSkillStorePowerLevel(int level)
         {
+            if (CurrScene != null)
+                CurrScene.OnSkillStorePowerLevel(this, level);
         }
 
         public virtual void OnSkillStorePowerEnd()
         {
+            if (CurrScene != null)
+                CurrScene.OnSkillStorePowerEnd(this);
+        }
+
+        /// <summary>
+        /// Plays an animation stage of a skill's animation (-1 ends it).
+        /// </summary>
+        public void DoAnimationStage(int animID, int stage)
+        {
+            if (animation == null)
+                return;
+            if (stage < 0)
+                animation.StopSkill();
+            else
+                animation.PlaySkill(animID);
         }
         #endregion
 
@@ -534,6 +592,16 @@ namespace GameObj
             dieRespawnType = respawnType;
             dieRecoveryType = recoveryType;
             dieTimeOut = Mathf.Max(0, timeOut);
+            if (DieEvent != null)
+                DieEvent(this, killer);
+        }
+
+        /// <summary>
+        /// A place of the data (hundredths of a unit, y the ground's z) in the scene.
+        /// </summary>
+        public static Vector3 ScenePos(Coodinate2D pos)
+        {
+            return new Vector3((float)pos.x_ / 100f, 0, (float)pos.y_ / 100f);
         }
 
         public virtual void OnDieTimeOut(RespawnTypes respawnType, RespawnRecoveryTypes recoveryType)
@@ -542,6 +610,8 @@ namespace GameObj
             {
                 Active = false;
                 Show(false);
+                if (DieTimeOutEvent != null)
+                    DieTimeOutEvent(this, respawnType, recoveryType);
                 return;
             }
             DoDieTimeOut(respawnType, recoveryType);
@@ -554,8 +624,10 @@ namespace GameObj
         {
             dieTimeOut = -1;
             if (respawnType == RespawnTypes.RESPAWN_CAMP_POS)
-                Pos = new Vector3((float)creatureData.pos_.x_, 0, (float)creatureData.pos_.y_);
+                Pos = ScenePos(creatureData.pos_);
             DoRespawn(recoveryType);
+            if (DieTimeOutEvent != null)
+                DieTimeOutEvent(this, respawnType, recoveryType);
         }
 
         /// <summary>
@@ -679,4 +751,10 @@ namespace GameObj
     }
 
     public delegate void DiePolicy(Creature creature);
+
+    public delegate void ActiveHandler(BaseObject obj, bool isActive);
+
+    public delegate void DieHandler(Creature creature, BaseObjectInfo killer);
+
+    public delegate void DieTimeOutHandler(Creature creature, RespawnTypes respawnType, RespawnRecoveryTypes recoveryType);
 }

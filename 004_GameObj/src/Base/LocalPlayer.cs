@@ -1,3 +1,5 @@
+using CoreSystem.Basis;
+
 namespace GameObj
 {
     /// <summary>
@@ -13,9 +15,25 @@ namespace GameObj
             fullPlayerData = data;
         }
 
+        /// <summary>
+        /// Set once every fighting servant has died, until one is revived.
+        /// </summary>
+        public bool IsAllServantDie = false;
+
         public FullPlayerInfo FullPlayerData
         {
             get { return fullPlayerData; }
+        }
+
+        /// <summary>
+        /// A servant of the bag by guid, or null.
+        /// </summary>
+        public ServantItemData GetServantData(long guid)
+        {
+            Map<long, ServantItemData> items = fullPlayerData.servant_bag_data_.items_;
+            ServantItemData item = null;
+            items.TryGetValue(guid, out item);
+            return item;
         }
     }
 

@@ -11,6 +11,23 @@ namespace GameObj
     }
 
     /// <summary>
+    /// NPC类型: the sub type of an NPC's type flag.
+    /// </summary>
+    public enum NpcTypes
+    {
+        MONSTER = 1,
+        FUNC = 2
+    }
+
+    /// <summary>
+    /// 对象类别: the flag part of an object's type flag.
+    /// </summary>
+    public static class ObjCatalog
+    {
+        public const byte OBJ_NPC = 1;
+    }
+
+    /// <summary>
     /// Which hand a weapon is bound to; 0 (neither) binds it to both.
     /// </summary>
     public enum GlobalHand
@@ -20,11 +37,12 @@ namespace GameObj
     }
 
     /// <summary>
-    /// 限制：what a creature is kept from (being hurt ...).
+    /// 限制：what a creature is kept from (being hurt, being shown ...).
     /// </summary>
     public enum LimitTypes
     {
-        HURT
+        HURT,
+        Hide
     }
 
     /// <summary>

@@ -46,6 +46,7 @@ namespace GameObj.Components
         private float stageTime;
         private SkillPlayRequest waitingRequest;
         private EventDataList eventResults = new EventDataList();
+        private EventParams hitParams = new EventParams();
 
         public ErrorNoDefs InitSkillPlayRequest(Creature creature, int skillID, int skillLevel, ref SkillPlayRequest request)
         {
@@ -117,6 +118,29 @@ namespace GameObj.Components
             EnterStage(creature, 0);
         }
 
+        /// <summary>
+        /// A stage that hits runs its hit events on each enemy within its range, and the scene
+        /// applies the results.
+        /// </summary>
+        private void Hit(Creature creature, SkillCfgDataHelper cfg, SkillStageDataHelper stage)
+        {
+            SkillLevelDataHelper levelData = cfg.GetLevelData(PlayingSkillLevel);
+            int hitValue = (int)(PlayingSkillHitVal * PlayingSkillHitRate);
+            creature.CurrScene.ForEachEnemy(creature, stage.data.hit_range_, delegate(Creature target, object[] parameters)
+            {
+                hitParams.Reset();
+                hitParams.self = creature;
+                hitParams.other = target;
+                hitParams.hurtEnable = true;
+                hitParams.HitValue = hitValue;
+                hitParams.eventResults = eventResults;
+                eventResults.Clear();
+                stage.hitEvents.Execute(hitParams);
+                creature.CurrScene.OnSkillHit(creature, cfg, stage, PlayingSkillLevel, levelData, target, eventResults);
+            });
+            hitParams.Reset();
+        }
+
         private bool InEndStage()
         {
             return PlayingSkill != null && stageIndex >= PlayingSkill.stages.Count - 1;
@@ -134,7 +158,12 @@ namespace GameObj.Components
             stageIndex = index;
             stageTime = 0;
             eventResults.Clear();
-            creature.OnSkillStageChange(cfg, cfg.stages[index], PlayingSkillLevel, eventResults);
+            SkillStageDataHelper stage = cfg.stages[index];
+            if (PlayingSkillHurtEnable && stage.hitEvents != null && creature.CurrScene != null)
+            {
+                Hit(creature, cfg, stage);
+            }
+            creature.OnSkillStageChange(cfg, stage, PlayingSkillLevel, eventResults);
             if (cfg.data.type_ == (sbyte)SkillTypes.POWER_STORE && index > 0)
             {
                 creature.StorePowerLevel = index;
@@ -227,17 +256,20 @@ namespace GameObj.Components
     }
 
     /// <summary>
-    /// AI组件：the creature's target and the skill it has made ready. An AI id below 0 means the
-    /// creature is driven from elsewhere (the player, the server).
+    /// AI组件：finds the nearest enemy within its view, walks up to it and fights it with the skills
+    /// of its pool (an NPC's) or its normal attack. An AI id of 0 or below means the creature is
+    /// driven from elsewhere (the player, the server).
     /// </summary>
     public class AiComponent
     {
+        public const float ThinkInterval = 0.5f;
         public int aiID;
         public List<short> SkillPool = new List<short>();
         public SkillPlayRequest aiReadySkill;
         public Creature target;
         private bool faceToTarget = true;
         private int poolIndex = 0;
+        private float thinkTime = 0;
 
         public AiComponent(int aiID)
         {
@@ -246,7 +278,7 @@ namespace GameObj.Components
 
         public Creature GetCurrentTarget(Creature creature)
         {
-            if (target != null && (target.RemoveFlag || target.IsDead || !target.IsValidTarget()))
+            if (target != null && (target.RemoveFlag || target.IsDead || !target.Active || !target.IsValidTarget()))
             {
                 target = null;
             }
@@ -271,16 +303,17 @@ namespace GameObj.Components
         }
 
         /// <summary>
-        /// Makes the next skill of the pool ready and plays what the creature chooses.
+        /// Makes the next skill of the pool ready and plays what the creature chooses, or its
+        /// normal attack.
         /// </summary>
         public void RequestAi(Creature creature)
         {
-            if (aiID < 0)
+            if (aiID <= 0)
             {
                 return;
             }
             Creature enemy = GetCurrentTarget(creature);
-            if (enemy == null)
+            if (enemy == null || !creature.IsReady())
             {
                 return;
             }
@@ -295,23 +328,59 @@ namespace GameObj.Components
                 }
             }
             SkillPlayRequest request = new SkillPlayRequest();
+            faceToTarget = true;
             if (creature.AiGetNextSkill(ref request) == ErrorNoDefs.SC_OK)
             {
-                faceToTarget = true;
                 request.targetPos = enemy.Pos;
                 creature.skillComponent.PlaySkill(creature, request);
+            }
+            else
+            {
+                creature.PlaySkill(SkillOpTypes.CLICK, enemy.Pos);
             }
             aiReadySkill = new SkillPlayRequest();
         }
 
         public void Update(Creature creature, float deltaTime)
         {
-            if (aiID < 0 || creature.PlayingSkillID != 0 || creature.IsMoving())
+            thinkTime -= deltaTime;
+            if (aiID <= 0 || thinkTime > 0 || creature.PlayingSkillID != 0 || !creature.IsReady() || creature.CurrScene == null)
             {
                 return;
             }
+            thinkTime = ThinkInterval;
+            AiCfgDataHelper cfg = AiCfgHelper.Instance.Get(aiID);
+            float viewRange = cfg == null ? 10 : cfg.data.view_range_;
+            float attackRange = cfg == null ? 1.5f : cfg.data.attack_range_;
+            if (GetCurrentTarget(creature) == null)
+            {
+                creature.CurrScene.ForEachEnemy(creature, viewRange, delegate(Creature enemy, object[] parameters)
+                {
+                    if (target == null)
+                        target = enemy;
+                });
+            }
+            if (target == null)
+            {
+                return;
+            }
+            if ((target.Pos - creature.Pos).magnitude > attackRange)
+            {
+                creature.moveComponent.Move(creature, target.Pos, attackRange * 0.8f);
+                return;
+            }
+            creature.CancelMove();
             RequestAi(creature);
         }
+    }
+
+    /// <summary>
+    /// A buff on a creature: its config and the time it has left.
+    /// </summary>
+    public class ClientBuffData
+    {
+        public BuffCfgDataHelper cfgData;
+        public float leftTime;
     }
 
     /// <summary>
@@ -391,7 +460,7 @@ namespace GameObj.Components
             Vector3 offset = target - creature.Pos;
             offset.y = 0;
             float distance = offset.magnitude - radius;
-            float step = Mathf.Max(creature.DataSpeed, 1) * deltaTime;
+            float step = Mathf.Max((float)creature.DataSpeed, 1) * deltaTime;
             if (distance > step)
             {
                 creature.Direction = offset.normalized;

@@ -77,6 +77,12 @@ namespace GameObj.Configs
                     SkillComboCfgHelper.Instance,
                     PowerStoreCfgHelper.Instance,
                     SkillLearnCfgHelper.Instance,
+                    AiCfgHelper.Instance,
+                    AiSelectCfgHelper.Instance,
+                    GlobalConstCfgHelper.Instance,
+                    BuffCfgHelper.Instance,
+                    ColorCfgHelper.Instance,
+                    LocalPlayerCfgHelper.Instance,
                 };
             }
         }

@@ -47,6 +47,16 @@ namespace GameObj.Configs
             return 1;
         }
 
+        /// <summary>
+        /// How an NPC's stats follow its level, or null when the fix id is not configured.
+        /// </summary>
+        public NpcAttrFixCfg GetNpcAttrFixData( int fixID )
+        {
+            NpcAttrFixCfg data = null;
+            npc_attr_fix_.TryGetValue( fixID, out data );
+            return data;
+        }
+
         public void Load()
         {
             BinCfgManager.Load( "DataConfig/NpcCfg.bytes", this );

@@ -1110,13 +1110,16 @@ public class ServantMiscCfg : TBase
 }
 
 /// <summary>
-/// A servant class: its job, attack spread and role.
+/// A servant class: its job, attack spread, role and its attack, defence and HP.
 /// </summary>
 public class ServantAttrCfg : TBase
 {
     public sbyte job_ = 0;
     public double floating_atk_ = 0.0;
     public int role_id_ = 0;
+    public int atk_ = 0;
+    public int def_ = 0;
+    public int hp_ = 0;
 
     public ServantAttrCfg()
     {
@@ -1132,6 +1135,9 @@ public class ServantAttrCfg : TBase
         job_ = src.job_;
         floating_atk_ = src.floating_atk_;
         role_id_ = src.role_id_;
+        atk_ = src.atk_;
+        def_ = src.def_;
+        hp_ = src.hp_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1168,6 +1174,27 @@ public class ServantAttrCfg : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 4:
+                    if (field.Type == TType.I32) {
+                        atk_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.I32) {
+                        def_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 6:
+                    if (field.Type == TType.I32) {
+                        hp_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -1199,6 +1226,24 @@ public class ServantAttrCfg : TBase
         field.ID = 3;
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(role_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "atk_";
+        field.Type = TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(atk_);
+        oprot.WriteFieldEnd();
+        field.Name = "def_";
+        field.Type = TType.I32;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(def_);
+        oprot.WriteFieldEnd();
+        field.Name = "hp_";
+        field.Type = TType.I32;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(hp_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
@@ -2264,6 +2309,8 @@ public class SkillStageData : TBase
     public float time_ = 0f;
     public int left_weapon_tail_id_ = -1;
     public int right_weapon_tail_id_ = -1;
+    public float hit_range_ = 0f;
+    public string hit_events_ = "";
 
     public SkillStageData()
     {
@@ -2279,6 +2326,8 @@ public class SkillStageData : TBase
         time_ = src.time_;
         left_weapon_tail_id_ = src.left_weapon_tail_id_;
         right_weapon_tail_id_ = src.right_weapon_tail_id_;
+        hit_range_ = src.hit_range_;
+        hit_events_ = src.hit_events_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -2315,6 +2364,20 @@ public class SkillStageData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 4:
+                    if (field.Type == TType.Double) {
+                        hit_range_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.String) {
+                        hit_events_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -2347,6 +2410,20 @@ public class SkillStageData : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(right_weapon_tail_id_);
         oprot.WriteFieldEnd();
+        field.Name = "hit_range_";
+        field.Type = TType.Double;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(hit_range_);
+        oprot.WriteFieldEnd();
+        if (hit_events_ != null) {
+            field.Name = "hit_events_";
+            field.Type = TType.String;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(hit_events_);
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -2913,7 +2990,559 @@ public class SkillLearnCfg : TBase
 }
 
 /// <summary>
-/// 场景配置: a scene's name, type and level.
+/// A place to enter a scene at (hundredths of a unit) and the facing (radians).
+/// </summary>
+public class SpawnPointCfg : TBase
+{
+    public Coodinate2D pt_ = new Coodinate2D();
+    public double direction_ = 0.0;
+
+    public SpawnPointCfg()
+    {
+    }
+
+    public SpawnPointCfg(SpawnPointCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SpawnPointCfg src)
+    {
+        pt_.Clone(src.pt_);
+        direction_ = src.direction_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Struct) {
+                        pt_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Double) {
+                        direction_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SpawnPointCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (pt_ != null) {
+            field.Name = "pt_";
+            field.Type = TType.Struct;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            pt_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "direction_";
+        field.Type = TType.Double;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(direction_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// How a scene is entered: its time limit (minutes, 0 none), the players it waits for, its spawn points.
+/// </summary>
+public class SceneEntryCfg : TBase
+{
+    public float duration_ = 0f;
+    public int min_player_count_ = 0;
+    public List<SpawnPointCfg> spawn_point_data_ = new List<SpawnPointCfg>();
+
+    public SceneEntryCfg()
+    {
+    }
+
+    public SceneEntryCfg(SceneEntryCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(SceneEntryCfg src)
+    {
+        duration_ = src.duration_;
+        min_player_count_ = src.min_player_count_;
+        spawn_point_data_ = new List<SpawnPointCfg>();
+        for(int __idx_61 = 0; __idx_61 < src.spawn_point_data_.Count; __idx_61++)
+        {
+            SpawnPointCfg __elem_61;
+            __elem_61 = new SpawnPointCfg();
+            __elem_61.Clone(src.spawn_point_data_[__idx_61]);
+            spawn_point_data_.Add(__elem_61);
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Double) {
+                        duration_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        min_player_count_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.List) {
+                        spawn_point_data_ = new List<SpawnPointCfg>();
+                        TList _list_62 = iprot.ReadListBegin();
+                        for(int _i_62 = 0; _i_62 < _list_62.Count; _i_62++)
+                        {
+                            SpawnPointCfg _elem_62;
+                            _elem_62 = new SpawnPointCfg();
+                            _elem_62.Read(iprot);
+                            spawn_point_data_.Add(_elem_62);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("SceneEntryCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "duration_";
+        field.Type = TType.Double;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(duration_);
+        oprot.WriteFieldEnd();
+        field.Name = "min_player_count_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(min_player_count_);
+        oprot.WriteFieldEnd();
+        if (spawn_point_data_ != null) {
+            field.Name = "spawn_point_data_";
+            field.Type = TType.List;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, spawn_point_data_.Count));
+            for(int __idx_63 = 0; __idx_63 < spawn_point_data_.Count; __idx_63++)
+            {
+                spawn_point_data_[__idx_63].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A trigger: its condition and event scripts.
+/// </summary>
+public class TriggerInfo : TBase
+{
+    public string conditions_ = "";
+    public string events_ = "";
+
+    public TriggerInfo()
+    {
+    }
+
+    public TriggerInfo(TriggerInfo src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(TriggerInfo src)
+    {
+        conditions_ = src.conditions_;
+        events_ = src.events_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.String) {
+                        conditions_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.String) {
+                        events_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("TriggerInfo");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (conditions_ != null) {
+            field.Name = "conditions_";
+            field.Type = TType.String;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(conditions_);
+            oprot.WriteFieldEnd();
+        }
+        if (events_ != null) {
+            field.Name = "events_";
+            field.Type = TType.String;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(events_);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A mission stage: its number, the scripts run on entering and leaving it, its triggers.
+/// </summary>
+public class MissionStageCfg : TBase
+{
+    public int stage_no_ = 0;
+    public string enter_events_ = "";
+    public string leave_events_ = "";
+    public List<TriggerInfo> triggers_ = new List<TriggerInfo>();
+
+    public MissionStageCfg()
+    {
+    }
+
+    public MissionStageCfg(MissionStageCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(MissionStageCfg src)
+    {
+        stage_no_ = src.stage_no_;
+        enter_events_ = src.enter_events_;
+        leave_events_ = src.leave_events_;
+        triggers_ = new List<TriggerInfo>();
+        for(int __idx_64 = 0; __idx_64 < src.triggers_.Count; __idx_64++)
+        {
+            TriggerInfo __elem_64;
+            __elem_64 = new TriggerInfo();
+            __elem_64.Clone(src.triggers_[__idx_64]);
+            triggers_.Add(__elem_64);
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        stage_no_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.String) {
+                        enter_events_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.String) {
+                        leave_events_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.List) {
+                        triggers_ = new List<TriggerInfo>();
+                        TList _list_65 = iprot.ReadListBegin();
+                        for(int _i_65 = 0; _i_65 < _list_65.Count; _i_65++)
+                        {
+                            TriggerInfo _elem_65;
+                            _elem_65 = new TriggerInfo();
+                            _elem_65.Read(iprot);
+                            triggers_.Add(_elem_65);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("MissionStageCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "stage_no_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(stage_no_);
+        oprot.WriteFieldEnd();
+        if (enter_events_ != null) {
+            field.Name = "enter_events_";
+            field.Type = TType.String;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(enter_events_);
+            oprot.WriteFieldEnd();
+        }
+        if (leave_events_ != null) {
+            field.Name = "leave_events_";
+            field.Type = TType.String;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(leave_events_);
+            oprot.WriteFieldEnd();
+        }
+        if (triggers_ != null) {
+            field.Name = "triggers_";
+            field.Type = TType.List;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, triggers_.Count));
+            for(int __idx_66 = 0; __idx_66 < triggers_.Count; __idx_66++)
+            {
+                triggers_[__idx_66].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 副本配置: the triggers of the whole mission and its stages.
+/// </summary>
+public class MissionCfg : TBase
+{
+    public List<TriggerInfo> global_triggers_ = new List<TriggerInfo>();
+    public List<MissionStageCfg> stages_ = new List<MissionStageCfg>();
+
+    public MissionCfg()
+    {
+    }
+
+    public MissionCfg(MissionCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(MissionCfg src)
+    {
+        global_triggers_ = new List<TriggerInfo>();
+        for(int __idx_67 = 0; __idx_67 < src.global_triggers_.Count; __idx_67++)
+        {
+            TriggerInfo __elem_67;
+            __elem_67 = new TriggerInfo();
+            __elem_67.Clone(src.global_triggers_[__idx_67]);
+            global_triggers_.Add(__elem_67);
+        }
+        stages_ = new List<MissionStageCfg>();
+        for(int __idx_68 = 0; __idx_68 < src.stages_.Count; __idx_68++)
+        {
+            MissionStageCfg __elem_68;
+            __elem_68 = new MissionStageCfg();
+            __elem_68.Clone(src.stages_[__idx_68]);
+            stages_.Add(__elem_68);
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.List) {
+                        global_triggers_ = new List<TriggerInfo>();
+                        TList _list_69 = iprot.ReadListBegin();
+                        for(int _i_69 = 0; _i_69 < _list_69.Count; _i_69++)
+                        {
+                            TriggerInfo _elem_69;
+                            _elem_69 = new TriggerInfo();
+                            _elem_69.Read(iprot);
+                            global_triggers_.Add(_elem_69);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.List) {
+                        stages_ = new List<MissionStageCfg>();
+                        TList _list_70 = iprot.ReadListBegin();
+                        for(int _i_70 = 0; _i_70 < _list_70.Count; _i_70++)
+                        {
+                            MissionStageCfg _elem_70;
+                            _elem_70 = new MissionStageCfg();
+                            _elem_70.Read(iprot);
+                            stages_.Add(_elem_70);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("MissionCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (global_triggers_ != null) {
+            field.Name = "global_triggers_";
+            field.Type = TType.List;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, global_triggers_.Count));
+            for(int __idx_71 = 0; __idx_71 < global_triggers_.Count; __idx_71++)
+            {
+                global_triggers_[__idx_71].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (stages_ != null) {
+            field.Name = "stages_";
+            field.Type = TType.List;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, stages_.Count));
+            for(int __idx_72 = 0; __idx_72 < stages_.Count; __idx_72++)
+            {
+                stages_[__idx_72].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 场景配置: a scene's name, type (SceneTypes), level, entry, NPC spawns, traps and mission.
 /// </summary>
 public class SceneCfgData : TBase
 {
@@ -2921,6 +3550,10 @@ public class SceneCfgData : TBase
     public string name_ = "";
     public sbyte type_ = 0;
     public string level_name_ = "";
+    public SceneEntryCfg entry_cfg_ = new SceneEntryCfg();
+    public Map<short, NpcSpawnCfg> npc_spawns_ = new Map<short, NpcSpawnCfg>(0);
+    public List<TrapCfgData> traps_ = new List<TrapCfgData>();
+    public MissionCfg mission_ = new MissionCfg();
 
     public SceneCfgData()
     {
@@ -2937,6 +3570,25 @@ public class SceneCfgData : TBase
         name_ = src.name_;
         type_ = src.type_;
         level_name_ = src.level_name_;
+        entry_cfg_.Clone(src.entry_cfg_);
+        npc_spawns_ = new Map<short, NpcSpawnCfg>(0);
+        Map<short, NpcSpawnCfg>.Enumerator __pos_73 = src.npc_spawns_.GetEnumerator();
+        while(__pos_73.MoveNext())
+        {
+            NpcSpawnCfg __value_73;
+            __value_73 = new NpcSpawnCfg();
+            __value_73.Clone(__pos_73.Current.Value);
+            npc_spawns_[__pos_73.Current.Key] = __value_73;
+        }
+        traps_ = new List<TrapCfgData>();
+        for(int __idx_74 = 0; __idx_74 < src.traps_.Count; __idx_74++)
+        {
+            TrapCfgData __elem_74;
+            __elem_74 = new TrapCfgData();
+            __elem_74.Clone(src.traps_[__idx_74]);
+            traps_.Add(__elem_74);
+        }
+        mission_.Clone(src.mission_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -2976,6 +3628,55 @@ public class SceneCfgData : TBase
                 case 4:
                     if (field.Type == TType.String) {
                         level_name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Struct) {
+                        entry_cfg_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 6:
+                    if (field.Type == TType.Map) {
+                        npc_spawns_ = new Map<short, NpcSpawnCfg>(0);
+                        TMap _map_75 = iprot.ReadMapBegin();
+                        npc_spawns_.Reset(_map_75.Count);
+                        for(int _i_75 = 0; _i_75 < _map_75.Count; _i_75++)
+                        {
+                            short _key_75;
+                            NpcSpawnCfg _val_75;
+                            _key_75 = iprot.ReadI16();
+                            _val_75 = new NpcSpawnCfg();
+                            _val_75.Read(iprot);
+                            npc_spawns_[_key_75] = _val_75;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 7:
+                    if (field.Type == TType.List) {
+                        traps_ = new List<TrapCfgData>();
+                        TList _list_76 = iprot.ReadListBegin();
+                        for(int _i_76 = 0; _i_76 < _list_76.Count; _i_76++)
+                        {
+                            TrapCfgData _elem_76;
+                            _elem_76 = new TrapCfgData();
+                            _elem_76.Read(iprot);
+                            traps_.Add(_elem_76);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.Struct) {
+                        mission_.Read(iprot);
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -3022,6 +3723,50 @@ public class SceneCfgData : TBase
             oprot.WriteString(level_name_);
             oprot.WriteFieldEnd();
         }
+        if (entry_cfg_ != null) {
+            field.Name = "entry_cfg_";
+            field.Type = TType.Struct;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            entry_cfg_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        if (npc_spawns_ != null) {
+            field.Name = "npc_spawns_";
+            field.Type = TType.Map;
+            field.ID = 6;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, npc_spawns_.Count));
+            Map<short, NpcSpawnCfg>.Enumerator __pos_77 = npc_spawns_.GetEnumerator();
+            while(__pos_77.MoveNext())
+            {
+                oprot.WriteI16(__pos_77.Current.Key);
+                __pos_77.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (traps_ != null) {
+            field.Name = "traps_";
+            field.Type = TType.List;
+            field.ID = 7;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, traps_.Count));
+            for(int __idx_78 = 0; __idx_78 < traps_.Count; __idx_78++)
+            {
+                traps_[__idx_78].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (mission_ != null) {
+            field.Name = "mission_";
+            field.Type = TType.Struct;
+            field.ID = 8;
+            oprot.WriteFieldBegin(field);
+            mission_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -3046,13 +3791,13 @@ public class SceneCfg : TBase
     public void Clone(SceneCfg src)
     {
         scenes_ = new Map<short, SceneCfgData>(0);
-        Map<short, SceneCfgData>.Enumerator __pos_61 = src.scenes_.GetEnumerator();
-        while(__pos_61.MoveNext())
+        Map<short, SceneCfgData>.Enumerator __pos_79 = src.scenes_.GetEnumerator();
+        while(__pos_79.MoveNext())
         {
-            SceneCfgData __value_61;
-            __value_61 = new SceneCfgData();
-            __value_61.Clone(__pos_61.Current.Value);
-            scenes_[__pos_61.Current.Key] = __value_61;
+            SceneCfgData __value_79;
+            __value_79 = new SceneCfgData();
+            __value_79.Clone(__pos_79.Current.Value);
+            scenes_[__pos_79.Current.Key] = __value_79;
         }
     }
 
@@ -3072,16 +3817,16 @@ public class SceneCfg : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         scenes_ = new Map<short, SceneCfgData>(0);
-                        TMap _map_62 = iprot.ReadMapBegin();
-                        scenes_.Reset(_map_62.Count);
-                        for(int _i_62 = 0; _i_62 < _map_62.Count; _i_62++)
+                        TMap _map_80 = iprot.ReadMapBegin();
+                        scenes_.Reset(_map_80.Count);
+                        for(int _i_80 = 0; _i_80 < _map_80.Count; _i_80++)
                         {
-                            short _key_62;
-                            SceneCfgData _val_62;
-                            _key_62 = iprot.ReadI16();
-                            _val_62 = new SceneCfgData();
-                            _val_62.Read(iprot);
-                            scenes_[_key_62] = _val_62;
+                            short _key_80;
+                            SceneCfgData _val_80;
+                            _key_80 = iprot.ReadI16();
+                            _val_80 = new SceneCfgData();
+                            _val_80.Read(iprot);
+                            scenes_[_key_80] = _val_80;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -3108,11 +3853,11 @@ public class SceneCfg : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, scenes_.Count));
-            Map<short, SceneCfgData>.Enumerator __pos_63 = scenes_.GetEnumerator();
-            while(__pos_63.MoveNext())
+            Map<short, SceneCfgData>.Enumerator __pos_81 = scenes_.GetEnumerator();
+            while(__pos_81.MoveNext())
             {
-                oprot.WriteI16(__pos_63.Current.Key);
-                __pos_63.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_81.Current.Key);
+                __pos_81.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -3134,6 +3879,7 @@ public class TrapCfgData : TBase
     public string conditions_ = "";
     public string events_ = "";
     public string else_events_ = "";
+    public short dest_scene_no_ = 0;
 
     public TrapCfgData()
     {
@@ -3153,6 +3899,7 @@ public class TrapCfgData : TBase
         conditions_ = src.conditions_;
         events_ = src.events_;
         else_events_ = src.else_events_;
+        dest_scene_no_ = src.dest_scene_no_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -3213,6 +3960,13 @@ public class TrapCfgData : TBase
                 case 7:
                     if (field.Type == TType.String) {
                         else_events_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.I16) {
+                        dest_scene_no_ = iprot.ReadI16();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -3279,6 +4033,928 @@ public class TrapCfgData : TBase
             field.ID = 7;
             oprot.WriteFieldBegin(field);
             oprot.WriteString(else_events_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "dest_scene_no_";
+        field.Type = TType.I16;
+        field.ID = 8;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(dest_scene_no_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// AI配置: how far it sees enemies and the distance it attacks from.
+/// </summary>
+public class AiCfgData : TBase
+{
+    public int id_ = 0;
+    public float view_range_ = 0f;
+    public float attack_range_ = 0f;
+
+    public AiCfgData()
+    {
+    }
+
+    public AiCfgData(AiCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(AiCfgData src)
+    {
+        id_ = src.id_;
+        view_range_ = src.view_range_;
+        attack_range_ = src.attack_range_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Double) {
+                        view_range_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Double) {
+                        attack_range_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("AiCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(id_);
+        oprot.WriteFieldEnd();
+        field.Name = "view_range_";
+        field.Type = TType.Double;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(view_range_);
+        oprot.WriteFieldEnd();
+        field.Name = "attack_range_";
+        field.Type = TType.Double;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(attack_range_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// AIs by id.
+/// </summary>
+public class AiCfg : TBase
+{
+    public Map<int, AiCfgData> ai_datas_ = new Map<int, AiCfgData>(0);
+
+    public AiCfg()
+    {
+    }
+
+    public AiCfg(AiCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(AiCfg src)
+    {
+        ai_datas_ = new Map<int, AiCfgData>(0);
+        Map<int, AiCfgData>.Enumerator __pos_82 = src.ai_datas_.GetEnumerator();
+        while(__pos_82.MoveNext())
+        {
+            AiCfgData __value_82;
+            __value_82 = new AiCfgData();
+            __value_82.Clone(__pos_82.Current.Value);
+            ai_datas_[__pos_82.Current.Key] = __value_82;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        ai_datas_ = new Map<int, AiCfgData>(0);
+                        TMap _map_83 = iprot.ReadMapBegin();
+                        ai_datas_.Reset(_map_83.Count);
+                        for(int _i_83 = 0; _i_83 < _map_83.Count; _i_83++)
+                        {
+                            int _key_83;
+                            AiCfgData _val_83;
+                            _key_83 = iprot.ReadI32();
+                            _val_83 = new AiCfgData();
+                            _val_83.Read(iprot);
+                            ai_datas_[_key_83] = _val_83;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("AiCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (ai_datas_ != null) {
+            field.Name = "ai_datas_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ai_datas_.Count));
+            Map<int, AiCfgData>.Enumerator __pos_84 = ai_datas_.GetEnumerator();
+            while(__pos_84.MoveNext())
+            {
+                oprot.WriteI32(__pos_84.Current.Key);
+                __pos_84.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 全局常量: the revive item and its price, the boss death effect, damage coefficients.
+/// </summary>
+public class GlobalConstCfg : TBase
+{
+    public int respawn_item_id_ = 0;
+    public int respawn_item_count_ = 0;
+    public int respawn_item_increase_count_ = 0;
+    public string boss_die_effect_ = "";
+    public double init_hurt_effrate_ = 0.0;
+    public double coefficient_def_ = 0.0;
+
+    public GlobalConstCfg()
+    {
+    }
+
+    public GlobalConstCfg(GlobalConstCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(GlobalConstCfg src)
+    {
+        respawn_item_id_ = src.respawn_item_id_;
+        respawn_item_count_ = src.respawn_item_count_;
+        respawn_item_increase_count_ = src.respawn_item_increase_count_;
+        boss_die_effect_ = src.boss_die_effect_;
+        init_hurt_effrate_ = src.init_hurt_effrate_;
+        coefficient_def_ = src.coefficient_def_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        respawn_item_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        respawn_item_count_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I32) {
+                        respawn_item_increase_count_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.String) {
+                        boss_die_effect_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Double) {
+                        init_hurt_effrate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 6:
+                    if (field.Type == TType.Double) {
+                        coefficient_def_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("GlobalConstCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "respawn_item_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(respawn_item_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "respawn_item_count_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(respawn_item_count_);
+        oprot.WriteFieldEnd();
+        field.Name = "respawn_item_increase_count_";
+        field.Type = TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(respawn_item_increase_count_);
+        oprot.WriteFieldEnd();
+        if (boss_die_effect_ != null) {
+            field.Name = "boss_die_effect_";
+            field.Type = TType.String;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(boss_die_effect_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "init_hurt_effrate_";
+        field.Type = TType.Double;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(init_hurt_effrate_);
+        oprot.WriteFieldEnd();
+        field.Name = "coefficient_def_";
+        field.Type = TType.Double;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(coefficient_def_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 本地模式: the scene the local player starts in, its place and facing (degrees), and its data.
+/// </summary>
+public class LocalPlayerCfg : TBase
+{
+    public short scene_no_ = 0;
+    public float x_ = 0f;
+    public float y_ = 0f;
+    public float direction_ = 0f;
+    public FullPlayerInfo player_data_ = new FullPlayerInfo();
+
+    public LocalPlayerCfg()
+    {
+    }
+
+    public LocalPlayerCfg(LocalPlayerCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(LocalPlayerCfg src)
+    {
+        scene_no_ = src.scene_no_;
+        x_ = src.x_;
+        y_ = src.y_;
+        direction_ = src.direction_;
+        player_data_.Clone(src.player_data_);
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I16) {
+                        scene_no_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Double) {
+                        x_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Double) {
+                        y_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Double) {
+                        direction_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Struct) {
+                        player_data_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("LocalPlayerCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "scene_no_";
+        field.Type = TType.I16;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(scene_no_);
+        oprot.WriteFieldEnd();
+        field.Name = "x_";
+        field.Type = TType.Double;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(x_);
+        oprot.WriteFieldEnd();
+        field.Name = "y_";
+        field.Type = TType.Double;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(y_);
+        oprot.WriteFieldEnd();
+        field.Name = "direction_";
+        field.Type = TType.Double;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(direction_);
+        oprot.WriteFieldEnd();
+        if (player_data_ != null) {
+            field.Name = "player_data_";
+            field.Type = TType.Struct;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            player_data_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 增益配置: a buff's class and whether (1 gain, 2 loss) and over whom (0 self, 1 other) its word shows.
+/// </summary>
+public class BuffCfgData : TBase
+{
+    public int class_id_ = 0;
+    public sbyte show_character_ = 0;
+    public sbyte show_creature_ = 0;
+
+    public BuffCfgData()
+    {
+    }
+
+    public BuffCfgData(BuffCfgData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(BuffCfgData src)
+    {
+        class_id_ = src.class_id_;
+        show_character_ = src.show_character_;
+        show_creature_ = src.show_creature_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        class_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Byte) {
+                        show_character_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Byte) {
+                        show_creature_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("BuffCfgData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "class_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(class_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "show_character_";
+        field.Type = TType.Byte;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(show_character_);
+        oprot.WriteFieldEnd();
+        field.Name = "show_creature_";
+        field.Type = TType.Byte;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(show_creature_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Buffs by class.
+/// </summary>
+public class BuffCfg : TBase
+{
+    public Map<int, BuffCfgData> buffs_ = new Map<int, BuffCfgData>(0);
+
+    public BuffCfg()
+    {
+    }
+
+    public BuffCfg(BuffCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(BuffCfg src)
+    {
+        buffs_ = new Map<int, BuffCfgData>(0);
+        Map<int, BuffCfgData>.Enumerator __pos_85 = src.buffs_.GetEnumerator();
+        while(__pos_85.MoveNext())
+        {
+            BuffCfgData __value_85;
+            __value_85 = new BuffCfgData();
+            __value_85.Clone(__pos_85.Current.Value);
+            buffs_[__pos_85.Current.Key] = __value_85;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        buffs_ = new Map<int, BuffCfgData>(0);
+                        TMap _map_86 = iprot.ReadMapBegin();
+                        buffs_.Reset(_map_86.Count);
+                        for(int _i_86 = 0; _i_86 < _map_86.Count; _i_86++)
+                        {
+                            int _key_86;
+                            BuffCfgData _val_86;
+                            _key_86 = iprot.ReadI32();
+                            _val_86 = new BuffCfgData();
+                            _val_86.Read(iprot);
+                            buffs_[_key_86] = _val_86;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("BuffCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (buffs_ != null) {
+            field.Name = "buffs_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, buffs_.Count));
+            Map<int, BuffCfgData>.Enumerator __pos_87 = buffs_.GetEnumerator();
+            while(__pos_87.MoveNext())
+            {
+                oprot.WriteI32(__pos_87.Current.Key);
+                __pos_87.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 颜色配置: named colours as RRGGBB.
+/// </summary>
+public class ColorCfg : TBase
+{
+    public Map<string, string> colors_ = new Map<string, string>(0);
+
+    public ColorCfg()
+    {
+    }
+
+    public ColorCfg(ColorCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ColorCfg src)
+    {
+        colors_ = new Map<string, string>(0);
+        Map<string, string>.Enumerator __pos_88 = src.colors_.GetEnumerator();
+        while(__pos_88.MoveNext())
+        {
+            string __value_88;
+            __value_88 = __pos_88.Current.Value;
+            colors_[__pos_88.Current.Key] = __value_88;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        colors_ = new Map<string, string>(0);
+                        TMap _map_89 = iprot.ReadMapBegin();
+                        colors_.Reset(_map_89.Count);
+                        for(int _i_89 = 0; _i_89 < _map_89.Count; _i_89++)
+                        {
+                            string _key_89;
+                            string _val_89;
+                            _key_89 = iprot.ReadString();
+                            _val_89 = iprot.ReadString();
+                            colors_[_key_89] = _val_89;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ColorCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (colors_ != null) {
+            field.Name = "colors_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.String, TType.String, colors_.Count));
+            Map<string, string>.Enumerator __pos_90 = colors_.GetEnumerator();
+            while(__pos_90.MoveNext())
+            {
+                oprot.WriteString(__pos_90.Current.Key);
+                oprot.WriteString(__pos_90.Current.Value);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// The AI an opponent plays with from a rate of its fight point to the player's upward.
+/// </summary>
+public class AiSelectData : TBase
+{
+    public double min_rate_ = 0.0;
+    public int ai_id_ = 0;
+
+    public AiSelectData()
+    {
+    }
+
+    public AiSelectData(AiSelectData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(AiSelectData src)
+    {
+        min_rate_ = src.min_rate_;
+        ai_id_ = src.ai_id_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Double) {
+                        min_rate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        ai_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("AiSelectData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "min_rate_";
+        field.Type = TType.Double;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(min_rate_);
+        oprot.WriteFieldEnd();
+        field.Name = "ai_id_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ai_id_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// AI选择: the opponents' AIs by fight-point rate, from the lowest rate up.
+/// </summary>
+public class AiSelectCfg : TBase
+{
+    public List<AiSelectData> selects_ = new List<AiSelectData>();
+
+    public AiSelectCfg()
+    {
+    }
+
+    public AiSelectCfg(AiSelectCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(AiSelectCfg src)
+    {
+        selects_ = new List<AiSelectData>();
+        for(int __idx_91 = 0; __idx_91 < src.selects_.Count; __idx_91++)
+        {
+            AiSelectData __elem_91;
+            __elem_91 = new AiSelectData();
+            __elem_91.Clone(src.selects_[__idx_91]);
+            selects_.Add(__elem_91);
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.List) {
+                        selects_ = new List<AiSelectData>();
+                        TList _list_92 = iprot.ReadListBegin();
+                        for(int _i_92 = 0; _i_92 < _list_92.Count; _i_92++)
+                        {
+                            AiSelectData _elem_92;
+                            _elem_92 = new AiSelectData();
+                            _elem_92.Read(iprot);
+                            selects_.Add(_elem_92);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("AiSelectCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (selects_ != null) {
+            field.Name = "selects_";
+            field.Type = TType.List;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, selects_.Count));
+            for(int __idx_93 = 0; __idx_93 < selects_.Count; __idx_93++)
+            {
+                selects_[__idx_93].Write(oprot);
+            }
+            oprot.WriteListEnd();
             oprot.WriteFieldEnd();
         }
         oprot.WriteFieldStop();

@@ -4,12 +4,15 @@ using Thrift.Protocol;
 using Thrift.Transport;
 
 /// <summary>
-/// What a scene knows of an NPC: the CreatureInfo part, then how it dies and comes back.
+/// What a scene knows of an NPC: the CreatureInfo part, then how it dies and comes back, its attack's spread, speed (hundredths) and job.
 /// </summary>
 public class NpcInfo : CreatureInfo
 {
     public float respawn_delay_ = 0f;
     public sbyte elite_type_ = 0;
+    public double atk_float_ = 0.0;
+    public short speed_ = 0;
+    public sbyte job_type_ = 0;
 
     public NpcInfo()
     {
@@ -25,6 +28,9 @@ public class NpcInfo : CreatureInfo
         base.Clone(src);
         respawn_delay_ = src.respawn_delay_;
         elite_type_ = src.elite_type_;
+        atk_float_ = src.atk_float_;
+        speed_ = src.speed_;
+        job_type_ = src.job_type_;
     }
 
     public override void Read(TProtocol iprot)
@@ -51,6 +57,27 @@ public class NpcInfo : CreatureInfo
                 case 2:
                     if (field.Type == TType.Byte) {
                         elite_type_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Double) {
+                        atk_float_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.I16) {
+                        speed_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Byte) {
+                        job_type_ = iprot.ReadByte();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -82,17 +109,34 @@ public class NpcInfo : CreatureInfo
         oprot.WriteFieldBegin(field);
         oprot.WriteByte(elite_type_);
         oprot.WriteFieldEnd();
+        field.Name = "atk_float_";
+        field.Type = TType.Double;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(atk_float_);
+        oprot.WriteFieldEnd();
+        field.Name = "speed_";
+        field.Type = TType.I16;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(speed_);
+        oprot.WriteFieldEnd();
+        field.Name = "job_type_";
+        field.Type = TType.Byte;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(job_type_);
+        oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
 }
 
 /// <summary>
-/// An NPC that fights: its attack's random spread.
+/// An NPC that fights.
 /// </summary>
 public class MonsterInfo : NpcInfo
 {
-    public double atk_float_ = 0.0;
 
     public MonsterInfo()
     {
@@ -106,7 +150,62 @@ public class MonsterInfo : NpcInfo
     public void Clone(MonsterInfo src)
     {
         base.Clone(src);
-        atk_float_ = src.atk_float_;
+    }
+
+    public override void Read(TProtocol iprot)
+    {
+        base.Read(iprot);
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public override void Write(TProtocol oprot)
+    {
+        base.Write(oprot);
+        TStruct struc = new TStruct("MonsterInfo");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// An NPC to talk to: its talk script.
+/// </summary>
+public class FunctionNpcInfo : NpcInfo
+{
+    public int talk_script_id_ = 0;
+
+    public FunctionNpcInfo()
+    {
+    }
+
+    public FunctionNpcInfo(FunctionNpcInfo src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(FunctionNpcInfo src)
+    {
+        base.Clone(src);
+        talk_script_id_ = src.talk_script_id_;
     }
 
     public override void Read(TProtocol iprot)
@@ -124,8 +223,8 @@ public class MonsterInfo : NpcInfo
             switch (field.ID)
             {
                 case 1:
-                    if (field.Type == TType.Double) {
-                        atk_float_ = iprot.ReadDouble();
+                    if (field.Type == TType.I32) {
+                        talk_script_id_ = iprot.ReadI32();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -142,14 +241,14 @@ public class MonsterInfo : NpcInfo
     public override void Write(TProtocol oprot)
     {
         base.Write(oprot);
-        TStruct struc = new TStruct("MonsterInfo");
+        TStruct struc = new TStruct("FunctionNpcInfo");
         oprot.WriteStructBegin(struc);
         TField field = new TField();
-        field.Name = "atk_float_";
-        field.Type = TType.Double;
+        field.Name = "talk_script_id_";
+        field.Type = TType.I32;
         field.ID = 1;
         oprot.WriteFieldBegin(field);
-        oprot.WriteDouble(atk_float_);
+        oprot.WriteI32(talk_script_id_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
@@ -632,10 +731,12 @@ public class FateRelationData : TBase
 }
 
 /// <summary>
-/// A servant as the bag keeps it: the ItemDataBase part, then its status, skills and fates.
+/// A servant as the bag keeps it: its guid, class, status (ServantStatus), skills, fates, equipment, grade and level.
 /// </summary>
-public class ServantItemData : ItemDataBase
+public class ServantItemData : TBase
 {
+    public long guid_ = 0L;
+    public short class_id_ = 0;
     public sbyte status_ = 0;
     public Map<int, LearnedSkill> learned_skills_ = new Map<int, LearnedSkill>(0);
     public Map<short, FateRelationData> fate_relation_ = new Map<short, FateRelationData>(0);
@@ -654,7 +755,8 @@ public class ServantItemData : ItemDataBase
 
     public void Clone(ServantItemData src)
     {
-        base.Clone(src);
+        guid_ = src.guid_;
+        class_id_ = src.class_id_;
         status_ = src.status_;
         learned_skills_ = new Map<int, LearnedSkill>(0);
         Map<int, LearnedSkill>.Enumerator __pos_7 = src.learned_skills_.GetEnumerator();
@@ -687,9 +789,8 @@ public class ServantItemData : ItemDataBase
         level_ = src.level_;
     }
 
-    public override void Read(TProtocol iprot)
+    public virtual void Read(TProtocol iprot)
     {
-        base.Read(iprot);
         TField field;
         iprot.ReadStructBegin();
         while (true)
@@ -702,13 +803,27 @@ public class ServantItemData : ItemDataBase
             switch (field.ID)
             {
                 case 1:
+                    if (field.Type == TType.I64) {
+                        guid_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I16) {
+                        class_id_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
                     if (field.Type == TType.Byte) {
                         status_ = iprot.ReadByte();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
-                case 2:
+                case 4:
                     if (field.Type == TType.Map) {
                         learned_skills_ = new Map<int, LearnedSkill>(0);
                         TMap _map_10 = iprot.ReadMapBegin();
@@ -727,7 +842,7 @@ public class ServantItemData : ItemDataBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
-                case 3:
+                case 5:
                     if (field.Type == TType.Map) {
                         fate_relation_ = new Map<short, FateRelationData>(0);
                         TMap _map_11 = iprot.ReadMapBegin();
@@ -746,7 +861,7 @@ public class ServantItemData : ItemDataBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
-                case 4:
+                case 6:
                     if (field.Type == TType.Map) {
                         equips_ = new Map<sbyte, ItemDataBase>(0);
                         TMap _map_12 = iprot.ReadMapBegin();
@@ -765,14 +880,14 @@ public class ServantItemData : ItemDataBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
-                case 5:
+                case 7:
                     if (field.Type == TType.I16) {
                         grade_ = iprot.ReadI16();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
-                case 6:
+                case 8:
                     if (field.Type == TType.I16) {
                         level_ = iprot.ReadI16();
                     } else {
@@ -788,22 +903,33 @@ public class ServantItemData : ItemDataBase
         iprot.ReadStructEnd();
     }
 
-    public override void Write(TProtocol oprot)
+    public virtual void Write(TProtocol oprot)
     {
-        base.Write(oprot);
         TStruct struc = new TStruct("ServantItemData");
         oprot.WriteStructBegin(struc);
         TField field = new TField();
+        field.Name = "guid_";
+        field.Type = TType.I64;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(guid_);
+        oprot.WriteFieldEnd();
+        field.Name = "class_id_";
+        field.Type = TType.I16;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(class_id_);
+        oprot.WriteFieldEnd();
         field.Name = "status_";
         field.Type = TType.Byte;
-        field.ID = 1;
+        field.ID = 3;
         oprot.WriteFieldBegin(field);
         oprot.WriteByte(status_);
         oprot.WriteFieldEnd();
         if (learned_skills_ != null) {
             field.Name = "learned_skills_";
             field.Type = TType.Map;
-            field.ID = 2;
+            field.ID = 4;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, learned_skills_.Count));
             Map<int, LearnedSkill>.Enumerator __pos_13 = learned_skills_.GetEnumerator();
@@ -818,7 +944,7 @@ public class ServantItemData : ItemDataBase
         if (fate_relation_ != null) {
             field.Name = "fate_relation_";
             field.Type = TType.Map;
-            field.ID = 3;
+            field.ID = 5;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, fate_relation_.Count));
             Map<short, FateRelationData>.Enumerator __pos_14 = fate_relation_.GetEnumerator();
@@ -833,7 +959,7 @@ public class ServantItemData : ItemDataBase
         if (equips_ != null) {
             field.Name = "equips_";
             field.Type = TType.Map;
-            field.ID = 4;
+            field.ID = 6;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, equips_.Count));
             Map<sbyte, ItemDataBase>.Enumerator __pos_15 = equips_.GetEnumerator();
@@ -847,13 +973,13 @@ public class ServantItemData : ItemDataBase
         }
         field.Name = "grade_";
         field.Type = TType.I16;
-        field.ID = 5;
+        field.ID = 7;
         oprot.WriteFieldBegin(field);
         oprot.WriteI16(grade_);
         oprot.WriteFieldEnd();
         field.Name = "level_";
         field.Type = TType.I16;
-        field.ID = 6;
+        field.ID = 8;
         oprot.WriteFieldBegin(field);
         oprot.WriteI16(level_);
         oprot.WriteFieldEnd();

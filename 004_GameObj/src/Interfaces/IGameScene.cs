@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GameObj.Configs;
 using UnityEngine;
 
 namespace GameObj.Interfaces
@@ -14,11 +15,24 @@ namespace GameObj.Interfaces
     }
 
     /// <summary>
-    /// 场景阶段
+    /// Called for each creature a scene walks over.
+    /// </summary>
+    public delegate void ForEachCreatureHandler(Creature creature, params object[] parameters);
+
+    /// <summary>
+    /// Readies a new NPC's skill effects: its spawn point, AI and skill pool.
+    /// </summary>
+    public delegate void PrepareSkillEffectsHandler(Npc npc, short orgID, AiCfgDataHelper aiCfg, List<short> skillPool);
+
+    /// <summary>
+    /// 场景阶段: loading, waiting for its players, in the game, being left.
     /// </summary>
     public enum SceneStageTypes
     {
-        GAME
+        PREPARING,
+        READY,
+        GAME,
+        EXITING
     }
 
     /// <summary>
@@ -48,12 +62,29 @@ namespace GameObj.Interfaces
 
         void OnPlayUltSkill(Creature creature);
 
-        void OnSwitchSkillEnd(Servant servant);
+        void OnSwitchSkillEnd(Creature creature);
 
         List<Npc> GetNpcs(short classID);
 
         bool GetTransportPos(short sceneNo, ref Vector3 pos);
 
         List<short> GetDestSceneWay(short sceneNo);
+
+        void OnSkillStageChange(Creature creature, SkillCfgDataHelper cfgData, SkillStageDataHelper stageData, int skillLevel, EventDataList eventDataLst);
+
+        void OnSkillStorePowerBegin(Creature creature, double duration);
+
+        void OnSkillStorePowerLevel(Creature creature, int level);
+
+        void OnSkillStorePowerEnd(Creature creature);
+
+        void OnAngerValChange(Creature creature, int totalAngerVal, double duration);
+
+        /// <summary>
+        /// Calls handler for each live enemy of creature within range, nearest first.
+        /// </summary>
+        void ForEachEnemy(Creature creature, float range, ForEachCreatureHandler handler);
+
+        void OnSkillHit(Creature creature, SkillCfgDataHelper cfgData, SkillStageDataHelper stageData, int skillLevel, SkillLevelDataHelper levelData, Creature target, EventDataList results);
     }
 }

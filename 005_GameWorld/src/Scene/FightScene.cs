@@ -4,12 +4,10 @@ using GameCommon;
 using GameObj;
 using GameObj.Configs;
 using GameObj.Assistant;
-using GameObj.Combat;
 using UserInterface.Basis;
 using UserInterface.Common;
 using UserInterface.Windows;
 using CoreSystem.Basis;
-using CoreSystem.Basis.Physics;
 using UnityEngine;
 using CoreSystem.Assistant;
 using CoreSystem.App;
@@ -629,7 +627,7 @@ namespace GameWorld.Scene
             if (LocalPlayerCfgHelper.Instance.localMode || player.game_stage_ < -1)//如果是离线模式 或者是 自动战斗 直接发送切换场消息
             {
                 // HP is restored before the local scene change back to town.
-                this.GetRealLocalPlayer().DoRespawn(RespawnRecoveryTypes.RESTORE_HP);
+                this.GetRealLocalPlayer().DoRespawn(RespawnRecoveryTypes.RESPAWN_FULL);
                 World.Instance.ChangeScene(player.scene_id_, 1);
             }
             else

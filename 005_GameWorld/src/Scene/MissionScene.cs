@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
+using GameCommon;
 using GameObj;
 using GameObj.Components;
 using GameObj.Configs;
@@ -17,7 +18,7 @@ using CoreSystem.Basis;
 using CoreSystem.Assistant;
 
 using UserInterface.Basis;
-using UserInterface.Data.DataProvider;
+using UserInterface.Data;
 using UserInterface.Windows;
 
 
@@ -81,7 +82,7 @@ namespace GameWorld.Scene {
 			CreateNpcByBatch(0);
 			// 玩家数量不够的话，切换到等待开始的状态
 			if(this.players.Count < this.sceneCfg.data.entry_cfg_.min_player_count_) {
-				this.sceneStage = SceneStageTypes.SceneState_Ready;
+				this.sceneStage = SceneStageTypes.READY;
 			} else {
 				OnStartGame();
 			}
@@ -151,8 +152,8 @@ namespace GameWorld.Scene {
 			// lookup assumes the companion has learned that skill.
 			UnsafeHUDWindow.killAllEnemyHandler = delegate() {
 				LocalServant servant = GetActivedServant();
-				servant.PlaySkill(SkillOpTypes.SkillOpAssist, Vector3.zero);
-				int skillID = RoleCfgDataHelper.GetOpSkill(servant.RoleData, SkillOpTypes.SkillOpAssist);
+				servant.PlaySkill(SkillOpTypes.ASSIST_SKILL, Vector3.zero);
+				int skillID = RoleCfgDataHelper.GetOpSkill(servant.RoleData, SkillOpTypes.ASSIST_SKILL);
 				SkillCfgDataHelper cfgData = SkillCfgHelper.Instance.Get(skillID);
 				LearnedSkill learnedSkillData = servant.ServantItemData.learned_skills_[skillID];
 				int curLv = learnedSkillData.skill_level_;
@@ -230,7 +231,7 @@ namespace GameWorld.Scene {
 		/// same frame, never in the middle of trigger evaluation.
 		/// </summary>
 		public override void Update() {
-			if(this.sceneStage==SceneStageTypes.SceneState_Running) {
+			if(this.sceneStage==SceneStageTypes.GAME) {
 				UpdateTrigger();
 				this.sceneEventRunParams.Reset();
 			}
@@ -263,7 +264,7 @@ namespace GameWorld.Scene {
 			this.sceneEventDirty = true;
 			// The game is started only from the Ready state. This keeps a later join during
 			// Running from calling OnStartGame again.
-			if(this.sceneStage==SceneStageTypes.SceneState_Ready && this.players.Count >= this.sceneCfg.data.entry_cfg_.min_player_count_) {
+			if(this.sceneStage==SceneStageTypes.READY && this.players.Count >= this.sceneCfg.data.entry_cfg_.min_player_count_) {
 				OnStartGame();
 			}
 			return true;
@@ -359,9 +360,9 @@ namespace GameWorld.Scene {
 		/// </summary>
 		public override EnemyResult IsEnemy(Creature creature, Creature target) {
 			if(creature.CreatureData.camp_ != target.CreatureData.camp_) {
-				return EnemyResult.KILL_EM_ALL;   
+				return EnemyResult.IS_ENEMY;   
 			} else {
-				return EnemyResult.FRIENDLY;
+				return EnemyResult.NOT_ENEMY;
 			}
 		}
 

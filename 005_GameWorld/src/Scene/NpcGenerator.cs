@@ -3,6 +3,7 @@ using CoreSystem.Basis;
 using GameObj;
 using GameObj.Interfaces;
 using GameObj.Configs;
+using GameCommon;
 
 
 namespace GameWorld.Scene
@@ -415,7 +416,7 @@ namespace GameWorld.Scene
         /// <returns></returns>
         private short GenType(NpcClassData cfg, byte subType)
         {
-            return BaseTypePolicy.GenType(ObjCatalog.OBJ_NPC, OwnerType.SERVER, subType);
+            return BaseTypePolicy.GenType(ObjCatalog.OBJ_NPC, (byte)OwnerType.SERVER, subType);
         }
 
     }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UserInterface;
 using UserInterface.Basis;
 
-using UserInterface.Data.DataProvider;
+using UserInterface.Data;
 using GameObj.Configs;
 
 namespace UserInterface.Windows

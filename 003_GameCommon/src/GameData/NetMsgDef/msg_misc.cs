@@ -146,6 +146,21 @@ public class MsgPlayerUpdateDailyGC : MsgHeader
 		ar.HandleThirft<PlayerDailyUpdateInfo>(ref body_) ;   
 	}
 }
+public class MsgMiscTalentLevelUpInfo : MsgHeader
+{
+	public static int opCode = MakeOpCode ( 1, 8, 32 ); //消息ID 需要跟服务器中的MsgIDs.cs匹配
+	public TalentLevelUpInfo body_ = new TalentLevelUpInfo();
+
+	public MsgMiscTalentLevelUpInfo():base( opCode )
+	{
+	}
+
+	public override void Serialize( ISerializeArchiveBase ar )
+	{
+		base.Serialize( ar );
+		ar.HandleThirft<TalentLevelUpInfo>(ref body_) ;   
+	}
+}
 public class MsgPool : ObjectPool 
 {
 	public static MsgPool   Instance

@@ -712,3 +712,220 @@ public class PlayerDailyUpdateInfo : TBase
         oprot.WriteStructEnd();
     }
 }
+
+/// <summary>
+/// A talent item by its guid and the guid of its owner (a servant, or 0 in the bag).
+/// </summary>
+public class TalentMark : TBase
+{
+    public long guid_ = 0L;
+    public long owner_ = 0L;
+
+    public TalentMark()
+    {
+    }
+
+    public TalentMark(TalentMark src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(TalentMark src)
+    {
+        guid_ = src.guid_;
+        owner_ = src.owner_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I64) {
+                        guid_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I64) {
+                        owner_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("TalentMark");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "guid_";
+        field.Type = TType.I64;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(guid_);
+        oprot.WriteFieldEnd();
+        field.Name = "owner_";
+        field.Type = TType.I64;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(owner_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Levels up a talent by feeding it the talents listed.
+/// </summary>
+public class TalentLevelUpInfo : TBase
+{
+    public int scene_id_ = 0;
+    public long player_id_ = 0L;
+    public TalentMark talent_ = new TalentMark();
+    public List<TalentMark> need_talents_ = new List<TalentMark>();
+
+    public TalentLevelUpInfo()
+    {
+    }
+
+    public TalentLevelUpInfo(TalentLevelUpInfo src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(TalentLevelUpInfo src)
+    {
+        scene_id_ = src.scene_id_;
+        player_id_ = src.player_id_;
+        talent_.Clone(src.talent_);
+        need_talents_ = new List<TalentMark>();
+        for(int __idx_1 = 0; __idx_1 < src.need_talents_.Count; __idx_1++)
+        {
+            TalentMark __elem_1;
+            __elem_1 = new TalentMark();
+            __elem_1.Clone(src.need_talents_[__idx_1]);
+            need_talents_.Add(__elem_1);
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        scene_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I64) {
+                        player_id_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Struct) {
+                        talent_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.List) {
+                        need_talents_ = new List<TalentMark>();
+                        TList _list_2 = iprot.ReadListBegin();
+                        for(int _i_2 = 0; _i_2 < _list_2.Count; _i_2++)
+                        {
+                            TalentMark _elem_2;
+                            _elem_2 = new TalentMark();
+                            _elem_2.Read(iprot);
+                            need_talents_.Add(_elem_2);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("TalentLevelUpInfo");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "scene_id_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(scene_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "player_id_";
+        field.Type = TType.I64;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(player_id_);
+        oprot.WriteFieldEnd();
+        if (talent_ != null) {
+            field.Name = "talent_";
+            field.Type = TType.Struct;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            talent_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        if (need_talents_ != null) {
+            field.Name = "need_talents_";
+            field.Type = TType.List;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, need_talents_.Count));
+            for(int __idx_3 = 0; __idx_3 < need_talents_.Count; __idx_3++)
+            {
+                need_talents_[__idx_3].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}

@@ -96,8 +96,15 @@ public class ScenePlayerEnterSceneRequest : TBase
     }
 }
 
+/// <summary>
+/// The answer to entering the game with a role: result_ 0, the scene the role is in and the role's whole record.
+/// </summary>
 public class ScenePlayerEnterSceneResponeGC : TBase
 {
+    public int result_ = 0;
+    public int scene_id_ = 0;
+    public FullPlayerInfo player_info_ = new FullPlayerInfo();
+
     public ScenePlayerEnterSceneResponeGC()
     {
     }
@@ -109,6 +116,9 @@ public class ScenePlayerEnterSceneResponeGC : TBase
 
     public void Clone(ScenePlayerEnterSceneResponeGC src)
     {
+        result_ = src.result_;
+        scene_id_ = src.scene_id_;
+        player_info_.Clone(src.player_info_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -124,6 +134,27 @@ public class ScenePlayerEnterSceneResponeGC : TBase
             }
             switch (field.ID)
             {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        result_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        scene_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Struct) {
+                        player_info_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -137,6 +168,27 @@ public class ScenePlayerEnterSceneResponeGC : TBase
     {
         TStruct struc = new TStruct("ScenePlayerEnterSceneResponeGC");
         oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "result_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(result_);
+        oprot.WriteFieldEnd();
+        field.Name = "scene_id_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(scene_id_);
+        oprot.WriteFieldEnd();
+        if (player_info_ != null) {
+            field.Name = "player_info_";
+            field.Type = TType.Struct;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            player_info_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -705,8 +757,14 @@ public class SceneRpcCallCG : TBase
     }
 }
 
+/// <summary>
+/// A call from the server to a client function by name, its parameters written by VarParam.WriteArray.
+/// </summary>
 public class SceneRpcCallGC : TBase
 {
+    public string func_name_ = "";
+    public TBinaryData parameters_data_ = new TBinaryData();
+
     public SceneRpcCallGC()
     {
     }
@@ -718,6 +776,8 @@ public class SceneRpcCallGC : TBase
 
     public void Clone(SceneRpcCallGC src)
     {
+        func_name_ = src.func_name_;
+        parameters_data_.Clone(src.parameters_data_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -733,6 +793,21 @@ public class SceneRpcCallGC : TBase
             }
             switch (field.ID)
             {
+                case 1:
+                    if (field.Type == TType.String) {
+                        func_name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.String) {
+                        byte[] _bin0 = iprot.ReadBinary();
+                        parameters_data_.Reset(_bin0, 0, _bin0.Length);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -746,6 +821,23 @@ public class SceneRpcCallGC : TBase
     {
         TStruct struc = new TStruct("SceneRpcCallGC");
         oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (func_name_ != null) {
+            field.Name = "func_name_";
+            field.Type = TType.String;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(func_name_);
+            oprot.WriteFieldEnd();
+        }
+        if (parameters_data_ != null) {
+            field.Name = "parameters_data_";
+            field.Type = TType.String;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteBinary(parameters_data_.GetBuffer(), parameters_data_.ReadPos, parameters_data_.Size);
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }

@@ -66,8 +66,14 @@ public class MessageVersionCheckRequest : TBase
     }
 }
 
+/// <summary>
+/// The answer to the version check: result_ 0 when the client's message version is the server's, and the server's version.
+/// </summary>
 public class MessageVersionCheckRespone : TBase
 {
+    public int result_ = 0;
+    public int version_ = 0;
+
     public MessageVersionCheckRespone()
     {
     }
@@ -79,6 +85,8 @@ public class MessageVersionCheckRespone : TBase
 
     public void Clone(MessageVersionCheckRespone src)
     {
+        result_ = src.result_;
+        version_ = src.version_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -94,6 +102,20 @@ public class MessageVersionCheckRespone : TBase
             }
             switch (field.ID)
             {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        result_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        version_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -107,6 +129,19 @@ public class MessageVersionCheckRespone : TBase
     {
         TStruct struc = new TStruct("MessageVersionCheckRespone");
         oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "result_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(result_);
+        oprot.WriteFieldEnd();
+        field.Name = "version_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(version_);
+        oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }

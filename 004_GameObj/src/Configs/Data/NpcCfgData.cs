@@ -698,6 +698,7 @@ public class NpcCfg : TBase
 {
     public Map<short, NpcClassData> npc_class_data_ = new Map<short, NpcClassData>(0);
     public Map<short, double> npc_skill_hurt_rate_ = new Map<short, double>(0);
+    public Map<int, NpcAttrFixCfg> npc_attr_fix_ = new Map<int, NpcAttrFixCfg>(0);
 
     public NpcCfg()
     {
@@ -727,6 +728,15 @@ public class NpcCfg : TBase
             __value_5 = __pos_5.Current.Value;
             npc_skill_hurt_rate_[__pos_5.Current.Key] = __value_5;
         }
+        npc_attr_fix_ = new Map<int, NpcAttrFixCfg>(0);
+        Map<int, NpcAttrFixCfg>.Enumerator __pos_6 = src.npc_attr_fix_.GetEnumerator();
+        while(__pos_6.MoveNext())
+        {
+            NpcAttrFixCfg __value_6;
+            __value_6 = new NpcAttrFixCfg();
+            __value_6.Clone(__pos_6.Current.Value);
+            npc_attr_fix_[__pos_6.Current.Key] = __value_6;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -745,16 +755,16 @@ public class NpcCfg : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         npc_class_data_ = new Map<short, NpcClassData>(0);
-                        TMap _map_6 = iprot.ReadMapBegin();
-                        npc_class_data_.Reset(_map_6.Count);
-                        for(int _i_6 = 0; _i_6 < _map_6.Count; _i_6++)
+                        TMap _map_7 = iprot.ReadMapBegin();
+                        npc_class_data_.Reset(_map_7.Count);
+                        for(int _i_7 = 0; _i_7 < _map_7.Count; _i_7++)
                         {
-                            short _key_6;
-                            NpcClassData _val_6;
-                            _key_6 = iprot.ReadI16();
-                            _val_6 = new NpcClassData();
-                            _val_6.Read(iprot);
-                            npc_class_data_[_key_6] = _val_6;
+                            short _key_7;
+                            NpcClassData _val_7;
+                            _key_7 = iprot.ReadI16();
+                            _val_7 = new NpcClassData();
+                            _val_7.Read(iprot);
+                            npc_class_data_[_key_7] = _val_7;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -764,15 +774,34 @@ public class NpcCfg : TBase
                 case 2:
                     if (field.Type == TType.Map) {
                         npc_skill_hurt_rate_ = new Map<short, double>(0);
-                        TMap _map_7 = iprot.ReadMapBegin();
-                        npc_skill_hurt_rate_.Reset(_map_7.Count);
-                        for(int _i_7 = 0; _i_7 < _map_7.Count; _i_7++)
+                        TMap _map_8 = iprot.ReadMapBegin();
+                        npc_skill_hurt_rate_.Reset(_map_8.Count);
+                        for(int _i_8 = 0; _i_8 < _map_8.Count; _i_8++)
                         {
-                            short _key_7;
-                            double _val_7;
-                            _key_7 = iprot.ReadI16();
-                            _val_7 = iprot.ReadDouble();
-                            npc_skill_hurt_rate_[_key_7] = _val_7;
+                            short _key_8;
+                            double _val_8;
+                            _key_8 = iprot.ReadI16();
+                            _val_8 = iprot.ReadDouble();
+                            npc_skill_hurt_rate_[_key_8] = _val_8;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Map) {
+                        npc_attr_fix_ = new Map<int, NpcAttrFixCfg>(0);
+                        TMap _map_9 = iprot.ReadMapBegin();
+                        npc_attr_fix_.Reset(_map_9.Count);
+                        for(int _i_9 = 0; _i_9 < _map_9.Count; _i_9++)
+                        {
+                            int _key_9;
+                            NpcAttrFixCfg _val_9;
+                            _key_9 = iprot.ReadI32();
+                            _val_9 = new NpcAttrFixCfg();
+                            _val_9.Read(iprot);
+                            npc_attr_fix_[_key_9] = _val_9;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -799,11 +828,11 @@ public class NpcCfg : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, npc_class_data_.Count));
-            Map<short, NpcClassData>.Enumerator __pos_8 = npc_class_data_.GetEnumerator();
-            while(__pos_8.MoveNext())
+            Map<short, NpcClassData>.Enumerator __pos_10 = npc_class_data_.GetEnumerator();
+            while(__pos_10.MoveNext())
             {
-                oprot.WriteI16(__pos_8.Current.Key);
-                __pos_8.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_10.Current.Key);
+                __pos_10.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -814,15 +843,126 @@ public class NpcCfg : TBase
             field.ID = 2;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Double, npc_skill_hurt_rate_.Count));
-            Map<short, double>.Enumerator __pos_9 = npc_skill_hurt_rate_.GetEnumerator();
-            while(__pos_9.MoveNext())
+            Map<short, double>.Enumerator __pos_11 = npc_skill_hurt_rate_.GetEnumerator();
+            while(__pos_11.MoveNext())
             {
-                oprot.WriteI16(__pos_9.Current.Key);
-                oprot.WriteDouble(__pos_9.Current.Value);
+                oprot.WriteI16(__pos_11.Current.Key);
+                oprot.WriteDouble(__pos_11.Current.Value);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
         }
+        if (npc_attr_fix_ != null) {
+            field.Name = "npc_attr_fix_";
+            field.Type = TType.Map;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, npc_attr_fix_.Count));
+            Map<int, NpcAttrFixCfg>.Enumerator __pos_12 = npc_attr_fix_.GetEnumerator();
+            while(__pos_12.MoveNext())
+            {
+                oprot.WriteI32(__pos_12.Current.Key);
+                __pos_12.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// How an NPC's stats follow its level: defence rate, hurt rate and the time (s) it should live.
+/// </summary>
+public class NpcAttrFixCfg : TBase
+{
+    public double def_rate_ = 0.0;
+    public double hurt_rate_ = 0.0;
+    public double alive_time_ = 0.0;
+
+    public NpcAttrFixCfg()
+    {
+    }
+
+    public NpcAttrFixCfg(NpcAttrFixCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(NpcAttrFixCfg src)
+    {
+        def_rate_ = src.def_rate_;
+        hurt_rate_ = src.hurt_rate_;
+        alive_time_ = src.alive_time_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Double) {
+                        def_rate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Double) {
+                        hurt_rate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Double) {
+                        alive_time_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("NpcAttrFixCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "def_rate_";
+        field.Type = TType.Double;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(def_rate_);
+        oprot.WriteFieldEnd();
+        field.Name = "hurt_rate_";
+        field.Type = TType.Double;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(hurt_rate_);
+        oprot.WriteFieldEnd();
+        field.Name = "alive_time_";
+        field.Type = TType.Double;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(alive_time_);
+        oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -898,13 +1038,13 @@ public class NpcAttDefHp : TBase
     public void Clone(NpcAttDefHp src)
     {
         npc_attdefhp = new Map<short, AttDefHp>(0);
-        Map<short, AttDefHp>.Enumerator __pos_10 = src.npc_attdefhp.GetEnumerator();
-        while(__pos_10.MoveNext())
+        Map<short, AttDefHp>.Enumerator __pos_13 = src.npc_attdefhp.GetEnumerator();
+        while(__pos_13.MoveNext())
         {
-            AttDefHp __value_10;
-            __value_10 = new AttDefHp();
-            __value_10.Clone(__pos_10.Current.Value);
-            npc_attdefhp[__pos_10.Current.Key] = __value_10;
+            AttDefHp __value_13;
+            __value_13 = new AttDefHp();
+            __value_13.Clone(__pos_13.Current.Value);
+            npc_attdefhp[__pos_13.Current.Key] = __value_13;
         }
     }
 
@@ -924,16 +1064,16 @@ public class NpcAttDefHp : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         npc_attdefhp = new Map<short, AttDefHp>(0);
-                        TMap _map_11 = iprot.ReadMapBegin();
-                        npc_attdefhp.Reset(_map_11.Count);
-                        for(int _i_11 = 0; _i_11 < _map_11.Count; _i_11++)
+                        TMap _map_14 = iprot.ReadMapBegin();
+                        npc_attdefhp.Reset(_map_14.Count);
+                        for(int _i_14 = 0; _i_14 < _map_14.Count; _i_14++)
                         {
-                            short _key_11;
-                            AttDefHp _val_11;
-                            _key_11 = iprot.ReadI16();
-                            _val_11 = new AttDefHp();
-                            _val_11.Read(iprot);
-                            npc_attdefhp[_key_11] = _val_11;
+                            short _key_14;
+                            AttDefHp _val_14;
+                            _key_14 = iprot.ReadI16();
+                            _val_14 = new AttDefHp();
+                            _val_14.Read(iprot);
+                            npc_attdefhp[_key_14] = _val_14;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -960,11 +1100,11 @@ public class NpcAttDefHp : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, npc_attdefhp.Count));
-            Map<short, AttDefHp>.Enumerator __pos_12 = npc_attdefhp.GetEnumerator();
-            while(__pos_12.MoveNext())
+            Map<short, AttDefHp>.Enumerator __pos_15 = npc_attdefhp.GetEnumerator();
+            while(__pos_15.MoveNext())
             {
-                oprot.WriteI16(__pos_12.Current.Key);
-                __pos_12.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_15.Current.Key);
+                __pos_15.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -1044,13 +1184,13 @@ public class TacticsNpcSpawnPool : TBase
     public void Clone(TacticsNpcSpawnPool src)
     {
         npcspawns_ = new Map<short, NpcGenTactic>(0);
-        Map<short, NpcGenTactic>.Enumerator __pos_13 = src.npcspawns_.GetEnumerator();
-        while(__pos_13.MoveNext())
+        Map<short, NpcGenTactic>.Enumerator __pos_16 = src.npcspawns_.GetEnumerator();
+        while(__pos_16.MoveNext())
         {
-            NpcGenTactic __value_13;
-            __value_13 = new NpcGenTactic();
-            __value_13.Clone(__pos_13.Current.Value);
-            npcspawns_[__pos_13.Current.Key] = __value_13;
+            NpcGenTactic __value_16;
+            __value_16 = new NpcGenTactic();
+            __value_16.Clone(__pos_16.Current.Value);
+            npcspawns_[__pos_16.Current.Key] = __value_16;
         }
     }
 
@@ -1070,16 +1210,16 @@ public class TacticsNpcSpawnPool : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         npcspawns_ = new Map<short, NpcGenTactic>(0);
-                        TMap _map_14 = iprot.ReadMapBegin();
-                        npcspawns_.Reset(_map_14.Count);
-                        for(int _i_14 = 0; _i_14 < _map_14.Count; _i_14++)
+                        TMap _map_17 = iprot.ReadMapBegin();
+                        npcspawns_.Reset(_map_17.Count);
+                        for(int _i_17 = 0; _i_17 < _map_17.Count; _i_17++)
                         {
-                            short _key_14;
-                            NpcGenTactic _val_14;
-                            _key_14 = iprot.ReadI16();
-                            _val_14 = new NpcGenTactic();
-                            _val_14.Read(iprot);
-                            npcspawns_[_key_14] = _val_14;
+                            short _key_17;
+                            NpcGenTactic _val_17;
+                            _key_17 = iprot.ReadI16();
+                            _val_17 = new NpcGenTactic();
+                            _val_17.Read(iprot);
+                            npcspawns_[_key_17] = _val_17;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -1106,11 +1246,11 @@ public class TacticsNpcSpawnPool : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, npcspawns_.Count));
-            Map<short, NpcGenTactic>.Enumerator __pos_15 = npcspawns_.GetEnumerator();
-            while(__pos_15.MoveNext())
+            Map<short, NpcGenTactic>.Enumerator __pos_18 = npcspawns_.GetEnumerator();
+            while(__pos_18.MoveNext())
             {
-                oprot.WriteI16(__pos_15.Current.Key);
-                __pos_15.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_18.Current.Key);
+                __pos_18.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -1139,13 +1279,13 @@ public class NpcGeneratorTacticsCfg : TBase
     public void Clone(NpcGeneratorTacticsCfg src)
     {
         npc_tactics_ = new Map<short, TacticsNpcSpawnPool>(0);
-        Map<short, TacticsNpcSpawnPool>.Enumerator __pos_16 = src.npc_tactics_.GetEnumerator();
-        while(__pos_16.MoveNext())
+        Map<short, TacticsNpcSpawnPool>.Enumerator __pos_19 = src.npc_tactics_.GetEnumerator();
+        while(__pos_19.MoveNext())
         {
-            TacticsNpcSpawnPool __value_16;
-            __value_16 = new TacticsNpcSpawnPool();
-            __value_16.Clone(__pos_16.Current.Value);
-            npc_tactics_[__pos_16.Current.Key] = __value_16;
+            TacticsNpcSpawnPool __value_19;
+            __value_19 = new TacticsNpcSpawnPool();
+            __value_19.Clone(__pos_19.Current.Value);
+            npc_tactics_[__pos_19.Current.Key] = __value_19;
         }
     }
 
@@ -1165,16 +1305,16 @@ public class NpcGeneratorTacticsCfg : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         npc_tactics_ = new Map<short, TacticsNpcSpawnPool>(0);
-                        TMap _map_17 = iprot.ReadMapBegin();
-                        npc_tactics_.Reset(_map_17.Count);
-                        for(int _i_17 = 0; _i_17 < _map_17.Count; _i_17++)
+                        TMap _map_20 = iprot.ReadMapBegin();
+                        npc_tactics_.Reset(_map_20.Count);
+                        for(int _i_20 = 0; _i_20 < _map_20.Count; _i_20++)
                         {
-                            short _key_17;
-                            TacticsNpcSpawnPool _val_17;
-                            _key_17 = iprot.ReadI16();
-                            _val_17 = new TacticsNpcSpawnPool();
-                            _val_17.Read(iprot);
-                            npc_tactics_[_key_17] = _val_17;
+                            short _key_20;
+                            TacticsNpcSpawnPool _val_20;
+                            _key_20 = iprot.ReadI16();
+                            _val_20 = new TacticsNpcSpawnPool();
+                            _val_20.Read(iprot);
+                            npc_tactics_[_key_20] = _val_20;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -1201,11 +1341,11 @@ public class NpcGeneratorTacticsCfg : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, npc_tactics_.Count));
-            Map<short, TacticsNpcSpawnPool>.Enumerator __pos_18 = npc_tactics_.GetEnumerator();
-            while(__pos_18.MoveNext())
+            Map<short, TacticsNpcSpawnPool>.Enumerator __pos_21 = npc_tactics_.GetEnumerator();
+            while(__pos_21.MoveNext())
             {
-                oprot.WriteI16(__pos_18.Current.Key);
-                __pos_18.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_21.Current.Key);
+                __pos_21.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -1315,12 +1455,12 @@ public class NpcPool : TBase
     public void Clone(NpcPool src)
     {
         npc_pool = new List<NpcItem>();
-        for(int __idx_19 = 0; __idx_19 < src.npc_pool.Count; __idx_19++)
+        for(int __idx_22 = 0; __idx_22 < src.npc_pool.Count; __idx_22++)
         {
-            NpcItem __elem_19;
-            __elem_19 = new NpcItem();
-            __elem_19.Clone(src.npc_pool[__idx_19]);
-            npc_pool.Add(__elem_19);
+            NpcItem __elem_22;
+            __elem_22 = new NpcItem();
+            __elem_22.Clone(src.npc_pool[__idx_22]);
+            npc_pool.Add(__elem_22);
         }
     }
 
@@ -1340,13 +1480,13 @@ public class NpcPool : TBase
                 case 1:
                     if (field.Type == TType.List) {
                         npc_pool = new List<NpcItem>();
-                        TList _list_20 = iprot.ReadListBegin();
-                        for(int _i_20 = 0; _i_20 < _list_20.Count; _i_20++)
+                        TList _list_23 = iprot.ReadListBegin();
+                        for(int _i_23 = 0; _i_23 < _list_23.Count; _i_23++)
                         {
-                            NpcItem _elem_20;
-                            _elem_20 = new NpcItem();
-                            _elem_20.Read(iprot);
-                            npc_pool.Add(_elem_20);
+                            NpcItem _elem_23;
+                            _elem_23 = new NpcItem();
+                            _elem_23.Read(iprot);
+                            npc_pool.Add(_elem_23);
                         }
                         iprot.ReadListEnd();
                     } else {
@@ -1373,9 +1513,9 @@ public class NpcPool : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteListBegin(new TList(TType.Struct, npc_pool.Count));
-            for(int __idx_21 = 0; __idx_21 < npc_pool.Count; __idx_21++)
+            for(int __idx_24 = 0; __idx_24 < npc_pool.Count; __idx_24++)
             {
-                npc_pool[__idx_21].Write(oprot);
+                npc_pool[__idx_24].Write(oprot);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -1547,13 +1687,13 @@ public class NpcLib : TBase
     public void Clone(NpcLib src)
     {
         npc_lib = new Map<short, NpcPool>(0);
-        Map<short, NpcPool>.Enumerator __pos_22 = src.npc_lib.GetEnumerator();
-        while(__pos_22.MoveNext())
+        Map<short, NpcPool>.Enumerator __pos_25 = src.npc_lib.GetEnumerator();
+        while(__pos_25.MoveNext())
         {
-            NpcPool __value_22;
-            __value_22 = new NpcPool();
-            __value_22.Clone(__pos_22.Current.Value);
-            npc_lib[__pos_22.Current.Key] = __value_22;
+            NpcPool __value_25;
+            __value_25 = new NpcPool();
+            __value_25.Clone(__pos_25.Current.Value);
+            npc_lib[__pos_25.Current.Key] = __value_25;
         }
     }
 
@@ -1573,16 +1713,16 @@ public class NpcLib : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         npc_lib = new Map<short, NpcPool>(0);
-                        TMap _map_23 = iprot.ReadMapBegin();
-                        npc_lib.Reset(_map_23.Count);
-                        for(int _i_23 = 0; _i_23 < _map_23.Count; _i_23++)
+                        TMap _map_26 = iprot.ReadMapBegin();
+                        npc_lib.Reset(_map_26.Count);
+                        for(int _i_26 = 0; _i_26 < _map_26.Count; _i_26++)
                         {
-                            short _key_23;
-                            NpcPool _val_23;
-                            _key_23 = iprot.ReadI16();
-                            _val_23 = new NpcPool();
-                            _val_23.Read(iprot);
-                            npc_lib[_key_23] = _val_23;
+                            short _key_26;
+                            NpcPool _val_26;
+                            _key_26 = iprot.ReadI16();
+                            _val_26 = new NpcPool();
+                            _val_26.Read(iprot);
+                            npc_lib[_key_26] = _val_26;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -1609,11 +1749,11 @@ public class NpcLib : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, npc_lib.Count));
-            Map<short, NpcPool>.Enumerator __pos_24 = npc_lib.GetEnumerator();
-            while(__pos_24.MoveNext())
+            Map<short, NpcPool>.Enumerator __pos_27 = npc_lib.GetEnumerator();
+            while(__pos_27.MoveNext())
             {
-                oprot.WriteI16(__pos_24.Current.Key);
-                __pos_24.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_27.Current.Key);
+                __pos_27.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -1753,13 +1893,13 @@ public class LevelAttrCfg : TBase
     public void Clone(LevelAttrCfg src)
     {
         data_ = new Map<short, LevelAttrData>(0);
-        Map<short, LevelAttrData>.Enumerator __pos_25 = src.data_.GetEnumerator();
-        while(__pos_25.MoveNext())
+        Map<short, LevelAttrData>.Enumerator __pos_28 = src.data_.GetEnumerator();
+        while(__pos_28.MoveNext())
         {
-            LevelAttrData __value_25;
-            __value_25 = new LevelAttrData();
-            __value_25.Clone(__pos_25.Current.Value);
-            data_[__pos_25.Current.Key] = __value_25;
+            LevelAttrData __value_28;
+            __value_28 = new LevelAttrData();
+            __value_28.Clone(__pos_28.Current.Value);
+            data_[__pos_28.Current.Key] = __value_28;
         }
     }
 
@@ -1779,16 +1919,16 @@ public class LevelAttrCfg : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         data_ = new Map<short, LevelAttrData>(0);
-                        TMap _map_26 = iprot.ReadMapBegin();
-                        data_.Reset(_map_26.Count);
-                        for(int _i_26 = 0; _i_26 < _map_26.Count; _i_26++)
+                        TMap _map_29 = iprot.ReadMapBegin();
+                        data_.Reset(_map_29.Count);
+                        for(int _i_29 = 0; _i_29 < _map_29.Count; _i_29++)
                         {
-                            short _key_26;
-                            LevelAttrData _val_26;
-                            _key_26 = iprot.ReadI16();
-                            _val_26 = new LevelAttrData();
-                            _val_26.Read(iprot);
-                            data_[_key_26] = _val_26;
+                            short _key_29;
+                            LevelAttrData _val_29;
+                            _key_29 = iprot.ReadI16();
+                            _val_29 = new LevelAttrData();
+                            _val_29.Read(iprot);
+                            data_[_key_29] = _val_29;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -1815,11 +1955,11 @@ public class LevelAttrCfg : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, data_.Count));
-            Map<short, LevelAttrData>.Enumerator __pos_27 = data_.GetEnumerator();
-            while(__pos_27.MoveNext())
+            Map<short, LevelAttrData>.Enumerator __pos_30 = data_.GetEnumerator();
+            while(__pos_30.MoveNext())
             {
-                oprot.WriteI16(__pos_27.Current.Key);
-                __pos_27.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_30.Current.Key);
+                __pos_30.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();

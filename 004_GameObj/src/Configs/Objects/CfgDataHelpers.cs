@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using CoreSystem.Basis;
+using GameCommon;
 
 namespace GameObj.Configs
 {
@@ -44,7 +46,7 @@ namespace GameObj.Configs
             {
                 return null;
             }
-            return new SkillLevelDataHelper( levelData );
+            return new SkillLevelDataHelper( levelData, stages );
         }
 
         /// <summary>
@@ -61,31 +63,193 @@ namespace GameObj.Configs
         }
     }
 
+    /// <summary>
+    /// A skill stage and the event script it runs on each enemy it hits.
+    /// </summary>
     public class SkillStageDataHelper
     {
         public SkillStageData data;
+        public EventCall hitEvents;
 
         public SkillStageDataHelper( SkillStageData data )
         {
             this.data = data;
+            hitEvents = EventParser.Instance.Parse( data.hit_events_ );
         }
     }
 
+    /// <summary>
+    /// A skill at a level, with the skill's stages.
+    /// </summary>
     public class SkillLevelDataHelper
     {
         public SkillLevelData data;
+        private List<SkillStageDataHelper> stages;
 
-        public SkillLevelDataHelper( SkillLevelData data )
+        public SkillLevelDataHelper( SkillLevelData data, List<SkillStageDataHelper> stages )
+        {
+            this.data = data;
+            this.stages = stages;
+        }
+
+        /// <summary>
+        /// A stage by index (from 0), or null.
+        /// </summary>
+        public SkillStageDataHelper GetStage( int index )
+        {
+            return index >= 0 && index < stages.Count ? stages[index] : null;
+        }
+    }
+
+    /// <summary>
+    /// Lookups on a role's config.
+    /// </summary>
+    public static class RoleCfgDataHelper
+    {
+        /// <summary>
+        /// The skill a role plays on an op, or 0.
+        /// </summary>
+        public static int GetOpSkill( RoleCfgData role, SkillOpTypes opType )
+        {
+            for ( int i = 0 ; i < role.skill_datas_.Count ; ++i )
+            {
+                if ( role.skill_datas_[i].op_type_ == (sbyte)opType )
+                {
+                    return role.skill_datas_[i].id_;
+                }
+            }
+            return 0;
+        }
+    }
+
+    public class BuffCfgDataHelper
+    {
+        public BuffCfgData data;
+
+        public BuffCfgDataHelper( BuffCfgData data )
         {
             this.data = data;
         }
     }
 
+    /// <summary>
+    /// A scene's config with its spawns, traps and mission prepared.
+    /// </summary>
     public class SceneCfgDataHelper
     {
         public SceneCfgData data;
+        public Map<short, NpcSpawnCfg> npcSpawns;
+        public List<TrapCfgHelper> traps = new List<TrapCfgHelper>();
+        public MissionCfgDataHelper missionCfg;
 
         public SceneCfgDataHelper( SceneCfgData data )
+        {
+            this.data = data;
+            npcSpawns = data.npc_spawns_;
+            for ( int i = 0 ; i < data.traps_.Count ; ++i )
+            {
+                traps.Add( new TrapCfgHelper( data.traps_[i] ) );
+            }
+            if ( data.mission_.stages_.Count > 0 )
+            {
+                missionCfg = new MissionCfgDataHelper( data.mission_ );
+            }
+        }
+
+        /// <summary>
+        /// The spawn point of an index (from 1), or null.
+        /// </summary>
+        public SpawnPointCfg GetSpawnPointCfg( int index )
+        {
+            List<SpawnPointCfg> points = data.entry_cfg_.spawn_point_data_;
+            if ( index < 1 || index > points.Count )
+            {
+                return null;
+            }
+            return points[index - 1];
+        }
+
+        /// <summary>
+        /// The NPC spawns of a batch, in spawn-point order.
+        /// </summary>
+        public List<NpcSpawnCfg> GetBatch( int batchID )
+        {
+            List<NpcSpawnCfg> batch = new List<NpcSpawnCfg>();
+            npcSpawns.Begin();
+            while ( npcSpawns.Next() )
+            {
+                if ( npcSpawns.Value.batch_id_ == batchID )
+                {
+                    batch.Add( npcSpawns.Value );
+                }
+            }
+            return batch;
+        }
+    }
+
+    /// <summary>
+    /// A trigger: its conditions and events parsed once.
+    /// </summary>
+    public class TriggerInfoHelper
+    {
+        public EventCall conditions;
+        public EventCall events;
+
+        public TriggerInfoHelper( TriggerInfo data )
+        {
+            conditions = EventParser.Instance.Parse( data.conditions_ );
+            events = EventParser.Instance.Parse( data.events_ );
+        }
+    }
+
+    /// <summary>
+    /// A mission stage with its scripts parsed.
+    /// </summary>
+    public class MissionStageCfgHelper
+    {
+        public MissionStageCfg data;
+        public EventCall enterEvents;
+        public EventCall leaveEvents;
+        public List<TriggerInfoHelper> triggers = new List<TriggerInfoHelper>();
+
+        public MissionStageCfgHelper( MissionStageCfg data )
+        {
+            this.data = data;
+            enterEvents = EventParser.Instance.Parse( data.enter_events_ );
+            leaveEvents = EventParser.Instance.Parse( data.leave_events_ );
+            for ( int i = 0 ; i < data.triggers_.Count ; ++i )
+            {
+                triggers.Add( new TriggerInfoHelper( data.triggers_[i] ) );
+            }
+        }
+    }
+
+    /// <summary>
+    /// A mission: its global triggers and its stages by number.
+    /// </summary>
+    public class MissionCfgDataHelper
+    {
+        public List<TriggerInfoHelper> globalTriggers = new List<TriggerInfoHelper>();
+        public Map<int, MissionStageCfgHelper> stages = new Map<int, MissionStageCfgHelper>();
+
+        public MissionCfgDataHelper( MissionCfg data )
+        {
+            for ( int i = 0 ; i < data.global_triggers_.Count ; ++i )
+            {
+                globalTriggers.Add( new TriggerInfoHelper( data.global_triggers_[i] ) );
+            }
+            for ( int i = 0 ; i < data.stages_.Count ; ++i )
+            {
+                stages[data.stages_[i].stage_no_] = new MissionStageCfgHelper( data.stages_[i] );
+            }
+        }
+    }
+
+    public class AiCfgDataHelper
+    {
+        public AiCfgData data;
+
+        public AiCfgDataHelper( AiCfgData data )
         {
             this.data = data;
         }
@@ -110,29 +274,4 @@ namespace GameObj.Configs
         }
     }
 
-    /// <summary>
-    /// 本地模式设置: whether the game runs without a server, and where the local player starts
-    /// then (scene, place and facing).
-    /// </summary>
-    public class LocalPlayerCfgHelper
-    {
-        private static LocalPlayerCfgHelper instance;
-        public static LocalPlayerCfgHelper Instance
-        {
-            get
-            {
-                if ( instance == null )
-                {
-                    instance = new LocalPlayerCfgHelper();
-                }
-                return instance;
-            }
-        }
-
-        public bool localMode = false;
-        public short localModeSceneNo = 0;
-        public float x = 0;
-        public float y = 0;
-        public float direction = 0;
-    }
 }

@@ -1,0 +1,837 @@
+using System.Collections.Generic;
+using CoreSystem.Asset;
+using CoreSystem.Assistant;
+using CoreSystem.Basis;
+using GameCommon;
+using GameData;
+using GameObj;
+using GameObj.Components;
+using GameObj.Configs;
+using GameObj.Interfaces;
+using UnityEngine;
+using UserInterface.Assistant;
+using UserInterface.Basis;
+using UserInterface.Data;
+using UserInterface.Windows;
+
+namespace GameWorld.Scene
+{
+    /// <summary>
+    /// What happened in a scene since its stage began (revives, kills ...), as the triggers and the
+    /// revive price read it.
+    /// </summary>
+    public class SceneEventCounter
+    {
+        public int RespawnTimes = 0;
+        public int KillCount = 0;
+        public Map<short, int> KillCountByClass = new Map<short, int>();
+
+        public void Reset()
+        {
+            KillCount = 0;
+            KillCountByClass.Clear();
+        }
+    }
+
+    /// <summary>
+    /// 场景基类: the objects of a scene and its course. Initialize loads the level; then the objects
+    /// handed over by the previous scene and those added since are created (their models load
+    /// through the asset code), and the hooks follow in this order: OnSceneLoaded, OnObjLoaded,
+    /// OnEffectsLoaded, and OnStartGame unless a subclass holds the start back. Update runs the
+    /// creatures each frame; Uninitialize hands the local player on to the next scene.
+    /// </summary>
+    public class GameSceneBase : IScene, IGameScene, ISceneObjProvider
+    {
+        public static int LocalPlayerSerialNo = 0;
+        public static int bulletIDBase = 0;
+        public static int NpcFightRandomSeed = 0;
+
+        protected int sceneID;
+        protected SceneCfgDataHelper sceneCfg;
+        protected SceneStageTypes sceneStage = SceneStageTypes.PREPARING;
+        protected Map<long, Player> players = new Map<long, Player>();
+        protected Map<long, Npc> npcs = new Map<long, Npc>();
+        protected Map<long, Servant> servants = new Map<long, Servant>();
+        protected Map<int, Creature> creatureInstanceIdxMap = new Map<int, Creature>();
+        protected Map<sbyte, List<Creature>> campCreatures = new Map<sbyte, List<Creature>>();
+        protected List<BaseObject> preparingObjs = new List<BaseObject>();
+        protected SceneEventCounter eventCounter = new SceneEventCounter();
+        protected NpcGenerator npcGenerator = new NpcGenerator();
+        protected LocalOperationMgrGameScene localOperationMgr = new LocalOperationMgrGameScene();
+        protected long hostPlayerID = 0;
+        private bool levelLoaded = false;
+        private bool objLoaded = false;
+        private bool aiPaused = false;
+        private LocalPlayer realLocalPlayer;
+
+        public GameSceneBase(int sceneID, SceneCfgDataHelper sceneCfg)
+        {
+            this.sceneID = sceneID;
+            this.sceneCfg = sceneCfg;
+        }
+
+        public SceneCfgDataHelper SceneCfg
+        {
+            get { return sceneCfg; }
+        }
+
+        public SceneStageTypes SceneStage
+        {
+            get { return sceneStage; }
+        }
+
+        public SceneEventCounter EventCounter
+        {
+            get { return eventCounter; }
+        }
+
+        #region IScene
+        public virtual bool Initialize()
+        {
+            sceneStage = SceneStageTypes.PREPARING;
+            npcGenerator.Init(sceneCfg.npcSpawns);
+            if (AssetManager.LoadSceneWrapper(sceneCfg.data.level_name_, null, OnLevelLoaded) == AssetManager.invaildId)
+            {
+                OnLevelLoaded(null);
+            }
+            return true;
+        }
+
+        private void OnLevelLoaded(AssetEventArgs args)
+        {
+            if (levelLoaded || sceneStage == SceneStageTypes.EXITING)
+                return;
+            levelLoaded = true;
+            OnSceneLoaded();
+            List<BaseObject> objs = new List<BaseObject>(preparingObjs);
+            for (int i = 0; i < objs.Count; ++i)
+                CreateObject(objs[i]);
+            CheckObjLoaded();
+        }
+
+        private void CreateObject(BaseObject obj)
+        {
+            Creature creature = obj as Creature;
+            if (creature == null)
+                return;
+            if (creature.prefab != null)
+            {
+                creature.CurrScene = this;
+                creature.ReEnterScene();
+            }
+            else
+            {
+                creature.Create(this);
+            }
+        }
+
+        private void CheckObjLoaded()
+        {
+            if (objLoaded || !levelLoaded || preparingObjs.Count > 0)
+                return;
+            objLoaded = true;
+            OnObjLoaded();
+            OnEffectsLoaded();
+            if (sceneStage == SceneStageTypes.PREPARING)
+                OnStartGame();
+        }
+
+        public virtual void Update()
+        {
+            if (!levelLoaded)
+                return;
+            List<Creature> creatures = GetCreatures();
+            for (int i = 0; i < creatures.Count; ++i)
+            {
+                Creature creature = creatures[i];
+                if (!aiPaused || creature is LocalServant)
+                    creature.OnUpdate();
+            }
+            List<long> removed = new List<long>();
+            npcs.Begin();
+            while (npcs.Next())
+            {
+                if (npcs.Value.RemoveFlag && npcs.Value.IsDead && !npcs.Value.Active)
+                    removed.Add(npcs.Key);
+            }
+            for (int i = 0; i < removed.Count; ++i)
+                RemoveNpc(removed[i]);
+        }
+
+        /// <summary>
+        /// Leaves the scene: the local player goes on to the next scene through handler, every
+        /// other object is destroyed.
+        /// </summary>
+        public virtual bool Uninitialize(PrevScenePrepareingObjsHandler handler, int newSceneID)
+        {
+            sceneStage = SceneStageTypes.EXITING;
+            List<BaseObject> kept = new List<BaseObject>();
+            LocalPlayer player = GetRealLocalPlayer();
+            List<long> ids = new List<long>(players.Keys);
+            for (int i = 0; i < ids.Count; ++i)
+            {
+                Player p = players[ids[i]];
+                if (p == player)
+                {
+                    players.Remove(ids[i]);
+                    RemoveObjectCampIndex(p);
+                    p.DieEvent -= OnCreatureDie;
+                    p.DieTimeOutEvent -= OnCreatureDieTimeOut;
+                    RemoveLocalPlayerServant(player);
+                    p.CurrScene = null;
+                    kept.Add(p);
+                }
+                else
+                {
+                    RemovePlayer(ids[i]);
+                }
+            }
+            List<long> servantIds = new List<long>(servants.Keys);
+            for (int i = 0; i < servantIds.Count; ++i)
+                RemoveServant(servantIds[i]);
+            List<long> npcIds = new List<long>(npcs.Keys);
+            for (int i = 0; i < npcIds.Count; ++i)
+                RemoveNpc(npcIds[i]);
+            for (int i = 0; i < preparingObjs.Count; ++i)
+            {
+                if (preparingObjs[i] is Creature && !kept.Contains(preparingObjs[i]))
+                    ((Creature)preparingObjs[i]).Destroy();
+            }
+            preparingObjs.Clear();
+            if (handler != null)
+                handler(kept);
+            return true;
+        }
+
+        public bool ShowWaitRspPanel(bool flag)
+        {
+            return ShowWaitRspPanel(flag, 0.0f, null);
+        }
+
+        public bool ShowWaitRspPanel(bool flag, float delaytime)
+        {
+            return ShowWaitRspPanel(flag, delaytime, null);
+        }
+
+        /// <summary>
+        /// Shows or hides the waiting panel while the scene waits for the server.
+        /// </summary>
+        public virtual bool ShowWaitRspPanel(bool flag, float delaytime, string message)
+        {
+            if (flag)
+                UIHelper.WaitConnecting(delaytime);
+            else
+                UIHelper.StopConnectWatting();
+            return true;
+        }
+
+        public virtual void RequestReconnect(string message)
+        {
+            UIHelper.ConnectingDialog(message, ReConnect, ReturnLogin);
+        }
+
+        public void ReConnect()
+        {
+            GameServer.Instance.ReConnect();
+        }
+
+        /// <summary>
+        /// Back to the start: the session is closed and, in local mode, the local scene is entered
+        /// again.
+        /// </summary>
+        public virtual void ReturnLogin()
+        {
+            if (LocalPlayerCfgHelper.Instance.localMode)
+            {
+                World.Instance.ChangeScene(LocalPlayerCfgHelper.Instance.localModeSceneNo);
+                return;
+            }
+            GameServer.Instance.Close();
+        }
+
+        public virtual void OnPrevSceneHasPrepareingObjs(List<BaseObject> objs)
+        {
+            for (int i = 0; i < objs.Count; ++i)
+                AddPreparingOjbect(objs[i]);
+        }
+
+        public virtual void OnReuseSessionFailed()
+        {
+            ReturnLogin();
+        }
+        #endregion
+
+        #region 加载过程
+        public virtual void OnSceneLoaded()
+        {
+        }
+
+        public virtual void OnObjLoaded()
+        {
+        }
+
+        public virtual void OnEffectsLoaded()
+        {
+        }
+
+        /// <summary>
+        /// The game starts: the scene's stage is GAME and the server hears the scene is ready.
+        /// </summary>
+        protected virtual void OnStartGame()
+        {
+            sceneStage = SceneStageTypes.GAME;
+            if (!LocalPlayerCfgHelper.Instance.localMode)
+                GameServer.Instance.SendSceneInitComplete();
+        }
+        #endregion
+
+        #region 对象管理
+        /// <summary>
+        /// An object to create in this scene; it is created once the level is loaded.
+        /// </summary>
+        public virtual void AddPreparingOjbect(BaseObject obj)
+        {
+            if (preparingObjs.Contains(obj))
+                return;
+            preparingObjs.Add(obj);
+            if (obj is LocalPlayer)
+                realLocalPlayer = (LocalPlayer)obj;
+            if (levelLoaded)
+                CreateObject(obj);
+        }
+
+        private void OnObjectReady(BaseObject obj)
+        {
+            preparingObjs.Remove(obj);
+            Creature creature = obj as Creature;
+            if (creature != null)
+            {
+                creatureInstanceIdxMap[creature.GetInstanceID()] = creature;
+                creature.DieEvent -= OnCreatureDie;
+                creature.DieEvent += OnCreatureDie;
+                creature.DieTimeOutEvent -= OnCreatureDieTimeOut;
+                creature.DieTimeOutEvent += OnCreatureDieTimeOut;
+                creature.ActiveEvent -= OnObjectActive;
+                creature.ActiveEvent += OnObjectActive;
+            }
+            CheckObjLoaded();
+        }
+
+        public void AddPlayer(Player player)
+        {
+            bool added;
+            if (player is LocalPlayer)
+                added = DoAddPlayer((LocalPlayer)player);
+            else
+                added = DoAddPlayer((OtherPlayer)player);
+            if (added)
+                OnObjectReady(player);
+        }
+
+        public void AddNpc(Npc npc)
+        {
+            if (DoAddNpc(npc))
+                OnObjectReady(npc);
+        }
+
+        public void AddServant(Servant servant)
+        {
+            bool added;
+            if (servant is LocalServant)
+                added = DoAddServant((LocalServant)servant);
+            else if (servant is OfflineServant)
+                added = DoAddServant((OfflineServant)servant);
+            else
+                added = DoAddServant((OtherServant)servant);
+            if (added)
+                OnObjectReady(servant);
+        }
+
+        protected virtual bool DoAddPlayer(LocalPlayer player)
+        {
+            realLocalPlayer = player;
+            players[player.CreatureData.id_] = player;
+            SetObjectCampIndex(player);
+            return true;
+        }
+
+        protected virtual bool DoAddPlayer(OtherPlayer player)
+        {
+            players[player.CreatureData.id_] = player;
+            SetObjectCampIndex(player);
+            return true;
+        }
+
+        protected virtual bool DoAddServant(LocalServant servant)
+        {
+            servants[servant.CreatureData.id_] = servant;
+            servant.Show(servant.Active);
+            RegToLocalOperationListenner(servant);
+            return true;
+        }
+
+        protected virtual bool DoAddServant(OtherServant servant)
+        {
+            servants[servant.CreatureData.id_] = servant;
+            servant.Show(servant.Active);
+            return true;
+        }
+
+        protected virtual bool DoAddServant(OfflineServant servant)
+        {
+            servants[servant.CreatureData.id_] = servant;
+            servant.Show(servant.Active);
+            return true;
+        }
+
+        protected virtual bool DoAddNpc(Npc npc)
+        {
+            npcs[npc.CreatureData.id_] = npc;
+            SetObjectCampIndex(npc);
+            return true;
+        }
+
+        /// <summary>
+        /// A local creature's operations (skills) are told to the server through the scene.
+        /// </summary>
+        protected virtual void RegToLocalOperationListenner(Creature creature)
+        {
+            creature.SkillSyncer = localOperationMgr;
+        }
+
+        protected virtual void RemovePlayer(long id)
+        {
+            Player player = GetPlayer(id);
+            if (player == null)
+                return;
+            players.Remove(id);
+            RemoveObjectCampIndex(player);
+            player.Destroy();
+        }
+
+        public void RemoveServant(long id)
+        {
+            Servant servant = GetServant(id);
+            if (servant == null)
+                return;
+            servants.Remove(id);
+            creatureInstanceIdxMap.Remove(servant.GetInstanceID());
+            RemoveObjectCampIndex(servant);
+            servant.DieEvent -= OnCreatureDie;
+            servant.DieTimeOutEvent -= OnCreatureDieTimeOut;
+            servant.Destroy();
+        }
+
+        public void RemoveNpc(long id)
+        {
+            Npc npc;
+            if (!npcs.TryGetValue(id, out npc))
+                return;
+            npcs.Remove(id);
+            creatureInstanceIdxMap.Remove(npc.GetInstanceID());
+            RemoveObjectCampIndex(npc);
+            npc.DieEvent -= OnCreatureDie;
+            npc.DieTimeOutEvent -= OnCreatureDieTimeOut;
+            npc.Destroy();
+        }
+
+        public virtual void CreateLocalPlayerServant(LocalPlayer player)
+        {
+        }
+
+        public virtual void RemoveLocalPlayerServant(LocalPlayer player)
+        {
+        }
+
+        public virtual void CreateOtherPlayerServants(OtherPlayer player)
+        {
+        }
+
+        public virtual void RemoveOtherPlayerServants(OtherPlayer player)
+        {
+        }
+
+        /// <summary>
+        /// Creates the NPCs of a spawn batch of the scene's table.
+        /// </summary>
+        public void CreateNpcByBatch(int batchID)
+        {
+            List<NpcSpawnCfg> spawns = sceneCfg.GetBatch(batchID);
+            for (int i = 0; i < spawns.Count; ++i)
+            {
+                NpcSpawnCfg cfg = spawns[i];
+                NpcClassData classData = NpcCfgHelper.Instance.Get(cfg.class_id_);
+                if (classData == null)
+                    continue;
+                Npc npc = npcGenerator.CreateNpcByData(CountSkillEffects, classData, cfg);
+                if (npc != null)
+                    AddPreparingOjbect(npc);
+            }
+        }
+
+        /// <summary>
+        /// Creates the scene's traps and teleporters.
+        /// </summary>
+        public void CreateTraps()
+        {
+            for (int i = 0; i < sceneCfg.traps.Count; ++i)
+            {
+                Trap trap = npcGenerator.CreateTrap(sceneCfg.traps[i]);
+                if (trap != null)
+                    AddPreparingOjbect(trap);
+            }
+        }
+
+        /// <summary>
+        /// Readies a new NPC's AI and skills from its AI config and skill pool.
+        /// </summary>
+        public void CountSkillEffects(Npc npc, short orgID, AiCfgDataHelper aiCfg, List<short> skillPool)
+        {
+            if (aiCfg != null && npc.CreatureData.ai_id_ == 0)
+                npc.CreatureData.ai_id_ = aiCfg.data.id_;
+        }
+
+        public Player GetPlayer(long id)
+        {
+            Player player = null;
+            players.TryGetValue(id, out player);
+            return player;
+        }
+
+        public Servant GetServant(long id)
+        {
+            Servant servant = null;
+            servants.TryGetValue(id, out servant);
+            return servant;
+        }
+
+        public LocalServant GetLocalServant(long id)
+        {
+            return GetServant(id) as LocalServant;
+        }
+
+        public Npc GetNpc(long id)
+        {
+            Npc npc = null;
+            npcs.TryGetValue(id, out npc);
+            return npc;
+        }
+
+        public List<Npc> GetNpcs(short classID)
+        {
+            List<Npc> result = new List<Npc>();
+            npcs.Begin();
+            while (npcs.Next())
+            {
+                if (NpcIDPolicy.GetClassID(npcs.Key) == classID)
+                    result.Add(npcs.Value);
+            }
+            return result.Count == 0 ? null : result;
+        }
+
+        public List<Creature> GetCreatures()
+        {
+            List<Creature> result = new List<Creature>();
+            players.Begin();
+            while (players.Next())
+                result.Add(players.Value);
+            servants.Begin();
+            while (servants.Next())
+                result.Add(servants.Value);
+            npcs.Begin();
+            while (npcs.Next())
+                result.Add(npcs.Value);
+            return result;
+        }
+
+        public LocalPlayer GetRealLocalPlayer()
+        {
+            return realLocalPlayer;
+        }
+
+        public virtual LocalServant GetActivedServant()
+        {
+            LocalPlayer player = GetRealLocalPlayer();
+            return player == null ? null : player.CurrServant as LocalServant;
+        }
+
+        public void ForEachNpc(ForEachCreatureHandler handler)
+        {
+            List<Npc> list = new List<Npc>();
+            npcs.Begin();
+            while (npcs.Next())
+                list.Add(npcs.Value);
+            for (int i = 0; i < list.Count; ++i)
+                handler(list[i]);
+        }
+
+        /// <summary>
+        /// Calls handler for each live enemy of creature within range of it, nearest first.
+        /// </summary>
+        public void ForEachEnemy(Creature creature, float range, ForEachCreatureHandler handler)
+        {
+            List<Creature> enemies = new List<Creature>();
+            List<Creature> creatures = GetCreatures();
+            for (int i = 0; i < creatures.Count; ++i)
+            {
+                Creature target = creatures[i];
+                if (target == creature || !target.Active || target.IsDead || !target.IsValidTarget() || !target.IsShow)
+                    continue;
+                if ((target.Pos - creature.Pos).sqrMagnitude > range * range || !creature.IsEnemy(target))
+                    continue;
+                enemies.Add(target);
+            }
+            enemies.Sort((a, b) => (a.Pos - creature.Pos).sqrMagnitude.CompareTo((b.Pos - creature.Pos).sqrMagnitude));
+            for (int i = 0; i < enemies.Count; ++i)
+                handler(enemies[i]);
+        }
+
+        public void SetObjectCampIndex(Creature creature)
+        {
+            List<Creature> list;
+            sbyte camp = creature.CreatureData.camp_;
+            if (!campCreatures.TryGetValue(camp, out list))
+            {
+                list = new List<Creature>();
+                campCreatures[camp] = list;
+            }
+            if (!list.Contains(creature))
+                list.Add(creature);
+        }
+
+        public void RemoveObjectCampIndex(Creature creature)
+        {
+            List<Creature> list;
+            if (campCreatures.TryGetValue(creature.CreatureData.camp_, out list))
+                list.Remove(creature);
+        }
+
+        /// <summary>
+        /// The head tips (names, HP bars) the town's HUD keeps over the creatures, or null.
+        /// </summary>
+        public UserInterface.Windows.Common.HeadTipsManager GetHeadTips()
+        {
+            SafeHUDWindow hud = UIManager.Window<SafeHUDWindow>();
+            return hud == null ? null : hud.HeadTips;
+        }
+
+        public void SetHostPlayer(long playerID)
+        {
+            hostPlayerID = playerID;
+        }
+
+        public void PauseAi(bool pause)
+        {
+            aiPaused = pause;
+        }
+
+        public int GetSceneNo()
+        {
+            return SceneIDPolicy.GetSceneNo(sceneID);
+        }
+
+        short IGameScene.GetSceneNo()
+        {
+            return SceneIDPolicy.GetSceneNo(sceneID);
+        }
+
+        public SceneTypes GetSceneType()
+        {
+            return (SceneTypes)sceneCfg.data.type_;
+        }
+
+        public SceneStageTypes GetSceneStage()
+        {
+            return sceneStage;
+        }
+
+        public virtual int GenBulletID()
+        {
+            return ++bulletIDBase;
+        }
+
+        /// <summary>
+        /// Whether a change of the player's data came from what this scene does.
+        /// </summary>
+        public bool CheckDataChangeReasons(DataChangeReasons reason)
+        {
+            return sceneStage == SceneStageTypes.GAME;
+        }
+
+        /// <summary>
+        /// A teleporter's place toward another scene.
+        /// </summary>
+        public bool GetTransportPos(short sceneNo, ref Vector3 pos)
+        {
+            for (int i = 0; i < sceneCfg.traps.Count; ++i)
+            {
+                TrapCfgData data = sceneCfg.traps[i].data;
+                if (data.dest_scene_no_ == sceneNo)
+                {
+                    pos = new Vector3((float)data.pt_.x_ / 100f, 0, (float)data.pt_.y_ / 100f);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The scenes to pass through on the way to sceneNo: the first teleporter's scene.
+        /// </summary>
+        public List<short> GetDestSceneWay(short sceneNo)
+        {
+            List<short> way = new List<short>();
+            for (int i = 0; i < sceneCfg.traps.Count; ++i)
+            {
+                if (sceneCfg.traps[i].data.dest_scene_no_ != 0)
+                {
+                    way.Add(sceneCfg.traps[i].data.dest_scene_no_);
+                    break;
+                }
+            }
+            way.Add(sceneNo);
+            return way;
+        }
+
+        public virtual void ChangeScene(short sceneNo)
+        {
+            World.Instance.ChangeScene(sceneNo);
+        }
+
+        public virtual void ChangeScene(short sceneNo, int x, int y, double dir)
+        {
+            World.Instance.ChangeScene(sceneNo);
+        }
+        #endregion
+
+        #region 战斗与事件
+        public virtual EnemyResult IsEnemy(Creature creature, Creature target)
+        {
+            return EnemyResult.UNKNOWN;
+        }
+
+        public virtual void OnPickNpc(Npc npc, Creature picker)
+        {
+        }
+
+        public virtual void DoSwitchServant(Player player, long guid)
+        {
+            if (player is LocalPlayer)
+                OnSwitchLocalServant(guid);
+        }
+
+        protected virtual void OnSwitchLocalServant(long guid)
+        {
+        }
+
+        public virtual void DoSummonServant(Servant existServant, long servantGuid, Vector3 targetPos)
+        {
+            if (existServant is LocalServant)
+                OnSummonLocalServant(existServant, servantGuid, targetPos);
+        }
+
+        protected virtual void OnSummonLocalServant(Servant servant, long guid, Vector3 targetPos)
+        {
+        }
+
+        public virtual void OnPlayUltSkill(Creature creature)
+        {
+        }
+
+        public virtual void OnSwitchSkillEnd(Creature creature)
+        {
+        }
+
+        public virtual void OnSkillStageChange(Creature creature, SkillCfgDataHelper cfgData, SkillStageDataHelper stageData, int skillLevel, EventDataList eventDataLst)
+        {
+        }
+
+        public virtual void OnSkillStorePowerBegin(Creature creature, double duration)
+        {
+        }
+
+        public virtual void OnSkillStorePowerLevel(Creature creature, int level)
+        {
+        }
+
+        public virtual void OnSkillStorePowerEnd(Creature creature)
+        {
+        }
+
+        public virtual void OnAngerValChange(Creature creature, int totalAngerVal, double duration)
+        {
+        }
+
+        /// <summary>
+        /// Applies a skill's hit results to its target.
+        /// </summary>
+        public void OnSkillHit(Creature creature, SkillCfgDataHelper cfgData, SkillStageDataHelper stageData, int skillLevel, SkillLevelDataHelper levelData, Creature target, EventDataList results)
+        {
+            localOperationMgr.OnSkillHit(creature, cfgData, stageData, skillLevel, levelData, target, results);
+        }
+
+        public virtual void OnObjectActive(BaseObject obj, bool isActive)
+        {
+        }
+
+        public virtual void OnCreatureDie(Creature creature, BaseObjectInfo killer)
+        {
+            if (creature is LocalServant)
+                OnLocalServantDie((LocalServant)creature, killer);
+            else if (creature is OtherServant)
+                OnOtherServantDie((OtherServant)creature, killer);
+            else if (creature is Npc)
+            {
+                ++eventCounter.KillCount;
+                short classID = NpcIDPolicy.GetClassID(creature.CreatureData.id_);
+                int count = 0;
+                eventCounter.KillCountByClass.TryGetValue(classID, out count);
+                eventCounter.KillCountByClass[classID] = count + 1;
+                OnNpcDie((Npc)creature, killer);
+            }
+        }
+
+        protected virtual void OnCreatureDieTimeOut(Creature creature, RespawnTypes respawnType, RespawnRecoveryTypes recoveryType)
+        {
+            if (!creature.IsDead)
+                OnCreatureRespawn(creature, respawnType, recoveryType);
+        }
+
+        public virtual void OnCreatureRespawn(Creature creature, RespawnTypes respawnType, RespawnRecoveryTypes recoveryType)
+        {
+        }
+
+        protected virtual void OnLocalServantDie(LocalServant servant, BaseObjectInfo killer)
+        {
+        }
+
+        protected virtual void OnOtherServantDie(OtherServant servant, BaseObjectInfo killer)
+        {
+        }
+
+        protected virtual void OnNpcDie(Npc npc, BaseObjectInfo killer)
+        {
+        }
+
+        public virtual void OnMissionReward(SceneMissionReward rewardData)
+        {
+        }
+
+        public virtual void InitPlayerCamp(Player player)
+        {
+        }
+
+        public virtual void SetMissionCompleted(bool isPassed)
+        {
+        }
+
+        public virtual void AttrChangeShowCharacter(Vector3 pos, sbyte type, bool increase)
+        {
+        }
+
+        public virtual void BuffOnPassiveShowCharacter(Creature creature, Creature other, ClientBuffData buff)
+        {
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,48 @@
+using GameObj;
+using GameObj.Configs;
+using UserInterface.Basis;
+using UserInterface.Windows;
+
+namespace GameWorld.Scene
+{
+    /// <summary>
+    /// 主城: the town. The local player's fighting servant walks it; its traps lead on.
+    /// </summary>
+    public class SafeScene : FightScene
+    {
+        public SafeScene(int sceneID, SceneCfgDataHelper sceneCfg)
+            : base(sceneID, sceneCfg)
+        {
+        }
+
+        public override void OnSceneLoaded()
+        {
+            base.OnSceneLoaded();
+            CreateTraps();
+            CreateNpcByBatch(0);
+        }
+
+        public override void OnObjLoaded()
+        {
+            base.OnObjLoaded();
+            UIManager.Show<SafeHUDWindow>();
+        }
+
+        public override bool Uninitialize(PrevScenePrepareingObjsHandler handler, int newSceneID)
+        {
+            UIManager.Hide<SafeHUDWindow>();
+            return base.Uninitialize(handler, newSceneID);
+        }
+    }
+
+    /// <summary>
+    /// 活动场景: a mission run as an activity (the dragon tower's waves ...).
+    /// </summary>
+    public class ActivityScene : MissionScene
+    {
+        public ActivityScene(int sceneID, SceneCfgDataHelper sceneCfg)
+            : base(sceneID, sceneCfg)
+        {
+        }
+    }
+}

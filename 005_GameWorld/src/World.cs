@@ -1,0 +1,127 @@
+using System.Collections.Generic;
+using CoreSystem.Assistant;
+using CoreSystem.Basis;
+using GameCommon;
+using GameObj;
+using GameObj.Configs;
+using GameWorld.GameEvents;
+using GameWorld.Scene;
+using UnityEngine;
+using UserInterface.Data;
+
+namespace GameWorld
+{
+    /// <summary>
+    /// 游戏世界: the game's app. It registers the event functions, loads the config tables, and then
+    /// goes to the town: in local mode with a local player made from LocalPlayerCfg's data, else
+    /// through the game server. It changes scenes and runs the current one each frame.
+    /// </summary>
+    public class World : AppFramwork
+    {
+        private static World instance;
+        private IScene currentScene;
+        private LocalPlayer realLocalPlayer;
+
+        public World()
+        {
+            instance = this;
+        }
+
+        public static World Instance
+        {
+            get { return instance; }
+        }
+
+        public IScene CurrentScene
+        {
+            get { return currentScene; }
+        }
+
+        public GameSceneBase GameScene
+        {
+            get { return currentScene as GameSceneBase; }
+        }
+
+        public LocalPlayer RealLocalPlayer
+        {
+            get { return realLocalPlayer; }
+            set { realLocalPlayer = value; }
+        }
+
+        public override bool Initialize()
+        {
+            if (!base.Initialize())
+                return false;
+            EventsFuncMgr.Instance.Init();
+            EventParser.Instance.pool = EventsFuncMgr.Instance;
+            BinCfgManager.LoadAll(OnConfigLoaded);
+            return true;
+        }
+
+        private void OnConfigLoaded()
+        {
+            DebugHelper.Log("World: config tables loaded");
+            TouchInitialized();
+            if (LocalPlayerCfgHelper.Instance.localMode)
+            {
+                realLocalPlayer = new LocalPlayer(LocalPlayerCfgHelper.Instance.player_data_);
+                ChangeScene(LocalPlayerCfgHelper.Instance.localModeSceneNo);
+            }
+        }
+
+        public override void Update()
+        {
+            base.Update();
+            if (currentScene != null)
+                currentScene.Update();
+        }
+
+        public void ChangeScene(int sceneNo)
+        {
+            ChangeScene(sceneNo, 0);
+        }
+
+        /// <summary>
+        /// Leaves the current scene for the scene sceneNo names (on line lineNo): the old scene
+        /// hands its reusable objects (the local player) to the new one, which then initializes.
+        /// </summary>
+        public void ChangeScene(int sceneNo, int lineNo)
+        {
+            short no = SceneIDPolicy.GetSceneNo(sceneNo);
+            SceneCfgDataHelper cfg = SceneCfgHelper.Instance.Get(no);
+            if (cfg == null)
+            {
+                DebugHelper.LogError("World: no scene " + no);
+                return;
+            }
+            GameSceneBase scene = CreateScene(SceneIDPolicy.GenID((short)lineNo, no), cfg);
+            IScene old = currentScene;
+            currentScene = scene;
+            DataProvider.SceneObjProvider = scene;
+            if (old != null)
+                old.Uninitialize(scene.OnPrevSceneHasPrepareingObjs, scene.GetSceneNo());
+            else if (realLocalPlayer != null)
+                scene.AddPreparingOjbect(realLocalPlayer);
+            DebugHelper.Log("World: enter scene " + no + " " + cfg.data.name_ + " (" + scene.GetType().Name + ")");
+            scene.Initialize();
+        }
+
+        /// <summary>
+        /// 场景工厂: the scene class of each scene type.
+        /// </summary>
+        private static GameSceneBase CreateScene(int sceneID, SceneCfgDataHelper cfg)
+        {
+            switch ((SceneTypes)cfg.data.type_)
+            {
+                case SceneTypes.SCENE_SAFE:
+                    return new SafeScene(sceneID, cfg);
+                case SceneTypes.SCENE_ACTIVITY:
+                    return new ActivityScene(sceneID, cfg);
+                case SceneTypes.SCENE_MISSION:
+                    return new MissionScene(sceneID, cfg);
+                default:
+                    return new FightScene(sceneID, cfg);
+            }
+        }
+    }
+}

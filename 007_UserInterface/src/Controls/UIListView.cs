@@ -1,0 +1,136 @@
+using System.Collections.Generic;
+using CoreSystem.Basis;
+using UnityEngine;
+
+namespace UserInterface.Controls
+{
+	/// <summary>
+	/// 列表视图: shows Count items through at most rows x cols rows made from the template
+	/// (named "Item0", "Item1" ... under the container, the view's own object when none is set),
+	/// starting at BeginIndex. Each row shown is bound by its UIListViewItem components, then by
+	/// dataBinder; a click on a row selects its item.
+	/// </summary>
+	[AddComponentMenu("SylaNo/UIControls/UIListView")]
+	public class UIListView : MonoBehaviour
+	{
+		[SerializeField]
+		protected GameObject template = null;
+
+		[SerializeField]
+		protected Transform container = null;
+
+		public int rows = 1;
+
+		public int cols = 1;
+
+		public float dragUnit = 0.0f;
+
+		public UIDataBindHandler dataBinder = null;
+
+		public Param2Handler<GameObject, int> selectItemEvent = null;
+
+		private List<GameObject> m_Items = new List<GameObject>();
+		private int m_Count = 0;
+		private int m_BeginIndex = -1;
+		private int m_SelectIndex = -1;
+
+		/// <summary>
+		/// The number of items; setting it shows them again.
+		/// </summary>
+		public int Count
+		{
+			get { return m_Count; }
+			set { Refresh(m_BeginIndex < 0 ? 0 : m_BeginIndex, value); }
+		}
+
+		/// <summary>
+		/// The index of the first item shown; -1 before the rows are laid out.
+		/// </summary>
+		public int BeginIndex
+		{
+			get { return m_BeginIndex; }
+			set { Refresh(value, m_Count); }
+		}
+
+		/// <summary>
+		/// The selected item; setting it raises selectItemEvent.
+		/// </summary>
+		public int SelectIndex
+		{
+			get { return m_SelectIndex; }
+			set
+			{
+				m_SelectIndex = value;
+				if (selectItemEvent != null)
+					selectItemEvent(GetItem(value), value);
+			}
+		}
+
+		public void Refresh()
+		{
+			Refresh(m_BeginIndex < 0 ? 0 : m_BeginIndex, m_Count);
+		}
+
+		/// <summary>
+		/// Shows count items from begin.
+		/// </summary>
+		public void Refresh(int begin, int count)
+		{
+			m_Count = Mathf.Max(0, count);
+			int slots = Mathf.Max(1, rows * cols);
+			m_BeginIndex = Mathf.Max(0, Mathf.Min(begin, m_Count - slots));
+			int shown = Mathf.Min(slots, m_Count - m_BeginIndex);
+			for (int i = 0; i < m_Items.Count || i < shown; ++i)
+			{
+				if (i >= shown)
+				{
+					m_Items[i].SetActive(false);
+					continue;
+				}
+				GameObject go = i < m_Items.Count ? m_Items[i] : MakeItem(i);
+				go.SetActive(true);
+				go.SetActive(Bind(go, m_BeginIndex + i));
+			}
+		}
+
+		/// <summary>
+		/// The row showing the item of the index, or null when it isn't shown.
+		/// </summary>
+		public GameObject GetItem(int index)
+		{
+			int i = index - m_BeginIndex;
+			if (m_BeginIndex < 0 || i < 0 || i >= m_Items.Count || !m_Items[i].activeSelf)
+				return null;
+			return m_Items[i];
+		}
+
+		private GameObject MakeItem(int i)
+		{
+			GameObject go = (GameObject)Object.Instantiate(template);
+			go.name = "Item" + i;
+			go.transform.parent = container != null ? container : transform;
+			m_Items.Add(go);
+			foreach (UIListViewItem item in go.GetComponents<UIListViewItem>())
+				item.Initialize(this, go);
+			UIEventListener.Get(go).onClick = OnItemClick;
+			return go;
+		}
+
+		private bool Bind(GameObject go, int index)
+		{
+			bool shown = true;
+			foreach (UIListViewItem item in go.GetComponents<UIListViewItem>())
+				shown &= item.BindData(go, index);
+			if (dataBinder != null)
+				shown &= dataBinder(this, go, index);
+			return shown;
+		}
+
+		private void OnItemClick(GameObject go)
+		{
+			int i = m_Items.IndexOf(go);
+			if (i >= 0)
+				SelectIndex = m_BeginIndex + i;
+		}
+	}
+}

@@ -1,0 +1,273 @@
+// Stand-in for the game server, written for this project; the game's server is not rebuilt.
+// The answers to the client's messages and to its calls by name (RPCs). Each answers what the
+// client's handler reads, built from the request and the account's kept state; no game logic.
+using System;
+using System.Collections.Generic;
+using GameCommon.Net;
+using GameCommon.Serialize;
+using GameData.NetMsgDef;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace GameServerStandIn
+{
+    public partial class StandInServer
+    {
+        /// <summary>
+        /// Answers a call by name: the link and session it came on, and its parameters as
+        /// VarParam wrote them.
+        /// </summary>
+        public delegate void RpcHandler(Link link, Session session, object[] parameters);
+
+        /// <summary>Result codes of the login replies (see LoginRespone, LoginCreatePlayerResponeGC).</summary>
+        public const int RESULT_OK = 0;
+        public const int RESULT_NO_ACCOUNT = 1;
+        public const int RESULT_WRONG_PASSWORD = 2;
+        public const int RESULT_NAME_TAKEN = 3;
+        public const int RESULT_NOT_LOGGED_IN = 4;
+        public const int RESULT_NO_PLAYER = 5;
+        /// <summary>The result code of every purchase: refused.</summary>
+        public const int RESULT_PURCHASE_REFUSED = 6;
+
+        /// <summary>The calls by name the stand-in answers: the function name the client sends, its handler.</summary>
+        private readonly Dictionary<string, RpcHandler> rpcHandlers = new Dictionary<string, RpcHandler>();
+
+        private void RegisterHandlers()
+        {
+            handlers[MsgVersionCheckRequest.opCode] = OnVersionCheck;
+            handlers[MsgLoginRequest.opCode] = OnLogin;
+            handlers[MsgLogoutRequest.opCode] = OnLogout;
+            handlers[MsgLoginCreatePlayerRequestCG.opCode] = OnCreatePlayer;
+            handlers[MsgGenRandNameRequestCG.opCode] = OnGenRandName;
+            handlers[MsgLoginSelectFirstServantRequestCG.opCode] = OnSelectFirstServant;
+            handlers[MsgLoginDeletePlayerRequestCG.opCode] = OnDeletePlayer;
+            handlers[MsgScenePlayerEnterSceneRequest.opCode] = OnEnterScene;
+            handlers[MsgScenePlayerSceneInitComplete.opCode] = OnSceneInitComplete;
+            handlers[MsgScenePlayerBackToRoleSelectRequest.opCode] = OnBackToRoleSelect;
+            handlers[MsgLogFirstPassMissionCG.opCode] = OnLogFirstPassMission;
+            handlers[MsgSceneRpcCallCG.opCode] = OnRpcCall;
+
+            // Purchases are always refused: nothing credits gold.
+            rpcHandlers["RequestOrder"] = OnRequestOrder;
+            rpcHandlers["Recharge"] = RefusePurchase;
+            rpcHandlers["VipTestRechargeGold"] = RefusePurchase;
+        }
+
+        private static T Get<T>(TMemoryBufferEx buf) where T : MsgHeader, new()
+        {
+            T msg = new T();
+            MsgHeader.GetMsg(buf, ref msg);
+            return msg;
+        }
+
+        /// <summary>Calls the client's function by name with the parameters, as the game server's RPC does.</summary>
+        public static void SendRpc(Link link, string funcName, params object[] parameters)
+        {
+            MsgSceneRpcCallGC msg = new MsgSceneRpcCallGC();
+            msg.body_.func_name_ = funcName;
+            TMemoryBufferEx args = new TMemoryBufferEx(64);
+            VarParam.WriteArray(parameters, new TBinaryProtocol(args));
+            msg.body_.parameters_data_.Reset(args);
+            link.Send(msg);
+        }
+
+        private void OnVersionCheck(Link link, TMemoryBufferEx buf)
+        {
+            MsgVersionCheckRequest request = Get<MsgVersionCheckRequest>(buf);
+            MsgVersionCheckRespone reply = new MsgVersionCheckRespone();
+            reply.body_.version_ = msg_base_defConstants.MESSAGE_VERSION_CG;
+            reply.body_.result_ = request.body_.version_ == msg_base_defConstants.MESSAGE_VERSION_CG ? RESULT_OK : 1;
+            link.Send(reply);
+        }
+
+        /// <summary>
+        /// Checks the account and password; on success the session holds the account, which a
+        /// session that held it before loses.
+        /// </summary>
+        private void OnLogin(Link link, TMemoryBufferEx buf)
+        {
+            LoginRequest request = Get<MsgLoginRequest>(buf).body_;
+            MsgLoginRespone reply = new MsgLoginRespone();
+            Account account;
+            if (!accounts.byName.TryGetValue(request.account_name_, out account))
+            {
+                reply.body_.result_ = RESULT_NO_ACCOUNT;
+            }
+            else if (account.password != request.account_password_)
+            {
+                reply.body_.result_ = RESULT_WRONG_PASSWORD;
+            }
+            else
+            {
+                foreach (Session other in sessions.Values)
+                {
+                    if (other.account == account)
+                    {
+                        other.account = null;
+                        other.player = null;
+                    }
+                }
+                link.session.account = account;
+                reply.body_.result_ = RESULT_OK;
+                reply.body_.account_id_ = account.accountID;
+                reply.body_.last_used_player_id_ = account.lastUsedPlayerID;
+                foreach (FullPlayerInfo player in account.players)
+                {
+                    reply.body_.players_.Add(new PlayerInfo(player));
+                }
+            }
+            Log("login " + request.account_name_ + (request.is_relogin_ ? " (relogin)" : "") + ": " + reply.body_.result_);
+            link.Send(reply);
+        }
+
+        private void OnLogout(Link link, TMemoryBufferEx buf)
+        {
+            link.session.account = null;
+            link.session.player = null;
+            link.session.sceneReady = false;
+        }
+
+        /// <summary>The session's account when it is the one the request names, else null.</summary>
+        private static Account LoggedIn(Link link, long accountID)
+        {
+            Account account = link.session.account;
+            return account != null && account.accountID == accountID ? account : null;
+        }
+
+        private void OnCreatePlayer(Link link, TMemoryBufferEx buf)
+        {
+            LoginCreatePlayerRequestCG request = Get<MsgLoginCreatePlayerRequestCG>(buf).body_;
+            MsgLoginCreatePlayerResponeGC reply = new MsgLoginCreatePlayerResponeGC();
+            Account account = LoggedIn(link, request.account_id_);
+            if (account == null)
+            {
+                reply.body_.result_ = RESULT_NOT_LOGGED_IN;
+            }
+            else if (string.IsNullOrEmpty(request.name_) || accounts.NameTaken(request.name_))
+            {
+                reply.body_.result_ = RESULT_NAME_TAKEN;
+            }
+            else
+            {
+                FullPlayerInfo player = accounts.NewPlayer(account, request.job_, request.name_);
+                reply.body_.result_ = RESULT_OK;
+                reply.body_.player_ = new PlayerInfo(player);
+            }
+            link.Send(reply);
+        }
+
+        private void OnGenRandName(Link link, TMemoryBufferEx buf)
+        {
+            MsgGenRandNameResponeGC reply = new MsgGenRandNameResponeGC();
+            List<string> free = accounts.randNames.FindAll(n => !accounts.NameTaken(n));
+            reply.body_.name_ = free.Count > 0 ? free[random.Next(free.Count)] : "侠客" + random.Next(10000);
+            link.Send(reply);
+        }
+
+        private void OnSelectFirstServant(Link link, TMemoryBufferEx buf)
+        {
+            LoginSelectFirstServantRequestCG request = Get<MsgLoginSelectFirstServantRequestCG>(buf).body_;
+            MsgLoginSelectFirstServantResponeGC reply = new MsgLoginSelectFirstServantResponeGC();
+            reply.body_.result_ = LoggedIn(link, request.account_id_) == null ? RESULT_NOT_LOGGED_IN : RESULT_OK;
+            reply.body_.class_id_ = request.class_id_;
+            link.Send(reply);
+        }
+
+        private void OnDeletePlayer(Link link, TMemoryBufferEx buf)
+        {
+            LoginDeletePlayerRequestCG request = Get<MsgLoginDeletePlayerRequestCG>(buf).body_;
+            MsgLoginDeletePlayerResponeGC reply = new MsgLoginDeletePlayerResponeGC();
+            Account account = LoggedIn(link, request.account_id_);
+            reply.body_.account_id_ = request.account_id_;
+            reply.body_.player_id_ = request.player_id_;
+            if (account == null)
+            {
+                reply.body_.result_ = RESULT_NOT_LOGGED_IN;
+            }
+            else
+            {
+                reply.body_.result_ = account.players.RemoveAll(p => p.id_ == request.player_id_) > 0 ? (short)RESULT_OK : (short)RESULT_NO_PLAYER;
+            }
+            link.Send(reply);
+        }
+
+        /// <summary>Answers the role's whole kept record; the session holds the role from now on.</summary>
+        private void OnEnterScene(Link link, TMemoryBufferEx buf)
+        {
+            ScenePlayerEnterSceneRequest request = Get<MsgScenePlayerEnterSceneRequest>(buf).body_;
+            MsgScenePlayerEnterSceneRespone reply = new MsgScenePlayerEnterSceneRespone();
+            Account account = LoggedIn(link, request.account_id_);
+            FullPlayerInfo player = account == null ? null : account.players.Find(p => p.id_ == request.player_id_);
+            if (account == null)
+            {
+                reply.body_.result_ = RESULT_NOT_LOGGED_IN;
+            }
+            else if (player == null)
+            {
+                reply.body_.result_ = RESULT_NO_PLAYER;
+            }
+            else
+            {
+                account.lastUsedPlayerID = player.id_;
+                link.session.player = player;
+                link.session.sceneReady = false;
+                reply.body_.result_ = RESULT_OK;
+                reply.body_.scene_id_ = player.scene_id_;
+                reply.body_.player_info_ = player;
+            }
+            link.Send(reply);
+        }
+
+        private void OnSceneInitComplete(Link link, TMemoryBufferEx buf)
+        {
+            link.session.sceneReady = link.session.player != null;
+        }
+
+        private void OnBackToRoleSelect(Link link, TMemoryBufferEx buf)
+        {
+            link.session.player = null;
+            link.session.sceneReady = false;
+            link.Send(new MsgScenePlayerBackToRoleSelectRespone());
+        }
+
+        private void OnLogFirstPassMission(Link link, TMemoryBufferEx buf)
+        {
+            LogFirstPassMissionInfo info = Get<MsgLogFirstPassMissionCG>(buf).body_;
+            Log("first pass of scene " + info.scene_no_ + " by account " + info.account_id_);
+        }
+
+        /// <summary>Hands a call by name to its handler in rpcHandlers; one without a handler is only logged.</summary>
+        private void OnRpcCall(Link link, TMemoryBufferEx buf)
+        {
+            SceneRpcCallCG call = Get<MsgSceneRpcCallCG>(buf).body_;
+            object[] parameters = VarParam.ReadArray(new TBinaryProtocol(call.parameters_data_));
+            RpcHandler handler;
+            if (rpcHandlers.TryGetValue(call.func_name_, out handler))
+            {
+                handler(link, link.session, parameters);
+            }
+            else
+            {
+                Log("no answer for the call " + call.func_name_);
+            }
+        }
+
+        /// <summary>
+        /// Refuses the order in the reply RequestOrderRsp reads (order id, item id, fee, player
+        /// id, discount, result code): no order is made, so the client neither pays nor sends
+        /// Recharge.
+        /// </summary>
+        private void OnRequestOrder(Link link, Session session, object[] parameters)
+        {
+            short amount = parameters.Length > 0 ? Convert.ToInt16(parameters[0]) : (short)0;
+            int playerID = session.player == null ? 0 : (int)session.player.id_;
+            Log("purchase refused: nothing credits gold");
+            SendRpc(link, "RequestOrderRsp", 0L, amount, (int)amount, playerID, (short)100, (short)RESULT_PURCHASE_REFUSED);
+        }
+
+        private void RefusePurchase(Link link, Session session, object[] parameters)
+        {
+            Log("purchase refused: nothing credits gold");
+        }
+    }
+}
