@@ -7,7 +7,9 @@
 // init reports). --press has the player press the first button of a box shown for a second.
 // --load PATH and --scene NAME make the calls the game's code makes once the app is up:
 // AssetManager.LoadObject and AssetManager.LoadScene. --quit presses Escape (Android's back key)
-// once the frames have run.
+// once the frames have run. The app is the game's, GameWorld.World: --local-mode runs it without a server
+// (LocalPlayerCfgHelper.localMode), else it logs in at --game-server IP:PORT with --account NAME
+// and --password PW.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -26,6 +28,7 @@ namespace Host
         {
             int framesAfterStart = 30;
             StarterScene.Settings settings = new StarterScene.Settings();
+            settings.appClass = "GameWorld.World";
             bool press = false;
             bool quit = false;
             List<string> loads = new List<string>();
@@ -45,6 +48,14 @@ namespace Host
                 case "--channel": AndroidSDKStandIn.channel = args[++i]; break;
                 case "--package": AndroidSDKStandIn.packageName = args[++i]; break;
                 case "--quit": quit = true; break;
+                case "--local-mode": GameObj.Configs.LocalPlayerCfgHelper.Instance.localMode = true; break;
+                case "--game-server":
+                    string[] address = args[++i].Split(':');
+                    GameWorld.World.ServerIP = address[0];
+                    GameWorld.World.ServerPort = ushort.Parse(address[1]);
+                    break;
+                case "--account": GameWorld.World.AccountName = args[++i]; break;
+                case "--password": GameWorld.World.Password = args[++i]; break;
                 default: framesAfterStart = int.Parse(args[i]); break;
                 }
             }

@@ -23,6 +23,7 @@ namespace Host
             public AssetLoaderType assetLoader = AssetLoaderType.Resource;
             public string assetServerURL = string.Empty;
             public bool enableSDK = true;
+            public string appClass = "CoreSystem.Basis.AppFramwork";
         }
 
         public static StarterScene Load(Settings settings)
@@ -34,7 +35,7 @@ namespace Host
             GameObject starterObject = Inactive("AppStarter", roots);
             starterObject.AddComponent<AudioListener>();
             scene.starter = starterObject.AddComponent<AppStarter>();
-            scene.starter.appClass = "CoreSystem.Basis.AppFramwork";
+            scene.starter.appClass = settings.appClass;
             scene.starter.manualStart = true;
             scene.starter.enableSDK = settings.enableSDK;
             scene.starter.assetServerURL = settings.assetServerURL;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Thrift.Transport;
 using Thrift.Protocol;
 using CoreSystem.Assistant;
-using CoreSystem.File;
 using GameCommon.Log;
 using GameCommon.Net;
 using GameCommon.Timer;

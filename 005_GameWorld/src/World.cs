@@ -4,7 +4,11 @@ using CoreSystem.Basis;
 using GameCommon;
 using GameObj;
 using GameObj.Configs;
+using GameCommon.Net;
+using GameCommon.Timer;
 using GameWorld.GameEvents;
+using GameWorld.NetMsgHandler;
+using GameWorld.RpcHandler;
 using GameWorld.Scene;
 using UnityEngine;
 using UserInterface.Data;
@@ -14,10 +18,21 @@ namespace GameWorld
     /// <summary>
     /// 游戏世界: the game's app. It registers the event functions, loads the config tables, and then
     /// goes to the town: in local mode with a local player made from LocalPlayerCfg's data, else
-    /// through the game server. It changes scenes and runs the current one each frame.
+    /// from the login scene (0) through the game server. Each frame it runs the network, the
+    /// timers and the current scene.
     /// </summary>
     public class World : AppFramwork
     {
+        /// <summary>
+        /// The game server and the account the game logs in with when it doesn't run in local
+        /// mode (LocalPlayerCfgHelper.localMode); the job a new role is created with.
+        /// </summary>
+        public static string ServerIP = "127.0.0.1";
+        public static ushort ServerPort = 9100;
+        public static string AccountName = "test";
+        public static string Password = "123456";
+        public static byte RoleJob = 1;
+
         private static World instance;
         private IScene currentScene;
         private LocalPlayer realLocalPlayer;
@@ -66,12 +81,20 @@ namespace GameWorld
             {
                 realLocalPlayer = new LocalPlayer(LocalPlayerCfgHelper.Instance.player_data_);
                 ChangeScene(LocalPlayerCfgHelper.Instance.localModeSceneNo);
+                return;
             }
+            LoginMsgHandler.Init();
+            RpcManager.Instance.Init();
+            ChangeScene(0);
+            GameServer.Instance.Connect(ServerIP, ServerPort);
         }
 
         public override void Update()
         {
             base.Update();
+            NetManager.Instance.Update();
+            TimerManager.Instance.Update();
+            GameServer.Instance.Update();
             if (currentScene != null)
                 currentScene.Update();
         }
@@ -100,7 +123,7 @@ namespace GameWorld
             DataProvider.SceneObjProvider = scene;
             if (old != null)
                 old.Uninitialize(scene.OnPrevSceneHasPrepareingObjs, scene.GetSceneNo());
-            else if (realLocalPlayer != null)
+            if (realLocalPlayer != null)
                 scene.AddPreparingOjbect(realLocalPlayer);
             DebugHelper.Log("World: enter scene " + no + " " + cfg.data.name_ + " (" + scene.GetType().Name + ")");
             scene.Initialize();
@@ -113,6 +136,8 @@ namespace GameWorld
         {
             switch ((SceneTypes)cfg.data.type_)
             {
+                case SceneTypes.SCENE_NORMAL:
+                    return new GameSceneBase(sceneID, cfg);
                 case SceneTypes.SCENE_SAFE:
                     return new SafeScene(sceneID, cfg);
                 case SceneTypes.SCENE_ACTIVITY:

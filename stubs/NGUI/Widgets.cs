@@ -4,6 +4,7 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
+    public Color color = Color.white;
 }
 
 public class UILabel : UIWidget

@@ -1,4 +1,5 @@
 using CoreSystem.Basis;
+using GameObj.Components;
 
 namespace GameObj
 {
@@ -9,10 +10,23 @@ namespace GameObj
     {
         protected FullPlayerInfo fullPlayerData;
 
+        private PlayerDataComponent playerDataComponent = new PlayerDataComponent();
+
         public LocalPlayer(FullPlayerInfo data)
             : base(data)
         {
             fullPlayerData = data;
+            activityComponent = new ActivityComponent(this);
+        }
+
+        public PlayerDataComponent PlayerDataComponent
+        {
+            get { return playerDataComponent; }
+        }
+
+        public ActivityComponent GetActivityComponent()
+        {
+            return activityComponent;
         }
 
         /// <summary>

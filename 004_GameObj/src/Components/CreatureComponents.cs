@@ -264,6 +264,10 @@ namespace GameObj.Components
     {
         public const float ThinkInterval = 0.5f;
         public int aiID;
+        /// <summary>
+        /// A paused AI thinks nothing (the scene pauses its NPCs' AI).
+        /// </summary>
+        public bool paused = false;
         public List<short> SkillPool = new List<short>();
         public SkillPlayRequest aiReadySkill;
         public Creature target;
@@ -344,7 +348,7 @@ namespace GameObj.Components
         public void Update(Creature creature, float deltaTime)
         {
             thinkTime -= deltaTime;
-            if (aiID <= 0 || thinkTime > 0 || creature.PlayingSkillID != 0 || !creature.IsReady() || creature.CurrScene == null)
+            if (aiID <= 0 || paused || thinkTime > 0 || creature.PlayingSkillID != 0 || !creature.IsReady() || creature.CurrScene == null)
             {
                 return;
             }
@@ -573,5 +577,16 @@ namespace GameObj.Components
     /// </summary>
     public class ActivityComponent
     {
+        private LocalPlayer owner;
+
+        public ActivityComponent(LocalPlayer owner)
+        {
+            this.owner = owner;
+        }
+
+        public ActivityInfo GetActivityInfo()
+        {
+            return owner.FullPlayerData.activity_stats_;
+        }
     }
 }

@@ -4238,7 +4238,7 @@ public class AiCfg : TBase
 }
 
 /// <summary>
-/// 全局常量: the revive item and its price, the boss death effect, damage coefficients.
+/// 全局常量: the revive item and its price, the boss death effect, damage coefficients, the seconds energy and power take to restore a point.
 /// </summary>
 public class GlobalConstCfg : TBase
 {
@@ -4248,6 +4248,8 @@ public class GlobalConstCfg : TBase
     public string boss_die_effect_ = "";
     public double init_hurt_effrate_ = 0.0;
     public double coefficient_def_ = 0.0;
+    public int energy_restore_time_ = 0;
+    public int power_restore_time_ = 0;
 
     public GlobalConstCfg()
     {
@@ -4266,6 +4268,8 @@ public class GlobalConstCfg : TBase
         boss_die_effect_ = src.boss_die_effect_;
         init_hurt_effrate_ = src.init_hurt_effrate_;
         coefficient_def_ = src.coefficient_def_;
+        energy_restore_time_ = src.energy_restore_time_;
+        power_restore_time_ = src.power_restore_time_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -4323,6 +4327,20 @@ public class GlobalConstCfg : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 7:
+                    if (field.Type == TType.I32) {
+                        energy_restore_time_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.I32) {
+                        power_restore_time_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -4374,6 +4392,18 @@ public class GlobalConstCfg : TBase
         field.ID = 6;
         oprot.WriteFieldBegin(field);
         oprot.WriteDouble(coefficient_def_);
+        oprot.WriteFieldEnd();
+        field.Name = "energy_restore_time_";
+        field.Type = TType.I32;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(energy_restore_time_);
+        oprot.WriteFieldEnd();
+        field.Name = "power_restore_time_";
+        field.Type = TType.I32;
+        field.ID = 8;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(power_restore_time_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();

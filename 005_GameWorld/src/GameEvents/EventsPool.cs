@@ -136,7 +136,9 @@ namespace GameWorld.GameEvents
         /// </summary>
         public static void MissionCompleted(EventParams runParams, params object[] parameters)
         {
-            World.Instance.GameScene.SetMissionCompleted(Convert.ToInt32(parameters[0]) != 0);
+            MissionScene scene = World.Instance.GameScene as MissionScene;
+            if (scene != null)
+                scene.SetMissionCompleted(Convert.ToInt32(parameters[0]) != 0);
         }
 
         /// <summary>

@@ -59,6 +59,7 @@ namespace GameWorld.Scene
         protected NpcGenerator npcGenerator = new NpcGenerator();
         protected LocalOperationMgrGameScene localOperationMgr = new LocalOperationMgrGameScene();
         protected long hostPlayerID = 0;
+        protected UserInterface.Windows.Common.HeadTipsManager headTips = null;
         private bool levelLoaded = false;
         private bool objLoaded = false;
         private bool aiPaused = false;
@@ -142,11 +143,7 @@ namespace GameWorld.Scene
                 return;
             List<Creature> creatures = GetCreatures();
             for (int i = 0; i < creatures.Count; ++i)
-            {
-                Creature creature = creatures[i];
-                if (!aiPaused || creature is LocalServant)
-                    creature.OnUpdate();
-            }
+                creatures[i].OnUpdate();
             List<long> removed = new List<long>();
             npcs.Begin();
             while (npcs.Next())
@@ -280,8 +277,9 @@ namespace GameWorld.Scene
         protected virtual void OnStartGame()
         {
             sceneStage = SceneStageTypes.GAME;
-            if (!LocalPlayerCfgHelper.Instance.localMode)
-                GameServer.Instance.SendSceneInitComplete();
+            LocalPlayer player = GetRealLocalPlayer();
+            if (player != null && !LocalPlayerCfgHelper.Instance.localMode)
+                GameServer.Instance.SendSceneInitComplete(sceneID, player.PlayerData.id_, player.PlayerData.account_id_);
         }
         #endregion
 
@@ -307,6 +305,8 @@ namespace GameWorld.Scene
             if (creature != null)
             {
                 creatureInstanceIdxMap[creature.GetInstanceID()] = creature;
+                if (creature.aiComponent != null && !(creature is LocalServant))
+                    creature.aiComponent.paused = aiPaused;
                 creature.DieEvent -= OnCreatureDie;
                 creature.DieEvent += OnCreatureDie;
                 creature.DieTimeOutEvent -= OnCreatureDieTimeOut;
@@ -343,8 +343,10 @@ namespace GameWorld.Scene
                 added = DoAddServant((OfflineServant)servant);
             else
                 added = DoAddServant((OtherServant)servant);
-            if (added)
-                OnObjectReady(servant);
+            if (!added)
+                return;
+            servant.Show(servant.Active);
+            OnObjectReady(servant);
         }
 
         protected virtual bool DoAddPlayer(LocalPlayer player)
@@ -365,7 +367,6 @@ namespace GameWorld.Scene
         protected virtual bool DoAddServant(LocalServant servant)
         {
             servants[servant.CreatureData.id_] = servant;
-            servant.Show(servant.Active);
             RegToLocalOperationListenner(servant);
             return true;
         }
@@ -373,14 +374,12 @@ namespace GameWorld.Scene
         protected virtual bool DoAddServant(OtherServant servant)
         {
             servants[servant.CreatureData.id_] = servant;
-            servant.Show(servant.Active);
             return true;
         }
 
         protected virtual bool DoAddServant(OfflineServant servant)
         {
             servants[servant.CreatureData.id_] = servant;
-            servant.Show(servant.Active);
             return true;
         }
 
@@ -607,12 +606,12 @@ namespace GameWorld.Scene
         }
 
         /// <summary>
-        /// The head tips (names, HP bars) the town's HUD keeps over the creatures, or null.
+        /// The head tips (names, HP bars) over the creatures, kept by the HUD of a scene that shows
+        /// them; null in a scene that shows none.
         /// </summary>
         public UserInterface.Windows.Common.HeadTipsManager GetHeadTips()
         {
-            SafeHUDWindow hud = UIManager.Window<SafeHUDWindow>();
-            return hud == null ? null : hud.HeadTips;
+            return headTips;
         }
 
         public void SetHostPlayer(long playerID)
@@ -620,9 +619,18 @@ namespace GameWorld.Scene
             hostPlayerID = playerID;
         }
 
+        /// <summary>
+        /// Stops (or lets go on) the AI of every creature but the local servants.
+        /// </summary>
         public void PauseAi(bool pause)
         {
             aiPaused = pause;
+            List<Creature> creatures = GetCreatures();
+            for (int i = 0; i < creatures.Count; ++i)
+            {
+                if (!(creatures[i] is LocalServant) && creatures[i].aiComponent != null)
+                    creatures[i].aiComponent.paused = pause;
+            }
         }
 
         public int GetSceneNo()
@@ -814,14 +822,6 @@ namespace GameWorld.Scene
         }
 
         public virtual void OnMissionReward(SceneMissionReward rewardData)
-        {
-        }
-
-        public virtual void InitPlayerCamp(Player player)
-        {
-        }
-
-        public virtual void SetMissionCompleted(bool isPassed)
         {
         }
 

@@ -538,16 +538,16 @@ namespace GameWorld.Scene {
 			// parameters[0] is the target type. For the boss and building types, every later
 			// parameter is an id, and for the other types the following slots are fixed fields.
 			switch((MissionTargetTypeEnum)flag) {
-			case MissionTargetTypeEnum.MTT_KILL_NUMBER:
+			case MissionTargetTypeEnum.KILL_ALL:
 				int value = Convert.ToInt32(parameters[1]);
 				ufhw.RegionTargerInfo(new MissionTargetElementKillNumData(value));
 				break;
-			case MissionTargetTypeEnum.MTT_KILL_MONSTER:
+			case MissionTargetTypeEnum.KILL_MONSTER:
 				short targetClassID = (short)Convert.ToUInt16(parameters[1]);
 				int count = Convert.ToInt32(parameters[2]);
 				ufhw.RegionTargerInfo(new MissionTargetElementKillMonsterData(targetClassID, count));
 				break;
-			case MissionTargetTypeEnum.MTT_KILL_BOSS:
+			case MissionTargetTypeEnum.KILL_BOSS:
 				List<short> bossIDs = new List<short>();
 				for(int i=1; i<parameters.Length;++i) {
 					short bossID = (short)Convert.ToUInt16(parameters[i]);
@@ -555,11 +555,11 @@ namespace GameWorld.Scene {
 				}
 				ufhw.RegionTargerInfo(new MissionTargetElementKillBossData(bossIDs));
 				break;
-			case MissionTargetTypeEnum.MTT_PROTECT:
+			case MissionTargetTypeEnum.PROTECT_MONSTER:
 				short protectClassID = (short)Convert.ToUInt16(parameters[1]);
 				ufhw.RegionTargerInfo(new MissionTargetElementProtectData(protectClassID));
 				break;
-			case MissionTargetTypeEnum.MTT_DESTROY_BUILDING:
+			case MissionTargetTypeEnum.DESTROY_BUILDING:
 				List<short> buildings = new List<short>();
 				for(int i=1; i<parameters.Length;++i) {
 					short bID = (short)Convert.ToUInt16(parameters[i]);

@@ -1,7 +1,5 @@
 using GameObj;
 using GameObj.Configs;
-using UserInterface.Basis;
-using UserInterface.Windows;
 
 namespace GameWorld.Scene
 {
@@ -22,17 +20,6 @@ namespace GameWorld.Scene
             CreateNpcByBatch(0);
         }
 
-        public override void OnObjLoaded()
-        {
-            base.OnObjLoaded();
-            UIManager.Show<SafeHUDWindow>();
-        }
-
-        public override bool Uninitialize(PrevScenePrepareingObjsHandler handler, int newSceneID)
-        {
-            UIManager.Hide<SafeHUDWindow>();
-            return base.Uninitialize(handler, newSceneID);
-        }
     }
 
     /// <summary>

@@ -3,7 +3,6 @@ using GameObj.Components;
 using GameObj;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
-using CoreSystem.Helper;
 namespace UserInterface.Data
 {
     /// <summary>
