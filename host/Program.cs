@@ -7,7 +7,8 @@
 // init reports). --press has the player press the first button of a box shown for a second.
 // --load PATH and --scene NAME make the calls the game's code makes once the app is up:
 // AssetManager.LoadObject and AssetManager.LoadScene. --quit presses Escape (Android's back key)
-// once the frames have run. The app is the game's, GameWorld.World: --local-mode runs it without a server
+// once the frames have run. The app is the game's, GameWorld.World (--app CLASS names another):
+// --local-mode runs it without a server
 // (LocalPlayerCfgHelper.localMode), else it logs in at --game-server IP:PORT with --account NAME
 // and --password PW.
 using System;
@@ -48,6 +49,7 @@ namespace Host
                 case "--channel": AndroidSDKStandIn.channel = args[++i]; break;
                 case "--package": AndroidSDKStandIn.packageName = args[++i]; break;
                 case "--quit": quit = true; break;
+                case "--app": settings.appClass = args[++i]; break;
                 case "--local-mode": GameObj.Configs.LocalPlayerCfgHelper.Instance.localMode = true; break;
                 case "--game-server":
                     string[] address = args[++i].Split(':');

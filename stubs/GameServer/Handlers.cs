@@ -19,15 +19,15 @@ namespace GameServerStandIn
         /// </summary>
         public delegate void RpcHandler(Link link, Session session, object[] parameters);
 
-        /// <summary>Result codes of the login replies (see LoginRespone, LoginCreatePlayerResponeGC).</summary>
+        /// <summary>Result codes of the login replies (see LoginRespone, LoginCreatePlayerResponeGC): ids of the game's message table (MessageCfg), whose text the client shows.</summary>
         public const int RESULT_OK = 0;
-        public const int RESULT_NO_ACCOUNT = 1;
-        public const int RESULT_WRONG_PASSWORD = 2;
-        public const int RESULT_NAME_TAKEN = 3;
-        public const int RESULT_NOT_LOGGED_IN = 4;
-        public const int RESULT_NO_PLAYER = 5;
+        public const int RESULT_NO_ACCOUNT = 101;
+        public const int RESULT_WRONG_PASSWORD = 102;
+        public const int RESULT_NAME_TAKEN = 103;
+        public const int RESULT_NOT_LOGGED_IN = 104;
+        public const int RESULT_NO_PLAYER = 105;
         /// <summary>The result code of every purchase: refused.</summary>
-        public const int RESULT_PURCHASE_REFUSED = 6;
+        public const int RESULT_PURCHASE_REFUSED = 106;
 
         /// <summary>The calls by name the stand-in answers: the function name the client sends, its handler.</summary>
         private readonly Dictionary<string, RpcHandler> rpcHandlers = new Dictionary<string, RpcHandler>();

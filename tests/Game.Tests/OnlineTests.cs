@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Reflection;
+using GameObj;
+using GameObj.Interfaces;
+using GameServerStandIn;
+using GameWorld;
+using GameWorld.Scene;
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The game from its start online, against the game server's stand-in on a free port.
+    /// </summary>
+    public class OnlineTests
+    {
+        private static StandInServer StartGame(string account, string password)
+        {
+            ServerOptions options = new ServerOptions();
+            options.port = 0;
+            options.accountsFile = Path.Combine(WorldTests.DataFolder(), "gameserver/accounts.json");
+            StandInServer server = new StandInServer(options, TextWriter.Null);
+            server.Start();
+            Application.dataPath = WorldTests.DataFolder();
+            World.ServerPort = (ushort)server.Port;
+            World.AccountName = account;
+            World.Password = password;
+            StarterScene.Settings settings = new StarterScene.Settings();
+            settings.appClass = "GameWorld.World";
+            StarterScene.Load(settings);
+            return server;
+        }
+
+        private static bool Connected()
+        {
+            return (bool)typeof(GameServer).GetMethod("IsConnected", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameServer.Instance, null);
+        }
+
+        private static bool Shown(string text)
+        {
+            foreach (UnityEngine.Object label in UnityEngine.Object.FindObjectsOfType(typeof(UILabel)))
+            {
+                if (((UILabel)label).text == text)
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>Runs frames until done, giving the network real time between them, 10 s at most.</summary>
+        private static void RunUntil(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                PlayerLoop.RunFrame(0.1f);
+                System.Threading.Thread.Sleep(5);
+            }
+        }
+
+        private static void RunToTown()
+        {
+            RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME && World.Instance.GameScene.GetActivedServant() != null);
+        }
+
+        [Fact]
+        public void TheGameLogsInReachesTheTownAndReusesItsSessionAfterADrop()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame("test", "123456");
+                try
+                {
+                    RunToTown();
+                    LocalPlayer player = World.Instance.RealLocalPlayer;
+                    Assert.Equal(20001L, player.PlayerData.id_);
+                    Assert.Equal(1L, World.Instance.GameScene.GetActivedServant().CreatureData.id_);
+
+                    typeof(GameServer).GetMethod("TestDisconnect", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameServer.Instance, null);
+                    RunUntil(() => !Connected());
+                    RunUntil(Connected);
+                    Assert.Same(player, World.Instance.RealLocalPlayer);
+                    Assert.True(GameServer.Instance.SendRpcCall("GetShopInfo", (sbyte)1));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void ANewAccountCreatesItsRoleAndAWrongPasswordIsToldSo()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame("newbie", "abc");
+                try
+                {
+                    RunToTown();
+                    Assert.Equal(1, World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.fight_servant_guid_.Count);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame("test", "wrong");
+                try
+                {
+                    RunUntil(() => Shown("密码错误"));
+                    Assert.Null(World.Instance.RealLocalPlayer);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+    }
+}
