@@ -10,7 +10,8 @@
 // once the frames have run. The app is the game's, GameWorld.World (--app CLASS names another):
 // --local-mode runs it without a server
 // (LocalPlayerCfgHelper.localMode), else it logs in at --game-server IP:PORT with --account NAME
-// and --password PW.
+// and --password PW. --commands FILE (or - for standard input) runs screen commands once the app
+// is up (ScreenCommands.cs); the host goes on until they are done.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -34,6 +35,7 @@ namespace Host
             bool quit = false;
             List<string> loads = new List<string>();
             string level = null;
+            ScreenCommands commands = null;
             for (int i = 0; i < args.Length; ++i)
             {
                 switch (args[i])
@@ -58,6 +60,7 @@ namespace Host
                     break;
                 case "--account": GameWorld.World.AccountName = args[++i]; break;
                 case "--password": GameWorld.World.Password = args[++i]; break;
+                case "--commands": commands = ScreenCommands.Read(args[++i]); break;
                 default: framesAfterStart = int.Parse(args[i]); break;
                 }
             }
@@ -72,7 +75,7 @@ namespace Host
             bool started = false;
             while (!Application.isQuitting)
             {
-                if (remaining == 0)
+                if (remaining == 0 && (commands == null || commands.Done))
                 {
                     if (!quit)
                         break;
@@ -102,6 +105,11 @@ namespace Host
                         if (level != null)
                             AssetManager.LoadScene(level);
                     }
+                }
+                if (commands != null && started)
+                {
+                    commands.Step();
+                    printer.Print();
                 }
                 if (!press || scene.shownButton == null)
                     shownSince = -1.0f;

@@ -96,7 +96,7 @@ namespace Host
             Console.WriteLine(line);
         }
 
-        private static string Path(Transform node)
+        internal static string Path(Transform node)
         {
             string path = node.name;
             for (Transform parent = node.parent; parent != null && parent.parent != null; parent = parent.parent)

@@ -46,6 +46,7 @@ namespace Host
 
             GameObject sdkObject = Inactive("AndroidSDKProxy", roots);
             scene.sdkProxy = sdkObject.AddComponent<AndroidSDKProxy>();
+            sdkObject.AddComponent<CoreSystem.Components.ImmortalComponent>();
 
             GameObject uiRoot = Inactive("UI Root", roots);
             GameObject splashPanel = Child("SplashPanel", uiRoot);

@@ -16,4 +16,8 @@ public enum ActivityType
 	SignActivity		= 3,
 	EatChickenActivity	= 4,
 	CostSignActivity	= 5,
+	/// <summary>An activity scene played as a mission: leaving it checks the mission.</summary>
+	Mission				= 6,
+	/// <summary>An activity scene played as a battle: leaving it leaves the room.</summary>
+	Battle				= 7,
 }

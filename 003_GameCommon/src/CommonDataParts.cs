@@ -4,10 +4,13 @@ using Thrift.Protocol;
 using Thrift.Transport;
 
 /// <summary>
-/// The servants a player fights with.
+/// A player's servants as an opponent fights with them: the fighting ones and the assisting ones.
 /// </summary>
 public class FightServant : TBase
 {
+    public List<ServantItemData> fight_servants_ = new List<ServantItemData>();
+    public List<ServantItemData> assist_servants_ = new List<ServantItemData>();
+
     public FightServant()
     {
     }
@@ -19,6 +22,22 @@ public class FightServant : TBase
 
     public void Clone(FightServant src)
     {
+        fight_servants_ = new List<ServantItemData>();
+        for(int __idx_1 = 0; __idx_1 < src.fight_servants_.Count; __idx_1++)
+        {
+            ServantItemData __elem_1;
+            __elem_1 = new ServantItemData();
+            __elem_1.Clone(src.fight_servants_[__idx_1]);
+            fight_servants_.Add(__elem_1);
+        }
+        assist_servants_ = new List<ServantItemData>();
+        for(int __idx_2 = 0; __idx_2 < src.assist_servants_.Count; __idx_2++)
+        {
+            ServantItemData __elem_2;
+            __elem_2 = new ServantItemData();
+            __elem_2.Clone(src.assist_servants_[__idx_2]);
+            assist_servants_.Add(__elem_2);
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -34,6 +53,38 @@ public class FightServant : TBase
             }
             switch (field.ID)
             {
+                case 1:
+                    if (field.Type == TType.List) {
+                        fight_servants_ = new List<ServantItemData>();
+                        TList _list_3 = iprot.ReadListBegin();
+                        for(int _i_3 = 0; _i_3 < _list_3.Count; _i_3++)
+                        {
+                            ServantItemData _elem_3;
+                            _elem_3 = new ServantItemData();
+                            _elem_3.Read(iprot);
+                            fight_servants_.Add(_elem_3);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.List) {
+                        assist_servants_ = new List<ServantItemData>();
+                        TList _list_4 = iprot.ReadListBegin();
+                        for(int _i_4 = 0; _i_4 < _list_4.Count; _i_4++)
+                        {
+                            ServantItemData _elem_4;
+                            _elem_4 = new ServantItemData();
+                            _elem_4.Read(iprot);
+                            assist_servants_.Add(_elem_4);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -47,6 +98,33 @@ public class FightServant : TBase
     {
         TStruct struc = new TStruct("FightServant");
         oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (fight_servants_ != null) {
+            field.Name = "fight_servants_";
+            field.Type = TType.List;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, fight_servants_.Count));
+            for(int __idx_5 = 0; __idx_5 < fight_servants_.Count; __idx_5++)
+            {
+                fight_servants_[__idx_5].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (assist_servants_ != null) {
+            field.Name = "assist_servants_";
+            field.Type = TType.List;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, assist_servants_.Count));
+            for(int __idx_6 = 0; __idx_6 < assist_servants_.Count; __idx_6++)
+            {
+                assist_servants_[__idx_6].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }

@@ -4,10 +4,11 @@ using Thrift.Protocol;
 using Thrift.Transport;
 
 /// <summary>
-/// Base of every object a scene holds; the creatures' info derives from it.
+/// Base of every object a scene holds, with its id; the creatures' info derives from it.
 /// </summary>
 public class BaseObjectInfo
 {
+    public long id_ = 0L;
 }
 
 /// <summary>
@@ -16,7 +17,6 @@ public class BaseObjectInfo
 /// </summary>
 public class CreatureInfo : BaseObjectInfo, TBase
 {
-    public long id_ = 0L;
     public string name_ = "";
     public short level_ = 0;
     public sbyte camp_ = 0;

@@ -4,11 +4,11 @@ using Thrift.Protocol;
 using Thrift.Transport;
 
 /// <summary>
-/// Activity state of a player (FullPlayerInfo.activity_stats_).
+/// A player's activity state; defend_data_ is the defend (兵临城下) activity's.
 /// </summary>
 public class ActivityInfo : TBase
 {
-    public ActivityDefendData defend_data_ = new ActivityDefendData();
+    public DefendActivityData defend_data_ = new DefendActivityData();
 
     public ActivityInfo()
     {
@@ -72,30 +72,32 @@ public class ActivityInfo : TBase
 }
 
 /// <summary>
-/// What the defend activity adds to the fighting servant: ATK/DEF/HP and the HP share it keeps.
+/// The defend activity of a player: what it adds to the fighting servant (ATK/DEF/HP and the HP share it keeps) and the NPCs its next wave brings.
 /// </summary>
-public class ActivityDefendData : TBase
+public class DefendActivityData : TBase
 {
     public int atk_addition_ = 0;
     public int def_addition_ = 0;
     public int hp_addition_ = 0;
     public int hp_rate_ = 0;
+    public DefendGenNpcData gen_npc_ = new DefendGenNpcData();
 
-    public ActivityDefendData()
+    public DefendActivityData()
     {
     }
 
-    public ActivityDefendData(ActivityDefendData src)
+    public DefendActivityData(DefendActivityData src)
     {
         Clone(src);
     }
 
-    public void Clone(ActivityDefendData src)
+    public void Clone(DefendActivityData src)
     {
         atk_addition_ = src.atk_addition_;
         def_addition_ = src.def_addition_;
         hp_addition_ = src.hp_addition_;
         hp_rate_ = src.hp_rate_;
+        gen_npc_.Clone(src.gen_npc_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -139,6 +141,13 @@ public class ActivityDefendData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 5:
+                    if (field.Type == TType.Struct) {
+                        gen_npc_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -150,7 +159,7 @@ public class ActivityDefendData : TBase
 
     public virtual void Write(TProtocol oprot)
     {
-        TStruct struc = new TStruct("ActivityDefendData");
+        TStruct struc = new TStruct("DefendActivityData");
         oprot.WriteStructBegin(struc);
         TField field = new TField();
         field.Name = "atk_addition_";
@@ -177,6 +186,205 @@ public class ActivityDefendData : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(hp_rate_);
         oprot.WriteFieldEnd();
+        if (gen_npc_ != null) {
+            field.Name = "gen_npc_";
+            field.Type = TType.Struct;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            gen_npc_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// The tactics of a wave and the NPC classes of each.
+/// </summary>
+public class DefendGenNpcData : TBase
+{
+    public List<NpcGenTacticData> tactics_ = new List<NpcGenTacticData>();
+
+    public DefendGenNpcData()
+    {
+    }
+
+    public DefendGenNpcData(DefendGenNpcData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(DefendGenNpcData src)
+    {
+        tactics_ = new List<NpcGenTacticData>();
+        for(int __idx_1 = 0; __idx_1 < src.tactics_.Count; __idx_1++)
+        {
+            NpcGenTacticData __elem_1;
+            __elem_1 = new NpcGenTacticData();
+            __elem_1.Clone(src.tactics_[__idx_1]);
+            tactics_.Add(__elem_1);
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.List) {
+                        tactics_ = new List<NpcGenTacticData>();
+                        TList _list_2 = iprot.ReadListBegin();
+                        for(int _i_2 = 0; _i_2 < _list_2.Count; _i_2++)
+                        {
+                            NpcGenTacticData _elem_2;
+                            _elem_2 = new NpcGenTacticData();
+                            _elem_2.Read(iprot);
+                            tactics_.Add(_elem_2);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("DefendGenNpcData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (tactics_ != null) {
+            field.Name = "tactics_";
+            field.Type = TType.List;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, tactics_.Count));
+            for(int __idx_3 = 0; __idx_3 < tactics_.Count; __idx_3++)
+            {
+                tactics_[__idx_3].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A tactic of a wave and its NPC classes.
+/// </summary>
+public class NpcGenTacticData : TBase
+{
+    public short tactic_id_ = 0;
+    public List<short> class_id_ = new List<short>();
+
+    public NpcGenTacticData()
+    {
+    }
+
+    public NpcGenTacticData(NpcGenTacticData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(NpcGenTacticData src)
+    {
+        tactic_id_ = src.tactic_id_;
+        class_id_ = new List<short>();
+        for(int __idx_4 = 0; __idx_4 < src.class_id_.Count; __idx_4++)
+        {
+            short __elem_4;
+            __elem_4 = src.class_id_[__idx_4];
+            class_id_.Add(__elem_4);
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I16) {
+                        tactic_id_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.List) {
+                        class_id_ = new List<short>();
+                        TList _list_5 = iprot.ReadListBegin();
+                        for(int _i_5 = 0; _i_5 < _list_5.Count; _i_5++)
+                        {
+                            short _elem_5;
+                            _elem_5 = iprot.ReadI16();
+                            class_id_.Add(_elem_5);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("NpcGenTacticData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "tactic_id_";
+        field.Type = TType.I16;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(tactic_id_);
+        oprot.WriteFieldEnd();
+        if (class_id_ != null) {
+            field.Name = "class_id_";
+            field.Type = TType.List;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.I16, class_id_.Count));
+            for(int __idx_6 = 0; __idx_6 < class_id_.Count; __idx_6++)
+            {
+                oprot.WriteI16(class_id_[__idx_6]);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -553,11 +761,12 @@ public class ServantBagData : TBase
 }
 
 /// <summary>
-/// A servant put in a slot.
+/// A servant put in a slot: its guid and class.
 /// </summary>
 public class ServantRune : TBase
 {
     public long guid_ = 0L;
+    public short class_id_ = 0;
 
     public ServantRune()
     {
@@ -571,6 +780,7 @@ public class ServantRune : TBase
     public void Clone(ServantRune src)
     {
         guid_ = src.guid_;
+        class_id_ = src.class_id_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -589,6 +799,13 @@ public class ServantRune : TBase
                 case 1:
                     if (field.Type == TType.I64) {
                         guid_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I16) {
+                        class_id_ = iprot.ReadI16();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -612,6 +829,12 @@ public class ServantRune : TBase
         field.ID = 1;
         oprot.WriteFieldBegin(field);
         oprot.WriteI64(guid_);
+        oprot.WriteFieldEnd();
+        field.Name = "class_id_";
+        field.Type = TType.I16;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(class_id_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();

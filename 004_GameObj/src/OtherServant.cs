@@ -89,11 +89,14 @@ namespace GameObj
             AddAttrChange((sbyte)AttrTypes.ATTR_HP, 0, servantgradeChange);
 
             //副将星技属性
-            var currDegreeCfgDic = ServantCfgHelper.Instance.servant_inheritance_.servant_inheritance_[servantData.gradation_];
+            if (servantData.gradation_ > 0)
+            {
+            var currDegreeCfgDic = ServantCfgHelper.Instance.servant_inheritance_.servant_inheritance_[(sbyte)(servantData.gradation_ - 1)];
             var enumerator = currDegreeCfgDic.GetEnumerator();
             enumerator.MoveNext();
             var servantStarChange = enumerator.Current.Value.hp_rate_;
             AddAttrChange((sbyte)AttrTypes.ATTR_HP, 0, servantStarChange);
+            }
         }
 
         public override void ReEnterScene()

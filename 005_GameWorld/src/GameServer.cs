@@ -595,9 +595,7 @@ namespace GameWorld
 
         internal void ReLogin()
         {
-            // Always resends as a first login, since the two-argument overload passes isRelogin
-            // false.
-            this.Login(accountName, password);
+            this.Login(accountName, password, true);
         }
 
         internal void TestDisconnect()

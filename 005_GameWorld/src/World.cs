@@ -10,6 +10,7 @@ using GameWorld.GameEvents;
 using GameWorld.NetMsgHandler;
 using GameWorld.RpcHandler;
 using GameWorld.Scene;
+using GameWorld.UiEvents;
 using UnityEngine;
 using UserInterface.Data;
 
@@ -69,6 +70,8 @@ namespace GameWorld
                 return false;
             EventsFuncMgr.Instance.Init();
             EventParser.Instance.pool = EventsFuncMgr.Instance;
+            UiEventsHandler.Instance.Init();
+            DataProvider.EnvDataMgr.InitTransitData();
             BinCfgManager.LoadAll(OnConfigLoaded);
             return true;
         }
@@ -144,6 +147,10 @@ namespace GameWorld
                     return new ActivityScene(sceneID, cfg);
                 case SceneTypes.SCENE_MISSION:
                     return new MissionScene(sceneID, cfg);
+                case SceneTypes.SCENE_PVP:
+                    return new PvpScene(sceneID, cfg);
+                case SceneTypes.SCENE_OFFLINE_PVP:
+                    return new OfflinePvPScene(sceneID, cfg);
                 default:
                     return new FightScene(sceneID, cfg);
             }

@@ -3,6 +3,7 @@
 // client's handler reads, built from the request and the account's kept state; no game logic.
 using System;
 using System.Collections.Generic;
+using CoreSystem.Basis;
 using GameCommon.Net;
 using GameCommon.Serialize;
 using GameData.NetMsgDef;
@@ -26,11 +27,12 @@ namespace GameServerStandIn
         public const int RESULT_NAME_TAKEN = 103;
         public const int RESULT_NOT_LOGGED_IN = 104;
         public const int RESULT_NO_PLAYER = 105;
-        /// <summary>The result code of every purchase: refused.</summary>
-        public const int RESULT_PURCHASE_REFUSED = 106;
 
         /// <summary>The calls by name the stand-in answers: the function name the client sends, its handler.</summary>
         private readonly Dictionary<string, RpcHandler> rpcHandlers = new Dictionary<string, RpcHandler>();
+
+        /// <summary>The id of the last order made; orders are never paid.</summary>
+        private long lastOrderID = 0;
 
         private void RegisterHandlers()
         {
@@ -46,6 +48,8 @@ namespace GameServerStandIn
             handlers[MsgScenePlayerBackToRoleSelectRequest.opCode] = OnBackToRoleSelect;
             handlers[MsgLogFirstPassMissionCG.opCode] = OnLogFirstPassMission;
             handlers[MsgSceneRpcCallCG.opCode] = OnRpcCall;
+
+            rpcHandlers["UseItem"] = OnUseItem;
 
             // Purchases are always refused: nothing credits gold.
             rpcHandlers["RequestOrder"] = OnRequestOrder;
@@ -253,16 +257,58 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// Refuses the order in the reply RequestOrderRsp reads (order id, item id, fee, player
-        /// id, discount, result code): no order is made, so the client neither pays nor sends
-        /// Recharge.
+        /// Uses an item (guid, count): counts the uses in the kept bag and answers
+        /// ItemOperationRsp (result code, item id, count). The kept record holds no item list,
+        /// so the guid stands for the item's id.
+        /// </summary>
+        private void OnUseItem(Link link, Session session, object[] parameters)
+        {
+            if (session.player == null || parameters.Length < 1)
+            {
+                return;
+            }
+            int itemID = (int)Convert.ToInt64(parameters[0]);
+            int count = parameters.Length > 1 ? Convert.ToInt32(parameters[1]) : 1;
+            Map<int, short> uses = session.player.bag_data_.items_use_count_;
+            short used;
+            uses.TryGetValue(itemID, out used);
+            uses[itemID] = (short)(used + count);
+            SendRpc(link, "ItemOperationRsp", (short)RESULT_OK, itemID, count);
+        }
+
+        /// <summary>
+        /// The day's reset (no timer of its own: its caller says when): clears the kept item use
+        /// counts of every role in a scene and tells its client with PlayerUpdateDailyRsp.
+        /// </summary>
+        public void UpdateDaily()
+        {
+            lock (state)
+            {
+                foreach (Session session in sessions.Values)
+                {
+                    if (session.player != null)
+                    {
+                        session.player.bag_data_.items_use_count_.Clear();
+                        if (session.link != null)
+                        {
+                            SendRpc(session.link, "PlayerUpdateDailyRsp");
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Makes the order in the reply RequestOrderRsp reads (order id, item id, fee, player
+        /// id, discount, result code) and credits nothing: the client then pays through its SDK,
+        /// which answers unpaid, or without one calls Recharge, which is refused.
         /// </summary>
         private void OnRequestOrder(Link link, Session session, object[] parameters)
         {
             short amount = parameters.Length > 0 ? Convert.ToInt16(parameters[0]) : (short)0;
             int playerID = session.player == null ? 0 : (int)session.player.id_;
-            Log("purchase refused: nothing credits gold");
-            SendRpc(link, "RequestOrderRsp", 0L, amount, (int)amount, playerID, (short)100, (short)RESULT_PURCHASE_REFUSED);
+            Log("order " + (++lastOrderID) + " made for " + amount + " gold, unpaid");
+            SendRpc(link, "RequestOrderRsp", lastOrderID, amount, (int)amount, playerID, (short)100, (short)RESULT_OK);
         }
 
         private void RefusePurchase(Link link, Session session, object[] parameters)

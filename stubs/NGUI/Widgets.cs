@@ -92,3 +92,43 @@ public class UIPlayTween : MonoBehaviour
         Play(isActive);
     }
 }
+
+/// <summary>
+/// A text input: keeps its value; Submit (the keyboard's Enter) sends functionName to
+/// eventReceiver, as NGUI's input does, with the input as UIInput.current meanwhile.
+/// </summary>
+public class UIInput : MonoBehaviour
+{
+    public static UIInput current;
+
+    public string value = string.Empty;
+    public GameObject eventReceiver;
+    public string functionName = "OnSubmit";
+
+    public void Submit()
+    {
+        if (eventReceiver == null || string.IsNullOrEmpty(functionName))
+            return;
+        UIInput previous = current;
+        current = this;
+        eventReceiver.SendMessage(functionName, SendMessageOptions.DontRequireReceiver);
+        current = previous;
+    }
+}
+
+/// <summary>A button: its click is the OnClick message of its object; isEnabled keeps its state.</summary>
+public class UIButton : MonoBehaviour
+{
+    public bool isEnabled = true;
+}
+
+/// <summary>Lays its children out in a grid; nothing is drawn, so Reposition only counts the calls.</summary>
+public class UIGrid : MonoBehaviour
+{
+    public int repositionCount = 0;
+
+    public void Reposition()
+    {
+        ++repositionCount;
+    }
+}

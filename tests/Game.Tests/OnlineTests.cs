@@ -17,12 +17,18 @@ namespace Game.Tests
     /// </summary>
     public class OnlineTests
     {
-        private static StandInServer StartGame(string account, string password)
+        internal static StandInServer StartGame(string account, string password)
+        {
+            return StartGame(account, password, TextWriter.Null);
+        }
+
+        /// <summary>Starts the stand-in on a free port, logging to log, and the game logging in there.</summary>
+        internal static StandInServer StartGame(string account, string password, TextWriter log)
         {
             ServerOptions options = new ServerOptions();
             options.port = 0;
             options.accountsFile = Path.Combine(WorldTests.DataFolder(), "gameserver/accounts.json");
-            StandInServer server = new StandInServer(options, TextWriter.Null);
+            StandInServer server = new StandInServer(options, log);
             server.Start();
             Application.dataPath = WorldTests.DataFolder();
             World.ServerPort = (ushort)server.Port;
@@ -50,7 +56,7 @@ namespace Game.Tests
         }
 
         /// <summary>Runs frames until done, giving the network real time between them, 10 s at most.</summary>
-        private static void RunUntil(Func<bool> done)
+        internal static void RunUntil(Func<bool> done)
         {
             DateTime end = DateTime.Now.AddSeconds(10);
             while (!done())

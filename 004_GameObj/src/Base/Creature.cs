@@ -592,8 +592,30 @@ namespace GameObj
             dieRespawnType = respawnType;
             dieRecoveryType = recoveryType;
             dieTimeOut = Mathf.Max(0, timeOut);
+        }
+
+        /// <summary>
+        /// Dies with the scene's default respawn: kept until revived (NPCs by their own rule).
+        /// </summary>
+        public void DoDie(BaseObjectInfo killer)
+        {
+            DoDie(killer, -1, RespawnTypes.RESPAWN_CURR_POS, RespawnRecoveryTypes.RESPAWN_FULL);
+        }
+
+        /// <summary>
+        /// The creature's HP is gone: its scene hears it and decides how it dies (DoDie); with no
+        /// scene listening it dies at once. A creature already dying isn't killed again.
+        /// </summary>
+        public void Kill(BaseObjectInfo killer)
+        {
+            if (IsDead && dieTimeOut >= 0)
+                return;
+            creatureData.hp_ = 0;
+            ShowDataDirty = true;
             if (DieEvent != null)
                 DieEvent(this, killer);
+            else
+                DoDie(killer);
         }
 
         /// <summary>

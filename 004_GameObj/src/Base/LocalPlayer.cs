@@ -24,9 +24,52 @@ namespace GameObj
             get { return playerDataComponent; }
         }
 
+        private OfflinePvpComponent offlinePvpComponent = new OfflinePvpComponent();
+
+        public OfflinePvpComponent OfflinePvpComponent
+        {
+            get { return offlinePvpComponent; }
+        }
+
+        /// <summary>
+        /// The offline arena's opponent is in place: the fight starts with the switch and summon
+        /// ready and every assist use back.
+        /// </summary>
+        public void OnOfflinePvPSceneLoadFinish()
+        {
+            FlushSwitchCD();
+            FlushSummonCD();
+            servantSummonedTimes.Clear();
+        }
+
         public ActivityComponent GetActivityComponent()
         {
             return activityComponent;
+        }
+
+        private ShopComponent shopComponent = new ShopComponent();
+
+        public ShopComponent GetShopComponet()
+        {
+            return shopComponent;
+        }
+
+        /// <summary>
+        /// Marks the guide of that trigger done in the player's guide record (intro_data_).
+        /// </summary>
+        public void SetGuideEnd(int triggerID)
+        {
+            sbyte id = (sbyte)triggerID;
+            if (!FullPlayerData.intro_data_.Contains(id))
+                FullPlayerData.intro_data_.Add(id);
+        }
+
+        /// <summary>
+        /// Marks the VIP level's gift got in the player's gift record (vip_gift_gotted_, a bit per level).
+        /// </summary>
+        public void OnGotVipLevelGift(byte level)
+        {
+            FullPlayerData.vip_gift_gotted_ |= 1 << level;
         }
 
         /// <summary>

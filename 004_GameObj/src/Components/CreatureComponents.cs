@@ -27,9 +27,10 @@ namespace GameObj.Components
     }
 
     /// <summary>
-    /// 技能组件：plays a skill through its stages. Entering the last stage (the end stage) lets the
-    /// owner chain the next skill; a skill asked for before that waits and starts there instead.
-    /// A power-store (蓄力) skill raises its store level with each stage.
+    /// 技能组件：plays a skill through its stages; a stage runs its script as it starts and its hits.
+    /// Entering the last stage (the end stage) lets the owner chain the next skill; a skill asked
+    /// for before that waits and starts there instead. A power-store (蓄力) skill raises its store
+    /// level with each stage.
     /// </summary>
     public class SkillComponent
     {
@@ -159,6 +160,13 @@ namespace GameObj.Components
             stageTime = 0;
             eventResults.Clear();
             SkillStageDataHelper stage = cfg.stages[index];
+            if (stage.events != null)
+            {
+                hitParams.Reset();
+                hitParams.self = creature;
+                stage.events.Execute(hitParams);
+                hitParams.Reset();
+            }
             if (PlayingSkillHurtEnable && stage.hitEvents != null && creature.CurrScene != null)
             {
                 Hit(creature, cfg, stage);

@@ -83,6 +83,8 @@ namespace GameObj.Configs
                     BuffCfgHelper.Instance,
                     ColorCfgHelper.Instance,
                     LocalPlayerCfgHelper.Instance,
+                    HeadResCfgHelper.Instance,
+                    ActivityDefendCfgHelper.Instance,
                 };
             }
         }

@@ -1110,7 +1110,7 @@ public class ServantMiscCfg : TBase
 }
 
 /// <summary>
-/// A servant class: its job, attack spread, role and its attack, defence and HP.
+/// A servant class: its job, attack spread, role, its attack, defence and HP, and its portrait.
 /// </summary>
 public class ServantAttrCfg : TBase
 {
@@ -1120,6 +1120,7 @@ public class ServantAttrCfg : TBase
     public int atk_ = 0;
     public int def_ = 0;
     public int hp_ = 0;
+    public int portrait_id_ = 0;
 
     public ServantAttrCfg()
     {
@@ -1138,6 +1139,7 @@ public class ServantAttrCfg : TBase
         atk_ = src.atk_;
         def_ = src.def_;
         hp_ = src.hp_;
+        portrait_id_ = src.portrait_id_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1195,6 +1197,13 @@ public class ServantAttrCfg : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 7:
+                    if (field.Type == TType.I32) {
+                        portrait_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -1244,6 +1253,12 @@ public class ServantAttrCfg : TBase
         field.ID = 6;
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(hp_);
+        oprot.WriteFieldEnd();
+        field.Name = "portrait_id_";
+        field.Type = TType.I32;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(portrait_id_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
@@ -2302,7 +2317,7 @@ public class SkillComboCfg : TBase
 }
 
 /// <summary>
-/// A stage of a skill: its time (s) and the weapon trails shown.
+/// A stage of a skill: its time (s), the weapon trails shown, the range and script of its hits, and the script it runs when it starts.
 /// </summary>
 public class SkillStageData : TBase
 {
@@ -2311,6 +2326,7 @@ public class SkillStageData : TBase
     public int right_weapon_tail_id_ = -1;
     public float hit_range_ = 0f;
     public string hit_events_ = "";
+    public string events_ = "";
 
     public SkillStageData()
     {
@@ -2328,6 +2344,7 @@ public class SkillStageData : TBase
         right_weapon_tail_id_ = src.right_weapon_tail_id_;
         hit_range_ = src.hit_range_;
         hit_events_ = src.hit_events_;
+        events_ = src.events_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -2378,6 +2395,13 @@ public class SkillStageData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 6:
+                    if (field.Type == TType.String) {
+                        events_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -2422,6 +2446,14 @@ public class SkillStageData : TBase
             field.ID = 5;
             oprot.WriteFieldBegin(field);
             oprot.WriteString(hit_events_);
+            oprot.WriteFieldEnd();
+        }
+        if (events_ != null) {
+            field.Name = "events_";
+            field.Type = TType.String;
+            field.ID = 6;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(events_);
             oprot.WriteFieldEnd();
         }
         oprot.WriteFieldStop();
@@ -4985,6 +5017,460 @@ public class AiSelectCfg : TBase
                 selects_[__idx_93].Write(oprot);
             }
             oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 龙塔: a tower floor's base stats for its monsters.
+/// </summary>
+public class DragonTowerData : TBase
+{
+    public short level_ = 0;
+    public int atk_ = 0;
+    public int def_ = 0;
+    public int hp_ = 0;
+    public double skill_rate_ = 0.0;
+
+    public DragonTowerData()
+    {
+    }
+
+    public DragonTowerData(DragonTowerData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(DragonTowerData src)
+    {
+        level_ = src.level_;
+        atk_ = src.atk_;
+        def_ = src.def_;
+        hp_ = src.hp_;
+        skill_rate_ = src.skill_rate_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I16) {
+                        level_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        atk_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I32) {
+                        def_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.I32) {
+                        hp_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Double) {
+                        skill_rate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("DragonTowerData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "level_";
+        field.Type = TType.I16;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(level_);
+        oprot.WriteFieldEnd();
+        field.Name = "atk_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(atk_);
+        oprot.WriteFieldEnd();
+        field.Name = "def_";
+        field.Type = TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(def_);
+        oprot.WriteFieldEnd();
+        field.Name = "hp_";
+        field.Type = TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(hp_);
+        oprot.WriteFieldEnd();
+        field.Name = "skill_rate_";
+        field.Type = TType.Double;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(skill_rate_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// How a monster class's stats follow the floor: defence rate, hurt rate, the time (s) it should live.
+/// </summary>
+public class DragonTowerMonsterData : TBase
+{
+    public double defend_rate_ = 0.0;
+    public double hurt_rate_ = 0.0;
+    public double alive_time_ = 0.0;
+
+    public DragonTowerMonsterData()
+    {
+    }
+
+    public DragonTowerMonsterData(DragonTowerMonsterData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(DragonTowerMonsterData src)
+    {
+        defend_rate_ = src.defend_rate_;
+        hurt_rate_ = src.hurt_rate_;
+        alive_time_ = src.alive_time_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Double) {
+                        defend_rate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Double) {
+                        hurt_rate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Double) {
+                        alive_time_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("DragonTowerMonsterData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "defend_rate_";
+        field.Type = TType.Double;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(defend_rate_);
+        oprot.WriteFieldEnd();
+        field.Name = "hurt_rate_";
+        field.Type = TType.Double;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(hurt_rate_);
+        oprot.WriteFieldEnd();
+        field.Name = "alive_time_";
+        field.Type = TType.Double;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(alive_time_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 守城活动配置: the dragon tower's floors and its monsters.
+/// </summary>
+public class ActivityDefendData : TBase
+{
+    public Map<short, DragonTowerData> tower_datas_ = new Map<short, DragonTowerData>(0);
+    public Map<short, DragonTowerMonsterData> monster_datas_ = new Map<short, DragonTowerMonsterData>(0);
+
+    public ActivityDefendData()
+    {
+    }
+
+    public ActivityDefendData(ActivityDefendData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ActivityDefendData src)
+    {
+        tower_datas_ = new Map<short, DragonTowerData>(0);
+        Map<short, DragonTowerData>.Enumerator __pos_94 = src.tower_datas_.GetEnumerator();
+        while(__pos_94.MoveNext())
+        {
+            DragonTowerData __value_94;
+            __value_94 = new DragonTowerData();
+            __value_94.Clone(__pos_94.Current.Value);
+            tower_datas_[__pos_94.Current.Key] = __value_94;
+        }
+        monster_datas_ = new Map<short, DragonTowerMonsterData>(0);
+        Map<short, DragonTowerMonsterData>.Enumerator __pos_95 = src.monster_datas_.GetEnumerator();
+        while(__pos_95.MoveNext())
+        {
+            DragonTowerMonsterData __value_95;
+            __value_95 = new DragonTowerMonsterData();
+            __value_95.Clone(__pos_95.Current.Value);
+            monster_datas_[__pos_95.Current.Key] = __value_95;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        tower_datas_ = new Map<short, DragonTowerData>(0);
+                        TMap _map_96 = iprot.ReadMapBegin();
+                        tower_datas_.Reset(_map_96.Count);
+                        for(int _i_96 = 0; _i_96 < _map_96.Count; _i_96++)
+                        {
+                            short _key_96;
+                            DragonTowerData _val_96;
+                            _key_96 = iprot.ReadI16();
+                            _val_96 = new DragonTowerData();
+                            _val_96.Read(iprot);
+                            tower_datas_[_key_96] = _val_96;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        monster_datas_ = new Map<short, DragonTowerMonsterData>(0);
+                        TMap _map_97 = iprot.ReadMapBegin();
+                        monster_datas_.Reset(_map_97.Count);
+                        for(int _i_97 = 0; _i_97 < _map_97.Count; _i_97++)
+                        {
+                            short _key_97;
+                            DragonTowerMonsterData _val_97;
+                            _key_97 = iprot.ReadI16();
+                            _val_97 = new DragonTowerMonsterData();
+                            _val_97.Read(iprot);
+                            monster_datas_[_key_97] = _val_97;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ActivityDefendData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (tower_datas_ != null) {
+            field.Name = "tower_datas_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, tower_datas_.Count));
+            Map<short, DragonTowerData>.Enumerator __pos_98 = tower_datas_.GetEnumerator();
+            while(__pos_98.MoveNext())
+            {
+                oprot.WriteI16(__pos_98.Current.Key);
+                __pos_98.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (monster_datas_ != null) {
+            field.Name = "monster_datas_";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, monster_datas_.Count));
+            Map<short, DragonTowerMonsterData>.Enumerator __pos_99 = monster_datas_.GetEnumerator();
+            while(__pos_99.MoveNext())
+            {
+                oprot.WriteI16(__pos_99.Current.Key);
+                __pos_99.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 头像资源: head texture names by id.
+/// </summary>
+public class HeadResCfg : TBase
+{
+    public Map<int, string> heads_ = new Map<int, string>(0);
+
+    public HeadResCfg()
+    {
+    }
+
+    public HeadResCfg(HeadResCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(HeadResCfg src)
+    {
+        heads_ = new Map<int, string>(0);
+        Map<int, string>.Enumerator __pos_100 = src.heads_.GetEnumerator();
+        while(__pos_100.MoveNext())
+        {
+            string __value_100;
+            __value_100 = __pos_100.Current.Value;
+            heads_[__pos_100.Current.Key] = __value_100;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        heads_ = new Map<int, string>(0);
+                        TMap _map_101 = iprot.ReadMapBegin();
+                        heads_.Reset(_map_101.Count);
+                        for(int _i_101 = 0; _i_101 < _map_101.Count; _i_101++)
+                        {
+                            int _key_101;
+                            string _val_101;
+                            _key_101 = iprot.ReadI32();
+                            _val_101 = iprot.ReadString();
+                            heads_[_key_101] = _val_101;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("HeadResCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (heads_ != null) {
+            field.Name = "heads_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.String, heads_.Count));
+            Map<int, string>.Enumerator __pos_102 = heads_.GetEnumerator();
+            while(__pos_102.MoveNext())
+            {
+                oprot.WriteI32(__pos_102.Current.Key);
+                oprot.WriteString(__pos_102.Current.Value);
+            }
+            oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
         }
         oprot.WriteFieldStop();

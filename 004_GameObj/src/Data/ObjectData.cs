@@ -561,6 +561,7 @@ public class ItemDataBase : TBase
     public long guid_ = 0L;
     public int class_id_ = 0;
     public int count_ = 0;
+    public long owner_guid_ = 0L;
 
     public ItemDataBase()
     {
@@ -576,6 +577,7 @@ public class ItemDataBase : TBase
         guid_ = src.guid_;
         class_id_ = src.class_id_;
         count_ = src.count_;
+        owner_guid_ = src.owner_guid_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -612,6 +614,13 @@ public class ItemDataBase : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 4:
+                    if (field.Type == TType.I64) {
+                        owner_guid_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -643,6 +652,12 @@ public class ItemDataBase : TBase
         field.ID = 3;
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(count_);
+        oprot.WriteFieldEnd();
+        field.Name = "owner_guid_";
+        field.Type = TType.I64;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(owner_guid_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
@@ -982,6 +997,104 @@ public class ServantItemData : TBase
         field.ID = 8;
         oprot.WriteFieldBegin(field);
         oprot.WriteI16(level_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// What a player of a PvP fight gets at its end: its name and points.
+/// </summary>
+public class PvpPlayerRewardInfo : TBase
+{
+    public long player_id_ = 0L;
+    public string name_ = "";
+    public int pvp_point_ = 0;
+
+    public PvpPlayerRewardInfo()
+    {
+    }
+
+    public PvpPlayerRewardInfo(PvpPlayerRewardInfo src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(PvpPlayerRewardInfo src)
+    {
+        player_id_ = src.player_id_;
+        name_ = src.name_;
+        pvp_point_ = src.pvp_point_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I64) {
+                        player_id_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.String) {
+                        name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I32) {
+                        pvp_point_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("PvpPlayerRewardInfo");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "player_id_";
+        field.Type = TType.I64;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(player_id_);
+        oprot.WriteFieldEnd();
+        if (name_ != null) {
+            field.Name = "name_";
+            field.Type = TType.String;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(name_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "pvp_point_";
+        field.Type = TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(pvp_point_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();

@@ -46,6 +46,7 @@ namespace GameWorld.GameEvents
         public static void InitAboutSkill(IEventPoolMgr pool)
         {
             pool.Add(new EventCallType(new SharedEventExecute(TargetGetHit)));
+            pool.Add(new EventCallType(new SharedEventExecute(SwitchServant)));
         }
 
         public static void InitAboutStatus(IEventPoolMgr pool)
@@ -97,6 +98,17 @@ namespace GameWorld.GameEvents
             hit.type = HIT;
             hit.value = Math.Max(1, damage);
             runParams.eventResults.Add(hit);
+        }
+        /// <summary>
+        /// SwitchServant(): the servant playing its switch skill gives way to the one it switches to.
+        /// </summary>
+        public static void SwitchServant(EventParams runParams, params object[] parameters)
+        {
+            Servant servant = runParams.self as Servant;
+            if (servant == null || servant.NextServantGuid == 0 || servant.CurrScene == null)
+                return;
+            Player owner = servant is LocalServant ? (Player)((LocalServant)servant).Owner : ((OtherServant)servant).Owner;
+            servant.CurrScene.DoSwitchServant(owner, servant.NextServantGuid);
         }
         #endregion
 

@@ -5,6 +5,8 @@ using GameCommon.Pool;
 using GameData.NetMsgDef;
 using GameObj;
 using Thrift.Transport;
+using UnityEngine;
+using UserInterface.Data;
 using UserInterface.Windows;
 
 namespace GameWorld.NetMsgHandler
@@ -60,6 +62,8 @@ namespace GameWorld.NetMsgHandler
                 return;
             }
             accountID = msg.body_.account_id_;
+            // The device time of the login: the UI counts the server's time on from it.
+            DataProvider.EnvDataMgr.LocalLoginTime = Time.realtimeSinceStartup;
             GameServer.Instance.SetSessionInfo(accountID);
             if (msg.body_.players_.Count == 0)
             {

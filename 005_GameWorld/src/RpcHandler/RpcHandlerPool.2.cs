@@ -3,10 +3,8 @@ using GameObj.Configs;
 using UserInterface.Basis;
 using UserInterface.Windows;
 using UserInterface.Data;
-using GameObj.InformationCenter;
 using GameObj;
 using UserInterface.Events;
-using GameObj.Factories;
 
 //-----------------------------------------------------------------------------
 namespace GameWorld.RpcHandler
@@ -100,7 +98,7 @@ namespace GameWorld.RpcHandler
         public static void ChangeEquipRsp(EventParams runParams, params object[] parameters) 
         {
             // The result code is read from index 1 here, not from index 0 as in most handlers.
-            if (parameters.Length < 1)
+            if (parameters.Length < 2)
             {   
                 return;
             }

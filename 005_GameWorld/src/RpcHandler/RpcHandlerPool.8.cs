@@ -4,7 +4,6 @@ using GameObj.Configs;
 using GameObj;
 using UserInterface.Windows;
 using UserInterface.Basis;
-using GameObj.Factories;
 
 //-----------------------------------------------------------------------------
 namespace GameWorld.RpcHandler

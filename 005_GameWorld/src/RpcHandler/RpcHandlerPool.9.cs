@@ -5,10 +5,7 @@ using GameObj;
 using UserInterface.Windows;
 using UserInterface.Basis;
 using UserInterface.Data;
-using GameObj.InformationCenter;
 using GameWorld.Scene;
-using CoreSystem.Extension;
-using GameObj.Factories;
 
 //-----------------------------------------------------------------------------
 namespace GameWorld.RpcHandler

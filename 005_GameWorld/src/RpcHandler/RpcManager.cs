@@ -49,6 +49,12 @@ namespace GameWorld.RpcHandler
 
         public void Init()
         {
+            RpcHandlerPool.InitActivityRpc(this);
+            RpcHandlerPool.InitBagRpc(this);
+            RpcHandlerPool.InitBusinessRpc(this);
+            RpcHandlerPool.InitEquipGrowRpc(this);
+            RpcHandlerPool.InitPlayerMatureRpc(this);
+            RpcHandlerPool.InitPvpRpc(this);
             NetManager.Instance.RegMsgHandler(MsgSceneRpcCallGC.opCode, new NetServer.OnMessageHandler(OnRpcCall));
         }
 

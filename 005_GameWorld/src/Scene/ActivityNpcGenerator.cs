@@ -4,6 +4,7 @@ using GameObj;
 using GameObj.Interfaces;
 using GameObj.Configs;
 using CoreSystem.Assistant;
+using GameCommon;
 
 namespace GameWorld.Scene
 {
@@ -257,7 +258,7 @@ namespace GameWorld.Scene
 
         private short GenType(NpcClassData cfg, byte subType)
         {
-            return BaseTypePolicy.GenType(ObjCatalog.OBJ_NPC, OwnerType.SERVER, subType);
+            return BaseTypePolicy.GenType(ObjCatalog.OBJ_NPC, (byte)OwnerType.SERVER, subType);
         }
 
     }

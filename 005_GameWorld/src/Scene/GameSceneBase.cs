@@ -34,9 +34,9 @@ namespace GameWorld.Scene
     }
 
     /// <summary>
-    /// 场景基类: the objects of a scene and its course. Initialize loads the level; then the objects
-    /// handed over by the previous scene and those added since are created (their models load
-    /// through the asset code), and the hooks follow in this order: OnSceneLoaded, OnObjLoaded,
+    /// 场景基类: the objects of a scene and its course. Initialize loads the level; OnSceneLoaded
+    /// then creates the objects handed over by the previous scene and those added since (their
+    /// models load through the asset code), and once all are in the hooks follow: OnObjLoaded,
     /// OnEffectsLoaded, and OnStartGame unless a subclass holds the start back. Update runs the
     /// creatures each frame; Uninitialize hands the local player on to the next scene.
     /// </summary>
@@ -61,6 +61,7 @@ namespace GameWorld.Scene
         protected long hostPlayerID = 0;
         protected UserInterface.Windows.Common.HeadTipsManager headTips = null;
         private bool levelLoaded = false;
+        private bool sceneLoaded = false;
         private bool objLoaded = false;
         private bool aiPaused = false;
         private LocalPlayer realLocalPlayer;
@@ -104,10 +105,6 @@ namespace GameWorld.Scene
                 return;
             levelLoaded = true;
             OnSceneLoaded();
-            List<BaseObject> objs = new List<BaseObject>(preparingObjs);
-            for (int i = 0; i < objs.Count; ++i)
-                CreateObject(objs[i]);
-            CheckObjLoaded();
         }
 
         private void CreateObject(BaseObject obj)
@@ -128,7 +125,7 @@ namespace GameWorld.Scene
 
         private void CheckObjLoaded()
         {
-            if (objLoaded || !levelLoaded || preparingObjs.Count > 0)
+            if (objLoaded || !sceneLoaded || preparingObjs.Count > 0)
                 return;
             objLoaded = true;
             OnObjLoaded();
@@ -259,8 +256,17 @@ namespace GameWorld.Scene
         #endregion
 
         #region 加载过程
+        /// <summary>
+        /// The level is loaded: the scene's objects are created (a scene that waits for the server
+        /// to tell it its objects calls this once it knows them).
+        /// </summary>
         public virtual void OnSceneLoaded()
         {
+            sceneLoaded = true;
+            List<BaseObject> objs = new List<BaseObject>(preparingObjs);
+            for (int i = 0; i < objs.Count; ++i)
+                CreateObject(objs[i]);
+            CheckObjLoaded();
         }
 
         public virtual void OnObjLoaded()
@@ -294,7 +300,7 @@ namespace GameWorld.Scene
             preparingObjs.Add(obj);
             if (obj is LocalPlayer)
                 realLocalPlayer = (LocalPlayer)obj;
-            if (levelLoaded)
+            if (sceneLoaded)
                 CreateObject(obj);
         }
 
@@ -377,10 +383,12 @@ namespace GameWorld.Scene
             return true;
         }
 
+        /// <summary>
+        /// An offline servant is another player's servant played here by AI.
+        /// </summary>
         protected virtual bool DoAddServant(OfflineServant servant)
         {
-            servants[servant.CreatureData.id_] = servant;
-            return true;
+            return DoAddServant((OtherServant)servant);
         }
 
         protected virtual bool DoAddNpc(Npc npc)
@@ -473,9 +481,10 @@ namespace GameWorld.Scene
         /// </summary>
         public void CreateTraps()
         {
-            for (int i = 0; i < sceneCfg.traps.Count; ++i)
+            Map<int, TrapCfgHelper>.Enumerator iter = sceneCfg.trapCfgs.GetEnumerator();
+            while (iter.MoveNext())
             {
-                Trap trap = npcGenerator.CreateTrap(sceneCfg.traps[i]);
+                Trap trap = npcGenerator.CreateTrap(iter.Current.Value);
                 if (trap != null)
                     AddPreparingOjbect(trap);
             }
@@ -507,6 +516,11 @@ namespace GameWorld.Scene
         public LocalServant GetLocalServant(long id)
         {
             return GetServant(id) as LocalServant;
+        }
+
+        public OtherServant GetOtherServant(long id)
+        {
+            return GetServant(id) as OtherServant;
         }
 
         public Npc GetNpc(long id)
@@ -633,12 +647,7 @@ namespace GameWorld.Scene
             }
         }
 
-        public int GetSceneNo()
-        {
-            return SceneIDPolicy.GetSceneNo(sceneID);
-        }
-
-        short IGameScene.GetSceneNo()
+        public short GetSceneNo()
         {
             return SceneIDPolicy.GetSceneNo(sceneID);
         }
@@ -671,9 +680,10 @@ namespace GameWorld.Scene
         /// </summary>
         public bool GetTransportPos(short sceneNo, ref Vector3 pos)
         {
-            for (int i = 0; i < sceneCfg.traps.Count; ++i)
+            Map<int, TrapCfgHelper>.Enumerator iter = sceneCfg.trapCfgs.GetEnumerator();
+            while (iter.MoveNext())
             {
-                TrapCfgData data = sceneCfg.traps[i].data;
+                TrapCfgData data = iter.Current.Value.data;
                 if (data.dest_scene_no_ == sceneNo)
                 {
                     pos = new Vector3((float)data.pt_.x_ / 100f, 0, (float)data.pt_.y_ / 100f);
@@ -689,16 +699,25 @@ namespace GameWorld.Scene
         public List<short> GetDestSceneWay(short sceneNo)
         {
             List<short> way = new List<short>();
-            for (int i = 0; i < sceneCfg.traps.Count; ++i)
+            Map<int, TrapCfgHelper>.Enumerator iter = sceneCfg.trapCfgs.GetEnumerator();
+            while (iter.MoveNext())
             {
-                if (sceneCfg.traps[i].data.dest_scene_no_ != 0)
+                if (iter.Current.Value.data.dest_scene_no_ != 0)
                 {
-                    way.Add(sceneCfg.traps[i].data.dest_scene_no_);
+                    way.Add(iter.Current.Value.data.dest_scene_no_);
                     break;
                 }
             }
             way.Add(sceneNo);
             return way;
+        }
+
+        /// <summary>
+        /// The level-up result (结算) of the player, shown by the town; other scenes keep it for
+        /// later through UiEnvData.IsShowLevelUp.
+        /// </summary>
+        public virtual void OpenLevelUpPanel(bool isLevelUpSuccess)
+        {
         }
 
         public virtual void ChangeScene(short sceneNo)
@@ -782,6 +801,9 @@ namespace GameWorld.Scene
         {
         }
 
+        /// <summary>
+        /// A creature of the scene was killed; the scene decides how it dies.
+        /// </summary>
         public virtual void OnCreatureDie(Creature creature, BaseObjectInfo killer)
         {
             if (creature is LocalServant)
@@ -809,16 +831,25 @@ namespace GameWorld.Scene
         {
         }
 
+        /// <summary>
+        /// A servant dies until it is revived.
+        /// </summary>
         protected virtual void OnLocalServantDie(LocalServant servant, BaseObjectInfo killer)
         {
+            servant.DoDie(killer, float.MaxValue, RespawnTypes.RESPAWN_CURR_POS, RespawnRecoveryTypes.RESPAWN_FULL);
         }
 
         protected virtual void OnOtherServantDie(OtherServant servant, BaseObjectInfo killer)
         {
+            servant.DoDie(killer, float.MaxValue, RespawnTypes.RESPAWN_CURR_POS, RespawnRecoveryTypes.RESPAWN_FULL);
         }
 
+        /// <summary>
+        /// An NPC dies by its own rule: removed, or back after its respawn delay.
+        /// </summary>
         protected virtual void OnNpcDie(Npc npc, BaseObjectInfo killer)
         {
+            npc.DoDie(killer);
         }
 
         public virtual void OnMissionReward(SceneMissionReward rewardData)

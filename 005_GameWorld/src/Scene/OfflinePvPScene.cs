@@ -6,6 +6,7 @@ using GameObj.Configs;
 using CoreSystem.Basis;
 using GameObj.Interfaces;
 using GameData;
+using GameCommon;
 
 namespace GameWorld.Scene
 {
@@ -31,7 +32,7 @@ namespace GameWorld.Scene
         {
             // Marks the scene as gaming straight away. The opponent is set up later by
             // InitOfflinePvP, which also runs the base scene loading.
-            sceneStage = SceneStageTypes.GAMING;
+            sceneStage = SceneStageTypes.GAME;
         }
 
         /// <summary>
@@ -69,7 +70,7 @@ namespace GameWorld.Scene
         /// </summary>
         public void InitOfflinePvP(long PlayerID,int PlayerRank)
         {
-            sceneStage = SceneStageTypes.GAMING;
+            sceneStage = SceneStageTypes.GAME;
             // The opponent always uses the scene's third entry spawn point, so a scene config with
             // fewer than three points throws here.
             SpawnPointCfg Pos = SceneCfgHelper.Instance.Datas[GetSceneNo()].data.entry_cfg_.spawn_point_data_[2];
@@ -128,7 +129,7 @@ namespace GameWorld.Scene
         {
             // The local servant dies with a respawn time of 10 under the condition recovery type.
             // The death count then rises before a replacement is looked for.
-            servant.DoDie(killer,10, RespawnTypes.RESPAWN_TIME, RespawnRecoveryTypes.RRT_UNDER_CONDITION);
+            servant.DoDie(killer,10, RespawnTypes.RESPAWN_CURR_POS, RespawnRecoveryTypes.RESPAWN_NONE);
             localServantDeadCount++;
             long nextServant = 0;
             long servantId = servant.CreatureData.id_;

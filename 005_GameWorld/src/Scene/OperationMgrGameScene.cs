@@ -16,7 +16,7 @@ namespace GameWorld.Scene
     {
         /// <summary>
         /// Applies a skill's hit results (EventsPool.HIT entries) to its target; a target brought to
-        /// 0 HP dies, an NPC by its own respawn rule, a servant until it is revived.
+        /// 0 HP is killed, and its scene decides how it dies.
         /// </summary>
         public void OnSkillHit(Creature creature, SkillCfgDataHelper cfgData, SkillStageDataHelper stageData, int skillLevel, SkillLevelDataHelper levelData, Creature target, EventDataList results)
         {
@@ -32,10 +32,7 @@ namespace GameWorld.Scene
                 if (target.CreatureData.hp_ > 0)
                     continue;
                 DebugHelper.Log(target.CreatureData.name_ + " killed by " + creature.CreatureData.name_);
-                if (target is Npc)
-                    target.DoDie(creature.CreatureData, -1, RespawnTypes.RESPAWN_CURR_POS, RespawnRecoveryTypes.RESPAWN_FULL);
-                else
-                    target.DoDie(creature.CreatureData, float.MaxValue, RespawnTypes.RESPAWN_CURR_POS, RespawnRecoveryTypes.RESPAWN_FULL);
+                target.Kill(creature.CreatureData);
                 return;
             }
         }

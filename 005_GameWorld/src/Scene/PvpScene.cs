@@ -2,15 +2,9 @@ using CoreSystem.Basis;
 using GameObj.Interfaces;
 using UnityEngine;
 using GameObj;
-using GameObj.Combat;
 using GameObj.Configs;
-using GameObj.QuadTreeAlgorithm;
 using GameData;
-using GameWorld.Buff;
-using GameWorld.Control;
-using GameWorld.Networks;
-using GameWorld.SkillSystem;
-using GameWorld.View;
+using GameCommon;
 using UserInterface.Basis;
 using UserInterface.Windows;
 
@@ -38,7 +32,7 @@ namespace GameWorld.Scene
         {
             // DoDie runs before the search for a replacement, so the dead servant is already
             // handled when the next one is picked.
-            servant.DoDie(killer, 10, RespawnTypes.SELF, RespawnRecoveryTypes.FULL);
+            servant.DoDie(killer, 10, RespawnTypes.RESPAWN_CURR_POS, RespawnRecoveryTypes.RESPAWN_FULL);
             long curGuid = servant.CreatureData.id_;
             LocalPlayer player = GetRealLocalPlayer();
             long servantGuid = 0;
@@ -101,9 +95,9 @@ namespace GameWorld.Scene
         {
             // The exiting check makes a repeated match-over notice a no-op, so the tips and the
             // countdown are shown only once.
-            if (sceneStage == SceneStageTypes.Exiting) return;
+            if (sceneStage == SceneStageTypes.EXITING) return;
 
-            sceneStage = SceneStageTypes.Exiting;
+            sceneStage = SceneStageTypes.EXITING;
 
             PvpPlayerRewardInfo win;
             string name = "";

@@ -1,5 +1,10 @@
+using CoreSystem.Assistant;
 using GameObj;
 using GameObj.Configs;
+using GameWorld.Activity;
+using UnityEngine;
+using UserInterface.Basis;
+using UserInterface.Windows;
 
 namespace GameWorld.Scene
 {
@@ -20,16 +25,102 @@ namespace GameWorld.Scene
             CreateNpcByBatch(0);
         }
 
+        /// <summary>
+        /// Enters the room (mission) of that scene: in local mode straight into it, else through
+        /// the server's EnterRoom, as ChangeScene does.
+        /// </summary>
+        public void EnterRoom(short sceneNo)
+        {
+            if (LocalPlayerCfgHelper.Instance.localMode)
+                World.Instance.ChangeScene(sceneNo);
+            else
+                ChangeScene(sceneNo);
+        }
+
+        /// <summary>
+        /// Enters an activity's scene: in local mode straight into it, else through the server's
+        /// EnterActivity with the entry's receive id.
+        /// </summary>
+        public void EnterActivityRoom(short sceneNo, short receiveId)
+        {
+            if (LocalPlayerCfgHelper.Instance.localMode)
+                World.Instance.ChangeScene(sceneNo);
+            else
+                GameServer.Instance.SendRpcCall("EnterActivity", sceneNo, receiveId);
+        }
+
+        /// <summary>
+        /// The equipment growth panel of that equipment.
+        /// </summary>
+        public void OpenEquipGrowUpPanel(long guid)
+        {
+            DebugHelper.Log("SafeScene: equipment growth of " + guid + " (EquipGrowUpWindow is not in the build yet)");
+        }
     }
 
     /// <summary>
-    /// 活动场景: a mission run as an activity (the dragon tower's waves ...).
+    /// 活动场景: a mission run as an activity (the treasure bowl, the dragon tower's waves ...). The
+    /// server tells it which activity (InitActivity, an activity's id being its ActivityType); it is
+    /// played as a mission (left by checking the mission) or as a battle (left by leaving the room).
+    /// Its end counts down and returns to the town.
     /// </summary>
     public class ActivityScene : MissionScene
     {
+        public ActivityBase activity = null;
+        protected ActivityType activityType = ActivityType.Mission;
+        private float overTime = -1;
+
         public ActivityScene(int sceneID, SceneCfgDataHelper sceneCfg)
             : base(sceneID, sceneCfg)
         {
+        }
+
+        public void InitActivity(short id)
+        {
+            switch ((ActivityType)id)
+            {
+                case ActivityType.JBPActivity:
+                    activity = new ActivityJBP();
+                    activityType = ActivityType.Battle;
+                    break;
+                case ActivityType.DefendActivity:
+                    activity = new ActivityDefend();
+                    activityType = ActivityType.Mission;
+                    break;
+                default:
+                    activity = new ActivityBase();
+                    activityType = ActivityType.Mission;
+                    break;
+            }
+            activity.Init(this);
+        }
+
+        public ActivityType GetActitityType()
+        {
+            return activityType;
+        }
+
+        /// <summary>
+        /// The activity is over: the HUD counts the seconds down, then the player goes back.
+        /// </summary>
+        public void StartActivityOver(int seconds)
+        {
+            overTime = seconds;
+            UnsafeHUDWindow hud = UIManager.Window<UnsafeHUDWindow>();
+            if (hud != null)
+                hud.StartActivityClock(seconds);
+        }
+
+        public override void Update()
+        {
+            base.Update();
+            if (activity != null)
+                activity.Update();
+            if (overTime < 0)
+                return;
+            overTime -= Time.deltaTime;
+            if (overTime < 0)
+                ReturnTown();
         }
     }
 }

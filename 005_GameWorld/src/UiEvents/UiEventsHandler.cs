@@ -5,6 +5,7 @@ using UnityEngine;
 
 using GameCommon;
 using CoreSystem;
+using CoreSystem.Basis;
 using CoreSystem.Assistant;
 using UserInterface;
 using UserInterface.Events;
@@ -12,7 +13,6 @@ using UserInterface.Data;
 using UserInterface.Basis;
 using UserInterface.Windows;
 using GameObj;
-using GameResource;
 using GameWorld.Scene;
 using GameObj.Configs;
 using GameCommon.Serialize;
@@ -53,150 +53,150 @@ namespace GameWorld.UiEvents
 		/// </summary>
 		public void Init()
 		{
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.Login, new UiEventHandler(OnLoginEvent));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SkillLevelUp, new UiEventHandler(OnSkillLevelUpEvent));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.TrainRequest, new UiEventHandler(OnTrainRequest));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ResetTrainRequest, new UiEventHandler(OnResetTrainRequest));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.TransEnergyRequest, new UiEventHandler(this.OnTransEnergyRequest));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.BuyLife, new UiEventHandler(OnBuyLife));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ChangeServant, new UiEventHandler(OnChangeServant));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CastServantSpell, new UiEventHandler(OnCastServantSpell));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.Treatment, new UiEventHandler(OnBandomTreatment));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CheckMissionComplete, new UiEventHandler(OnCheckMissionComplete));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ExitActivityScene, new UiEventHandler(OnExitActiviyScene));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ServantInherit, new UiEventHandler(OnServantInherit));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ConvantInherit, new UiEventHandler(OnConvantInherit));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ServantPromote, new UiEventHandler(OnServantPromote));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EquipStrengthen, new UiEventHandler(OnEquipStrengthen));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EquipStarUp, new UiEventHandler(OnEquipStarUp));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EquipFusion, new UiEventHandler(OnEquipFusion));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.LeaveRoom, new UiEventHandler(OnLeaveRoom));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ReturnSelectPlayerPanel, new UiEventHandler(OnReturnSelectPlayerPanel));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.AC_EmployPanel, new UiEventHandler(OnRecruitPanel));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RequestChangeEquip, new UiEventHandler(OnRequestChangeEquip));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.AC_CovenantEmployPanel, new UiEventHandler(OnCovenantRecruit));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RequestAutoMission, new UiEventHandler(OnRequestAutoMission));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SelectMissionReward, new UiEventHandler(OnSelectMissionReward));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SelectMissionRewardGold, new UiEventHandler(OnSelectMissionRewardGold));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.UseItem, new UiEventHandler(OnUseItem));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.UseGift, new UiEventHandler(OnUseGift));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RequestHandselServant, new UiEventHandler(OnRequestHandselServant));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.LevelUpTalent, new UiEventHandler(OnLevelUpTalent));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ReplaceTalent, new UiEventHandler(OnReplaceTalent));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.BuyCommodity, new UiEventHandler(OnBuyCommodity));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.BuyCommodityByItem, new UiEventHandler(this.BuyCommodityByItem) );
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GetBattleReward, new UiEventHandler(OnGetBattleReward));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.PlayTwoFingerSkill, new UiEventHandler(this.OnPlayTwoFingerSkill));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DeliverDailyTask, new UiEventHandler(this.OnDeliverDailyTask));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DeliverAchievementTask, new UiEventHandler(this.OnDeliverAchievementTask));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SendCDKeyExchange, new UiEventHandler(this.OnSendCDKeyExchange));
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.PlayerRequestPvPEnterRoom, new UiEventHandler(OnPlayerRequestPvPEnterRoom));
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EquipGrowUp, this.UIEquipGrowUp);
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GuideEnd, this.OnGuideEnd);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.LOGIN, new UiEventHandler(OnLoginEvent));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SKILL_LEVELUP, new UiEventHandler(OnSkillLevelUpEvent));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.TRAIN, new UiEventHandler(OnTrainRequest));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.TRAIN_RESET, new UiEventHandler(OnResetTrainRequest));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.TRANSENERGY, new UiEventHandler(this.OnTransEnergyRequest));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.BUY_LIFE, new UiEventHandler(OnBuyLife));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CHANGSERVANT, new UiEventHandler(OnChangeServant));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CAST_SERVANT_SPELL, new UiEventHandler(OnCastServantSpell));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ABANDOM_TREATMENT, new UiEventHandler(OnBandomTreatment));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CHECK_MISSION_COMPLETE, new UiEventHandler(OnCheckMissionComplete));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EXITACTIVIYSCENE, new UiEventHandler(OnExitActiviyScene));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SERVANT_INHENIT, new UiEventHandler(OnServantInherit));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CONVANT_INHENIT, new UiEventHandler(OnConvantInherit));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SERVANT_PROMOTE, new UiEventHandler(OnServantPromote));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EQUIP_STRENGTHEN, new UiEventHandler(OnEquipStrengthen));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EQUIP_STARUP, new UiEventHandler(OnEquipStarUp));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EQUIP_FUSION, new UiEventHandler(OnEquipFusion));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.LEAVE_ROOM, new UiEventHandler(OnLeaveRoom));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RETURN_SELECT, new UiEventHandler(OnReturnSelectPlayerPanel));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RECRUIT_TEST, new UiEventHandler(OnRecruitPanel));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CHANGE_EQUIP, new UiEventHandler(OnRequestChangeEquip));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.COVENANT_RECRUIT, new UiEventHandler(OnCovenantRecruit));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.AUTO_MISSION, new UiEventHandler(OnRequestAutoMission));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SELECT_MISSION_REWARD, new UiEventHandler(OnSelectMissionReward));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SELECT_MISSION_REWARD_GOLD, new UiEventHandler(OnSelectMissionRewardGold));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.USE_ITEM, new UiEventHandler(OnUseItem));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.USE_GILF, new UiEventHandler(OnUseGift));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HANDSEL_REQUESTSERVANT, new UiEventHandler(OnRequestHandselServant));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.LEVEL_UP_TALENT, new UiEventHandler(OnLevelUpTalent));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.REPLACE_TALENT, new UiEventHandler(OnReplaceTalent));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.BUY_COMMODITY, new UiEventHandler(OnBuyCommodity));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.BUY_COMMODITY_BYITEM, new UiEventHandler(this.BuyCommodityByItem) );
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GETBATTLEREWARD, new UiEventHandler(OnGetBattleReward));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.UI_PLAY_TWO_FINGER_SKILL, new UiEventHandler(this.OnPlayTwoFingerSkill));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DELIVER_DAILY_TASK, new UiEventHandler(this.OnDeliverDailyTask));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DELIVER_ACHIEVEMENT_TASK, new UiEventHandler(this.OnDeliverAchievementTask));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SEND_CDKEY_EXCHANGE, new UiEventHandler(this.OnSendCDKeyExchange));
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.PLAYER_REQUEST_PVP_ENTER_ROOM, new UiEventHandler(OnPlayerRequestPvPEnterRoom));
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.UI_EQUIPGROWUP, this.UIEquipGrowUp);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GUIDE_END, this.OnGuideEnd);
             //获取主活动奖励请求
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GetMainReward, this.OnGetMainReward);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GETREWARD_MAIN_ACTIVITY, this.OnGetMainReward);
             //通知服务器打开升级活动面板请求
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EnterJBPActivity, this.OnEnterJBPActivity);
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GetReward, this.OnGetReward);
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SignUp, this.OnSignUp);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ENTER_ACTIVITY, this.OnEnterJBPActivity);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GETREWARD_ACTIVITY, this.OnGetReward);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SIGNUP, this.OnSignUp);
             //报名活动
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.OpenSignUp, this.OnOpenSignUp);
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.AC_ShowLevelUp, this.OnShowLevelUpPanel);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.OPEN_REMARK, this.OnOpenSignUp);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.UI_SHOW_LEVEL_UP_PANEL, this.OnShowLevelUpPanel);
 
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RequestFlushReqruitData, this.FlushRecruitData);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.OpenShopWindow, this.OnOpenShopWindow);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.OpenBulletinBoard, this.OnOpenBulletinBoardWindow);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MatchBegin, this.MatchBegin);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MatchCancel, this.MatchCancel);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MatchConfirm, this.MatchConfirm);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.FLUSH_RECRUIT, this.FlushRecruitData);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.UI_OPEN_SHOP_WINDOW, this.OnOpenShopWindow);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.UI_OPEN_BB_WINDOW, this.OnOpenBulletinBoardWindow);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MATCH_BEGIN, this.MatchBegin);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MATCH_CANCEL, this.MatchCancel);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MATCH_CONFIRM, this.MatchConfirm);
 			//报名房间
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EnterRoom, this.OnEnterRoom);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ENTER_ROOM, this.OnEnterRoom);
             // 玩家请求吃道具活动结果
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EatActivity, this.OnEatActivity);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EatMeatActivity, this.OnEatActivity);
             //领取vip宝箱
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.BugVipBox, this.OnBugVipBox);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.TestVipLevel, this.OnTestVipLevel);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.BUG_VIP_BOX, this.OnBugVipBox);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.VIP_TEST_LEVEL, this.OnTestVipLevel);
             //恶魔大厅请求回血
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DFRecover, this.OnDFRecover);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DF_RECOVER, this.OnDFRecover);
             //恶魔大厅购买buff
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DFBuyAttr, this.OnDFBuyAttr);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.OnGameOrder, this.OnGameOrder);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DF_BUG_ATTR, this.OnDFBuyAttr);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GM_ORDER, this.OnGameOrder);
 			//请求放弃恶魔大厅
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DfGiveUp, this.OnDfGiveUp);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.QueryShopItemPrice, this.OnQueryShopItemPrice);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DF_GIVEUP, this.OnDfGiveUp);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.QUERY_SHOP_ITEM_PRICE, this.OnQueryShopItemPrice);
 			// 内政 购买任务包
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.BuyMissionInfoItem, this.OnBuyMissionInfoItem);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.BUY_MISSION_INFO_ITEM, this.OnBuyMissionInfoItem);
 			// 请求各管事部门任务重置
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ResetMissionLimit, this.OnResetMissionLimit);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RESET_MISSION_LIMIT, this.OnResetMissionLimit);
             //发送世界聊天信息
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SendChatMessage, this.OnSendChatMessage);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CHAT_MESSAGE, this.OnSendChatMessage);
             //提交皇榜任务
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SubmitEmperorTask, this.OnSubmitEmperorTask);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.TestRecharge, this.OnTestRecharge);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SUBIMIT_EMPEROR_TASK, this.OnSubmitEmperorTask);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.TEST_RECHARGE, this.OnTestRecharge);
 
 			//霸道相关
 			//增加防守武将
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DefendHeroAdd, this.OnHegemonyDefendHeroAdd);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_DEFEND_HERO_ADD, this.OnHegemonyDefendHeroAdd);
 			//增加帅营武将
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ShuaiYingHeroAdd, this.OnHegemonyShuaiYingHeroAdd);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_SHUAIYING_HERO_ADD, this.OnHegemonyShuaiYingHeroAdd);
 			//帅营出披风
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ShuaiYingFinish, this.OnHegemonyShuaiYingFinish);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_SHUAIYING_FINISH, this.OnHegemonyShuaiYingFinish);
 			//帅营立即完成
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ShuaiYingFinishImmediately, this.OnHegemonyShuaiYingFinishImmediately);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_SHUAIYING_FINISH_IMMEDIATE, this.OnHegemonyShuaiYingFinishImmediately);
 			//更新排行榜
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.UpdateRankList, this.OnUpdateRankList);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.UPDATE_RANK_LIST, this.OnUpdateRankList);
 			// 增加资源武将
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.OnResHeroAdd, this.OnOnHegemonyResHeroAdd);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_SERVANT_RES, this.OnOnHegemonyResHeroAdd);
 			//匹配
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HegemonyMatch, this.OnHegemonyMatch);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_DEPART_MATCH, this.OnHegemonyMatch);
 			//霸道
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HegemonyMatchConfirm, this.OnHegemonyMatchConfirm);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_DEPART_MATCH_CONFIRM, this.OnHegemonyMatchConfirm);
 			//撤下防守
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HegemonyCancelDefend, this.OnHegemonyCancelDefend);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_CANCEL_DEFEND, this.OnHegemonyCancelDefend);
 			//撤下资源武将
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HegemonyCancelRes, this.OnHegemonyCancelRes);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_CANCEL_RES, this.OnHegemonyCancelRes);
 			//霸道建筑升级
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HegemonyBuildingLevelUp, this.OnHegemonyBuildingLevelUp);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_BUILD_LEVEL_UP, this.OnHegemonyBuildingLevelUp);
 			//霸道领取资源
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HegemonyGainRes, this.OnHegemonyGainRes);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_GAIN_RES, this.OnHegemonyGainRes);
 			//霸道取消匹配
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HegemonyCancelMatch, this.OnHegemonyCancelMatch);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_DEPART_CANCEL, this.OnHegemonyCancelMatch);
 			//换防守武将
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HegemonySwitchServant, this.OnHegemonySwitchServant);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_SWICH_SERVANT, this.OnHegemonySwitchServant);
 			//换资源武将
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HegemonySwitchResServant, this.OnHegemonySwitchResServant);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_SWITCH_RES_SERVANT, this.OnHegemonySwitchResServant);
 			//Pvp详情
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CommitPvpDetailData, this.OnCommitPvpDetailData);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.COMMIT_PVP_DETAIL_DATA, this.OnCommitPvpDetailData);
 			//Df详情
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CommitDfDetailData, this.OnCommitDfDetailData);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.COMMIT_DF_DETAIL_DATA, this.OnCommitDfDetailData);
 			// 继承更装
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.InheritDownEquip, this.OnInheritDownEquip);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CommitHegemonyDetailData, this.OnCommitHegemonyDetailData);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.SERVANT_INHENIT_DOWNEQUIP, this.OnInheritDownEquip);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.COMMIT_HEGEMONY_DETAIL_DATA, this.OnCommitHegemonyDetailData);
 			// 神秘商店
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MysterEatEquip, this.OnMysterEatEquip);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MysterFlushShop, this.OnMysterFlushShop);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MysterEnterShop, this.OnMysterEnterShop);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.OnMysterBuyItem, this.OnMysterBuyItem);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MysterEatServant, this.OnMysterEatServant);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MYSTERY_EAT_EQUIP, this.OnMysterEatEquip);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MYSTERY_FLUSH_SHOP, this.OnMysterFlushShop);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MYSTERY_ENTER_SHOP, this.OnMysterEnterShop);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MYSTERY_BUY_ITEM, this.OnMysterBuyItem);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MYSTERY_EAT_SERVANT, this.OnMysterEatServant);
 			//霸道棋盘
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.UpdateHegemonyData, this.OnUpdateHegemonyData);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.HEGEMONY_UPDATE_DATA, this.OnUpdateHegemonyData);
 			//邮件系统
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GetEmailBody, this.OnGetEmailBody);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ClearReadEmail, this.OnClearReadEmail);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GetEmailAttachment, this.OnGetEmailAttachment);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GET_EMAILBODY, this.OnGetEmailBody);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CLEAR_READEMAIL, this.OnClearReadEmail);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.GET_EMAILATTACHMENT, this.OnGetEmailAttachment);
 			//签到
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CostSignUp, this.OnCostSignUp);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.COST_SIGN_UP, this.OnCostSignUp);
 			//寻访
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RcruitSoulOne, this.OnRcruitSoulOne);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RECRUIT_SOUL_ONE, this.OnRcruitSoulOne);
 			//交换位置
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RcruitSoulSetPosition, this.OnRecruitSoulSetPosition);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RECRUIT_SOUL_SET_POS, this.OnRecruitSoulSetPosition);
 			//神秘商店，使用碎片
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MysterEatSoul, this.OnMysterEatSoul);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RequestDFActivityMatch, OnDFActivityMatch);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.CommitBattleDetailData, this.OnCommitBattleDetailData);
-			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.EnterDragonTowerNext, this.OnEnterDragonTowerNext);
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RequestOfflinePvPListData, this.OnRequestOfflinePvPListData);
-            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.PlayerResetServantPos, this.OnResetServantPos);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.MYSTERY_EAT_SOUL, this.OnMysterEatSoul);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.DF_ACTIVITY_MATCH, OnDFActivityMatch);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.COMMIT_BATTLE_DETAIL_DATA, this.OnCommitBattleDetailData);
+			UiEventsDispatcher.Instance.RegHandler(UiEventTypes.ENTER_DRAGON_TOWER, this.OnEnterDragonTowerNext);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.REQUEST_OFFLINE_PVP_LIST_DATA, this.OnRequestOfflinePvPListData);
+            UiEventsDispatcher.Instance.RegHandler(UiEventTypes.RESET_SERVANT_POS, this.OnResetServantPos);
 		}
 
 		public void OnEnterDragonTowerNext(params object[] parmeters)
@@ -585,7 +585,7 @@ namespace GameWorld.UiEvents
 					{
 						continue;
 					}
-					scene.OnCreatureRespawn(servant, RespawnTypes.SelfResource, RespawnRecoveryTypes.Full);
+					scene.OnCreatureRespawn(servant, RespawnTypes.RESPAWN_CURR_POS, RespawnRecoveryTypes.RESPAWN_FULL);
 				}
 				
 				// The switch cooldown and the all-dead flag are reset only after the respawns, so
@@ -740,7 +740,7 @@ namespace GameWorld.UiEvents
 				
 				if (LocalPlayerCfgHelper.Instance.localMode)
 				{
-					player.DoRespawn(RespawnRecoveryTypes.Full);
+					player.DoRespawn(RespawnRecoveryTypes.RESPAWN_FULL);
 					World.Instance.ChangeScene((int)LocalPlayerCfgHelper.Instance.localModeSceneNo, (sbyte)1);
 				}
 				else
@@ -979,7 +979,7 @@ namespace GameWorld.UiEvents
 		public void OnPlayTwoFingerSkill(params object[] parameters)
 		{
 			LocalServant serv = DataProvider.SceneObjProvider.GetActivedServant() as LocalServant;
-			serv.PlaySkill(SkillOpTypes.STOP_OP_CONTROLLEVT, serv.Pos + serv.Direction);
+			serv.PlaySkill(SkillOpTypes.TWO_FINGER_TRAIL, serv.Pos + serv.Direction);
 		}
 
 
@@ -1114,7 +1114,7 @@ namespace GameWorld.UiEvents
         {
             GameSceneBase scene = World.Instance.CurrentScene as GameSceneBase;
             bool isLevelUpSuccess = parmeters.Length > 0 ? Convert.ToBoolean(parmeters[0]) : true;
-            if (scene.GetSceneType() == 1)
+            if (scene.GetSceneType() == SceneTypes.SCENE_SAFE)
             {
                 scene.OpenLevelUpPanel(isLevelUpSuccess);
             }

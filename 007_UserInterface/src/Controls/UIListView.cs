@@ -104,6 +104,19 @@ namespace UserInterface.Controls
 			return m_Items[i];
 		}
 
+		/// <summary>
+		/// The row of that index; with includeInactive also one laid out but turned off.
+		/// </summary>
+		public GameObject GetItem(int index, bool includeInactive)
+		{
+			if (!includeInactive)
+				return GetItem(index);
+			int i = index - m_BeginIndex;
+			if (m_BeginIndex < 0 || i < 0 || i >= m_Items.Count)
+				return null;
+			return m_Items[i];
+		}
+
 		private GameObject MakeItem(int i)
 		{
 			GameObject go = (GameObject)Object.Instantiate(template);

@@ -52,14 +52,14 @@ namespace UserInterface.Windows
         public static List<ChatInfo> guild_ChatMessageList = new List<ChatInfo>();
         public static List<ChatInfo> review_ChatMessageList = new List<ChatInfo>();
 
-        ChatChannelTypes m_chatChannelType = ChatChannelTypes.CHANNEL_TYPE_WORLD;
+        ChatChannelTypes m_chatChannelType = ChatChannelTypes.CHANNEL_WORLD;
 
         /// <summary>
         /// 窗口初始化，窗口对象创建之后运行，有且仅有一次
         /// </summary>
         protected override bool OnInitialized()
         {
-            m_chatChannelType = ChatChannelTypes.CHANNEL_TYPE_WORLD;
+            m_chatChannelType = ChatChannelTypes.CHANNEL_WORLD;
 
             m_tabControl.onSwitchGuard += onSwitchGuard;
             m_listView.dataBinder += FillChatMessageData;
@@ -104,11 +104,11 @@ namespace UserInterface.Windows
             ChatTemplate chatTemplate = go.GetComponent<ChatTemplate>();
 
             // A channel other than world or guild leaves the row unchanged.
-            if (m_chatChannelType == ChatChannelTypes.CHANNEL_TYPE_WORLD)
+            if (m_chatChannelType == ChatChannelTypes.CHANNEL_WORLD)
             {
                 chatTemplate.SetChatTemplate(word_ChatMessageList[index]);
             }
-            else if (m_chatChannelType == ChatChannelTypes.CHANNEL_TYPE_GUILD)
+            else if (m_chatChannelType == ChatChannelTypes.CHANNEL_FACTION)
             {
                 chatTemplate.SetChatTemplate(guild_ChatMessageList[index]);
             }
@@ -166,16 +166,16 @@ namespace UserInterface.Windows
                 List<ChatInfo> tempChatMessageList = new List<ChatInfo>();
                 if (m_tabControl.selectIndex == 0)
                 {
-                    m_chatChannelType = ChatChannelTypes.CHANNEL_TYPE_WORLD;
+                    m_chatChannelType = ChatChannelTypes.CHANNEL_WORLD;
                     channelLabel.text = "【世界】";
-                    RefreshChatMessage(ChatChannelTypes.CHANNEL_TYPE_WORLD);
+                    RefreshChatMessage(ChatChannelTypes.CHANNEL_WORLD);
                     tempChatMessageList.AddRange(word_ChatMessageList);
                 }
                 else if (m_tabControl.selectIndex == 1)
                 {
-                    m_chatChannelType = ChatChannelTypes.CHANNEL_TYPE_GUILD;
+                    m_chatChannelType = ChatChannelTypes.CHANNEL_FACTION;
                     channelLabel.text = "【公会】";
-                    RefreshChatMessage(ChatChannelTypes.CHANNEL_TYPE_GUILD);
+                    RefreshChatMessage(ChatChannelTypes.CHANNEL_FACTION);
                     tempChatMessageList.AddRange(guild_ChatMessageList);
                 }
                 // BeginIndex -1 means no rows have been laid out yet. With 20 messages and 6 per
@@ -218,7 +218,7 @@ namespace UserInterface.Windows
             List<ChatInfo> tempChatMessageList = new List<ChatInfo>();
             // Same capped append as AddChatInfo. Messages of any other channel type are not
             // stored.
-            if (chatmessage.channel_type_ == (sbyte)ChatChannelTypes.CHANNEL_TYPE_WORLD)
+            if (chatmessage.channel_type_ == (sbyte)ChatChannelTypes.CHANNEL_WORLD)
             {
                 if (word_ChatMessageList.Count < maxChatMessageCount)
                 {
@@ -231,7 +231,7 @@ namespace UserInterface.Windows
                 }
                 tempChatMessageList.AddRange(word_ChatMessageList);
             }
-            else if (chatmessage.channel_type_ == (sbyte)ChatChannelTypes.CHANNEL_TYPE_GUILD)
+            else if (chatmessage.channel_type_ == (sbyte)ChatChannelTypes.CHANNEL_FACTION)
             {
                 if (guild_ChatMessageList.Count < maxChatMessageCount)
                 {
@@ -261,12 +261,12 @@ namespace UserInterface.Windows
 
         public void RefreshChatMessage(ChatChannelTypes chattype)
         {
-            if (chattype == ChatChannelTypes.CHANNEL_TYPE_WORLD)
+            if (chattype == ChatChannelTypes.CHANNEL_WORLD)
             {
                 RefreshChatDataUI(word_ChatMessageList);
 
             }
-            else if (chattype == ChatChannelTypes.CHANNEL_TYPE_GUILD)
+            else if (chattype == ChatChannelTypes.CHANNEL_FACTION)
             {
                 RefreshChatDataUI(guild_ChatMessageList);
 
@@ -280,7 +280,7 @@ namespace UserInterface.Windows
         /// </summary>
         public static void AddChatInfo(ChatInfo chatmessage)
         {
-            if (chatmessage.channel_type_ == (sbyte)ChatChannelTypes.CHANNEL_TYPE_WORLD)
+            if (chatmessage.channel_type_ == (sbyte)ChatChannelTypes.CHANNEL_WORLD)
             {
                 if (word_ChatMessageList.Count < maxChatMessageCount)
                 {
@@ -292,7 +292,7 @@ namespace UserInterface.Windows
                     word_ChatMessageList.Add(chatmessage);
                 }
             }
-            else if (chatmessage.channel_type_ == (sbyte)ChatChannelTypes.CHANNEL_TYPE_GUILD)
+            else if (chatmessage.channel_type_ == (sbyte)ChatChannelTypes.CHANNEL_FACTION)
             {
                 if (guild_ChatMessageList.Count < maxChatMessageCount)
                 {
@@ -348,8 +348,8 @@ namespace UserInterface.Windows
                         word_ChatMessageList.Clear();
                         guild_ChatMessageList.Clear();
                         review_ChatMessageList.Clear();
-                        RefreshChatMessage(ChatChannelTypes.CHANNEL_TYPE_WORLD);
-                        RefreshChatMessage(ChatChannelTypes.CHANNEL_TYPE_GUILD);
+                        RefreshChatMessage(ChatChannelTypes.CHANNEL_WORLD);
+                        RefreshChatMessage(ChatChannelTypes.CHANNEL_FACTION);
                         if (ReviewChatMessageHander != null)
                         {
                             ReviewChatMessageHander(review_ChatMessageList);

@@ -1,4 +1,3 @@
-using Domain;
 using UnityEngine;
 using CoreSystem;
 using UserInterface.Basis;

@@ -889,9 +889,13 @@ public class ScenePvpOver : TBase
     }
 }
 
+/// <summary>
+/// A mission's end as the server reports it: passed or not, and its rewards.
+/// </summary>
 public class SceneMissionReward : TBase
 {
     public bool is_passed_ = false;
+    public MissionRewardData rewards_ = new MissionRewardData();
 
     public SceneMissionReward()
     {
@@ -905,6 +909,7 @@ public class SceneMissionReward : TBase
     public void Clone(SceneMissionReward src)
     {
         is_passed_ = src.is_passed_;
+        rewards_.Clone(src.rewards_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -923,6 +928,13 @@ public class SceneMissionReward : TBase
                 case 1:
                     if (field.Type == TType.Bool) {
                         is_passed_ = iprot.ReadBool();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Struct) {
+                        rewards_.Read(iprot);
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -946,6 +958,95 @@ public class SceneMissionReward : TBase
         field.ID = 1;
         oprot.WriteFieldBegin(field);
         oprot.WriteBool(is_passed_);
+        oprot.WriteFieldEnd();
+        if (rewards_ != null) {
+            field.Name = "rewards_";
+            field.Type = TType.Struct;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            rewards_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// The silver and gold a mission's end gives (the offline arena puts the old and new rank there).
+/// </summary>
+public class MissionRewardData : TBase
+{
+    public int silver_ = 0;
+    public int gold_ = 0;
+
+    public MissionRewardData()
+    {
+    }
+
+    public MissionRewardData(MissionRewardData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(MissionRewardData src)
+    {
+        silver_ = src.silver_;
+        gold_ = src.gold_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        silver_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        gold_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("MissionRewardData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "silver_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(silver_);
+        oprot.WriteFieldEnd();
+        field.Name = "gold_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(gold_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();

@@ -1115,10 +1115,14 @@ public class NpcAttDefHp : TBase
 }
 
 /// <summary>
-/// One tactic of an NPC spawn pool.
+/// One tactic of an NPC spawn pool: the NPCs it brings, their batch and camp, where they come.
 /// </summary>
 public class NpcGenTactic : TBase
 {
+    public List<TacticsNpcSpawnNpc> npcs_ = new List<TacticsNpcSpawnNpc>();
+    public int batch_id_ = 0;
+    public sbyte camp_ = 0;
+    public NpcGenSpawnPoint spawn_point_ = new NpcGenSpawnPoint();
 
     public NpcGenTactic()
     {
@@ -1131,6 +1135,17 @@ public class NpcGenTactic : TBase
 
     public void Clone(NpcGenTactic src)
     {
+        npcs_ = new List<TacticsNpcSpawnNpc>();
+        for(int __idx_16 = 0; __idx_16 < src.npcs_.Count; __idx_16++)
+        {
+            TacticsNpcSpawnNpc __elem_16;
+            __elem_16 = new TacticsNpcSpawnNpc();
+            __elem_16.Clone(src.npcs_[__idx_16]);
+            npcs_.Add(__elem_16);
+        }
+        batch_id_ = src.batch_id_;
+        camp_ = src.camp_;
+        spawn_point_.Clone(src.spawn_point_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1146,6 +1161,43 @@ public class NpcGenTactic : TBase
             }
             switch (field.ID)
             {
+                case 1:
+                    if (field.Type == TType.List) {
+                        npcs_ = new List<TacticsNpcSpawnNpc>();
+                        TList _list_17 = iprot.ReadListBegin();
+                        for(int _i_17 = 0; _i_17 < _list_17.Count; _i_17++)
+                        {
+                            TacticsNpcSpawnNpc _elem_17;
+                            _elem_17 = new TacticsNpcSpawnNpc();
+                            _elem_17.Read(iprot);
+                            npcs_.Add(_elem_17);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        batch_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Byte) {
+                        camp_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Struct) {
+                        spawn_point_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -1160,6 +1212,203 @@ public class NpcGenTactic : TBase
         TStruct struc = new TStruct("NpcGenTactic");
         oprot.WriteStructBegin(struc);
         TField field = new TField();
+        if (npcs_ != null) {
+            field.Name = "npcs_";
+            field.Type = TType.List;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, npcs_.Count));
+            for(int __idx_18 = 0; __idx_18 < npcs_.Count; __idx_18++)
+            {
+                npcs_[__idx_18].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "batch_id_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(batch_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "camp_";
+        field.Type = TType.Byte;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(camp_);
+        oprot.WriteFieldEnd();
+        if (spawn_point_ != null) {
+            field.Name = "spawn_point_";
+            field.Type = TType.Struct;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            spawn_point_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// An NPC class a tactic brings and its AI.
+/// </summary>
+public class TacticsNpcSpawnNpc : TBase
+{
+    public short class_id_ = 0;
+    public int ai_id_ = 0;
+
+    public TacticsNpcSpawnNpc()
+    {
+    }
+
+    public TacticsNpcSpawnNpc(TacticsNpcSpawnNpc src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(TacticsNpcSpawnNpc src)
+    {
+        class_id_ = src.class_id_;
+        ai_id_ = src.ai_id_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I16) {
+                        class_id_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        ai_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("TacticsNpcSpawnNpc");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "class_id_";
+        field.Type = TType.I16;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(class_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "ai_id_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ai_id_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// Where a tactic's NPCs come (hundredths of a unit) and their facing (degrees).
+/// </summary>
+public class NpcGenSpawnPoint : TBase
+{
+    public Coodinate2D pos_ = new Coodinate2D();
+    public double direction_ = 0.0;
+
+    public NpcGenSpawnPoint()
+    {
+    }
+
+    public NpcGenSpawnPoint(NpcGenSpawnPoint src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(NpcGenSpawnPoint src)
+    {
+        pos_.Clone(src.pos_);
+        direction_ = src.direction_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Struct) {
+                        pos_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Double) {
+                        direction_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("NpcGenSpawnPoint");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (pos_ != null) {
+            field.Name = "pos_";
+            field.Type = TType.Struct;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            pos_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "direction_";
+        field.Type = TType.Double;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(direction_);
+        oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -1184,13 +1433,13 @@ public class TacticsNpcSpawnPool : TBase
     public void Clone(TacticsNpcSpawnPool src)
     {
         npcspawns_ = new Map<short, NpcGenTactic>(0);
-        Map<short, NpcGenTactic>.Enumerator __pos_16 = src.npcspawns_.GetEnumerator();
-        while(__pos_16.MoveNext())
+        Map<short, NpcGenTactic>.Enumerator __pos_19 = src.npcspawns_.GetEnumerator();
+        while(__pos_19.MoveNext())
         {
-            NpcGenTactic __value_16;
-            __value_16 = new NpcGenTactic();
-            __value_16.Clone(__pos_16.Current.Value);
-            npcspawns_[__pos_16.Current.Key] = __value_16;
+            NpcGenTactic __value_19;
+            __value_19 = new NpcGenTactic();
+            __value_19.Clone(__pos_19.Current.Value);
+            npcspawns_[__pos_19.Current.Key] = __value_19;
         }
     }
 
@@ -1210,16 +1459,16 @@ public class TacticsNpcSpawnPool : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         npcspawns_ = new Map<short, NpcGenTactic>(0);
-                        TMap _map_17 = iprot.ReadMapBegin();
-                        npcspawns_.Reset(_map_17.Count);
-                        for(int _i_17 = 0; _i_17 < _map_17.Count; _i_17++)
+                        TMap _map_20 = iprot.ReadMapBegin();
+                        npcspawns_.Reset(_map_20.Count);
+                        for(int _i_20 = 0; _i_20 < _map_20.Count; _i_20++)
                         {
-                            short _key_17;
-                            NpcGenTactic _val_17;
-                            _key_17 = iprot.ReadI16();
-                            _val_17 = new NpcGenTactic();
-                            _val_17.Read(iprot);
-                            npcspawns_[_key_17] = _val_17;
+                            short _key_20;
+                            NpcGenTactic _val_20;
+                            _key_20 = iprot.ReadI16();
+                            _val_20 = new NpcGenTactic();
+                            _val_20.Read(iprot);
+                            npcspawns_[_key_20] = _val_20;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -1246,11 +1495,11 @@ public class TacticsNpcSpawnPool : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, npcspawns_.Count));
-            Map<short, NpcGenTactic>.Enumerator __pos_18 = npcspawns_.GetEnumerator();
-            while(__pos_18.MoveNext())
+            Map<short, NpcGenTactic>.Enumerator __pos_21 = npcspawns_.GetEnumerator();
+            while(__pos_21.MoveNext())
             {
-                oprot.WriteI16(__pos_18.Current.Key);
-                __pos_18.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_21.Current.Key);
+                __pos_21.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -1279,13 +1528,13 @@ public class NpcGeneratorTacticsCfg : TBase
     public void Clone(NpcGeneratorTacticsCfg src)
     {
         npc_tactics_ = new Map<short, TacticsNpcSpawnPool>(0);
-        Map<short, TacticsNpcSpawnPool>.Enumerator __pos_19 = src.npc_tactics_.GetEnumerator();
-        while(__pos_19.MoveNext())
+        Map<short, TacticsNpcSpawnPool>.Enumerator __pos_22 = src.npc_tactics_.GetEnumerator();
+        while(__pos_22.MoveNext())
         {
-            TacticsNpcSpawnPool __value_19;
-            __value_19 = new TacticsNpcSpawnPool();
-            __value_19.Clone(__pos_19.Current.Value);
-            npc_tactics_[__pos_19.Current.Key] = __value_19;
+            TacticsNpcSpawnPool __value_22;
+            __value_22 = new TacticsNpcSpawnPool();
+            __value_22.Clone(__pos_22.Current.Value);
+            npc_tactics_[__pos_22.Current.Key] = __value_22;
         }
     }
 
@@ -1305,16 +1554,16 @@ public class NpcGeneratorTacticsCfg : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         npc_tactics_ = new Map<short, TacticsNpcSpawnPool>(0);
-                        TMap _map_20 = iprot.ReadMapBegin();
-                        npc_tactics_.Reset(_map_20.Count);
-                        for(int _i_20 = 0; _i_20 < _map_20.Count; _i_20++)
+                        TMap _map_23 = iprot.ReadMapBegin();
+                        npc_tactics_.Reset(_map_23.Count);
+                        for(int _i_23 = 0; _i_23 < _map_23.Count; _i_23++)
                         {
-                            short _key_20;
-                            TacticsNpcSpawnPool _val_20;
-                            _key_20 = iprot.ReadI16();
-                            _val_20 = new TacticsNpcSpawnPool();
-                            _val_20.Read(iprot);
-                            npc_tactics_[_key_20] = _val_20;
+                            short _key_23;
+                            TacticsNpcSpawnPool _val_23;
+                            _key_23 = iprot.ReadI16();
+                            _val_23 = new TacticsNpcSpawnPool();
+                            _val_23.Read(iprot);
+                            npc_tactics_[_key_23] = _val_23;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -1341,11 +1590,11 @@ public class NpcGeneratorTacticsCfg : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, npc_tactics_.Count));
-            Map<short, TacticsNpcSpawnPool>.Enumerator __pos_21 = npc_tactics_.GetEnumerator();
-            while(__pos_21.MoveNext())
+            Map<short, TacticsNpcSpawnPool>.Enumerator __pos_24 = npc_tactics_.GetEnumerator();
+            while(__pos_24.MoveNext())
             {
-                oprot.WriteI16(__pos_21.Current.Key);
-                __pos_21.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_24.Current.Key);
+                __pos_24.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -1455,12 +1704,12 @@ public class NpcPool : TBase
     public void Clone(NpcPool src)
     {
         npc_pool = new List<NpcItem>();
-        for(int __idx_22 = 0; __idx_22 < src.npc_pool.Count; __idx_22++)
+        for(int __idx_25 = 0; __idx_25 < src.npc_pool.Count; __idx_25++)
         {
-            NpcItem __elem_22;
-            __elem_22 = new NpcItem();
-            __elem_22.Clone(src.npc_pool[__idx_22]);
-            npc_pool.Add(__elem_22);
+            NpcItem __elem_25;
+            __elem_25 = new NpcItem();
+            __elem_25.Clone(src.npc_pool[__idx_25]);
+            npc_pool.Add(__elem_25);
         }
     }
 
@@ -1480,13 +1729,13 @@ public class NpcPool : TBase
                 case 1:
                     if (field.Type == TType.List) {
                         npc_pool = new List<NpcItem>();
-                        TList _list_23 = iprot.ReadListBegin();
-                        for(int _i_23 = 0; _i_23 < _list_23.Count; _i_23++)
+                        TList _list_26 = iprot.ReadListBegin();
+                        for(int _i_26 = 0; _i_26 < _list_26.Count; _i_26++)
                         {
-                            NpcItem _elem_23;
-                            _elem_23 = new NpcItem();
-                            _elem_23.Read(iprot);
-                            npc_pool.Add(_elem_23);
+                            NpcItem _elem_26;
+                            _elem_26 = new NpcItem();
+                            _elem_26.Read(iprot);
+                            npc_pool.Add(_elem_26);
                         }
                         iprot.ReadListEnd();
                     } else {
@@ -1513,9 +1762,9 @@ public class NpcPool : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteListBegin(new TList(TType.Struct, npc_pool.Count));
-            for(int __idx_24 = 0; __idx_24 < npc_pool.Count; __idx_24++)
+            for(int __idx_27 = 0; __idx_27 < npc_pool.Count; __idx_27++)
             {
-                npc_pool[__idx_24].Write(oprot);
+                npc_pool[__idx_27].Write(oprot);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -1687,13 +1936,13 @@ public class NpcLib : TBase
     public void Clone(NpcLib src)
     {
         npc_lib = new Map<short, NpcPool>(0);
-        Map<short, NpcPool>.Enumerator __pos_25 = src.npc_lib.GetEnumerator();
-        while(__pos_25.MoveNext())
+        Map<short, NpcPool>.Enumerator __pos_28 = src.npc_lib.GetEnumerator();
+        while(__pos_28.MoveNext())
         {
-            NpcPool __value_25;
-            __value_25 = new NpcPool();
-            __value_25.Clone(__pos_25.Current.Value);
-            npc_lib[__pos_25.Current.Key] = __value_25;
+            NpcPool __value_28;
+            __value_28 = new NpcPool();
+            __value_28.Clone(__pos_28.Current.Value);
+            npc_lib[__pos_28.Current.Key] = __value_28;
         }
     }
 
@@ -1713,16 +1962,16 @@ public class NpcLib : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         npc_lib = new Map<short, NpcPool>(0);
-                        TMap _map_26 = iprot.ReadMapBegin();
-                        npc_lib.Reset(_map_26.Count);
-                        for(int _i_26 = 0; _i_26 < _map_26.Count; _i_26++)
+                        TMap _map_29 = iprot.ReadMapBegin();
+                        npc_lib.Reset(_map_29.Count);
+                        for(int _i_29 = 0; _i_29 < _map_29.Count; _i_29++)
                         {
-                            short _key_26;
-                            NpcPool _val_26;
-                            _key_26 = iprot.ReadI16();
-                            _val_26 = new NpcPool();
-                            _val_26.Read(iprot);
-                            npc_lib[_key_26] = _val_26;
+                            short _key_29;
+                            NpcPool _val_29;
+                            _key_29 = iprot.ReadI16();
+                            _val_29 = new NpcPool();
+                            _val_29.Read(iprot);
+                            npc_lib[_key_29] = _val_29;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -1749,11 +1998,11 @@ public class NpcLib : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, npc_lib.Count));
-            Map<short, NpcPool>.Enumerator __pos_27 = npc_lib.GetEnumerator();
-            while(__pos_27.MoveNext())
+            Map<short, NpcPool>.Enumerator __pos_30 = npc_lib.GetEnumerator();
+            while(__pos_30.MoveNext())
             {
-                oprot.WriteI16(__pos_27.Current.Key);
-                __pos_27.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_30.Current.Key);
+                __pos_30.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -1893,13 +2142,13 @@ public class LevelAttrCfg : TBase
     public void Clone(LevelAttrCfg src)
     {
         data_ = new Map<short, LevelAttrData>(0);
-        Map<short, LevelAttrData>.Enumerator __pos_28 = src.data_.GetEnumerator();
-        while(__pos_28.MoveNext())
+        Map<short, LevelAttrData>.Enumerator __pos_31 = src.data_.GetEnumerator();
+        while(__pos_31.MoveNext())
         {
-            LevelAttrData __value_28;
-            __value_28 = new LevelAttrData();
-            __value_28.Clone(__pos_28.Current.Value);
-            data_[__pos_28.Current.Key] = __value_28;
+            LevelAttrData __value_31;
+            __value_31 = new LevelAttrData();
+            __value_31.Clone(__pos_31.Current.Value);
+            data_[__pos_31.Current.Key] = __value_31;
         }
     }
 
@@ -1919,16 +2168,16 @@ public class LevelAttrCfg : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         data_ = new Map<short, LevelAttrData>(0);
-                        TMap _map_29 = iprot.ReadMapBegin();
-                        data_.Reset(_map_29.Count);
-                        for(int _i_29 = 0; _i_29 < _map_29.Count; _i_29++)
+                        TMap _map_32 = iprot.ReadMapBegin();
+                        data_.Reset(_map_32.Count);
+                        for(int _i_32 = 0; _i_32 < _map_32.Count; _i_32++)
                         {
-                            short _key_29;
-                            LevelAttrData _val_29;
-                            _key_29 = iprot.ReadI16();
-                            _val_29 = new LevelAttrData();
-                            _val_29.Read(iprot);
-                            data_[_key_29] = _val_29;
+                            short _key_32;
+                            LevelAttrData _val_32;
+                            _key_32 = iprot.ReadI16();
+                            _val_32 = new LevelAttrData();
+                            _val_32.Read(iprot);
+                            data_[_key_32] = _val_32;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -1955,11 +2204,11 @@ public class LevelAttrCfg : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, data_.Count));
-            Map<short, LevelAttrData>.Enumerator __pos_30 = data_.GetEnumerator();
-            while(__pos_30.MoveNext())
+            Map<short, LevelAttrData>.Enumerator __pos_33 = data_.GetEnumerator();
+            while(__pos_33.MoveNext())
             {
-                oprot.WriteI16(__pos_30.Current.Key);
-                __pos_30.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_33.Current.Key);
+                __pos_33.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();

@@ -64,17 +64,20 @@ namespace GameObj.Configs
     }
 
     /// <summary>
-    /// A skill stage and the event script it runs on each enemy it hits.
+    /// A skill stage, the event script it runs on each enemy it hits and the one it runs when it
+    /// starts.
     /// </summary>
     public class SkillStageDataHelper
     {
         public SkillStageData data;
         public EventCall hitEvents;
+        public EventCall events;
 
         public SkillStageDataHelper( SkillStageData data )
         {
             this.data = data;
             hitEvents = EventParser.Instance.Parse( data.hit_events_ );
+            events = EventParser.Instance.Parse( data.events_ );
         }
     }
 
@@ -139,7 +142,7 @@ namespace GameObj.Configs
     {
         public SceneCfgData data;
         public Map<short, NpcSpawnCfg> npcSpawns;
-        public List<TrapCfgHelper> traps = new List<TrapCfgHelper>();
+        public Map<int, TrapCfgHelper> trapCfgs = new Map<int, TrapCfgHelper>();
         public MissionCfgDataHelper missionCfg;
 
         public SceneCfgDataHelper( SceneCfgData data )
@@ -148,7 +151,7 @@ namespace GameObj.Configs
             npcSpawns = data.npc_spawns_;
             for ( int i = 0 ; i < data.traps_.Count ; ++i )
             {
-                traps.Add( new TrapCfgHelper( data.traps_[i] ) );
+                trapCfgs[i] = new TrapCfgHelper( data.traps_[i] );
             }
             if ( data.mission_.stages_.Count > 0 )
             {

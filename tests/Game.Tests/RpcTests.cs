@@ -1,0 +1,176 @@
+using System;
+using System.IO;
+using System.Reflection;
+using CoreSystem.App;
+using CoreSystem.Basis;
+using GameObj;
+using GameObj.Configs;
+using GameObj.Interfaces;
+using GameServerStandIn;
+using GameWorld;
+using GameWorld.Scene;
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Calls by name (RPCs) between the game, started online, and the game server's stand-in on a
+    /// free port: the reply handled, the purchase that is never paid, the dispatch by name.
+    /// </summary>
+    public class RpcTests
+    {
+        private static StandInServer StartGame(TextWriter log)
+        {
+            StandInServer server = OnlineTests.StartGame("test", "123456", log);
+            RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+            return server;
+        }
+
+        private static void RunUntil(Func<bool> done)
+        {
+            OnlineTests.RunUntil(done);
+        }
+
+        private static void RunFrames(int count)
+        {
+            for (int i = 0; i < count; ++i)
+            {
+                PlayerLoop.RunFrame(0.1f);
+                System.Threading.Thread.Sleep(5);
+            }
+        }
+
+        private static string Text(StringWriter log)
+        {
+            lock (log)
+                return log.ToString();
+        }
+
+        [Fact]
+        public void AnItemUseSentByNameIsAnsweredAndCounted()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame(TextWriter.Null);
+                try
+                {
+                    Map<int, short> uses = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_use_count_;
+                    Assert.True(GameServer.Instance.SendRpcCall("UseItem", 1101L, 2));
+                    RunUntil(() => uses.ContainsKey(1101));
+                    Assert.Equal((short)2, uses[1101]);
+                    Assert.True(GameServer.Instance.SendRpcCall("UseItem", 1101L, 1));
+                    RunUntil(() => uses[1101] == 3);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void APurchaseWithoutTheSdkEndsInARefusedRecharge()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    Assert.Null(AppInstance.sdkProxy);
+                    long gold = World.Instance.RealLocalPlayer.FullPlayerData.gold_money_;
+                    Assert.True(GameServer.Instance.SendRpcCall("RequestOrder", (short)60));
+                    RunUntil(() => Text(log).Contains("purchase refused"));
+                    RunFrames(5);
+                    Assert.Equal(gold, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        /// <summary>
+        /// The order is made and the client pays through the SDK, whose stand-in answers unpaid;
+        /// no Recharge is sent. The host's SDK object goes with the Starter level, so the unpaid
+        /// answer finds no receiver in the town: the test sees the payment asked for.
+        /// </summary>
+        [Fact]
+        public void APurchaseWithTheSdkGoesToPay()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                Application.platform = RuntimePlatform.Android;
+                StandInServer server = StartGame(log);
+                try
+                {
+                    Assert.NotNull(AppInstance.sdkProxy);
+                    long gold = World.Instance.RealLocalPlayer.FullPlayerData.gold_money_;
+                    FieldInfo payCallback = AppInstance.sdkProxy.GetType().GetField("m_PayCallback", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Assert.True(GameServer.Instance.SendRpcCall("RequestOrder", (short)60));
+                    RunUntil(() => payCallback.GetValue(AppInstance.sdkProxy) != null);
+                    RunFrames(5);
+                    Assert.Contains("order 1 made for 60 gold, unpaid", Text(log));
+                    Assert.DoesNotContain("purchase refused", Text(log));
+                    Assert.Equal(gold, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheRpcPoolDispatchesByTheHandlersName()
+        {
+            Isolated.Run(() =>
+            {
+                Type managerType = typeof(World).Assembly.GetType("GameWorld.RpcHandler.RpcManager");
+                object manager = managerType.GetProperty("Instance").GetValue(null, null);
+                managerType.GetMethod("Init").Invoke(manager, null);
+                MethodInfo get = managerType.GetMethod("Get");
+                foreach (string name in new string[] { "ItemOperationRsp", "ChangeEquipRsp", "RequestOrderRsp", "ChangeMoneyRsp", "EquipStrengthenRsp", "RequestAccumRechargeRewardRsp", "VipBuyLevelGiftRsp", "PlayerChangeRankRsp" })
+                {
+                    object func = get.Invoke(manager, new object[] { name });
+                    Assert.NotNull(func);
+                    Assert.Equal(name, ((EventCallType)func).Method.Name);
+                }
+                Assert.Null(get.Invoke(manager, new object[] { "DeleteItemRsp" }));
+                Assert.Null(get.Invoke(manager, new object[] { "NoSuchRsp" }));
+            });
+        }
+        [Fact]
+        public void ReLoginTellsTheServerItIsARelogin()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    typeof(GameServer).GetMethod("ReLogin", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameServer.Instance, null);
+                    RunUntil(() => Text(log).Contains("login test (relogin): 0"));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AReplyShorterThanItsHandlerReadsIsIgnored()
+        {
+            Isolated.Run(() =>
+            {
+                Type pool = typeof(World).Assembly.GetType("GameWorld.RpcHandler.RpcHandlerPool");
+                pool.GetMethod("ChangeEquipRsp").Invoke(null, new object[] { new EventParams(), new object[] { (short)0 } });
+            });
+        }
+    }
+}
