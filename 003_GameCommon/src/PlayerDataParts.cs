@@ -391,11 +391,12 @@ public class NpcGenTacticData : TBase
 }
 
 /// <summary>
-/// Item bag of a player; items_use_count_ counts the uses of each item class.
+/// Item bag of a player; items_use_count_ counts the uses of each item class, items_ holds its items by guid.
 /// </summary>
 public class BagData : TBase
 {
     public Map<int, short> items_use_count_ = new Map<int, short>(0);
+    public Map<long, ItemDataBase> items_ = new Map<long, ItemDataBase>(0);
 
     public BagData()
     {
@@ -412,6 +413,11 @@ public class BagData : TBase
         for (Map<int, short>.Enumerator _i = src.items_use_count_.GetEnumerator(); _i.MoveNext(); )
         {
             items_use_count_[_i.Current.Key] = _i.Current.Value;
+        }
+        items_.Reset(src.items_.Count);
+        for (Map<long, ItemDataBase>.Enumerator _i = src.items_.GetEnumerator(); _i.MoveNext(); )
+        {
+            items_[_i.Current.Key] = new ItemDataBase(_i.Current.Value);
         }
     }
 
@@ -445,6 +451,22 @@ public class BagData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        TMap _map = iprot.ReadMapBegin();
+                        items_.Reset(_map.Count);
+                        for (int _i = 0; _i < _map.Count; ++_i)
+                        {
+                            long _key = iprot.ReadI64();
+                            ItemDataBase _value = new ItemDataBase();
+                            _value.Read(iprot);
+                            items_[_key] = _value;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -469,6 +491,20 @@ public class BagData : TBase
             {
                 oprot.WriteI32(_iter.Key);
                 oprot.WriteI16(_iter.Value);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (items_ != null) {
+            field.Name = "items_";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, items_.Count));
+            foreach (KeyValuePair<long, ItemDataBase> _iter in items_)
+            {
+                oprot.WriteI64(_iter.Key);
+                _iter.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -989,6 +1025,10 @@ public class EmailInfo : TBase
 /// </summary>
 public class TaskInfo : TBase
 {
+    public Map<short, TaskStateInfo> task_states_ = new Map<short, TaskStateInfo>(0);
+    public List<short> delivered_ = new List<short>();
+    public Map<long, int> track_datas_ = new Map<long, int>(0);
+
     public TaskInfo()
     {
     }
@@ -1000,6 +1040,30 @@ public class TaskInfo : TBase
 
     public void Clone(TaskInfo src)
     {
+        task_states_ = new Map<short, TaskStateInfo>(0);
+        Map<short, TaskStateInfo>.Enumerator __pos_1 = src.task_states_.GetEnumerator();
+        while(__pos_1.MoveNext())
+        {
+            TaskStateInfo __value_1;
+            __value_1 = new TaskStateInfo();
+            __value_1.Clone(__pos_1.Current.Value);
+            task_states_[__pos_1.Current.Key] = __value_1;
+        }
+        delivered_ = new List<short>();
+        for(int __idx_2 = 0; __idx_2 < src.delivered_.Count; __idx_2++)
+        {
+            short __elem_2;
+            __elem_2 = src.delivered_[__idx_2];
+            delivered_.Add(__elem_2);
+        }
+        track_datas_ = new Map<long, int>(0);
+        Map<long, int>.Enumerator __pos_3 = src.track_datas_.GetEnumerator();
+        while(__pos_3.MoveNext())
+        {
+            int __value_3;
+            __value_3 = __pos_3.Current.Value;
+            track_datas_[__pos_3.Current.Key] = __value_3;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1015,6 +1079,58 @@ public class TaskInfo : TBase
             }
             switch (field.ID)
             {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        task_states_ = new Map<short, TaskStateInfo>(0);
+                        TMap _map_4 = iprot.ReadMapBegin();
+                        task_states_.Reset(_map_4.Count);
+                        for(int _i_4 = 0; _i_4 < _map_4.Count; _i_4++)
+                        {
+                            short _key_4;
+                            TaskStateInfo _val_4;
+                            _key_4 = iprot.ReadI16();
+                            _val_4 = new TaskStateInfo();
+                            _val_4.Read(iprot);
+                            task_states_[_key_4] = _val_4;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.List) {
+                        delivered_ = new List<short>();
+                        TList _list_5 = iprot.ReadListBegin();
+                        for(int _i_5 = 0; _i_5 < _list_5.Count; _i_5++)
+                        {
+                            short _elem_5;
+                            _elem_5 = iprot.ReadI16();
+                            delivered_.Add(_elem_5);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Map) {
+                        track_datas_ = new Map<long, int>(0);
+                        TMap _map_6 = iprot.ReadMapBegin();
+                        track_datas_.Reset(_map_6.Count);
+                        for(int _i_6 = 0; _i_6 < _map_6.Count; _i_6++)
+                        {
+                            long _key_6;
+                            int _val_6;
+                            _key_6 = iprot.ReadI64();
+                            _val_6 = iprot.ReadI32();
+                            track_datas_[_key_6] = _val_6;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -1028,6 +1144,50 @@ public class TaskInfo : TBase
     {
         TStruct struc = new TStruct("TaskInfo");
         oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (task_states_ != null) {
+            field.Name = "task_states_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, task_states_.Count));
+            Map<short, TaskStateInfo>.Enumerator __pos_7 = task_states_.GetEnumerator();
+            while(__pos_7.MoveNext())
+            {
+                oprot.WriteI16(__pos_7.Current.Key);
+                __pos_7.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (delivered_ != null) {
+            field.Name = "delivered_";
+            field.Type = TType.List;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.I16, delivered_.Count));
+            for(int __idx_8 = 0; __idx_8 < delivered_.Count; __idx_8++)
+            {
+                oprot.WriteI16(delivered_[__idx_8]);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (track_datas_ != null) {
+            field.Name = "track_datas_";
+            field.Type = TType.Map;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, track_datas_.Count));
+            Map<long, int>.Enumerator __pos_9 = track_datas_.GetEnumerator();
+            while(__pos_9.MoveNext())
+            {
+                oprot.WriteI64(__pos_9.Current.Key);
+                oprot.WriteI32(__pos_9.Current.Value);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -1105,6 +1265,7 @@ public class PurchaseLimitData : TBase
 public class MissionTrack : TBase
 {
     public int stars_count_ = 0;
+    public Map<sbyte, MissionRecord> mission_data_ = new Map<sbyte, MissionRecord>(0);
 
     public MissionTrack()
     {
@@ -1118,6 +1279,15 @@ public class MissionTrack : TBase
     public void Clone(MissionTrack src)
     {
         stars_count_ = src.stars_count_;
+        mission_data_ = new Map<sbyte, MissionRecord>(0);
+        Map<sbyte, MissionRecord>.Enumerator __pos_7 = src.mission_data_.GetEnumerator();
+        while(__pos_7.MoveNext())
+        {
+            MissionRecord __value_7;
+            __value_7 = new MissionRecord();
+            __value_7.Clone(__pos_7.Current.Value);
+            mission_data_[__pos_7.Current.Key] = __value_7;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1136,6 +1306,25 @@ public class MissionTrack : TBase
                 case 1:
                     if (field.Type == TType.I32) {
                         stars_count_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        mission_data_ = new Map<sbyte, MissionRecord>(0);
+                        TMap _map_8 = iprot.ReadMapBegin();
+                        mission_data_.Reset(_map_8.Count);
+                        for(int _i_8 = 0; _i_8 < _map_8.Count; _i_8++)
+                        {
+                            sbyte _key_8;
+                            MissionRecord _val_8;
+                            _key_8 = iprot.ReadByte();
+                            _val_8 = new MissionRecord();
+                            _val_8.Read(iprot);
+                            mission_data_[_key_8] = _val_8;
+                        }
+                        iprot.ReadMapEnd();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -1160,13 +1349,28 @@ public class MissionTrack : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(stars_count_);
         oprot.WriteFieldEnd();
+        if (mission_data_ != null) {
+            field.Name = "mission_data_";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, mission_data_.Count));
+            Map<sbyte, MissionRecord>.Enumerator __pos_9 = mission_data_.GetEnumerator();
+            while(__pos_9.MoveNext())
+            {
+                oprot.WriteByte(__pos_9.Current.Key);
+                __pos_9.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
 }
 
 /// <summary>
-/// Hegemony state of a player, or of the opponent (player_id_ -1 for an AI one).
+/// Hegemony state of a player, or of the opponent (player_id_ -1 for an AI one): its buildings, the match lock, its points, the protection end time and its battle records.
 /// </summary>
 public class HegemonyData : TBase
 {
@@ -1174,6 +1378,11 @@ public class HegemonyData : TBase
     public string player_name_ = "";
     public int ai_type_ = 0;
     public int team_fight_point_ = 0;
+    public Map<sbyte, HegemonyBuildData> builds_ = new Map<sbyte, HegemonyBuildData>(0);
+    public sbyte lock_ = 0;
+    public short point_ = 0;
+    public long protect_time_ = 0L;
+    public List<BattleRecord> battle_record_ = new List<BattleRecord>();
 
     public HegemonyData()
     {
@@ -1190,6 +1399,26 @@ public class HegemonyData : TBase
         player_name_ = src.player_name_;
         ai_type_ = src.ai_type_;
         team_fight_point_ = src.team_fight_point_;
+        builds_ = new Map<sbyte, HegemonyBuildData>(0);
+        Map<sbyte, HegemonyBuildData>.Enumerator __pos_1 = src.builds_.GetEnumerator();
+        while(__pos_1.MoveNext())
+        {
+            HegemonyBuildData __value_1;
+            __value_1 = new HegemonyBuildData();
+            __value_1.Clone(__pos_1.Current.Value);
+            builds_[__pos_1.Current.Key] = __value_1;
+        }
+        lock_ = src.lock_;
+        point_ = src.point_;
+        protect_time_ = src.protect_time_;
+        battle_record_ = new List<BattleRecord>();
+        for(int __idx_2 = 0; __idx_2 < src.battle_record_.Count; __idx_2++)
+        {
+            BattleRecord __elem_2;
+            __elem_2 = new BattleRecord();
+            __elem_2.Clone(src.battle_record_[__idx_2]);
+            battle_record_.Add(__elem_2);
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1229,6 +1458,62 @@ public class HegemonyData : TBase
                 case 4:
                     if (field.Type == TType.I32) {
                         team_fight_point_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Map) {
+                        builds_ = new Map<sbyte, HegemonyBuildData>(0);
+                        TMap _map_3 = iprot.ReadMapBegin();
+                        builds_.Reset(_map_3.Count);
+                        for(int _i_3 = 0; _i_3 < _map_3.Count; _i_3++)
+                        {
+                            sbyte _key_3;
+                            HegemonyBuildData _val_3;
+                            _key_3 = iprot.ReadByte();
+                            _val_3 = new HegemonyBuildData();
+                            _val_3.Read(iprot);
+                            builds_[_key_3] = _val_3;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 6:
+                    if (field.Type == TType.Byte) {
+                        lock_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 7:
+                    if (field.Type == TType.I16) {
+                        point_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.I64) {
+                        protect_time_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 9:
+                    if (field.Type == TType.List) {
+                        battle_record_ = new List<BattleRecord>();
+                        TList _list_4 = iprot.ReadListBegin();
+                        for(int _i_4 = 0; _i_4 < _list_4.Count; _i_4++)
+                        {
+                            BattleRecord _elem_4;
+                            _elem_4 = new BattleRecord();
+                            _elem_4.Read(iprot);
+                            battle_record_.Add(_elem_4);
+                        }
+                        iprot.ReadListEnd();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -1273,6 +1558,52 @@ public class HegemonyData : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(team_fight_point_);
         oprot.WriteFieldEnd();
+        if (builds_ != null) {
+            field.Name = "builds_";
+            field.Type = TType.Map;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, builds_.Count));
+            Map<sbyte, HegemonyBuildData>.Enumerator __pos_5 = builds_.GetEnumerator();
+            while(__pos_5.MoveNext())
+            {
+                oprot.WriteByte(__pos_5.Current.Key);
+                __pos_5.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "lock_";
+        field.Type = TType.Byte;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(lock_);
+        oprot.WriteFieldEnd();
+        field.Name = "point_";
+        field.Type = TType.I16;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(point_);
+        oprot.WriteFieldEnd();
+        field.Name = "protect_time_";
+        field.Type = TType.I64;
+        field.ID = 8;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(protect_time_);
+        oprot.WriteFieldEnd();
+        if (battle_record_ != null) {
+            field.Name = "battle_record_";
+            field.Type = TType.List;
+            field.ID = 9;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, battle_record_.Count));
+            for(int __idx_6 = 0; __idx_6 < battle_record_.Count; __idx_6++)
+            {
+                battle_record_[__idx_6].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }

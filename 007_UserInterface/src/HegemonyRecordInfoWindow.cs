@@ -1,15 +1,9 @@
 using System;
 using UnityEngine;
 using GameObj;
-using GameObj.Composite;
 using GameObj.Configs;
-using GameObj.Commands;
 using GameObj.Components;
-using GameObj.Command;
-using GameObj.Env;
 using GameObj.Assistant;
-using Protocols;
-using Engine.Utility;
 using UserInterface.Data;
 using UserInterface.Controls;
 using UserInterface.Basis;

@@ -15,7 +15,7 @@ using UserInterface.Windows.Common;
 /// ties a MonoBehaviour script to a class with the same name as its file.
 /// </summary>
 public class MysteryShopCell:MonoBehaviour{
-	public UserInterface.Windows.UIGridItem _gird = null;
+	public UserInterface.Controls.UIGridItem _gird = null;
 	public UILabel _name = null;
 	public UILabel _num = null;
 	public UILabel _cost = null;

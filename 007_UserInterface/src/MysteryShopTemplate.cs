@@ -13,7 +13,6 @@ using GameObj.Assistant;
 using GameObj.Configs;
 using System.Collections.Generic;
 using GameData;
-using CSProtocol;
 
 [AddComponentMenu("SylaNo/UIElement/MysteryShopTemplate")]
 public class MysteryShopTemplate : UIDataSource 

@@ -4,9 +4,6 @@ using GameData;
 using GameObj.Configs;
 using CoreSystem.Components;
 using UserInterface.Events;
-using GameObj.Systems;
-using GameObj.Systems.Impl;
-using Domain;
 using GameObj;
 using UserInterface.Controls;
 
@@ -19,7 +16,7 @@ public class PvpRuleWindow : UIWindow
 
     [HideInInspector]
     [SerializeField]
-    public DuplicatorComponent m_DuplicatorComponent = null;
+    public UIDuplicator m_DuplicatorComponent = null;
 
     protected override bool OnPrepared()
     {

@@ -50,6 +50,11 @@ namespace GameServerStandIn
             handlers[MsgSceneRpcCallCG.opCode] = OnRpcCall;
 
             rpcHandlers["UseItem"] = OnUseItem;
+            RegisterShopHandlers();
+            RegisterMailHandlers();
+            RegisterPvpHandlers();
+            RegisterHegemonyHandlers();
+            RegisterGrowthHandlers();
 
             // Purchases are always refused: nothing credits gold.
             rpcHandlers["RequestOrder"] = OnRequestOrder;
@@ -258,8 +263,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// Uses an item (guid, count): counts the uses in the kept bag and answers
-        /// ItemOperationRsp (result code, item id, count). The kept record holds no item list,
-        /// so the guid stands for the item's id.
+        /// ItemOperationRsp (result code, item id, count). An item of the kept bag is taken out by
+        /// the count and answered by its class id; a guid the bag doesn't hold stands for the id.
         /// </summary>
         private void OnUseItem(Link link, Session session, object[] parameters)
         {
@@ -267,8 +272,19 @@ namespace GameServerStandIn
             {
                 return;
             }
-            int itemID = (int)Convert.ToInt64(parameters[0]);
+            long guid = Convert.ToInt64(parameters[0]);
+            int itemID = (int)guid;
             int count = parameters.Length > 1 ? Convert.ToInt32(parameters[1]) : 1;
+            ItemDataBase item;
+            if (session.player.bag_data_.items_.TryGetValue(guid, out item))
+            {
+                itemID = item.class_id_;
+                item.count_ -= count;
+                if (item.count_ <= 0)
+                {
+                    session.player.bag_data_.items_.Remove(guid);
+                }
+            }
             Map<int, short> uses = session.player.bag_data_.items_use_count_;
             short used;
             uses.TryGetValue(itemID, out used);

@@ -132,3 +132,26 @@ public class UIGrid : MonoBehaviour
         ++repositionCount;
     }
 }
+
+/// <summary>A scrolled panel; nothing is drawn, so it keeps the drag amount last set.</summary>
+public class UIScrollView : MonoBehaviour
+{
+    public Vector2 dragAmount = new Vector2(0f, 0f);
+
+    public void SetDragAmount(float x, float y, bool updateScrollbars)
+    {
+        dragAmount = new Vector2(x, y);
+    }
+
+    /// <summary>Back to the start of the content.</summary>
+    public void ResetPosition()
+    {
+        dragAmount = new Vector2(0f, 0f);
+    }
+}
+
+/// <summary>Drags the scroll view it names with the object it sits on.</summary>
+public class UIDragScrollView : MonoBehaviour
+{
+    public UIScrollView scrollView;
+}

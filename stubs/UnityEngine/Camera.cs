@@ -80,6 +80,8 @@ namespace UnityEngine
 
     public class AudioListener : Behaviour
     {
+        /// <summary>The master volume; nothing is heard, it is kept.</summary>
+        public static float volume = 1.0f;
     }
 
     public class Renderer : Component

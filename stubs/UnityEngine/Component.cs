@@ -82,6 +82,11 @@ namespace UnityEngine
             return m_GameObject.GetComponentsInChildren<T>(includeInactive);
         }
 
+        public void SendMessage(string methodName, SendMessageOptions options)
+        {
+            m_GameObject.SendMessage(methodName, options);
+        }
+
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             m_GameObject.SendMessage(methodName, value, options);

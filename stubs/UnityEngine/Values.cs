@@ -21,6 +21,7 @@ namespace UnityEngine
 
         public static Color white { get { return new Color(1.0f, 1.0f, 1.0f, 1.0f); } }
         public static Color green { get { return new Color(0.0f, 1.0f, 0.0f, 1.0f); } }
+        public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1.0f); } }
         public static Color clear { get { return new Color(0.0f, 0.0f, 0.0f, 0.0f); } }
 
         public static Color Lerp(Color a, Color b, float t)

@@ -66,6 +66,19 @@ namespace CoreSystem.Basis
 			}
 		}
 
+		/// <summary>The values, in the order the cursor visits them.</summary>
+		public IEnumerable<V> Values
+		{
+			get
+			{
+				for (int slot = 0; slot < m_TouchedSlots; ++slot)
+				{
+					if ((m_LinkSlots[slot].HashCode & HASH_FLAG) != 0)
+						yield return m_ValueSlots[slot];
+				}
+			}
+		}
+
 		public V this[K key]
 		{
 			get

@@ -73,6 +73,39 @@ namespace GameObj.Assistant
                 AddServantAttrs(iter.Current.Value, data);
         }
 
+        /// <summary>
+        /// Sums the attributes of a list of assisting servants (an AI team's).
+        /// </summary>
+        public void CalcTotalAssistData(System.Collections.Generic.List<ServantItemData> servants, FightPointCalcData data)
+        {
+            data.Clear();
+            for (int i = 0; i < servants.Count; ++i)
+                AddServantAttrs(servants[i], data);
+        }
+
+        /// <summary>
+        /// One servant's share of a fight point, with the team's assist totals.
+        /// </summary>
+        public int GetServantFightPoint(ServantItemData servant, FightPointCalcData assist)
+        {
+            Map<sbyte, ServantItemData> one = new Map<sbyte, ServantItemData>();
+            one[0] = servant;
+            return GetPlayerFightPoint(one, assist);
+        }
+
+        /// <summary>
+        /// An AI team's fight point: its fighting servants with its assist totals.
+        /// </summary>
+        public int GetAIFightPoint(FightServant team)
+        {
+            FightPointCalcData assist = new FightPointCalcData();
+            CalcTotalAssistData(team.assist_servants_, assist);
+            Map<sbyte, ServantItemData> fighting = new Map<sbyte, ServantItemData>();
+            for (int i = 0; i < team.fight_servants_.Count; ++i)
+                fighting[(sbyte)i] = team.fight_servants_[i];
+            return GetPlayerFightPoint(fighting, assist);
+        }
+
         private static void AddServantAttrs(ServantItemData servant, FightPointCalcData data)
         {
             ServantAttrCfg cfg = ServantCfgHelper.Instance.GetAttrCfg(servant.class_id_);
@@ -100,6 +133,26 @@ namespace GameObj.Assistant
             return GetPlayerFightPoint(fighting, assist);
         }
 
+        /// <summary>
+        /// 争霸AI战斗力: an AI opponent (no real owner) is as strong as the player who attacks it,
+        /// the fight point of the player's fighting servants.
+        /// </summary>
+        public static double CalcHegemonyAiFightPoint(FullPlayerInfo player, HegemonyFullData data)
+        {
+            return Instance.GetPlayerFightPoint(player, new FightPointCalcData());
+        }
+
+        private FightPointCalcData lastResult = new FightPointCalcData();
+
+        /// <summary>
+        /// An attribute of the last fight point calculated: the servants' total with the assist
+        /// totals.
+        /// </summary>
+        public double GetAttrCalcResult(AttrTypes type)
+        {
+            return lastResult.GetResult(type);
+        }
+
         public int GetPlayerFightPoint(Map<sbyte, ServantItemData> fightServants, FightPointCalcData assist)
         {
             FightPointCalcData total = new FightPointCalcData();
@@ -109,6 +162,10 @@ namespace GameObj.Assistant
             double atk = total.GetResult(AttrTypes.ATTR_ATK) + assist.GetResult(AttrTypes.ATTR_ATK);
             double def = total.GetResult(AttrTypes.ATTR_DEF) + assist.GetResult(AttrTypes.ATTR_DEF);
             double hp = total.GetResult(AttrTypes.ATTR_HP) + assist.GetResult(AttrTypes.ATTR_HP);
+            lastResult.Clear();
+            lastResult.Add(AttrTypes.ATTR_ATK, atk);
+            lastResult.Add(AttrTypes.ATTR_DEF, def);
+            lastResult.Add(AttrTypes.ATTR_HP, hp);
             return (int)(atk + def + hp / 10);
         }
 

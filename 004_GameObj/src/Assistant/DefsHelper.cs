@@ -7,6 +7,21 @@ namespace GameData.DataDefs
     /// </summary>
     public static class DefsHelper
     {
+        public static class ServantItemDataHelper
+        {
+            /// <summary>
+            /// A servant of a class as a new one is: level and grade 1, in no slot.
+            /// </summary>
+            public static ServantItemData Create(short classID)
+            {
+                ServantItemData data = new ServantItemData();
+                data.class_id_ = classID;
+                data.level_ = 1;
+                data.grade_ = 1;
+                return data;
+            }
+        }
+
         public static class ServantInfoHelper
         {
             /// <summary>
@@ -28,6 +43,22 @@ namespace GameData.DataDefs
                     info.max_hp_ = cfg.hp_;
                     info.hp_ = cfg.hp_;
                 }
+            }
+
+            /// <summary>
+            /// A servant guarding a hegemony building as a servant item: its guid, class, level,
+            /// grade and skills (the building's level bonuses are read by the scene from the
+            /// level data, not stored in the item).
+            /// </summary>
+            public static ServantItemData ToServantItemData(ServantGuardData guard, BuildProduceData buildLevel)
+            {
+                ServantItemData item = new ServantItemData();
+                item.guid_ = guard.guid_;
+                item.class_id_ = guard.class_id_;
+                item.level_ = guard.level_;
+                item.grade_ = guard.grade_;
+                item.learned_skills_ = guard.learned_skills_;
+                return item;
             }
         }
     }

@@ -99,6 +99,22 @@ namespace GameObj
         {
         }
 
+        /// <summary>
+        /// The ground under a place: where a ray down from above it meets the terrain, else the
+        /// place itself.
+        /// </summary>
+        public static bool PickTerrainPos(Vector3 pos, out Vector3 result)
+        {
+            RaycastHit hit;
+            if (Physics.Raycast(pos + Vector3.up * 100f, Vector3.down, out hit))
+            {
+                result = hit.point;
+                return true;
+            }
+            result = pos;
+            return false;
+        }
+
         public virtual void Destroy()
         {
             if (prefab != null)
@@ -739,6 +755,24 @@ namespace GameObj
             info.needKeepMove = needKeepMove;
             info.events = events;
             moveComponent.Move(this, targetPos, 0);
+        }
+
+        /// <summary>
+        /// Moves the creature to a place at once (a teleport).
+        /// </summary>
+        public void Transmit(Vector3 pos)
+        {
+            CancelMove();
+            Pos = pos;
+        }
+
+        /// <summary>
+        /// Goes on toward the move target, if one is set.
+        /// </summary>
+        public void UpdateMoveTarget()
+        {
+            if (IsMoveTargetEnable())
+                GetMoveTargetInfo().Execute(this);
         }
 
         public bool IsMoveTargetEnable()

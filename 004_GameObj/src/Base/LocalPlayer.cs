@@ -17,6 +17,7 @@ namespace GameObj
         {
             fullPlayerData = data;
             activityComponent = new ActivityComponent(this);
+            shopComponent.PlayerData = data;
         }
 
         public PlayerDataComponent PlayerDataComponent
@@ -54,6 +55,15 @@ namespace GameObj
             return shopComponent;
         }
 
+        private HegemonyComponent hegemonyComponent = null;
+
+        public HegemonyComponent GetHegemonyComponent()
+        {
+            if (hegemonyComponent == null)
+                hegemonyComponent = new HegemonyComponent(this);
+            return hegemonyComponent;
+        }
+
         /// <summary>
         /// Marks the guide of that trigger done in the player's guide record (intro_data_).
         /// </summary>
@@ -73,6 +83,14 @@ namespace GameObj
         }
 
         /// <summary>
+        /// Whether the VIP level's gift was got (its bit in vip_gift_gotted_).
+        /// </summary>
+        public bool IsVipLevelGiftGotted(byte level)
+        {
+            return (FullPlayerData.vip_gift_gotted_ & (1 << level)) != 0;
+        }
+
+        /// <summary>
         /// Set once every fighting servant has died, until one is revived.
         /// </summary>
         public bool IsAllServantDie = false;
@@ -80,6 +98,106 @@ namespace GameObj
         public FullPlayerInfo FullPlayerData
         {
             get { return fullPlayerData; }
+        }
+
+        /// <summary>
+        /// The server's time (s) when the player logged in.
+        /// </summary>
+        public long GetLoginTime()
+        {
+            return fullPlayerData.login_time_;
+        }
+
+        /// <summary>
+        /// The items of the bag.
+        /// </summary>
+        public System.Collections.Generic.List<ItemDataBase> GetAllItem()
+        {
+            System.Collections.Generic.List<ItemDataBase> items = new System.Collections.Generic.List<ItemDataBase>();
+            foreach (System.Collections.Generic.KeyValuePair<long, ItemDataBase> item in fullPlayerData.bag_data_.items_)
+            {
+                items.Add(item.Value);
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// How many items of the class the bag holds.
+        /// </summary>
+        public int GetItemCount(int classID)
+        {
+            int count = 0;
+            foreach (System.Collections.Generic.KeyValuePair<long, ItemDataBase> item in fullPlayerData.bag_data_.items_)
+            {
+                if (item.Value.class_id_ == classID)
+                    count += item.Value.count_;
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// The first item of the class the bag holds, or null.
+        /// </summary>
+        public ItemDataBase GetFirstItem(int classID)
+        {
+            foreach (System.Collections.Generic.KeyValuePair<long, ItemDataBase> item in fullPlayerData.bag_data_.items_)
+            {
+                if (item.Value.class_id_ == classID)
+                    return item.Value;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The daily uses of an item class (ItemCfg's daily_use_count_); 0 for no daily limit.
+        /// </summary>
+        public int GetItemUseCount(int classID)
+        {
+            GameObj.Configs.ItemCfgDataHelper cfg = GameObj.Configs.ItemCfgHelper.Instance.Get(classID);
+            return cfg != null ? cfg.data.daily_use_count_ : 0;
+        }
+
+        /// <summary>
+        /// The daily uses a VIP level adds to an item class; 0 when it adds none (the VIP tables set none).
+        /// </summary>
+        public int GetVipItemUseCount(int classID, short vipLevel)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// How many times the player reset a mission's count today; the player data keeps no
+        /// reset record, so 0.
+        /// </summary>
+        public short GetMissionCurRespawnCount(short missionID)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// How many resets of a mission's count a VIP level allows a day; no mission configures
+        /// resets, so 0 (the purchase shows as unavailable).
+        /// </summary>
+        public short GetMissionRespawnCount(short missionID, short vipLevel)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// The gold price of a reset of a mission's count; none is configured, so 0.
+        /// </summary>
+        public long GetMissionRespawnPrice(int missionID)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// Whether the item of the bag (by guid) can be used now: the bag holds it.
+        /// </summary>
+        public bool CheckUseItem(sbyte type, long guid)
+        {
+            ItemDataBase item = null;
+            return fullPlayerData.bag_data_.items_.TryGetValue(guid, out item) && item.count_ > 0;
         }
 
         /// <summary>
@@ -91,6 +209,138 @@ namespace GameObj
             ServantItemData item = null;
             items.TryGetValue(guid, out item);
             return item;
+        }
+
+        /// <summary>
+        /// Whether the bag holds a servant of the class (a servant fate's partner).
+        /// </summary>
+        public bool CheckServantFate(short classID)
+        {
+            foreach (ServantItemData servant in fullPlayerData.servant_bag_data_.items_.Values)
+            {
+                if (servant != null && servant.class_id_ == classID)
+                    return true;
+            }
+            return false;
+        }
+
+        #region 任务
+        /// <summary>
+        /// A main task obtained: it is going.
+        /// </summary>
+        public void OnObtainTask(short taskId)
+        {
+            TaskStateInfo state = new TaskStateInfo();
+            state.task_id_ = taskId;
+            fullPlayerData.task_datas_.task_states_[taskId] = state;
+        }
+
+        public void OnDeliverTask(short taskId)
+        {
+            DeliverTask(fullPlayerData.task_datas_, taskId);
+        }
+
+        public void OnDeliverDailyTask(short taskId)
+        {
+            DeliverTask(fullPlayerData.daily_task_datas_, taskId);
+        }
+
+        public void OnDeliverAchievement(short taskId)
+        {
+            DeliverTask(fullPlayerData.achievement_datas_, taskId);
+        }
+
+        public void OnDeliverEmperotTask(short taskId)
+        {
+            DeliverTask(fullPlayerData.emperor_task_datas_, taskId);
+        }
+
+        /// <summary>
+        /// The server's track of a condition (by its key) grew by finishCnt.
+        /// </summary>
+        public void UpdateTaskTrackData(long type, int finishCnt)
+        {
+            AddTrack(fullPlayerData.task_datas_, type, finishCnt);
+        }
+
+        /// <summary>
+        /// The server's track of a condition (by its key) is finishCnt.
+        /// </summary>
+        public void SetTaskTrackData(long type, int finishCnt)
+        {
+            fullPlayerData.task_datas_.track_datas_[type] = finishCnt;
+        }
+
+        public void UpdateDailyTaskTrackData(long type, int finishCnt)
+        {
+            AddTrack(fullPlayerData.daily_task_datas_, type, finishCnt);
+        }
+
+        public void SetDailyTaskTrackData(long type, int finishCnt)
+        {
+            fullPlayerData.daily_task_datas_.track_datas_[type] = finishCnt;
+        }
+
+        public void UpdateAchievementTrackData(long type, int finishCnt)
+        {
+            AddTrack(fullPlayerData.achievement_datas_, type, finishCnt);
+        }
+
+        public void SetAchievementTrackData(long type, int finishCnt)
+        {
+            fullPlayerData.achievement_datas_.track_datas_[type] = finishCnt;
+        }
+
+        public void UpdateEmperotTaskTrackData(long type, int finishCnt)
+        {
+            AddTrack(fullPlayerData.emperor_task_datas_, type, finishCnt);
+        }
+
+        public void SetEmperotTaskTrackData(long type, int finishCnt)
+        {
+            fullPlayerData.emperor_task_datas_.track_datas_[type] = finishCnt;
+        }
+
+        /// <summary>
+        /// A delivered task leaves the obtained ones for the delivered list.
+        /// </summary>
+        private static void DeliverTask(TaskInfo info, short taskId)
+        {
+            info.task_states_.Remove(taskId);
+            if (!info.delivered_.Contains(taskId))
+                info.delivered_.Add(taskId);
+        }
+
+        private static void AddTrack(TaskInfo info, long type, int finishCnt)
+        {
+            int count = 0;
+            info.track_datas_.TryGetValue(type, out count);
+            info.track_datas_[type] = count + finishCnt;
+        }
+        #endregion
+
+        /// <summary>
+        /// Turns a skill operation on or off: its bit in skills_switch_.
+        /// </summary>
+        public void SwitchSkillOp(GameCommon.SkillOpTypes opType, bool enable)
+        {
+            short bit = (short)(1 << (int)opType);
+            if (enable)
+                fullPlayerData.skills_switch_ |= bit;
+            else
+                fullPlayerData.skills_switch_ &= (short)~bit;
+        }
+
+        /// <summary>
+        /// Marks a skill operation's training done or not: its bit in skills_train_flag_.
+        /// </summary>
+        public void SetSkillTrainFlag(GameCommon.SkillOpTypes opType, bool trained)
+        {
+            short bit = (short)(1 << (int)opType);
+            if (trained)
+                fullPlayerData.skills_train_flag_ |= bit;
+            else
+                fullPlayerData.skills_train_flag_ &= (short)~bit;
         }
     }
 

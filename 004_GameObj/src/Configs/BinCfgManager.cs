@@ -48,6 +48,14 @@ namespace GameObj.Configs
             {
                 return new IBinCfgLoader[] {
                     SceneCfgHelper.Instance,
+                    TalentCfgHelper.Instance,
+                    RechargeCfgHelper.Instance,
+                    VipLevelUpCfgHelper.Instance,
+                    SecretCommodityCfgDataHelper.Instance,
+                    SkillOpenCfgHelper.Instance,
+                    TaskCfgHelper.Instance,
+                    ChapterCfgHelper.Instance,
+                    FateRelationCfgDataHelper.Instance,
                     HegemonyCfgHelper.Instance,
                     HotActivityCfgDataHelper.Instance,
                     ItemBuyConditionsCfgDataHelper.Instance,

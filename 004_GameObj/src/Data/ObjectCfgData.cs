@@ -993,6 +993,11 @@ public class ServantMiscCfg : TBase
     public short assist_skill_max_play_ = 0;
     public double assist_attr_rate_ = 0.0;
     public double servant_grade_hp_rate_ = 0.0;
+    public int train_item_classid_ = 0;
+    public short train_item_count_ = 0;
+    public int reset_train_item_classid_ = 0;
+    public int strengthen_train_cost_ = 0;
+    public double strengthen_train_rate_ = 0.0;
 
     public ServantMiscCfg()
     {
@@ -1010,6 +1015,11 @@ public class ServantMiscCfg : TBase
         assist_skill_max_play_ = src.assist_skill_max_play_;
         assist_attr_rate_ = src.assist_attr_rate_;
         servant_grade_hp_rate_ = src.servant_grade_hp_rate_;
+        train_item_classid_ = src.train_item_classid_;
+        train_item_count_ = src.train_item_count_;
+        reset_train_item_classid_ = src.reset_train_item_classid_;
+        strengthen_train_cost_ = src.strengthen_train_cost_;
+        strengthen_train_rate_ = src.strengthen_train_rate_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1060,6 +1070,41 @@ public class ServantMiscCfg : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 6:
+                    if (field.Type == TType.I32) {
+                        train_item_classid_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 7:
+                    if (field.Type == TType.I16) {
+                        train_item_count_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.I32) {
+                        reset_train_item_classid_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 9:
+                    if (field.Type == TType.I32) {
+                        strengthen_train_cost_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 10:
+                    if (field.Type == TType.Double) {
+                        strengthen_train_rate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -1104,6 +1149,121 @@ public class ServantMiscCfg : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteDouble(servant_grade_hp_rate_);
         oprot.WriteFieldEnd();
+        field.Name = "train_item_classid_";
+        field.Type = TType.I32;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(train_item_classid_);
+        oprot.WriteFieldEnd();
+        field.Name = "train_item_count_";
+        field.Type = TType.I16;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(train_item_count_);
+        oprot.WriteFieldEnd();
+        field.Name = "reset_train_item_classid_";
+        field.Type = TType.I32;
+        field.ID = 8;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(reset_train_item_classid_);
+        oprot.WriteFieldEnd();
+        field.Name = "strengthen_train_cost_";
+        field.Type = TType.I32;
+        field.ID = 9;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(strengthen_train_cost_);
+        oprot.WriteFieldEnd();
+        field.Name = "strengthen_train_rate_";
+        field.Type = TType.Double;
+        field.ID = 10;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(strengthen_train_rate_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// A servant class's description and feature texts.
+/// </summary>
+public class ServantExtraDetail : TBase
+{
+    public string description_ = "";
+    public string feature_ = "";
+
+    public ServantExtraDetail()
+    {
+    }
+
+    public ServantExtraDetail(ServantExtraDetail src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ServantExtraDetail src)
+    {
+        description_ = src.description_;
+        feature_ = src.feature_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.String) {
+                        description_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.String) {
+                        feature_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ServantExtraDetail");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (description_ != null) {
+            field.Name = "description_";
+            field.Type = TType.String;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(description_);
+            oprot.WriteFieldEnd();
+        }
+        if (feature_ != null) {
+            field.Name = "feature_";
+            field.Type = TType.String;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(feature_);
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -1121,6 +1281,12 @@ public class ServantAttrCfg : TBase
     public int def_ = 0;
     public int hp_ = 0;
     public int portrait_id_ = 0;
+    public string name_ = "";
+    public sbyte quality_ = 0;
+    public ServantExtraDetail extra_detail_ = new ServantExtraDetail();
+    public double train_growing_atk_ = 0.0;
+    public double train_growing_def_ = 0.0;
+    public double train_growing_hp_ = 0.0;
 
     public ServantAttrCfg()
     {
@@ -1140,6 +1306,12 @@ public class ServantAttrCfg : TBase
         def_ = src.def_;
         hp_ = src.hp_;
         portrait_id_ = src.portrait_id_;
+        name_ = src.name_;
+        quality_ = src.quality_;
+        extra_detail_.Clone(src.extra_detail_);
+        train_growing_atk_ = src.train_growing_atk_;
+        train_growing_def_ = src.train_growing_def_;
+        train_growing_hp_ = src.train_growing_hp_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1204,6 +1376,48 @@ public class ServantAttrCfg : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 8:
+                    if (field.Type == TType.String) {
+                        name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 9:
+                    if (field.Type == TType.Byte) {
+                        quality_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 10:
+                    if (field.Type == TType.Struct) {
+                        extra_detail_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 11:
+                    if (field.Type == TType.Double) {
+                        train_growing_atk_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 12:
+                    if (field.Type == TType.Double) {
+                        train_growing_def_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 13:
+                    if (field.Type == TType.Double) {
+                        train_growing_hp_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -1259,6 +1473,46 @@ public class ServantAttrCfg : TBase
         field.ID = 7;
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(portrait_id_);
+        oprot.WriteFieldEnd();
+        if (name_ != null) {
+            field.Name = "name_";
+            field.Type = TType.String;
+            field.ID = 8;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(name_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "quality_";
+        field.Type = TType.Byte;
+        field.ID = 9;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(quality_);
+        oprot.WriteFieldEnd();
+        if (extra_detail_ != null) {
+            field.Name = "extra_detail_";
+            field.Type = TType.Struct;
+            field.ID = 10;
+            oprot.WriteFieldBegin(field);
+            extra_detail_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "train_growing_atk_";
+        field.Type = TType.Double;
+        field.ID = 11;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(train_growing_atk_);
+        oprot.WriteFieldEnd();
+        field.Name = "train_growing_def_";
+        field.Type = TType.Double;
+        field.ID = 12;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(train_growing_def_);
+        oprot.WriteFieldEnd();
+        field.Name = "train_growing_hp_";
+        field.Type = TType.Double;
+        field.ID = 13;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(train_growing_hp_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
@@ -1632,6 +1886,15 @@ public class ItemCfgData : TBase
     public int class_id_ = 0;
     public string name_ = "";
     public sbyte type_ = 0;
+    public sbyte quality_ = 0;
+    public string tips_ = "";
+    public sbyte stuff_class = 0;
+    public string events_str_ = "";
+    public sbyte fragment_type = 0;
+    public int fragment_value = 0;
+    public sbyte item_type_ = 0;
+    public int icon_id_ = 0;
+    public int daily_use_count_ = 0;
 
     public ItemCfgData()
     {
@@ -1647,6 +1910,15 @@ public class ItemCfgData : TBase
         class_id_ = src.class_id_;
         name_ = src.name_;
         type_ = src.type_;
+        quality_ = src.quality_;
+        tips_ = src.tips_;
+        stuff_class = src.stuff_class;
+        events_str_ = src.events_str_;
+        fragment_type = src.fragment_type;
+        fragment_value = src.fragment_value;
+        item_type_ = src.item_type_;
+        icon_id_ = src.icon_id_;
+        daily_use_count_ = src.daily_use_count_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1679,6 +1951,69 @@ public class ItemCfgData : TBase
                 case 3:
                     if (field.Type == TType.Byte) {
                         type_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Byte) {
+                        quality_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.String) {
+                        tips_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 6:
+                    if (field.Type == TType.Byte) {
+                        stuff_class = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 7:
+                    if (field.Type == TType.String) {
+                        events_str_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.Byte) {
+                        fragment_type = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 9:
+                    if (field.Type == TType.I32) {
+                        fragment_value = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 10:
+                    if (field.Type == TType.Byte) {
+                        item_type_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 11:
+                    if (field.Type == TType.I32) {
+                        icon_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 12:
+                    if (field.Type == TType.I32) {
+                        daily_use_count_ = iprot.ReadI32();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -1717,6 +2052,64 @@ public class ItemCfgData : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteByte(type_);
         oprot.WriteFieldEnd();
+        field.Name = "quality_";
+        field.Type = TType.Byte;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(quality_);
+        oprot.WriteFieldEnd();
+        if (tips_ != null) {
+            field.Name = "tips_";
+            field.Type = TType.String;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(tips_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "stuff_class";
+        field.Type = TType.Byte;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(stuff_class);
+        oprot.WriteFieldEnd();
+        if (events_str_ != null) {
+            field.Name = "events_str_";
+            field.Type = TType.String;
+            field.ID = 7;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(events_str_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "fragment_type";
+        field.Type = TType.Byte;
+        field.ID = 8;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(fragment_type);
+        oprot.WriteFieldEnd();
+        field.Name = "fragment_value";
+        field.Type = TType.I32;
+        field.ID = 9;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(fragment_value);
+        oprot.WriteFieldEnd();
+        field.Name = "item_type_";
+        field.Type = TType.Byte;
+        field.ID = 10;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(item_type_);
+        oprot.WriteFieldEnd();
+        field.Name = "icon_id_";
+        field.Type = TType.I32;
+        field.ID = 11;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(icon_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "daily_use_count_";
+        field.Type = TType.I32;
+        field.ID = 12;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(daily_use_count_);
+        oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -1732,6 +2125,7 @@ public class EquipCfgData : TBase
     public sbyte equip_pos_ = 0;
     public sbyte weapon_bind_type_ = 0;
     public sbyte job_ = 0;
+    public sbyte default_quality_ = 0;
 
     public EquipCfgData()
     {
@@ -1749,6 +2143,7 @@ public class EquipCfgData : TBase
         equip_pos_ = src.equip_pos_;
         weapon_bind_type_ = src.weapon_bind_type_;
         job_ = src.job_;
+        default_quality_ = src.default_quality_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1799,6 +2194,13 @@ public class EquipCfgData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 6:
+                    if (field.Type == TType.Byte) {
+                        default_quality_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -1842,6 +2244,12 @@ public class EquipCfgData : TBase
         field.ID = 5;
         oprot.WriteFieldBegin(field);
         oprot.WriteByte(job_);
+        oprot.WriteFieldEnd();
+        field.Name = "default_quality_";
+        field.Type = TType.Byte;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(default_quality_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
@@ -2810,6 +3218,10 @@ public class SkillLearnCfgData : TBase
     public double hurt_rate_grow_ = 0.0;
     public double time_val_ = 0.0;
     public double time_val_grow_ = 0.0;
+    public int skill_pos_ = -1;
+    public string skill_icon_ = "";
+    public string name_ = "";
+    public sbyte quality_ = 0;
 
     public SkillLearnCfgData()
     {
@@ -2827,6 +3239,10 @@ public class SkillLearnCfgData : TBase
         hurt_rate_grow_ = src.hurt_rate_grow_;
         time_val_ = src.time_val_;
         time_val_grow_ = src.time_val_grow_;
+        skill_pos_ = src.skill_pos_;
+        skill_icon_ = src.skill_icon_;
+        name_ = src.name_;
+        quality_ = src.quality_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -2877,6 +3293,34 @@ public class SkillLearnCfgData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 6:
+                    if (field.Type == TType.I32) {
+                        skill_pos_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 7:
+                    if (field.Type == TType.String) {
+                        skill_icon_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.String) {
+                        name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 9:
+                    if (field.Type == TType.Byte) {
+                        quality_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -2920,6 +3364,34 @@ public class SkillLearnCfgData : TBase
         field.ID = 5;
         oprot.WriteFieldBegin(field);
         oprot.WriteDouble(time_val_grow_);
+        oprot.WriteFieldEnd();
+        field.Name = "skill_pos_";
+        field.Type = TType.I32;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(skill_pos_);
+        oprot.WriteFieldEnd();
+        if (skill_icon_ != null) {
+            field.Name = "skill_icon_";
+            field.Type = TType.String;
+            field.ID = 7;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(skill_icon_);
+            oprot.WriteFieldEnd();
+        }
+        if (name_ != null) {
+            field.Name = "name_";
+            field.Type = TType.String;
+            field.ID = 8;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(name_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "quality_";
+        field.Type = TType.Byte;
+        field.ID = 9;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(quality_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
@@ -4282,6 +4754,15 @@ public class GlobalConstCfg : TBase
     public double coefficient_def_ = 0.0;
     public int energy_restore_time_ = 0;
     public int power_restore_time_ = 0;
+    public PowerAndEnergyRestoreData power_and_energy_restore_ = new PowerAndEnergyRestoreData();
+    public int star_up_item_id_ = 0;
+    public int gold_item_id_ = 0;
+    public int silver_item_id_ = 0;
+    public int exp_item_id_ = 0;
+    public int soul_item_id_ = 0;
+    public short stars_influence_level_ = 0;
+    public short player_vip_level_limit_ = 0;
+    public sbyte level_train_point_ = 0;
 
     public GlobalConstCfg()
     {
@@ -4302,6 +4783,15 @@ public class GlobalConstCfg : TBase
         coefficient_def_ = src.coefficient_def_;
         energy_restore_time_ = src.energy_restore_time_;
         power_restore_time_ = src.power_restore_time_;
+        power_and_energy_restore_.Clone(src.power_and_energy_restore_);
+        star_up_item_id_ = src.star_up_item_id_;
+        gold_item_id_ = src.gold_item_id_;
+        silver_item_id_ = src.silver_item_id_;
+        exp_item_id_ = src.exp_item_id_;
+        soul_item_id_ = src.soul_item_id_;
+        stars_influence_level_ = src.stars_influence_level_;
+        player_vip_level_limit_ = src.player_vip_level_limit_;
+        level_train_point_ = src.level_train_point_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -4373,6 +4863,69 @@ public class GlobalConstCfg : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 9:
+                    if (field.Type == TType.Struct) {
+                        power_and_energy_restore_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 10:
+                    if (field.Type == TType.I32) {
+                        star_up_item_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 11:
+                    if (field.Type == TType.I32) {
+                        gold_item_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 12:
+                    if (field.Type == TType.I32) {
+                        silver_item_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 13:
+                    if (field.Type == TType.I32) {
+                        exp_item_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 14:
+                    if (field.Type == TType.I32) {
+                        soul_item_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 15:
+                    if (field.Type == TType.I16) {
+                        stars_influence_level_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 16:
+                    if (field.Type == TType.I16) {
+                        player_vip_level_limit_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 17:
+                    if (field.Type == TType.Byte) {
+                        level_train_point_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -4436,6 +4989,62 @@ public class GlobalConstCfg : TBase
         field.ID = 8;
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(power_restore_time_);
+        oprot.WriteFieldEnd();
+        if (power_and_energy_restore_ != null) {
+            field.Name = "power_and_energy_restore_";
+            field.Type = TType.Struct;
+            field.ID = 9;
+            oprot.WriteFieldBegin(field);
+            power_and_energy_restore_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "star_up_item_id_";
+        field.Type = TType.I32;
+        field.ID = 10;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(star_up_item_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "gold_item_id_";
+        field.Type = TType.I32;
+        field.ID = 11;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(gold_item_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "silver_item_id_";
+        field.Type = TType.I32;
+        field.ID = 12;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(silver_item_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "exp_item_id_";
+        field.Type = TType.I32;
+        field.ID = 13;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(exp_item_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "soul_item_id_";
+        field.Type = TType.I32;
+        field.ID = 14;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(soul_item_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "stars_influence_level_";
+        field.Type = TType.I16;
+        field.ID = 15;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(stars_influence_level_);
+        oprot.WriteFieldEnd();
+        field.Name = "player_vip_level_limit_";
+        field.Type = TType.I16;
+        field.ID = 16;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(player_vip_level_limit_);
+        oprot.WriteFieldEnd();
+        field.Name = "level_train_point_";
+        field.Type = TType.Byte;
+        field.ID = 17;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(level_train_point_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();

@@ -554,7 +554,7 @@ public class LearnedSkill : TBase
 }
 
 /// <summary>
-/// One item of a bag: its guid, config class and count.
+/// One item of a bag: its guid, config class, count and the guid of what holds it.
 /// </summary>
 public class ItemDataBase : TBase
 {
@@ -746,6 +746,182 @@ public class FateRelationData : TBase
 }
 
 /// <summary>
+/// A servant's training of one attribute: its ordinary and strengthened points.
+/// </summary>
+public class TrainRecord : TBase
+{
+    public short ordinary_point_ = 0;
+    public short strengthen_point_ = 0;
+
+    public TrainRecord()
+    {
+    }
+
+    public TrainRecord(TrainRecord src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(TrainRecord src)
+    {
+        ordinary_point_ = src.ordinary_point_;
+        strengthen_point_ = src.strengthen_point_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I16) {
+                        ordinary_point_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I16) {
+                        strengthen_point_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("TrainRecord");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "ordinary_point_";
+        field.Type = TType.I16;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(ordinary_point_);
+        oprot.WriteFieldEnd();
+        field.Name = "strengthen_point_";
+        field.Type = TType.I16;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(strengthen_point_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// The talents a servant has learned, by slot.
+/// </summary>
+public class ServantTalentData : TBase
+{
+    public Map<sbyte, ItemDataBase> learned_talents_ = new Map<sbyte, ItemDataBase>(0);
+
+    public ServantTalentData()
+    {
+    }
+
+    public ServantTalentData(ServantTalentData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(ServantTalentData src)
+    {
+        learned_talents_ = new Map<sbyte, ItemDataBase>(0);
+        Map<sbyte, ItemDataBase>.Enumerator __pos_7 = src.learned_talents_.GetEnumerator();
+        while(__pos_7.MoveNext())
+        {
+            ItemDataBase __value_7;
+            __value_7 = new ItemDataBase();
+            __value_7.Clone(__pos_7.Current.Value);
+            learned_talents_[__pos_7.Current.Key] = __value_7;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        learned_talents_ = new Map<sbyte, ItemDataBase>(0);
+                        TMap _map_8 = iprot.ReadMapBegin();
+                        learned_talents_.Reset(_map_8.Count);
+                        for(int _i_8 = 0; _i_8 < _map_8.Count; _i_8++)
+                        {
+                            sbyte _key_8;
+                            ItemDataBase _val_8;
+                            _key_8 = iprot.ReadByte();
+                            _val_8 = new ItemDataBase();
+                            _val_8.Read(iprot);
+                            learned_talents_[_key_8] = _val_8;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("ServantTalentData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (learned_talents_ != null) {
+            field.Name = "learned_talents_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, learned_talents_.Count));
+            Map<sbyte, ItemDataBase>.Enumerator __pos_9 = learned_talents_.GetEnumerator();
+            while(__pos_9.MoveNext())
+            {
+                oprot.WriteByte(__pos_9.Current.Key);
+                __pos_9.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
 /// A servant as the bag keeps it: its guid, class, status (ServantStatus), skills, fates, equipment, grade and level.
 /// </summary>
 public class ServantItemData : TBase
@@ -758,6 +934,8 @@ public class ServantItemData : TBase
     public Map<sbyte, ItemDataBase> equips_ = new Map<sbyte, ItemDataBase>(0);
     public short grade_ = 0;
     public short level_ = 0;
+    public ServantTalentData talents_ = new ServantTalentData();
+    public Map<sbyte, TrainRecord> train_record_ = new Map<sbyte, TrainRecord>(0);
 
     public ServantItemData()
     {
@@ -774,34 +952,44 @@ public class ServantItemData : TBase
         class_id_ = src.class_id_;
         status_ = src.status_;
         learned_skills_ = new Map<int, LearnedSkill>(0);
-        Map<int, LearnedSkill>.Enumerator __pos_7 = src.learned_skills_.GetEnumerator();
-        while(__pos_7.MoveNext())
+        Map<int, LearnedSkill>.Enumerator __pos_10 = src.learned_skills_.GetEnumerator();
+        while(__pos_10.MoveNext())
         {
-            LearnedSkill __value_7;
-            __value_7 = new LearnedSkill();
-            __value_7.Clone(__pos_7.Current.Value);
-            learned_skills_[__pos_7.Current.Key] = __value_7;
+            LearnedSkill __value_10;
+            __value_10 = new LearnedSkill();
+            __value_10.Clone(__pos_10.Current.Value);
+            learned_skills_[__pos_10.Current.Key] = __value_10;
         }
         fate_relation_ = new Map<short, FateRelationData>(0);
-        Map<short, FateRelationData>.Enumerator __pos_8 = src.fate_relation_.GetEnumerator();
-        while(__pos_8.MoveNext())
+        Map<short, FateRelationData>.Enumerator __pos_11 = src.fate_relation_.GetEnumerator();
+        while(__pos_11.MoveNext())
         {
-            FateRelationData __value_8;
-            __value_8 = new FateRelationData();
-            __value_8.Clone(__pos_8.Current.Value);
-            fate_relation_[__pos_8.Current.Key] = __value_8;
+            FateRelationData __value_11;
+            __value_11 = new FateRelationData();
+            __value_11.Clone(__pos_11.Current.Value);
+            fate_relation_[__pos_11.Current.Key] = __value_11;
         }
         equips_ = new Map<sbyte, ItemDataBase>(0);
-        Map<sbyte, ItemDataBase>.Enumerator __pos_9 = src.equips_.GetEnumerator();
-        while(__pos_9.MoveNext())
+        Map<sbyte, ItemDataBase>.Enumerator __pos_12 = src.equips_.GetEnumerator();
+        while(__pos_12.MoveNext())
         {
-            ItemDataBase __value_9;
-            __value_9 = new ItemDataBase();
-            __value_9.Clone(__pos_9.Current.Value);
-            equips_[__pos_9.Current.Key] = __value_9;
+            ItemDataBase __value_12;
+            __value_12 = new ItemDataBase();
+            __value_12.Clone(__pos_12.Current.Value);
+            equips_[__pos_12.Current.Key] = __value_12;
         }
         grade_ = src.grade_;
         level_ = src.level_;
+        talents_.Clone(src.talents_);
+        train_record_ = new Map<sbyte, TrainRecord>(0);
+        Map<sbyte, TrainRecord>.Enumerator __pos_13 = src.train_record_.GetEnumerator();
+        while(__pos_13.MoveNext())
+        {
+            TrainRecord __value_13;
+            __value_13 = new TrainRecord();
+            __value_13.Clone(__pos_13.Current.Value);
+            train_record_[__pos_13.Current.Key] = __value_13;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -841,16 +1029,16 @@ public class ServantItemData : TBase
                 case 4:
                     if (field.Type == TType.Map) {
                         learned_skills_ = new Map<int, LearnedSkill>(0);
-                        TMap _map_10 = iprot.ReadMapBegin();
-                        learned_skills_.Reset(_map_10.Count);
-                        for(int _i_10 = 0; _i_10 < _map_10.Count; _i_10++)
+                        TMap _map_14 = iprot.ReadMapBegin();
+                        learned_skills_.Reset(_map_14.Count);
+                        for(int _i_14 = 0; _i_14 < _map_14.Count; _i_14++)
                         {
-                            int _key_10;
-                            LearnedSkill _val_10;
-                            _key_10 = iprot.ReadI32();
-                            _val_10 = new LearnedSkill();
-                            _val_10.Read(iprot);
-                            learned_skills_[_key_10] = _val_10;
+                            int _key_14;
+                            LearnedSkill _val_14;
+                            _key_14 = iprot.ReadI32();
+                            _val_14 = new LearnedSkill();
+                            _val_14.Read(iprot);
+                            learned_skills_[_key_14] = _val_14;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -860,16 +1048,16 @@ public class ServantItemData : TBase
                 case 5:
                     if (field.Type == TType.Map) {
                         fate_relation_ = new Map<short, FateRelationData>(0);
-                        TMap _map_11 = iprot.ReadMapBegin();
-                        fate_relation_.Reset(_map_11.Count);
-                        for(int _i_11 = 0; _i_11 < _map_11.Count; _i_11++)
+                        TMap _map_15 = iprot.ReadMapBegin();
+                        fate_relation_.Reset(_map_15.Count);
+                        for(int _i_15 = 0; _i_15 < _map_15.Count; _i_15++)
                         {
-                            short _key_11;
-                            FateRelationData _val_11;
-                            _key_11 = iprot.ReadI16();
-                            _val_11 = new FateRelationData();
-                            _val_11.Read(iprot);
-                            fate_relation_[_key_11] = _val_11;
+                            short _key_15;
+                            FateRelationData _val_15;
+                            _key_15 = iprot.ReadI16();
+                            _val_15 = new FateRelationData();
+                            _val_15.Read(iprot);
+                            fate_relation_[_key_15] = _val_15;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -879,16 +1067,16 @@ public class ServantItemData : TBase
                 case 6:
                     if (field.Type == TType.Map) {
                         equips_ = new Map<sbyte, ItemDataBase>(0);
-                        TMap _map_12 = iprot.ReadMapBegin();
-                        equips_.Reset(_map_12.Count);
-                        for(int _i_12 = 0; _i_12 < _map_12.Count; _i_12++)
+                        TMap _map_16 = iprot.ReadMapBegin();
+                        equips_.Reset(_map_16.Count);
+                        for(int _i_16 = 0; _i_16 < _map_16.Count; _i_16++)
                         {
-                            sbyte _key_12;
-                            ItemDataBase _val_12;
-                            _key_12 = iprot.ReadByte();
-                            _val_12 = new ItemDataBase();
-                            _val_12.Read(iprot);
-                            equips_[_key_12] = _val_12;
+                            sbyte _key_16;
+                            ItemDataBase _val_16;
+                            _key_16 = iprot.ReadByte();
+                            _val_16 = new ItemDataBase();
+                            _val_16.Read(iprot);
+                            equips_[_key_16] = _val_16;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -905,6 +1093,32 @@ public class ServantItemData : TBase
                 case 8:
                     if (field.Type == TType.I16) {
                         level_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 9:
+                    if (field.Type == TType.Struct) {
+                        talents_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 10:
+                    if (field.Type == TType.Map) {
+                        train_record_ = new Map<sbyte, TrainRecord>(0);
+                        TMap _map_17 = iprot.ReadMapBegin();
+                        train_record_.Reset(_map_17.Count);
+                        for(int _i_17 = 0; _i_17 < _map_17.Count; _i_17++)
+                        {
+                            sbyte _key_17;
+                            TrainRecord _val_17;
+                            _key_17 = iprot.ReadByte();
+                            _val_17 = new TrainRecord();
+                            _val_17.Read(iprot);
+                            train_record_[_key_17] = _val_17;
+                        }
+                        iprot.ReadMapEnd();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -947,11 +1161,11 @@ public class ServantItemData : TBase
             field.ID = 4;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, learned_skills_.Count));
-            Map<int, LearnedSkill>.Enumerator __pos_13 = learned_skills_.GetEnumerator();
-            while(__pos_13.MoveNext())
+            Map<int, LearnedSkill>.Enumerator __pos_18 = learned_skills_.GetEnumerator();
+            while(__pos_18.MoveNext())
             {
-                oprot.WriteI32(__pos_13.Current.Key);
-                __pos_13.Current.Value.Write(oprot);
+                oprot.WriteI32(__pos_18.Current.Key);
+                __pos_18.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -962,11 +1176,11 @@ public class ServantItemData : TBase
             field.ID = 5;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, fate_relation_.Count));
-            Map<short, FateRelationData>.Enumerator __pos_14 = fate_relation_.GetEnumerator();
-            while(__pos_14.MoveNext())
+            Map<short, FateRelationData>.Enumerator __pos_19 = fate_relation_.GetEnumerator();
+            while(__pos_19.MoveNext())
             {
-                oprot.WriteI16(__pos_14.Current.Key);
-                __pos_14.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_19.Current.Key);
+                __pos_19.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -977,11 +1191,11 @@ public class ServantItemData : TBase
             field.ID = 6;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, equips_.Count));
-            Map<sbyte, ItemDataBase>.Enumerator __pos_15 = equips_.GetEnumerator();
-            while(__pos_15.MoveNext())
+            Map<sbyte, ItemDataBase>.Enumerator __pos_20 = equips_.GetEnumerator();
+            while(__pos_20.MoveNext())
             {
-                oprot.WriteByte(__pos_15.Current.Key);
-                __pos_15.Current.Value.Write(oprot);
+                oprot.WriteByte(__pos_20.Current.Key);
+                __pos_20.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -998,6 +1212,29 @@ public class ServantItemData : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteI16(level_);
         oprot.WriteFieldEnd();
+        if (talents_ != null) {
+            field.Name = "talents_";
+            field.Type = TType.Struct;
+            field.ID = 9;
+            oprot.WriteFieldBegin(field);
+            talents_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        if (train_record_ != null) {
+            field.Name = "train_record_";
+            field.Type = TType.Map;
+            field.ID = 10;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, train_record_.Count));
+            Map<sbyte, TrainRecord>.Enumerator __pos_21 = train_record_.GetEnumerator();
+            while(__pos_21.MoveNext())
+            {
+                oprot.WriteByte(__pos_21.Current.Key);
+                __pos_21.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -1096,6 +1333,91 @@ public class PvpPlayerRewardInfo : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(pvp_point_);
         oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 公告: a notice's title and text, as the server sends them.
+/// </summary>
+public class Announcement : TBase
+{
+    public string title_ = "";
+    public string text_ = "";
+
+    public Announcement()
+    {
+    }
+
+    public Announcement(Announcement src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(Announcement src)
+    {
+        title_ = src.title_;
+        text_ = src.text_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.String) {
+                        title_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.String) {
+                        text_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("Announcement");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (title_ != null) {
+            field.Name = "title_";
+            field.Type = TType.String;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(title_);
+            oprot.WriteFieldEnd();
+        }
+        if (text_ != null) {
+            field.Name = "text_";
+            field.Type = TType.String;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(text_);
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }

@@ -64,6 +64,11 @@ namespace GameObj.Interfaces
 
         void OnSwitchSkillEnd(Creature creature);
 
+        /// <summary>
+        /// A task of the player's changed (obtained): the scene may react to it.
+        /// </summary>
+        void OnTaskComplete(Player player, short taskId);
+
         List<Npc> GetNpcs(short classID);
 
         bool GetTransportPos(short sceneNo, ref Vector3 pos);

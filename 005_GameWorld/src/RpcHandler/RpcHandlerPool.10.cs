@@ -7,8 +7,6 @@ using UserInterface.Basis;
 using UserInterface.Data;
 using GameObj;
 using GameObj.Assistant;
-using GameObj.InformationCenter;
-using GameObj.Factories;
 using GameWorld.Scene;
 
 //-----------------------------------------------------------------------------
@@ -192,22 +190,22 @@ namespace GameWorld.RpcHandler
             // and all static match state is reset.
             if (state == (Byte)1)//副本匹配成功
             {
-                if (BetBucketTabElement.curStatus == PVP_STATUS._Apply)
+                if (BetBucketTabElement.curStatus == PVP_STATUS.WAITING)
                 {
                     UIManager.Window<PvpPopUpWindow>().Hide();
                 }
-                else if (BetBucketTabElement.curStatus == PVP_STATUS._Battle)
+                else if (BetBucketTabElement.curStatus == PVP_STATUS.BATTLE)
                 {
                     UIManager.Window<PvpPopUpBattleWindow>().Hide();
                 }
-                BetBucketTabElement.curStatus           = PVP_STATUS._None;
-                BetBucketTabElement.curType             = PVPTYPE._NONE;
+                BetBucketTabElement.curStatus           = PVP_STATUS.IDLE;
+                BetBucketTabElement.curType             = PVPTYPE.IDLE;
                 BetBucketTabElement.pvpTime             = 0;
                 BetBucketTabElement.isUpdate            = true;
             }
             else if (state == (Byte)2)//副本匹配处于准备转场阶段
             {
-                if (BetBucketTabElement.curStatus == PVP_STATUS._Battle)//如果处于战斗匹配则进行浮动清理
+                if (BetBucketTabElement.curStatus == PVP_STATUS.BATTLE)//如果处于战斗匹配则进行浮动清理
                 {
                     // These null checks depend on the window casting to bool, so a missing window
                     // is skipped.
@@ -222,29 +220,29 @@ namespace GameWorld.RpcHandler
                 }
                 BetBucketTabElement.pvpTime             = 0;
                 BetBucketTabElement.isUpdate            = true;
-                BetBucketTabElement.curStatus           = PVP_STATUS._Apply;
+                BetBucketTabElement.curStatus           = PVP_STATUS.WAITING;
                 if (UIManager.Window<PvpPopUpWindow>())
                 {
                     UIManager.Window<PvpPopUpWindow>().Hide();
                 }
 
                 //切换匹配状态
-                if (BetBucketTabElement.lastPressType == PVP_PRESS_TYPE._COIN)
+                if (BetBucketTabElement.lastPressType == PVP_PRESS_TYPE.PRESS_SILDER1)
                 {
-                    BetBucketTabElement.curType         = PVPTYPE._COIN;
+                    BetBucketTabElement.curType         = PVPTYPE.SLIDER1;
                 }
-                else if (BetBucketTabElement.lastPressType == PVP_PRESS_TYPE._COUPON)
+                else if (BetBucketTabElement.lastPressType == PVP_PRESS_TYPE.PRESS_GOLD2)
                 {
-                    BetBucketTabElement.curType         = PVPTYPE._COUPON;
+                    BetBucketTabElement.curType         = PVPTYPE.GOLD2;
                 }
-                else if (BetBucketTabElement.lastPressType == PVP_PRESS_TYPE._GOLD)
+                else if (BetBucketTabElement.lastPressType == PVP_PRESS_TYPE.PRESS_GOLD1)
                 {
-                    BetBucketTabElement.curType         = PVPTYPE._GOLD;
+                    BetBucketTabElement.curType         = PVPTYPE.GOLD1;
                 }
                 else
                 {
                     // Any press type other than coin, coupon or gold maps to the coupons type.
-                    BetBucketTabElement.curType         = PVPTYPE._COUPONS;
+                    BetBucketTabElement.curType         = PVPTYPE.SLIDER2;
                 }
                 //-------------------------------------------
 
@@ -253,7 +251,7 @@ namespace GameWorld.RpcHandler
                     UIManager.Window<PvpWindow>().Hide();
                     // The floating clock starts only when the PVP window exists. pvpTime was reset
                     // to 0 above, so the clock starts at 0.
-                    if (BetBucketTabElement.curType != PVPTYPE._NONE)
+                    if (BetBucketTabElement.curType != PVPTYPE.IDLE)
                     {
                         //切换到全局匹配界面
                         UIManager.Window<SafeHUDWindow>().pvpFloatWindow.SetActive(true);
@@ -266,7 +264,7 @@ namespace GameWorld.RpcHandler
             {
                 // State 3 means battle starts. The status changes and the battle pop-up opens; any
                 // other state value does nothing.
-                BetBucketTabElement.curStatus           = PVP_STATUS._Battle;
+                BetBucketTabElement.curStatus           = PVP_STATUS.BATTLE;
                 BetBucketTabElement.pvpTime             = 0;
                 BetBucketTabElement.isUpdate            = true;
                 UIManager.Show<PvpPopUpBattleWindow>();

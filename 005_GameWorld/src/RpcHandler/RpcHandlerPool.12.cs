@@ -3,7 +3,6 @@ using CoreSystem.Assistant;
 using GameObj.Configs;
 using GameObj;
 using UserInterface.Windows;
-using GameObj.Factories;
 using UserInterface.Basis;
 using UserInterface.Events;
 using UserInterface.Data;

@@ -1,4 +1,5 @@
 using System;
+using GameCommon;
 using UserInterface;
 using UserInterface.Windows;
 using GameObj;
@@ -40,7 +41,7 @@ namespace GameWorld.RpcHandler
             // The switch is applied first. The open step below runs only when enabling an
             // operation that is not the default one.
             LocalPlayer.SwitchSkillOp((SkillOpTypes)opType, enable);
-            if (enable && opType != (int)SkillOpTypes.SkillOp_Default)
+            if (enable && opType != (int)SkillOpTypes.DEFAULT)
             {
                 Int32 skillId = ((Player)LocalPlayer).CurrServant.GetSkillByOpType(opType);
                 // A skill id of 0 means the current servant has no skill for this operation, so

@@ -1,10 +1,9 @@
 using System;
+using GameData;
 using GameObj;
 using GameObj.Configs;
-using GameObj.InformationCenter;
 using UserInterface;
 using UserInterface.Windows;
-using GameObj.Factories;
 
 //-----------------------------------------------------------------------------
 namespace GameWorld.RpcHandler

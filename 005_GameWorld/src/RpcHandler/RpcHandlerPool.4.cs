@@ -2,14 +2,10 @@ using System;
 using GameObj.Configs;
 using UserInterface.Windows;
 using UserInterface.Basis;
-using GameObj.Factories;
 using GameObj;
 using UserInterface.Events;
-using GameObj.InformationCenter;
 using UserInterface.Data;
 using UserInterface.Windows.Common;
-using UserInterface.Graphics;
-using UserInterface.Utility;
 
 //-----------------------------------------------------------------------------
 namespace GameWorld.RpcHandler

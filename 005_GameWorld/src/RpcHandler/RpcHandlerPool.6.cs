@@ -7,7 +7,6 @@ using GameObj.Configs;
 using GameObj;
 using CoreSystem.Assistant;
 using GameWorld.Scene;
-using GameObj.Factories;
 
 //-----------------------------------------------------------------------------
 namespace GameWorld.RpcHandler
@@ -213,7 +212,7 @@ namespace GameWorld.RpcHandler
             // the flag and fires a new depart click.
             if (!UserInterface.Windows.Common.HegemonyDepartTemplate.isAutoSearch)
             {
-                UserInterface.Windows.Common.HegemonyDepartTemplate.curStatus = UserInterface.Windows.Common.DEPART_STATUS.DS_Ready;
+                UserInterface.Windows.Common.HegemonyDepartTemplate.curStatus = UserInterface.Windows.Common.DEPART_STATUS.MATCH_BEFORE;
                 // The depart panel is refreshed only while it is visible, so a hidden panel is
                 // left as it is.
                 if (UIManager.Window<HegemonyWindow>() != null && UIManager.Window<HegemonyWindow>().IsShow() && UIManager.Window<HegemonyWindow>().departPart.gameObject.activeSelf)
@@ -223,11 +222,11 @@ namespace GameWorld.RpcHandler
             }
             else
             {
-                UserInterface.Windows.Common.HegemonyDepartTemplate.curStatus = UserInterface.Windows.Common.DEPART_STATUS.DS_Ready;
+                UserInterface.Windows.Common.HegemonyDepartTemplate.curStatus = UserInterface.Windows.Common.DEPART_STATUS.MATCH_BEFORE;
                 UserInterface.Windows.Common.HegemonyDepartTemplate.isAutoSearch = false;
                 // Raising the depart-click event restarts the search after the cancel when
                 // auto-search was on.
-                UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.UI_EVENT_DEPART_CLICK);
+                UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.HEGEMONY_DEPART_MATCH);
             }
         }
 

@@ -2,15 +2,11 @@ using System;
 using GameObj;
 using GameObj.Configs;
 using GameObj.Components;
-using GameObj.InformationCenter;
 using UserInterface;
 using UserInterface.Data;
 using UserInterface.Windows;
 using UserInterface.Basis;
 using UserInterface.Windows.Window;
-using UserInterface.WebView;
-using GameObj.Utils;
-using GameObj.Factories;
 
 //-----------------------------------------------------------------------------
 namespace GameWorld.RpcHandler
@@ -49,7 +45,7 @@ namespace GameWorld.RpcHandler
             // The rank type selects which window list is reset below. Types not listed change
             // nothing.
             byte rankType   = Convert.ToByte(parameters[0]);
-            if (rankType == (int)RankType.RtPlayerArena)
+            if (rankType == (int)RankType.ARENA)
             {
                 PvpWindow pvp = UIManager.Window<PvpWindow>();
                 if (pvp != null)
@@ -73,7 +69,7 @@ namespace GameWorld.RpcHandler
                 }
             }
 
-            else if (rankType == (int)RankType.RtTribute)
+            else if (rankType == (int)RankType.HEGEMONY)
             {
                 if (UIManager.Window<TotalRankWindow>())
                 {
@@ -86,7 +82,7 @@ namespace GameWorld.RpcHandler
                     }
                 }
             }
-            else if (rankType == (int)RankType.RtPlayer)
+            else if (rankType == (int)RankType.FIGHT)
             {
                 if (UIManager.Window<TotalRankWindow>())
                 {
@@ -97,7 +93,7 @@ namespace GameWorld.RpcHandler
                     }
                 }
             }
-            else if (rankType == (int)RankType.RtTower)
+            else if (rankType == (int)RankType.TOWER)
             {
                 if (UIManager.Window<TotalRankWindow>())
                 {

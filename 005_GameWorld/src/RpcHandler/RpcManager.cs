@@ -52,9 +52,14 @@ namespace GameWorld.RpcHandler
             RpcHandlerPool.InitActivityRpc(this);
             RpcHandlerPool.InitBagRpc(this);
             RpcHandlerPool.InitBusinessRpc(this);
+            RpcHandlerPool.InitCommodityRpc(this);
+            RpcHandlerPool.InitEmailRpc(this);
             RpcHandlerPool.InitEquipGrowRpc(this);
             RpcHandlerPool.InitPlayerMatureRpc(this);
             RpcHandlerPool.InitPvpRpc(this);
+            RpcHandlerPool.InitShopRpc(this);
+            RpcHandlerPool.InitSkillRpc(this);
+            RpcHandlerPool.InitTaskRpc(this);
             NetManager.Instance.RegMsgHandler(MsgSceneRpcCallGC.opCode, new NetServer.OnMessageHandler(OnRpcCall));
         }
 

@@ -729,6 +729,17 @@ namespace GameWorld.Scene
         {
             World.Instance.ChangeScene(sceneNo);
         }
+
+        /// <summary>
+        /// A skill operation opened for the current servant's skill: the player goes to its
+        /// training scene, when the scene is one of the config.
+        /// </summary>
+        public virtual void OnOpenSkillOp(int skillID, sbyte opType, int trainSceneNo)
+        {
+            DebugHelper.Log("GameSceneBase: skill op " + opType + " opened for skill " + skillID + ", training scene " + trainSceneNo);
+            if (trainSceneNo != 0 && SceneCfgHelper.Instance.Get((short)trainSceneNo) != null)
+                ChangeScene((short)trainSceneNo);
+        }
         #endregion
 
         #region 战斗与事件
@@ -738,6 +749,10 @@ namespace GameWorld.Scene
         }
 
         public virtual void OnPickNpc(Npc npc, Creature picker)
+        {
+        }
+
+        public virtual void OnTaskComplete(Player player, short taskId)
         {
         }
 

@@ -14,7 +14,7 @@ namespace GameWorld.Scene
     /// Mission scene for hegemony battles. A virtual opponent guards each building with offline
     /// servants, their soldiers and traps.
     /// </summary>
-    internal class HegemonyScene : MissionScene
+    public class HegemonyScene : MissionScene
     {
         /// <summary>
         /// 霸业数据
@@ -33,14 +33,14 @@ namespace GameWorld.Scene
         {
             // The base loading step is postponed here; InitHegemonyScene calls it after all
             // objects are placed.
-            sceneStage = SceneStageTypes.STAGE_UPGRADED_STAGE;
+            sceneStage = SceneStageTypes.READY;
         }
         protected override void OnStartGame()
         {
             if (hegemony_data_ == null) return;
             // Starting is allowed only from the preparing stage, and only after InitHegemonyScene
             // has supplied the data.
-            if (sceneStage != SceneStageTypes.STAGE_PREPARING)
+            if (sceneStage != SceneStageTypes.PREPARING)
                 return;
             if (UIManager.Window<HegemonyWindow>() != null)
             {
@@ -71,7 +71,7 @@ namespace GameWorld.Scene
         {
             gen_pos_ = gen_pos;
             hegemony_data_ = data;
-            sceneStage = SceneStageTypes.STAGE_UPGRADED_STAGE;
+            sceneStage = SceneStageTypes.PREPARING;
             int fight_point = CalcFunctionHelper.Instance.GetPlayerFightPoint(GetRealLocalPlayer().FullPlayerData, GetRealLocalPlayer().TotalAssistAttrs);
             int ai_level = data.team_fight_point_;
             // A player id of -1 means the opponent is not a real player, so the AI strength is

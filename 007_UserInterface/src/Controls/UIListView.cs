@@ -29,6 +29,16 @@ namespace UserInterface.Controls
 
 		public Param2Handler<GameObject, int> selectItemEvent = null;
 
+		/// <summary>
+		/// Raised with the scroll progress (0 at the first row, 1 at the last) after each refresh.
+		/// </summary>
+		public Param1Handler<float> scrollEvent = null;
+
+		/// <summary>
+		/// Raised once with each row made from the template.
+		/// </summary>
+		public Param1Handler<GameObject> initItemEvent = null;
+
 		private List<GameObject> m_Items = new List<GameObject>();
 		private int m_Count = 0;
 		private int m_BeginIndex = -1;
@@ -91,6 +101,8 @@ namespace UserInterface.Controls
 				go.SetActive(true);
 				go.SetActive(Bind(go, m_BeginIndex + i));
 			}
+			if (scrollEvent != null)
+				scrollEvent(m_Count > slots ? (float)m_BeginIndex / (m_Count - slots) : 0.0f);
 		}
 
 		/// <summary>
@@ -126,6 +138,8 @@ namespace UserInterface.Controls
 			foreach (UIListViewItem item in go.GetComponents<UIListViewItem>())
 				item.Initialize(this, go);
 			UIEventListener.Get(go).onClick = OnItemClick;
+			if (initItemEvent != null)
+				initItemEvent(go);
 			return go;
 		}
 

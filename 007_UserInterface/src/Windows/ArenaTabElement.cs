@@ -7,7 +7,6 @@ using UserInterface.Events;
 using GameObj.Configs;
 using UserInterface.Data;
 using GameObj.Assistant;
-using UserInterface.Windows.NewGuide;
 
 namespace UserInterface.Windows
 {
@@ -280,7 +279,7 @@ namespace UserInterface.Windows
                 ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(classId);
                 if (attrCfg != null)
                 {
-                    string prefix = HeadResCfgHelper.Instance.Get(attrCfg.icon_id_);
+                    string prefix = HeadResCfgHelper.Instance.Get(attrCfg.portrait_id_);
                     path = "Textures/UI/Head/" + prefix;
                 }
                 return path;
@@ -509,7 +508,7 @@ namespace UserInterface.Windows
             ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(classId);
             if (attrCfg != null)
             {
-                string prefix = HeadResCfgHelper.Instance.Get(attrCfg.icon_id_);
+                string prefix = HeadResCfgHelper.Instance.Get(attrCfg.portrait_id_);
                 path = "Textures/UI/Head/" + prefix;
             }
             return path;

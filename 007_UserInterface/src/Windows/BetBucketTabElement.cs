@@ -5,7 +5,6 @@ using UserInterface.Events;
 using UserInterface.Windows.Window;
 using System.Collections.Generic;
 using UserInterface.Data;
-using UserInterface.Windows.NewGuide;
 
 namespace UserInterface.Windows
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using GameCommon;
 using System;
 using UserInterface.Basis;
 using UserInterface.Controls;
@@ -116,7 +117,7 @@ namespace UserInterface.Windows
 				titleStr = titleStr.Replace ("{0}", "体力");
 				subTitleStr = subTitleStr.Replace ("{0}", "体力");
 
-				buyPowerElement.type = RecoveryEnum.RE_Power;
+				buyPowerElement.type = RecoveryEnum.RecoveryPower;
 				// The 体力 branch reads the energy_* config fields, and the 耐力 branch reads power_*.
 				// The RecoveryEnum values are crossed in the same way.
 				buyPowerElement.class_id = GlobalConstCfgHelper.Instance.power_and_energy_restore_.energy_class_id_;
@@ -128,7 +129,7 @@ namespace UserInterface.Windows
 				titleStr = titleStr.Replace ("{0}", "耐力");
 				subTitleStr = subTitleStr.Replace ("{0}", "耐力");
 
-				buyPowerElement.type = RecoveryEnum.RE_Energy;
+				buyPowerElement.type = RecoveryEnum.RecoveryEnergy;
 				buyPowerElement.class_id = GlobalConstCfgHelper.Instance.power_and_energy_restore_.power_class_id_;
 				buyPowerElement.add_power = (int)GlobalConstCfgHelper.Instance.power_and_energy_restore_.power_restore_val_;
 			}	

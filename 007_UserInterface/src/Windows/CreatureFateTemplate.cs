@@ -4,12 +4,9 @@ using EngineCommon;
 using GameCommon;
 using GameObj;
 using GameObj.Configs;
-using GameObj.Scene;
-using ProtoBuf;
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Controls;
-using Common;
 using UserInterface.Data;
 using UserInterface.Events;
 

@@ -3,18 +3,13 @@ namespace UserInterface.Windows
     using UnityEngine;
     using CoreSystem;
     using System.Collections.Generic;
-    using GameCmd;
     using GameData;
     using GameObj;
     using GameObj.Assistant;
     using GameObj.Configs;
-    using GameObj.Logic;
-    using Framework;
-    using UserInterface.Resource;
     using UserInterface.Events;
     using UserInterface.Basis;
     using UserInterface.Data;
-    using UserInterface.Windows.Battle;
     using UserInterface.Controls;
 
     /// <summary>

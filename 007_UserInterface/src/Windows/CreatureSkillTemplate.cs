@@ -1,7 +1,6 @@
 namespace UserInterface.Windows
 {
     using Basis;
-    using Battle;
     using GameData;
     using GameObj.Configs;
     using UserInterface.Controls;
@@ -46,19 +45,19 @@ namespace UserInterface.Windows
         {
             // Skills with no config, a position of -1, or a position beyond the template count are
             // skipped and leave their slot unchanged.
-            foreach (KeyValuePair<int, GameData.LearnedSkill> var in servantItemData.learned_skills_)
+            foreach (KeyValuePair<int, LearnedSkill> var in servantItemData.learned_skills_)
             {
                 int skillID = var.Value.skill_id_;
-                GameObj.Configs.SkillLearnCfgData data = GameObj.Configs.SkillLearnCfgHelper.Instance.Get(skillID);
+                SkillLearnCfgData data = GameObj.Configs.SkillLearnCfgHelper.Instance.Get(skillID);
                 if (null != data)
                 {
                     int skillPos = data.skill_pos_;
                     if (-1 != skillPos && skillPos < skillTemplate.Count)
                     {
-                        bool isEnble = DataProvider.SceneObjProvider.GetRealLocalPlayer().SkillOpIsEnable((GameObj.Logic.SkillOpTypes)var.Value.op_type_);
+                        bool isEnble = DataProvider.SceneObjProvider.GetRealLocalPlayer().SkillOpIsEnable((GameCommon.SkillOpTypes)var.Value.op_type_);
                         // An Art skill stays locked below the star-influence grade, whatever the
                         // player's op-type state says.
-                        if (var.Value.op_type_ == (short)GameObj.Logic.SkillOpTypes.Art && servantItemData.grade_ < GlobalConstCfgHelper.Instance.stars_influence_level_)
+                        if (var.Value.op_type_ == (short)GameCommon.SkillOpTypes.PASSIVE_SKILL && servantItemData.grade_ < GlobalConstCfgHelper.Instance.stars_influence_level_)
                         {
                             isEnble = false;
                         }
@@ -110,37 +109,37 @@ namespace UserInterface.Windows
         //7(刺客)技能动画外观技能 
         //2(被动)技能动画外观技能 
         //9(天赋)技能动画外观技能
-        private int ConvertOpTypeToSkillPos(GameObj.Logic.SkillOpTypes type)
+        private int ConvertOpTypeToSkillPos(GameCommon.SkillOpTypes type)
         {
             int pos = -1;
             switch(type)
             {
-                case GameObj.Logic.SkillOpTypes.Active:
+                case GameCommon.SkillOpTypes.DEFAULT:
                     {
                         pos = 0;
                         break;
                     }
-                case GameObj.Logic.SkillOpTypes.Attack:
+                case GameCommon.SkillOpTypes.TRAIL:
                     {
                         pos = 1;
                         break;
                     }
-                case GameObj.Logic.SkillOpTypes.Strategy:
+                case GameCommon.SkillOpTypes.ULT_SKILL:
                     {
                         pos = 2;
                         break;
                     }
-                case GameObj.Logic.SkillOpTypes.Assassin:
+                case GameCommon.SkillOpTypes.ASSIST_SKILL:
                     {
                         pos = 3;
                         break;
                     }
-                case GameObj.Logic.SkillOpTypes.Passive:
+                case GameCommon.SkillOpTypes.DBL_CLICK:
                     {
                         pos = 4;
                         break;
                     }
-                case GameObj.Logic.SkillOpTypes.Art:
+                case GameCommon.SkillOpTypes.PASSIVE_SKILL:
                     {
                         pos = 5;
                         break;

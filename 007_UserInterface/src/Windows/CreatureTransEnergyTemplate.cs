@@ -8,8 +8,6 @@ using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;
 using System.Collections.Generic;
-using DataCenter;
-using UserInterface.Helpers;
 using CoreSystem.Basis;
 
 namespace UserInterface.Windows

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using GameObj.Configs;
 using UserInterface.Basis;
 using UserInterface.Events;
-using UserInterface.Data.DataProvider;
-using UserInterface.Data.Model;
 using GameObj;
 using UserInterface.Controls;
 using GameObj.Assistant;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Controls;
-using UserInterface.Data.DataProvider;
 using GameObj.Configs;
 using GameObj.Assistant;
 using UserInterface.Events;

@@ -1,4 +1,5 @@
 using CoreSystem.Assistant;
+using GameCommon;
 using GameData.DataDefs;
 using UnityEngine;
 using UserInterface.Basis;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
+using GameCommon;
 using GameData.DataDefs;
 using GameObj;
 using GameObj.Configs;
@@ -474,7 +475,7 @@ namespace UserInterface.Windows
             // Reward data is rebuilt on every bind, and the select handler later reads it for the
             // same index.
             emperorTaskData[index].reward_data = new ItemCfgData();
-            var icon = item.GetComponentsInChildren<UIGridItem>();
+            var icon = item.GetComponentsInChildren<UIGridItem>(true);
             #region 显示状态
             if (emperorTaskData[index].emperor_task_type == EmperorTaskType.COMPLETED)
             {
@@ -640,7 +641,7 @@ namespace UserInterface.Windows
                         // row.
                         return false;
                     }
-                    if (itemData.data.item_type_ == ItemTypes.EQUIP)
+                    if ((ItemTypes)itemData.data.item_type_ == ItemTypes.ITEM_EQUIP)
                     {
                         // The equip quality comes from the reward entry itself, so it relies on
                         // apply_index having been set by the items branch.
@@ -653,7 +654,7 @@ namespace UserInterface.Windows
                     item.rewardItemNameLabel.text = ColorCfgHelper.Instance.GetQualityColor(quality) + itemData.data.name_;
                     icon[0].ShowItem(this, ClassId, quality);
                     emperorTaskData[index].reward_data.class_id_ = ClassId;
-                    if (itemData.data.item_type_ == ItemTypes.RESONANCE_SLIVER)
+                    if ((ItemTypes)itemData.data.item_type_ == ItemTypes.ITEM_TALENT)
                     {
                         // Resonance shards keep the quality from the reward entry, which the
                         // talent popup later needs.
@@ -740,7 +741,7 @@ namespace UserInterface.Windows
             {
                 return;
             }
-            if (ItemData.item_type_ == ItemTypes.RESONANCE_SLIVER)
+            if ((ItemTypes)ItemData.item_type_ == ItemTypes.ITEM_TALENT)
             {
 
                 short quality = ItemData.quality_;
@@ -748,7 +749,7 @@ namespace UserInterface.Windows
                 ItemDataBase talentItemData = TalentCfgHelper.Instance.CreateTalentItemData(ItemData.class_id_, quality);
                 UIManager.Show<TalentPopUpWindow>(new TalentPopUpWindowData(100, talentItemData, TalentPopUpWindowData.ITEM_POS_OTHER, TalentPopUpWindowData.BUTTON_TYPE_CLOSE, null));
             }
-            else if (ItemData.item_type_ == ItemTypes.ITEM)
+            else if ((ItemTypes)ItemData.item_type_ == ItemTypes.ITEM_STUFF)
             {
                 // The count is picked by the same priority as in FillData, so the popup quantity
                 // matches the row label.
@@ -793,7 +794,7 @@ namespace UserInterface.Windows
                 ItemDataBase itemData = ItemFactory.CreateItem(ItemData.class_id_, count, ItemData.quality_);
                 UIManager.Show<ItemPopUpWindow>(itemData, 2);
             }
-            else if (ItemData.item_type_ == ItemTypes.EQUIP)
+            else if ((ItemTypes)ItemData.item_type_ == ItemTypes.ITEM_EQUIP)
             {
                 ItemDataBase itemData = ItemFactory.CreateEquip(ItemData.class_id_, ItemData.quality_);
                 UIManager.Show<EquipPopUpWindow>(itemData, 2);

@@ -6,8 +6,6 @@ using GameObj.Configs;
 using CoreSystem.Basis;
 using UserInterface.Data;
 using GameObj;
-using CoreSystem.Audio;
-using CoreSystem.IO;
 using UserInterface.Events;
 
 namespace UserInterface.Windows

@@ -12,7 +12,6 @@ namespace UserInterface.Windows
     using GameObj;
     using GameObj.Assistant;
     using GameObj.Configs;
-    using UserInterface.Effect;
     using UserInterface.Data;
 
     /// <summary>

@@ -3,11 +3,9 @@ using EngineCommon;
 using GameCommon;
 using GameObj;
 using GameObj.Configs;
-using GameObj.Scene;
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Controls;
-using Common;
 using UserInterface.Data;
 using UserInterface.Events;
 using System.Collections.Generic;
@@ -58,13 +56,13 @@ namespace UserInterface.Windows
             // no prefix.
             if (flag)
             {
-                ColorCfgHelper.Instance.colors_data_.TryGetValue("情义激活", out color);
-                ColorCfgHelper.Instance.colors_data_.TryGetValue("情义描述激活", out infoColor);
+                ColorCfgHelper.Instance.colors_.TryGetValue("情义激活", out color);
+                ColorCfgHelper.Instance.colors_.TryGetValue("情义描述激活", out infoColor);
             }
             else
             {
-                ColorCfgHelper.Instance.colors_data_.TryGetValue("情义原色", out color);
-                ColorCfgHelper.Instance.colors_data_.TryGetValue("情义描述原色", out infoColor);
+                ColorCfgHelper.Instance.colors_.TryGetValue("情义原色", out color);
+                ColorCfgHelper.Instance.colors_.TryGetValue("情义描述原色", out infoColor);
             }
 
             fateName = color + fateRelation.name_;

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using CoreSystem.Basis;
-using CoreSystem.Inputs;
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Data;
 using GameObj.Configs;
 using UserInterface.Controls;
-using GameObj.Output;
 using UserInterface;
 using UserInterface.Events;
 using GameObj;

@@ -1,13 +1,10 @@
 using UnityEngine;
 using UserInterface.Basis;
+using UserInterface.Controls;
 using CoreSystem.Basis;
-using CoreSystem.Pooling;
-using CoreSystem.Configs;
 using GameObj.Assistant;
 using System.Collections.Generic;
-using UserInterface.Screens;
 using UserInterface.Windows;
-using UserInterface.RuntimeData;
 using UserInterface.Data;
 using UserInterface.Events;
 using GameObj.Configs;

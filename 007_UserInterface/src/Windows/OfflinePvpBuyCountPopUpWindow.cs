@@ -9,6 +9,7 @@ using UserInterface.Assistant;
 using GameObj;
 using GameObj.Configs;
 using UserInterface.Events;
+using UserInterface.Data;
 
 namespace UserInterface.Windows
 {

@@ -147,7 +147,7 @@ namespace UserInterface.Windows
 				{
 					nodeGo.SetActive(true);
 				}
-				Domain.FullPlayerInfo fpData = DataProvider.LocalFullPlayerData;
+				FullPlayerInfo fpData = DataProvider.LocalFullPlayerData;
 				goldLabel.text = data.volume_.ToString();
                 int price = data.price_ * data.discount_ / 100;
 				priceLabel.text = price.ToString();

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using UserInterface.Basis;
 using GameObj.Configs;
 using UserInterface.Controls;
-using Domain;
 using UserInterface.Data;
-using GameObj.Systems.Impl;
 using GameObj.Components;
 using UserInterface.Events;
 

@@ -11,8 +11,6 @@ using UserInterface.Events;
 using GameObj.Configs;
 
 using num = System.Int32;
-using GameObj.Timer;
-using UserInterface.SFAudio;
 
 namespace UserInterface.Windows
 {

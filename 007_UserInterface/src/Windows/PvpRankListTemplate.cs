@@ -3,7 +3,6 @@ using UserInterface.Basis;
 using UserInterface.Controls;
 using GameObj.Components;
 using GameObj;
-using Domain;
 using GameObj.Configs;
 using UserInterface.Events;
 using UserInterface.Windows.Common;

@@ -188,7 +188,7 @@ namespace UserInterface.Windows
             Hide();
             // Unless the bet was cancelled, closing the window shows the floating timer on the HUD
             // and continues from the current elapsed time.
-            if (BetBucketTabElement.curType != PVP_PRESS_TYPE.PRESS_CANCEL)
+            if (BetBucketTabElement.curType != PVPTYPE.IDLE)
             {
                 UIManager.Window<SafeHUDWindow>().pvpFloatWindow.SetActive(true);
                 UIManager.Window<SafeHUDWindow>().StartClock(BetBucketTabElement.pvpTime);

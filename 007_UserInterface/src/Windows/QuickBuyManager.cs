@@ -1,4 +1,5 @@
 using UnityEngine;
+using GameCommon;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
 using GameObj;
@@ -32,12 +33,12 @@ namespace UserInterface.Windows
 		{
 			// ShowBuyPower passes RE_Energy and ShowBuyEnergy passes RE_Power. FillData reads the
 			// short value as 0 or 1.
-			UIManager.Show<QuickBuyWindow>(QuickBuyElementType.BuyMissionInfoElement, ((short)RecoveryEnum.RE_Energy));         //打开购买体力的界面
+			UIManager.Show<QuickBuyWindow>(QuickBuyElementType.BuyMissionInfoElement, ((short)RecoveryEnum.RecoveryEnergy));         //打开购买体力的界面
 		}
 
 		public void ShowBuyEnergy()
 		{
-			UIManager.Show<QuickBuyWindow>(QuickBuyElementType.BuyMissionInfoElement, ((short)RecoveryEnum.RE_Power));       //打开购买耐力的界面
+			UIManager.Show<QuickBuyWindow>(QuickBuyElementType.BuyMissionInfoElement, ((short)RecoveryEnum.RecoveryPower));       //打开购买耐力的界面
 		}
 
 		public void ShowBuyMissionCount(short missionID)

@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Generic;
 using CoreSystem.Basis;
-using CoreSystem.Base;
-using CoreSystem.Protocol;
-using CoreSystem.Inputs;
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Data;
 using GameObj;
-using GameObj.FightLogic;
-using GameObj.Scene;
 using GameObj.Configs;
 using UserInterface.Controls;
 using GameData;
-using GameObj.Output;
 using UserInterface;
 using UserInterface.Events;
 

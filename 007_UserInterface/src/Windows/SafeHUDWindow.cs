@@ -361,7 +361,7 @@ namespace UserInterface.Windows
         {
             // When the bet tab's open type is not ZERO, the current match time is saved before the
             // PvP window opens, and the floating timer is hidden.
-            if (BetBucketTabElement.curType != BetBucketTabElement.OpenPvpType.ZERO)
+            if (BetBucketTabElement.curType != PVPTYPE.IDLE)
             {
                 BetBucketTabElement.pvpTime = Basis.UIManager.Window<SafeHUDWindow>().curTime;
             }

@@ -1,14 +1,13 @@
 using UnityEngine;
 using System.Collections.Generic;
 using CoreSystem.Basis;
+using GameCommon;
 using UserInterface.Events;
 using CoreSystem.App;
 using UserInterface.Basis;
 using UserInterface.Data;
-using GameObj.Equipment;
 using GameObj.Configs;
 using GameObj.Assistant;
-using UserInterface.RuntimeData;
 using UserInterface.Controls;
 
 namespace UserInterface.Windows
@@ -126,13 +125,13 @@ namespace UserInterface.Windows
 
         // Only FIGHT and REST show a state badge; any other status hides the texture so a badge
         // from the last companion does not remain.
-        if (m_ServantItemData.status_ == (short)ServantStatus.FIGHT)
+        if (m_ServantItemData.status_ == (short)ServantStatus.SERVANT_FIGHTTING)
         {
             m_StateTexture.gameObject.SetActive(true);
             str = "Textures/UI/Text/T_UI_Text_06.png";
             RequestLoad(str, m_StateTexture);
         }
-        else if (m_ServantItemData.status_ == (short)ServantStatus.REST)
+        else if (m_ServantItemData.status_ == (short)ServantStatus.SERVANT_FREE)
         {
             m_StateTexture.gameObject.SetActive(true);
             str = "Textures/UI/Text/T_UI_Text_05.png";
@@ -168,9 +167,9 @@ namespace UserInterface.Windows
         m_Power = CalcHelper.GetServantFightPoint(m_ServantItemData, LocalPlayer.TotalAssistAttrs).ToString();
         // Attack, defense and HP are read from the shared calculator right after the totals are
         // rebuilt, so they depend on that call coming first.
-        m_Attack = CalcFunctionHelper.Instance.GetAttrCalcResult(AttrTypes.PHY_ATK).ToString();
-        m_Defense = CalcFunctionHelper.Instance.GetAttrCalcResult(AttrTypes.PHY_DEF).ToString();
-        m_HP = CalcFunctionHelper.Instance.GetAttrCalcResult(AttrTypes.SERVANT_HP).ToString();
+        m_Attack = CalcFunctionHelper.Instance.GetAttrCalcResult(AttrTypes.ATTR_ATK).ToString();
+        m_Defense = CalcFunctionHelper.Instance.GetAttrCalcResult(AttrTypes.ATTR_DEF).ToString();
+        m_HP = CalcFunctionHelper.Instance.GetAttrCalcResult(AttrTypes.ATTR_HP).ToString();
 
         m_ServantJob = Localization.Get("JobName"+ServantCfg.job_.ToString());
 

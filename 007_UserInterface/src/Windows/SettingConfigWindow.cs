@@ -6,6 +6,7 @@ using GameObj;
 using CoreSystem.App;
 using EngineCommon.Debugger;
 using UserInterface.Controls;
+using UserInterface.Data;
    
 
 namespace UserInterface.Windows

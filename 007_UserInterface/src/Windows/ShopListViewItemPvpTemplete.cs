@@ -1,6 +1,7 @@
 using System;
 using CoreSystem.Basis;
 using UserInterface.Basis;
+using UserInterface.Controls;
 using UserInterface.Data;
 using UserInterface.Events;
 using UnityEngine;
@@ -383,7 +384,7 @@ namespace UserInterface.Windows
             // The classId parameter is ignored; the check always reads the current data, so it
             // must only run after _curData is set.
             var itemData = ItemCfgHelper.Instance.Get(_curData.class_id_);
-            if ((int)itemData.data.item_type_ == (int)ItemType.ITEM_TYPE_STUFF && itemData.data.stuff_class == StuffClass.STUFF_TYPE_GIFTBAG)
+            if ((int)itemData.data.item_type_ == (int)ItemType.ITEM_TYPE_STUFF && itemData.data.stuff_class == (sbyte)StuffClass.STUFF_TYPE_GIFTBAG)
             {
                 return true;
             }

@@ -6,7 +6,6 @@ namespace UserInterface.Windows
     using GameObj;
     using GameObj.Configs;
     using UserInterface;
-    using UserInterface.Resource;
     using UserInterface.Controls;
     using UserInterface.Basis;
 

@@ -1,18 +1,14 @@
 using System;
-using CoreSystem.Pooling;
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using System.Collections.Generic;
 using GameObj.Assistant;
 using UserInterface.Events;
-using CoreSystem.Timing;
 using CoreSystem.Assistant;
-using UserInterface.GuidData;
 using GameObj;
 using GameObj.Configs;
 using UserInterface.Data;
-using GameObj.Equipment;
 
 namespace UserInterface.Windows
 {
@@ -233,7 +229,7 @@ namespace UserInterface.Windows
             //玩家等级
             GameObj.LocalPlayer localPlayer = DataProvider.SceneObjProvider.GetRealLocalPlayer();
 
-            short vipLevel = (localPlayer.FullPlayerData as CoreSystem.App.PlayerInfo).vip_level_;
+            short vipLevel = (localPlayer.FullPlayerData as PlayerInfo).vip_level_;
 
             #region  增加特权vip 
 
@@ -322,7 +318,7 @@ namespace UserInterface.Windows
             //玩家等级
             GameObj.LocalPlayer localPlayer = DataProvider.SceneObjProvider.GetRealLocalPlayer();
 
-            short vipLevel = (localPlayer.FullPlayerData as CoreSystem.App.PlayerInfo).vip_level_;
+            short vipLevel = (localPlayer.FullPlayerData as PlayerInfo).vip_level_;
 
             #region  增加特权vip 
 

@@ -147,34 +147,34 @@ namespace UserInterface.Windows
 			// leaves both points at 0, so both refunds show 0.
 			switch ((AttrTypes) resetType)
 			{
-				case AttrTypes.Attack:
+				case AttrTypes.ATTR_ATK:
 				{
-					if (servantItemData.train_record_.ContainsKey((sbyte)AttrTypes.Attack))
+					if (servantItemData.train_record_.ContainsKey((sbyte)AttrTypes.ATTR_ATK))
 					{
-						TrainRecord train_record = servantItemData.train_record_[(sbyte)AttrTypes.Attack];
+						TrainRecord train_record = servantItemData.train_record_[(sbyte)AttrTypes.ATTR_ATK];
 						ordinary_point = train_record.ordinary_point_;  //攻击普通训练点
 						strengthen_point = train_record.strengthen_point_;   //攻击强化训练点
 					
 					}
 					break;
 				}
-				case AttrTypes.Guard:
+				case AttrTypes.ATTR_DEF:
 				{
-					if (servantItemData.train_record_.ContainsKey((sbyte)AttrTypes.Guard))
+					if (servantItemData.train_record_.ContainsKey((sbyte)AttrTypes.ATTR_DEF))
 					{
-						TrainRecord train_record = servantItemData.train_record_[(sbyte)AttrTypes.Guard];
+						TrainRecord train_record = servantItemData.train_record_[(sbyte)AttrTypes.ATTR_DEF];
 						ordinary_point = train_record.ordinary_point_; //防御普通训练点
 						strengthen_point = train_record.strengthen_point_; //防御强化训练点
 					}
 						
 					break;
 				}
-				case AttrTypes.HP:
+				case AttrTypes.ATTR_HP:
 				{
-					if (servantItemData.train_record_.ContainsKey((sbyte)AttrTypes.HP))
+					if (servantItemData.train_record_.ContainsKey((sbyte)AttrTypes.ATTR_HP))
 					{
 							
-						TrainRecord train_record = servantItemData.train_record_[(sbyte)AttrTypes.HP];
+						TrainRecord train_record = servantItemData.train_record_[(sbyte)AttrTypes.ATTR_HP];
 						ordinary_point = train_record.ordinary_point_;  //生命普通训练点
 						strengthen_point = train_record.strengthen_point_;  //生命强化训练点
 					}

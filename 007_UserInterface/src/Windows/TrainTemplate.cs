@@ -3,9 +3,8 @@ using UserInterface.Basis;
 
 using GameObj.Configs;
 
-using UserInterface.Data.DataProvider;
-using UserInterface.Data.Model;
 using UserInterface.Events;
+using UserInterface.Data;
 using UserInterface;
 namespace UserInterface.Windows
 {
@@ -58,7 +57,7 @@ namespace UserInterface.Windows
 
             int playerItemCount = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount(GameObj.Configs.ServantCfgHelper.Instance.servant_misc_cfg_.train_item_classid_);
 
-            GameObj.Assistant.ServantMiscData servantMisc = GameObj.Configs.ServantCfgHelper.Instance.servant_misc_cfg_;
+            ServantMiscCfg servantMisc = GameObj.Configs.ServantCfgHelper.Instance.servant_misc_cfg_;
 
             if (type == 0)
             {

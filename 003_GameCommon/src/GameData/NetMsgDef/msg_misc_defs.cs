@@ -265,6 +265,7 @@ public class GetEmailInfoBodyDataRsp : TBase
 {
     public int email_id_ = 0;
     public string email_text_ = "";
+    public EmailAttachment attachment_data_ = new EmailAttachment();
 
     public GetEmailInfoBodyDataRsp()
     {
@@ -279,6 +280,7 @@ public class GetEmailInfoBodyDataRsp : TBase
     {
         email_id_ = src.email_id_;
         email_text_ = src.email_text_;
+        attachment_data_.Clone(src.attachment_data_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -304,6 +306,13 @@ public class GetEmailInfoBodyDataRsp : TBase
                 case 2:
                     if (field.Type == TType.String) {
                         email_text_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Struct) {
+                        attachment_data_.Read(iprot);
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -334,6 +343,14 @@ public class GetEmailInfoBodyDataRsp : TBase
             field.ID = 2;
             oprot.WriteFieldBegin(field);
             oprot.WriteString(email_text_);
+            oprot.WriteFieldEnd();
+        }
+        if (attachment_data_ != null) {
+            field.Name = "attachment_data_";
+            field.Type = TType.Struct;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            attachment_data_.Write(oprot);
             oprot.WriteFieldEnd();
         }
         oprot.WriteFieldStop();

@@ -4,12 +4,12 @@ using Thrift.Protocol;
 using Thrift.Transport;
 
 /// <summary>
-/// A point on a scene's ground plane, as the config tables and messages give it.
+/// A point on a scene's ground plane in hundredths of a unit, as the config tables and messages give it.
 /// </summary>
 public class Coodinate2D : TBase
 {
-    public double x_ = 0.0;
-    public double y_ = 0.0;
+    public int x_ = 0;
+    public int y_ = 0;
 
     public Coodinate2D()
     {
@@ -40,15 +40,15 @@ public class Coodinate2D : TBase
             switch (field.ID)
             {
                 case 1:
-                    if (field.Type == TType.Double) {
-                        x_ = iprot.ReadDouble();
+                    if (field.Type == TType.I32) {
+                        x_ = iprot.ReadI32();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
                 case 2:
-                    if (field.Type == TType.Double) {
-                        y_ = iprot.ReadDouble();
+                    if (field.Type == TType.I32) {
+                        y_ = iprot.ReadI32();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -68,16 +68,16 @@ public class Coodinate2D : TBase
         oprot.WriteStructBegin(struc);
         TField field = new TField();
         field.Name = "x_";
-        field.Type = TType.Double;
+        field.Type = TType.I32;
         field.ID = 1;
         oprot.WriteFieldBegin(field);
-        oprot.WriteDouble(x_);
+        oprot.WriteI32(x_);
         oprot.WriteFieldEnd();
         field.Name = "y_";
-        field.Type = TType.Double;
+        field.Type = TType.I32;
         field.ID = 2;
         oprot.WriteFieldBegin(field);
-        oprot.WriteDouble(y_);
+        oprot.WriteI32(y_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();

@@ -55,6 +55,34 @@ namespace GameObj.Configs
             return new Color( ( rgb >> 16 & 0xff ) / 255f, ( rgb >> 8 & 0xff ) / 255f, ( rgb & 0xff ) / 255f, 1f );
         }
 
+        /// <summary>
+        /// The NGUI colour tag ("[rrggbb]") of a named colour (kept as RRGGBB or [RRGGBB]); white
+        /// when the name has none.
+        /// </summary>
+        public string Get( string name )
+        {
+            string hex = null;
+            if ( !colors_.TryGetValue( name, out hex ) || hex.Trim( '[', ']' ).Length < 6 )
+            {
+                hex = "ffffff";
+            }
+            return "[" + hex.Trim( '[', ']' ).Substring( 0, 6 ) + "]";
+        }
+
+        /// <summary>
+        /// The NGUI colour tag ("[rrggbb]") of an item or servant quality: the colour named
+        /// "品质" + quality, white when none is named.
+        /// </summary>
+        public string GetQualityColor( short quality )
+        {
+            string hex = null;
+            if ( !colors_.TryGetValue( "品质" + quality, out hex ) || hex.Length < 6 )
+            {
+                hex = "ffffff";
+            }
+            return "[" + hex.Substring( 0, 6 ) + "]";
+        }
+
         public void Prepare()
         {
         }

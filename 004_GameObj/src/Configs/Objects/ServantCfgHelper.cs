@@ -60,6 +60,15 @@ namespace GameObj.Configs
             return data;
         }
 
+        /// <summary>
+        /// The description and feature of a servant class, or null when the class has none.
+        /// </summary>
+        public ServantExtraDetail GetServantExtraDetail( int classID )
+        {
+            ServantAttrCfg cfg = GetAttrCfg( classID );
+            return cfg != null ? cfg.extra_detail_ : null;
+        }
+
         public void Prepare()
         {
         }

@@ -1,11 +1,12 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DataCenter;
 using GameObj.Configs;
 using UserInterface.Controls;
 using GameObj;
 using UserInterface.Basis;
 using GameObj.Assistant;
+using GameObj.Components;
+using UserInterface.Data;
 
 namespace UserInterface.Windows.Common
 {

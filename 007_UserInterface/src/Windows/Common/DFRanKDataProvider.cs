@@ -2,7 +2,6 @@ using UnityEngine;
 using UserInterface.Controls;
 using UserInterface.Events;
 using UserInterface.Data;
-using UserInterface.Tasks;
 using GameData.DataDefs;
 using GameCommon;
 using GameObj;

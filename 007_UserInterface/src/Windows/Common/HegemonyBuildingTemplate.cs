@@ -3,10 +3,8 @@ using CoreSystem.Basis;
 using GameObj;
 using GameObj.Configs;
 using GameData;
-using GameData.Data;
 using UserInterface.Basis;
 using UserInterface.Windows.Common;
-using UserInterface.Windows.TileWindows;
 
 namespace UserInterface.Windows.Common
 {

@@ -3,7 +3,6 @@ using System;
 using UserInterface.Basis;
 using UserInterface.Events;
 using UserInterface.Controls;
-using UserInterface.Windows.Window;
 
 using CoreSystem;
 using GameObj;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using CoreSystem.Basis;
-using UserInterface.Windows.TileWindows;
 
 namespace UserInterface.Windows.Common
 {

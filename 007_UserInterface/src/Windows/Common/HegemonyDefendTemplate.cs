@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using CoreSystem.Basis;
 using GameObj;
 using GameData;
-using GameData.Data;
-using GameData.Protocol;
 using UserInterface.Basis;
-using UserInterface.Windows.TileWindows;
 using UserInterface.Data;
 
 namespace UserInterface.Windows.Common

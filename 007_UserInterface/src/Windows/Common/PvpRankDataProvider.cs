@@ -5,7 +5,6 @@ using UserInterface.Basis;
 using UserInterface.Controls;
 using Debug = UnityEngine.Debug;
 using GameObj.Components;
-using GameObj.Process;
 using GameObj;
 
 namespace UserInterface.Windows.Common

@@ -6,7 +6,6 @@ using UserInterface.Controls;
 using GameObj.Configs;
 using GameObj;
 using UserInterface.Events;
-using GameObj.Arenas.Card;
 using System.Collections.Generic;
 
 namespace UserInterface.Windows.Common

@@ -1,0 +1,41 @@
+using CoreSystem.Basis;
+
+namespace GameObj.Configs
+{
+    /// <summary>
+    /// 装备配置: the equipment classes, which the item table (ItemCfg) holds.
+    /// </summary>
+    public class EquipCfgHelper
+    {
+        private static EquipCfgHelper instance;
+        public static EquipCfgHelper Instance
+        {
+            get
+            {
+                if ( instance == null )
+                {
+                    instance = new EquipCfgHelper();
+                }
+                return instance;
+            }
+        }
+
+        /// <summary>
+        /// The equipment classes by class id.
+        /// </summary>
+        public Map<int, EquipCfgData> datas_
+        {
+            get { return ItemCfgHelper.Instance.equips_; }
+        }
+
+        /// <summary>
+        /// An equipment class, or null.
+        /// </summary>
+        public EquipCfgData Get( int classID )
+        {
+            EquipCfgData data = null;
+            datas_.TryGetValue( classID, out data );
+            return data;
+        }
+    }
+}

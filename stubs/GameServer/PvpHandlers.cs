@@ -1,0 +1,100 @@
+// Stand-in for the game server, written for this project; the game's server is not rebuilt.
+// The answers to the PvP calls: the offline arena's opponent list, the rankings and the bet
+// arena's match. They match and answer from the kept state; no game logic.
+using System;
+using GameData.NetMsgDef;
+
+namespace GameServerStandIn
+{
+    public partial class StandInServer
+    {
+        /// <summary>The match state MatchInstanceRsp carries: 1 done (back to idle), 2 waiting for an opponent.</summary>
+        public const byte MATCH_DONE = 1;
+        public const byte MATCH_WAITING = 2;
+
+        private void RegisterPvpHandlers()
+        {
+            rpcHandlers["RequestPvPList"] = OnRequestPvPList;
+            rpcHandlers["SendGetRankListReq"] = OnGetRankList;
+            rpcHandlers["MatchInstance"] = OnMatchInstance;
+            rpcHandlers["CancelMatchInstance"] = OnCancelMatchInstance;
+        }
+
+        /// <summary>
+        /// The offline arena's opponents: every other kept role, by its arena rank, with its
+        /// fighting servants, pushed as MsgPvpRequestOfflinePvpListRsp.
+        /// </summary>
+        private void OnRequestPvPList(Link link, Session session, object[] parameters)
+        {
+            if (session.player == null)
+            {
+                return;
+            }
+            MsgPvpRequestOfflinePvpListRsp msg = new MsgPvpRequestOfflinePvpListRsp();
+            foreach (Account account in accounts.byName.Values)
+            {
+                foreach (FullPlayerInfo other in account.players)
+                {
+                    if (other.id_ == session.player.id_)
+                    {
+                        continue;
+                    }
+                    OfflinePvpRankData data = new OfflinePvpRankData();
+                    data.player_id_ = other.id_;
+                    data.rank_ = other.offline_pvp_.rank_;
+                    data.player_name_ = other.name_;
+                    data.level_ = other.level_;
+                    foreach (var fight in other.servant_bag_data_.fight_servant_guid_)
+                    {
+                        ServantItemData servant;
+                        if (other.servant_bag_data_.items_.TryGetValue(fight.Value.guid_, out servant))
+                        {
+                            data.servants_.fight_servants_.Add(servant);
+                        }
+                    }
+                    msg.body_.matchs_.Add(data);
+                }
+            }
+            link.Send(msg);
+        }
+
+        /// <summary>
+        /// A ranking request (the server's kind code, the time of the list held): answers
+        /// GetRankInfoRsp with the ranking's tab kind (0 battle power, 1 arena, 2 hegemony,
+        /// 3 tower); the stand-in keeps no rankings, so no list follows.
+        /// </summary>
+        private void OnGetRankList(Link link, Session session, object[] parameters)
+        {
+            int kind = parameters.Length > 0 ? Convert.ToInt32(parameters[0]) : -1;
+            byte tab;
+            switch (kind)
+            {
+                case 24: tab = 0; break;
+                case 16: tab = 1; break;
+                case 20: tab = 2; break;
+                case 0: tab = 3; break;
+                default:
+                    Log("no ranking of the kind " + kind);
+                    return;
+            }
+            SendRpc(link, "GetRankInfoRsp", tab);
+        }
+
+        /// <summary>
+        /// Joins the bet arena's queue (the bet kind): answers MatchInstanceRsp (scene, state,
+        /// result code, serial) waiting; no opponent ever comes.
+        /// </summary>
+        private void OnMatchInstance(Link link, Session session, object[] parameters)
+        {
+            Log("match queue joined, kind " + (parameters.Length > 0 ? parameters[0] : "?"));
+            SendRpc(link, "MatchInstanceRsp", (short)0, MATCH_WAITING, (short)RESULT_OK, 0);
+        }
+
+        /// <summary>Leaves the queue: MatchInstanceRsp done.</summary>
+        private void OnCancelMatchInstance(Link link, Session session, object[] parameters)
+        {
+            Log("match queue left");
+            SendRpc(link, "MatchInstanceRsp", (short)0, MATCH_DONE, (short)RESULT_OK, 0);
+        }
+    }
+}

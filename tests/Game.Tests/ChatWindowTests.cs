@@ -1,0 +1,48 @@
+using System.IO;
+using GameServerStandIn;
+using Host;
+using UnityEngine;
+using UserInterface.Basis;
+using UserInterface.Windows;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The chat window and its "@" console, typed and clicked as the player would.</summary>
+    public class ChatWindowTests
+    {
+        private static void Run(params string[] lines)
+        {
+            ScreenCommands commands = ScreenCommands.Of(lines);
+            while (!commands.Done)
+            {
+                commands.Step();
+                PlayerLoop.RunFrame(0.1f);
+                System.Threading.Thread.Sleep(5);
+            }
+        }
+
+        [Fact]
+        public void TheConsoleSendsGmOrdersAndAnswersAMalformedCommandLocally()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = OnlineTests.StartGame("test", "123456", log);
+                try
+                {
+                    OnlineTests.RunUntil(() => GameWorld.World.Instance != null && GameWorld.World.Instance.GameScene is GameWorld.Scene.SafeScene);
+                    UIManager.Show<ChatWindow>();
+                    Run("type Window/ChatWindow/Input @gold(100)", "click Window/ChatWindow/Send", "type Window/ChatWindow/Input @gold", "click Window/ChatWindow/Send");
+                    OnlineTests.RunUntil(() => log.ToString().Contains("GMOrderEvent"));
+                    Assert.Contains("命令格式不正确", ChatWindow.word_ChatMessageList[ChatWindow.word_ChatMessageList.Count - 1].msg_content_);
+                    Assert.Contains("命令执行成功", ChatWindow.word_ChatMessageList[ChatWindow.word_ChatMessageList.Count - 2].msg_content_);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+    }
+}

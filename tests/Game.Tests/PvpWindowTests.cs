@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GameObj.Components;
+using GameServerStandIn;
+using GameWorld;
+using GameWorld.Scene;
+using GameObj.Interfaces;
+using Host;
+using UnityEngine;
+using UserInterface.Basis;
+using UserInterface.Windows;
+using UserInterface.Windows.Window;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The PvP and rank windows (issue 17), shown as the game shows them and clicked as the player's touches come.</summary>
+    public class PvpWindowTests
+    {
+        private static RankInfo Row(long id, string name, int key, short servantClass)
+        {
+            RankInfo info = new RankInfo();
+            info.rank_keys_ = key;
+            info.player_.id_ = id;
+            info.player_.name_ = name;
+            info.player_.level_ = 12;
+            ServantItemData servant = new ServantItemData();
+            servant.class_id_ = servantClass;
+            info.fight_servants_[0] = servant;
+            return info;
+        }
+
+        private static void Click(params string[] lines)
+        {
+            ScreenCommands commands = ScreenCommands.Of(lines);
+            while (!commands.Done)
+            {
+                commands.Step();
+                PlayerLoop.RunFrame(0.1f);
+            }
+        }
+
+        private static string Text(string path)
+        {
+            return GameObject.Find("UIRoot").transform.Find(path).GetComponent<UILabel>().text;
+        }
+
+        private static void StartOnline(StringWriter log)
+        {
+            OnlineTests.StartGame("test", "123456", TextWriter.Synchronized(log));
+            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+        }
+
+        [Fact]
+        public void TheRankWindowsTabsBindTheirRows()
+        {
+            Isolated.Run(() =>
+            {
+                WorldTests.StartInTown();
+                RankComponent.Rank_Fight = new List<RankInfo> { Row(1, "甲", 900, 1101), Row(2, "乙", 800, 1101) };
+                RankComponent.Rank_Tower = new List<RankInfo> { Row(3, "丙", 25, 1101) };
+
+                UIManager.Show<TotalRankWindow>(0);
+                TotalRankWindow win = UIManager.Window<TotalRankWindow>();
+                Assert.True(win.battlePart.gameObject.activeSelf);
+                // The ranking's reply sets the count (RpcHandlerPool.7's GetRankInfoRsp).
+                win.battlePart.listView.Count = RankComponent.Rank_Fight.Count;
+                Assert.Equal("乙", Text("Window/TotalRankWindow/Parts/Battle/List/Item1/playerName"));
+                Assert.Equal("800", Text("Window/TotalRankWindow/Parts/Battle/List/Item1/playerLayer"));
+
+                Click("click Window/TotalRankWindow/Tabs/Tower");
+                Assert.False(win.battlePart.gameObject.activeSelf);
+                Assert.True(win.dfPart.gameObject.activeSelf);
+                win.dfPart.listView.Count = RankComponent.Rank_Tower.Count;
+                Assert.Equal("丙", Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerName"));
+                Assert.Equal("25层", Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerLayer"));
+            });
+        }
+
+        [Fact]
+        public void TheBetArenasPopUpJoinsAndLeavesTheMatchQueue()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StartOnline(log);
+                UIManager.Show<PvpPopUpWindow>(PRESSTYPE.ENTER_GOLD1, 100);
+                Assert.Equal("100", Text("Popup/PvpPopUpWindow/EnterItem/Down"));
+                Click("click Popup/PvpPopUpWindow/BeginMatch");
+                OnlineTests.RunUntil(() => log.ToString().Contains("match queue joined, kind 1"));
+
+                UIManager.Show<PvpPopUpWindow>(PRESSTYPE.LEAVE_GOLD1, 100);
+                Assert.Equal("20", Text("Popup/PvpPopUpWindow/LeaveItem/Up"));
+                Assert.Equal("80", Text("Popup/PvpPopUpWindow/LeaveItem/Down"));
+                Click("click Popup/PvpPopUpWindow/CancelMatch");
+                OnlineTests.RunUntil(() => log.ToString().Contains("match queue left"));
+            });
+        }
+
+        [Fact]
+        public void APvpRankRowsCheckAsksTheServerForThePlayersServants()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StartOnline(log);
+                RankComponent.Rank_Pvp = new List<RankInfo> { Row(20002, "李四", 1500, 1101) };
+                UIManager.Show<PvpRankListWindow>();
+                Assert.Equal("李四", Text("Window/PvpRankListWindow/List/Item0/playerName"));
+                Assert.Equal("1500", Text("Window/PvpRankListWindow/List/Item0/curPoint"));
+                Click("click Window/PvpRankListWindow/List/Item0/Check");
+                OnlineTests.RunUntil(() => log.ToString().Contains("GetRankServantByPlayerID"));
+            });
+        }
+
+        [Fact]
+        public void TheRankServantWindowShowsTheServantsSent()
+        {
+            Isolated.Run(() =>
+            {
+                WorldTests.StartInTown();
+                ServantItemData servant = new ServantItemData();
+                servant.class_id_ = 1101;
+                UIManager.Show<RankServantInfoWindow>(new object[] { new List<ServantItemData> { servant } });
+                Assert.Equal("1", Text("Popup/RankServantInfoWindow/Count"));
+                Assert.Equal("1101", Text("Popup/RankServantInfoWindow/Icons/Cell0/Name"));
+                Assert.Equal("", Text("Popup/RankServantInfoWindow/Icons/Cell1/Name"));
+                Click("click Popup/RankServantInfoWindow/Close");
+                RankServantInfoWindow win = UIManager.Window<RankServantInfoWindow>();
+                Assert.True(win == null || !win.IsShow());
+            });
+        }
+    }
+}

@@ -1,0 +1,235 @@
+using System;
+using System.IO;
+using GameObj.Interfaces;
+using GameServerStandIn;
+using GameWorld;
+using GameWorld.Scene;
+using Host;
+using UnityEngine;
+using UserInterface.Basis;
+using UserInterface.Windows;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The bag, shop and mail windows, started online against the game server's stand-in and
+    /// clicked as the player's touches come.
+    /// </summary>
+    public class ShopWindowTests
+    {
+        private static StandInServer StartGame()
+        {
+            return StartGame(TextWriter.Null);
+        }
+
+        private static StandInServer StartGame(TextWriter log)
+        {
+            StandInServer server = OnlineTests.StartGame("test", "123456", log);
+            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+            return server;
+        }
+
+        private static void Run(params string[] lines)
+        {
+            ScreenCommands commands = ScreenCommands.Of(lines);
+            while (!commands.Done)
+            {
+                commands.Step();
+                PlayerLoop.RunFrame(0.1f);
+            }
+        }
+
+        /// <summary>The text of the label at that path under the window's object.</summary>
+        private static string Text(UIWindow window, string path)
+        {
+            foreach (UILabel label in window.GetComponentsInChildren<UILabel>())
+            {
+                string at = label.name;
+                for (Transform t = label.transform.parent; t != null && t != window.transform; t = t.parent)
+                    at = t.name + "/" + at;
+                if (at == path && label.gameObject.activeInHierarchy)
+                    return label.text;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void AnItemOfTheBagIsUsedTwiceThroughTheMultipleUsePopUp()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame();
+                try
+                {
+                    UIManager.Show<StorePackWindow>();
+                    Run("frames 1", "show");
+                    Assert.Equal("5", Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
+                    Run("click Window/StorePackWindow/List/Item0/Filled/Use", "frames 1", "show",
+                        "click Popup/MultipleUsePopupWindow/Add", "click Popup/MultipleUsePopupWindow/Ok", "frames 1");
+                    CoreSystem.Basis.Map<int, short> uses = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_use_count_;
+                    OnlineTests.RunUntil(() => uses.ContainsKey(3001));
+                    Assert.Equal((short)2, uses[3001]);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheMailboxListsTheMailsAndAnAttachmentClaimedIsMarked()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame();
+                try
+                {
+                    UIManager.Show<JianghuWindow>();
+                    Run("frames 1", "show");
+                    JianghuWindow window = UIManager.Window<JianghuWindow>();
+                    Assert.Equal("欢迎来到江湖", Text(window, "Email/List/Item0/Title"));
+                    Assert.Equal("系统公告", Text(window, "Email/List/Item1/Title"));
+                    Assert.True(UserInterface.Windows.Common.EmailManager.CheckTag());
+                    Assert.True(GameServer.Instance.SendRpcCall("GetEmailAttachment", 1));
+                    EmailInfo mail = World.Instance.RealLocalPlayer.FullPlayerData.email_datas_.Find(e => e.email_id_ == 1);
+                    OnlineTests.RunUntil(() => mail.get_attachment_ == 1);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        private static string Logged(StringWriter log)
+        {
+            lock (log)
+                return log.ToString();
+        }
+
+        [Fact]
+        public void TheMysteryShopIsEnteredAGoodsBoughtWithSoulAndTheShopRefreshedWithGold()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.MYSTERY_ENTER_SHOP, 0L);
+                    OnlineTests.RunUntil(() => UIManager.Window<MysteryShopWindow>() != null && UIManager.Window<MysteryShopWindow>().IsShow());
+                    Run("frames 1", "show");
+                    MysteryShopWindow window = UIManager.Window<MysteryShopWindow>();
+                    Assert.Contains("金创药", Text(window, "Shop/Cells/Cell0/Name"));
+                    Assert.Equal("100", Text(window, "Shop/Cells/Cell0/Cost"));
+                    Assert.Equal("500", Text(window, "Shop/Res1"));
+                    Run("click Window/MysteryShopWindow/Shop/Cells/Cell0/Buy");
+                    OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.commodity_datas_[0].buy_times_limit_ == 0);
+                    Run("frames 1");
+                    Assert.True(window.transform.Find("Shop/Cells/Cell0/BuyOut").gameObject.activeSelf);
+                    Assert.Contains("bought mystery goods 0 (3001) for 100 soul, 400 left", Logged(log));
+                    Run("click Window/MysteryShopWindow/Shop/Refresh");
+                    OnlineTests.RunUntil(() => Logged(log).Contains("mystery shop refreshed for 20 gold, 80 left"));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AGoodsPricedAndBoughtInTheShopPopUpPaysSilverAndARefusedRechargeLeavesGoldUnchanged()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    UIManager.Show<ShopWindow>((sbyte)1, 0);
+                    Run("frames 2");
+                    Assert.Equal("5000 / 100", Text(UIManager.Window<ShopWindow>(), "Money"));
+                    // The star-up stone short: its price asked as the star-up does, its reply opens the pop-up.
+                    UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.QUERY_SHOP_ITEM_PRICE, (sbyte)ShopType.ST_NORMAL, 5001);
+                    OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() != null && UIManager.Window<ShopPopUpWindow>().IsShow());
+                    Assert.Equal("100", Text(UIManager.Window<ShopPopUpWindow>(), "Price"));
+                    Run("frames 1", "click Popup/ShopPopUpWindow/Add", "frames 1");
+                    Assert.Equal("200", Text(UIManager.Window<ShopPopUpWindow>(), "Cost"));
+                    Run("click Popup/ShopPopUpWindow/Buy");
+                    OnlineTests.RunUntil(() => Logged(log).Contains("bought 2 of 5001 for 200 Silver, silver 4800, gold 100"));
+                    OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() == null || !UIManager.Window<ShopPopUpWindow>().IsShow());
+                    Assert.True(GameServer.Instance.SendRpcCall("Recharge", 1L, 0, 0));
+                    Assert.True(GameServer.Instance.SendRpcCall("VipTestRechargeGold", (short)1000));
+                    OnlineTests.RunUntil(() => Logged(log).Split(new string[] { "purchase refused" }, StringSplitOptions.None).Length == 3);
+                    UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.MYSTERY_FLUSH_SHOP);
+                    OnlineTests.RunUntil(() => Logged(log).Contains("mystery shop refreshed for 20 gold, 80 left"));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void ThePayWindowShowsTheVipProgressAndTheVipWindowBuysTheLevelGift()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    UIManager.Show<PayWindow>();
+                    Run("frames 1", "show");
+                    PayWindow pay = UIManager.Window<PayWindow>();
+                    Assert.Equal("VIP1", Text(pay, "Vip/CurLevel"));
+                    Assert.Equal("40", Text(pay, "Vip/CurExp"));
+                    Assert.Equal("300", Text(pay, "Vip/NextExp"));
+                    Assert.Equal("30元月卡", Text(pay, "List/Item0/Card/Name"));
+                    Assert.Equal("60", Text(pay, "List/Item1/Gold/Gold"));
+                    Run("click Window/PayWindow/Vip/Info", "frames 1", "show");
+                    VipWindow vip = UIManager.Window<VipWindow>();
+                    Assert.True(vip.IsShow());
+                    Assert.Equal("40/300", Text(vip, "Progress"));
+                    Assert.Equal("VIP1", Text(vip, "Pages/Item0/Level"));
+                    Run("click Window/VipWindow/Pages/Item0/GetBox");
+                    OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.IsVipLevelGiftGotted(1));
+                    Assert.Contains("VIP 1 gift bought for 20 gold, 80 left", Logged(log));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheQuickBuyWindowShowsTheEnergyPriceTheServerAnswersAndBuysWithGold()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    QuickBuyManager.Instance.ShowBuyPower();
+                    QuickBuyWindow window = null;
+                    OnlineTests.RunUntil(() => (window = UIManager.Window<QuickBuyWindow>()) != null
+                        && Text(window, "Elements/BuyMissionInfo/Power/Money/Price") == "20");
+                    Run("click Popup/QuickBuyWindow/Elements/BuyMissionInfo/Power/Add", "frames 1");
+                    Assert.Equal("40", Text(window, "Elements/BuyMissionInfo/Power/Money/Price"));
+                    Run("click Popup/QuickBuyWindow/Elements/BuyMissionInfo/Power/Buy");
+                    OnlineTests.RunUntil(() => Logged(log).Contains("recovery 1 bought 2 times for 40 gold, 60 left"));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+    }
+}
