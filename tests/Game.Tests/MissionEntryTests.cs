@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The mission entry windows from the town, clicked as the player's touches come.</summary>
+    /// <summary>The mission entry windows from the town's HUD, clicked as the player's touches come.</summary>
     public class MissionEntryTests
     {
         [Fact]
@@ -16,8 +16,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 WorldTests.StartInTown();
-                UIManager.Show<BattleSelectWindow>();
-                ScreenCommands commands = ScreenCommands.Of("show", "click Window/BattleSelectWindow/Missions/Item0", "frames 1", "show", "click Popup/MissionSelectPopUpWindow/Enter");
+                ScreenCommands commands = ScreenCommands.Of("click HUD/SafeHUDWindow/TopRight/Grid/BattleSelect", "frames 1", "show", "click Window/BattleSelectWindow/Missions/Item0", "frames 1", "show", "click Popup/MissionSelectPopUpWindow/Enter");
                 while (!commands.Done)
                 {
                     commands.Step();
@@ -27,6 +26,7 @@ namespace Game.Tests
                 Assert.Equal(201, World.Instance.GameScene.GetSceneNo());
                 BattleSelectWindow battles = UIManager.Window<BattleSelectWindow>();
                 Assert.True(battles == null || !battles.IsShow());
+                Assert.False(UIManager.Window<SafeHUDWindow>().IsShow());
             });
         }
     }

@@ -1,3 +1,8 @@
+using UnityEngine;
+using GameObj.Configs;
+using GameData;
+using GameCommon;
+using System.Collections.Generic;
 using CoreSystem.Basis;
 using GameObj.Components;
 
@@ -225,6 +230,65 @@ namespace GameObj
         }
 
         #region 任务
+        /// <summary>
+        /// The task record of a task type (TaskTypes).
+        /// </summary>
+        private TaskInfo GetTaskInfo(sbyte type)
+        {
+            switch ((TaskTypes)type)
+            {
+                case TaskTypes.eTT_DailyQuest: return fullPlayerData.daily_task_datas_;
+                case TaskTypes.eTT_Achievement: return fullPlayerData.achievement_datas_;
+                case TaskTypes.eTT_Emperor: return fullPlayerData.emperor_task_datas_;
+                default: return fullPlayerData.task_datas_;
+            }
+        }
+
+        /// <summary>
+        /// The tasks of a type the player holds.
+        /// </summary>
+        public List<TaskStateInfo> GetAllObtainedTaskByType(sbyte type)
+        {
+            return new List<TaskStateInfo>(GetTaskInfo(type).task_states_.Values);
+        }
+
+        /// <summary>
+        /// The configured tasks of a type the player neither holds nor has delivered.
+        /// </summary>
+        public List<TaskDataHelper> GetAllObtainTaskByType(sbyte type)
+        {
+            TaskInfo info = GetTaskInfo(type);
+            List<TaskDataHelper> tasks = new List<TaskDataHelper>();
+            foreach (TaskDataHelper task in TaskCfgHelper.Instance.GetAll())
+            {
+                if (task.data.type_ == type && !info.task_states_.ContainsKey(task.data.id_) && !info.delivered_.Contains(task.data.id_))
+                    tasks.Add(task);
+            }
+            return tasks;
+        }
+
+        /// <summary>
+        /// Sends the servant on the way to a task: toward the mission its first condition names.
+        /// </summary>
+        public void OnTaskFindWay(LocalServant servant, short taskId)
+        {
+            TaskDataHelper task = TaskCfgHelper.Instance.Get(taskId);
+            if (servant == null || task == null || task.data.conditions_.Count == 0)
+                return;
+            short sceneNo = task.data.conditions_[0].scene_no_;
+            Vector3 pos = new Vector3();
+            if (servant.CurrScene.GetTransportPos(sceneNo, ref pos))
+                servant.MoveToPos(servant.CurrScene.GetSceneNo(), pos, true, null);
+        }
+
+        /// <summary>
+        /// Whether a game function is open to the player (its bit in functions_switch_).
+        /// </summary>
+        public bool IsGameFunctionEnable(GameFunctionTypes type)
+        {
+            return (fullPlayerData.functions_switch_ & (1 << (int)type)) != 0;
+        }
+
         /// <summary>
         /// A main task obtained: it is going.
         /// </summary>

@@ -93,6 +93,7 @@ namespace GameObj.Configs
                     LocalPlayerCfgHelper.Instance,
                     HeadResCfgHelper.Instance,
                     ActivityDefendCfgHelper.Instance,
+                    FuncLimitCfgHelper.Instance,
                 };
             }
         }

@@ -6086,3 +6086,179 @@ public class HeadResCfg : TBase
         oprot.WriteStructEnd();
     }
 }
+
+/// <summary>
+/// 功能开放限制: how a game function opens (its open type: level, mission ...) and the value needed.
+/// </summary>
+public class FuncLimitData : TBase
+{
+    public sbyte open_type_ = 0;
+    public int value_ = 0;
+
+    public FuncLimitData()
+    {
+    }
+
+    public FuncLimitData(FuncLimitData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(FuncLimitData src)
+    {
+        open_type_ = src.open_type_;
+        value_ = src.value_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Byte) {
+                        open_type_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        value_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("FuncLimitData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "open_type_";
+        field.Type = TType.Byte;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(open_type_);
+        oprot.WriteFieldEnd();
+        field.Name = "value_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(value_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// The limits of the game functions by GameFunctionTypes.
+/// </summary>
+public class FuncLimitCfg : TBase
+{
+    public Map<int, FuncLimitData> limits_ = new Map<int, FuncLimitData>(0);
+
+    public FuncLimitCfg()
+    {
+    }
+
+    public FuncLimitCfg(FuncLimitCfg src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(FuncLimitCfg src)
+    {
+        limits_ = new Map<int, FuncLimitData>(0);
+        Map<int, FuncLimitData>.Enumerator __pos_103 = src.limits_.GetEnumerator();
+        while(__pos_103.MoveNext())
+        {
+            FuncLimitData __value_103;
+            __value_103 = new FuncLimitData();
+            __value_103.Clone(__pos_103.Current.Value);
+            limits_[__pos_103.Current.Key] = __value_103;
+        }
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Map) {
+                        limits_ = new Map<int, FuncLimitData>(0);
+                        TMap _map_104 = iprot.ReadMapBegin();
+                        limits_.Reset(_map_104.Count);
+                        for(int _i_104 = 0; _i_104 < _map_104.Count; _i_104++)
+                        {
+                            int _key_104;
+                            FuncLimitData _val_104;
+                            _key_104 = iprot.ReadI32();
+                            _val_104 = new FuncLimitData();
+                            _val_104.Read(iprot);
+                            limits_[_key_104] = _val_104;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("FuncLimitCfg");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (limits_ != null) {
+            field.Name = "limits_";
+            field.Type = TType.Map;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, limits_.Count));
+            Map<int, FuncLimitData>.Enumerator __pos_105 = limits_.GetEnumerator();
+            while(__pos_105.MoveNext())
+            {
+                oprot.WriteI32(__pos_105.Current.Key);
+                __pos_105.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}

@@ -25,6 +25,22 @@ namespace GameWorld.Scene
             CreateNpcByBatch(0);
         }
 
+        public override void OnObjLoaded()
+        {
+            base.OnObjLoaded();
+            UIManager.Show<SafeHUDWindow>();
+            SafeHUDWindow hud = UIManager.Window<SafeHUDWindow>();
+            if (hud != null)
+                headTips = hud.HeadTips;
+        }
+
+        public override bool Uninitialize(PrevScenePrepareingObjsHandler handler, int newSceneID)
+        {
+            UIManager.Hide<SafeHUDWindow>();
+            headTips = null;
+            return base.Uninitialize(handler, newSceneID);
+        }
+
         /// <summary>
         /// Enters the room (mission) of that scene: in local mode straight into it, else through
         /// the server's EnterRoom, as ChangeScene does.

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CoreSystem.Asset;
+using GameCommon;
 using UnityEngine;
 
 namespace UserInterface.Windows
@@ -580,14 +581,14 @@ namespace UserInterface.Windows
             // The main-line quest the player already holds takes priority. If there is none, the
             // player is sent to the first main-line quest that can be taken up. If neither exists,
             // nothing happens.
-            var task_info_main_line = local_player.GetAllObtainedTaskByType((sbyte)GameData.TaskTypes.MAIN_LINE);
+            var task_info_main_line = local_player.GetAllObtainedTaskByType((sbyte)GameData.TaskTypes.eTT_MainTask);
             if (task_info_main_line.Count > 0)
             {
                 local_player.OnTaskFindWay(local_servant, task_info_main_line[0].task_id_);
             }
             else
             {
-                var task_main_line = local_player.GetAllObtainTaskByType((sbyte)GameData.TaskTypes.MAIN_LINE);
+                var task_main_line = local_player.GetAllObtainTaskByType((sbyte)GameData.TaskTypes.eTT_MainTask);
                 if (task_main_line.Count <= 0)
                 {
                     return;

@@ -140,6 +140,14 @@ namespace GameObj.Configs
         /// <summary>
         /// A task by id, or null when the table has none.
         /// </summary>
+        /// <summary>
+        /// Every configured task.
+        /// </summary>
+        public IEnumerable<TaskDataHelper> GetAll()
+        {
+            return helpers.Values;
+        }
+
         public TaskDataHelper Get( short taskID )
         {
             TaskDataHelper data = null;

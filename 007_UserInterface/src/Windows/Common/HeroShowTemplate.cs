@@ -1,0 +1,67 @@
+using CoreSystem.Basis;
+using GameObj.Configs;
+using UnityEngine;
+using UserInterface.Basis;
+
+namespace UserInterface.Windows.Common
+{
+    /// <summary>
+    /// 英雄展示: shows a servant just gained (its name) and plays its tweens for a while, then tells
+    /// its window through AnimationFinishEvent.
+    /// </summary>
+    [AddComponentMenu("SylaNo/UIElement/HeroShowTemplate")]
+    public class HeroShowTemplate : MonoBehaviour
+    {
+        public event DefaultHandler AnimationFinishEvent;
+
+        [HideInInspector]
+        public UIPlayTween[] playTarget = new UIPlayTween[0];
+
+        [SerializeField]
+        private UILabel nameLabel = null;
+
+        private UIWindow m_Window = null;
+        private float m_LeftTime = -1;
+
+        public void SetWindow(UIWindow window)
+        {
+            m_Window = window;
+        }
+
+        public void PlayAnimation(short classID, bool isRecruit, bool isTen, float showTime, bool autoFinish)
+        {
+            PlayAnimation(classID, isRecruit, isTen, showTime, autoFinish, 0);
+        }
+
+        /// <summary>
+        /// Shows the servant of classID for showTime seconds; with autoFinish the end is told when
+        /// they are over.
+        /// </summary>
+        public void PlayAnimation(short classID, bool isRecruit, bool isTen, float showTime, bool autoFinish, int index)
+        {
+            ServantAttrCfg cfg = ServantCfgHelper.Instance.GetAttrCfg(classID);
+            if (nameLabel != null)
+            {
+                nameLabel.text = cfg == null ? classID.ToString() : cfg.name_;
+            }
+            for (int i = 0; i < playTarget.Length; ++i)
+            {
+                playTarget[i].Play(true);
+            }
+            m_LeftTime = autoFinish ? showTime : -1;
+        }
+
+        private void Update()
+        {
+            if (m_LeftTime < 0)
+            {
+                return;
+            }
+            m_LeftTime -= Time.deltaTime;
+            if (m_LeftTime < 0 && AnimationFinishEvent != null)
+            {
+                AnimationFinishEvent();
+            }
+        }
+    }
+}
