@@ -89,12 +89,15 @@ namespace Game.Tests
                 Assert.Equal("100", Text("Popup/PvpPopUpWindow/EnterItem/Down"));
                 Click("click Popup/PvpPopUpWindow/BeginMatch");
                 OnlineTests.RunUntil(() => log.ToString().Contains("match queue joined, kind 1"));
+                // MatchInstanceRsp (RpcHandlerPool.10): waiting for an opponent.
+                OnlineTests.RunUntil(() => BetBucketTabElement.curStatus == PVP_STATUS.WAITING);
 
                 UIManager.Show<PvpPopUpWindow>(PRESSTYPE.LEAVE_GOLD1, 100);
                 Assert.Equal("20", Text("Popup/PvpPopUpWindow/LeaveItem/Up"));
                 Assert.Equal("80", Text("Popup/PvpPopUpWindow/LeaveItem/Down"));
                 Click("click Popup/PvpPopUpWindow/CancelMatch");
                 OnlineTests.RunUntil(() => log.ToString().Contains("match queue left"));
+                OnlineTests.RunUntil(() => BetBucketTabElement.curStatus == PVP_STATUS.IDLE && BetBucketTabElement.curType == PVPTYPE.IDLE);
             });
         }
 

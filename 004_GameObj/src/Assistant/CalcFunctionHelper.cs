@@ -153,6 +153,11 @@ namespace GameObj.Assistant
             return lastResult.GetResult(type);
         }
 
+        /// <summary>
+        /// The highest fight point calculated so far.
+        /// </summary>
+        public int MaxFightPoint { get; private set; }
+
         public int GetPlayerFightPoint(Map<sbyte, ServantItemData> fightServants, FightPointCalcData assist)
         {
             FightPointCalcData total = new FightPointCalcData();
@@ -166,7 +171,10 @@ namespace GameObj.Assistant
             lastResult.Add(AttrTypes.ATTR_ATK, atk);
             lastResult.Add(AttrTypes.ATTR_DEF, def);
             lastResult.Add(AttrTypes.ATTR_HP, hp);
-            return (int)(atk + def + hp / 10);
+            int fightPoint = (int)(atk + def + hp / 10);
+            if (fightPoint > MaxFightPoint)
+                MaxFightPoint = fightPoint;
+            return fightPoint;
         }
 
         /// <summary>

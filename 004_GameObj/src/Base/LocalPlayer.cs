@@ -290,6 +290,17 @@ namespace GameObj
         }
 
         /// <summary>
+        /// Opens or closes a game function (its bit in functions_switch_).
+        /// </summary>
+        public void SwitchGameFunction(GameFunctionTypes type, bool enable)
+        {
+            if (enable)
+                fullPlayerData.functions_switch_ |= 1 << (int)type;
+            else
+                fullPlayerData.functions_switch_ &= ~(1 << (int)type);
+        }
+
+        /// <summary>
         /// A main task obtained: it is going.
         /// </summary>
         public void OnObtainTask(short taskId)

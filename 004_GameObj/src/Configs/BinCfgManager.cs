@@ -94,6 +94,7 @@ namespace GameObj.Configs
                     HeadResCfgHelper.Instance,
                     ActivityDefendCfgHelper.Instance,
                     FuncLimitCfgHelper.Instance,
+                    DungeonPresetDataHelper.Instance,
                 };
             }
         }

@@ -6262,3 +6262,137 @@ public class FuncLimitCfg : TBase
         oprot.WriteStructEnd();
     }
 }
+
+/// <summary>
+/// A preset value of the dungeons.
+/// </summary>
+public class DungeonPresetData : TBase
+{
+    public short preset_value_ = 0;
+
+    public DungeonPresetData()
+    {
+    }
+
+    public DungeonPresetData(DungeonPresetData src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(DungeonPresetData src)
+    {
+        preset_value_ = src.preset_value_;
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.I16) {
+                        preset_value_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("DungeonPresetData");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "preset_value_";
+        field.Type = TType.I16;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(preset_value_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}
+
+/// <summary>
+/// 副本预设值: the dungeons' preset values, such as how many revivals by the gods make an achievement.
+/// </summary>
+public class DungeonPresetValue : TBase
+{
+    public DungeonPresetData max_count_for_revived_by_god_ = new DungeonPresetData();
+
+    public DungeonPresetValue()
+    {
+    }
+
+    public DungeonPresetValue(DungeonPresetValue src)
+    {
+        Clone(src);
+    }
+
+    public void Clone(DungeonPresetValue src)
+    {
+        max_count_for_revived_by_god_.Clone(src.max_count_for_revived_by_god_);
+    }
+
+    public virtual void Read(TProtocol iprot)
+    {
+        TField field;
+        iprot.ReadStructBegin();
+        while (true)
+        {
+            field = iprot.ReadFieldBegin();
+            if (field.Type == TType.Stop)
+            {
+                break;
+            }
+            switch (field.ID)
+            {
+                case 1:
+                    if (field.Type == TType.Struct) {
+                        max_count_for_revived_by_god_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                default:
+                    TProtocolUtil.Skip(iprot, field.Type);
+                    break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+
+    public virtual void Write(TProtocol oprot)
+    {
+        TStruct struc = new TStruct("DungeonPresetValue");
+        oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (max_count_for_revived_by_god_ != null) {
+            field.Name = "max_count_for_revived_by_god_";
+            field.Type = TType.Struct;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            max_count_for_revived_by_god_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+}

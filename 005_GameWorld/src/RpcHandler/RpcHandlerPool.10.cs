@@ -8,6 +8,7 @@ using UserInterface.Data;
 using GameObj;
 using GameObj.Assistant;
 using GameWorld.Scene;
+using GameCommon;
 
 //-----------------------------------------------------------------------------
 namespace GameWorld.RpcHandler
@@ -304,7 +305,7 @@ namespace GameWorld.RpcHandler
                     {
                         switch (battleData.types_)
                         {
-                            case BattleLevelTypes.eBT_Normal:
+                            case BattleLevelTypes.NORMAL:
                                 {
                                     // If the count has reached the configured cap, the handler
                                     // returns and does not increase it.
@@ -318,7 +319,7 @@ namespace GameWorld.RpcHandler
                                     missionRecord.general_pass_times_++;
                                 }
                                 break;
-                            case BattleLevelTypes.eBT_Elite:
+                            case BattleLevelTypes.ELITE:
                                 {
                                     if (missionRecord.elite_pass_times_ >= battleCfg.elite_pass_times_)
                                     {

@@ -55,8 +55,10 @@ namespace GameWorld.RpcHandler
             RpcHandlerPool.InitCommodityRpc(this);
             RpcHandlerPool.InitEmailRpc(this);
             RpcHandlerPool.InitEquipGrowRpc(this);
+            RpcHandlerPool.InitMiscRpc(this);
             RpcHandlerPool.InitPlayerMatureRpc(this);
             RpcHandlerPool.InitPvpRpc(this);
+            RpcHandlerPool.InitSceneRpc(this);
             RpcHandlerPool.InitShopRpc(this);
             RpcHandlerPool.InitSkillRpc(this);
             RpcHandlerPool.InitTaskRpc(this);

@@ -628,6 +628,16 @@ namespace GameWorld.Scene
             return headTips;
         }
 
+        /// <summary>
+        /// An achievement the scene grants: one more on the local player's achievement track.
+        /// </summary>
+        public void GotAchievement(GameCommon.AchievementTypes type)
+        {
+            LocalPlayer player = GetRealLocalPlayer();
+            if (player != null)
+                player.UpdateAchievementTrackData((long)type, 1);
+        }
+
         public void SetHostPlayer(long playerID)
         {
             hostPlayerID = playerID;
