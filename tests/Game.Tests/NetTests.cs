@@ -135,7 +135,10 @@ namespace Game.Tests
             Assert.Equal(7L, list[0]);
             Assert.Empty(Assert.IsType<VarParamList>(list[1]));
             Assert.Equal(0, buf.Size);
-            Assert.Throws<ArgumentException>(() => VarParam.WriteArray(new object[] { 1.5f }, new TBinaryProtocol(buf)));
+            // A float (the mission's cost time) goes as a double.
+            VarParam.WriteArray(new object[] { 1.5f }, new TBinaryProtocol(buf));
+            Assert.Equal(1.5, VarParam.ReadArray(new TBinaryProtocol(buf))[0]);
+            Assert.Throws<ArgumentException>(() => VarParam.WriteArray(new object[] { 'c' }, new TBinaryProtocol(buf)));
         }
 
         [Fact]

@@ -11,6 +11,8 @@ using GameWorld;
 using GameWorld.Scene;
 using Host;
 using UnityEngine;
+using UserInterface.Basis;
+using UserInterface.Windows;
 using Xunit;
 
 namespace Game.Tests
@@ -98,6 +100,8 @@ namespace Game.Tests
                 mission.ReturnTown();
                 RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME, 100);
                 Assert.Same(mission.GetRealLocalPlayer(), World.Instance.GameScene.GetRealLocalPlayer());
+                Assert.False(UIManager.Window<UnsafeHUDWindow>().IsShow());
+                Assert.True(UIManager.Window<SafeHUDWindow>().IsShow());
             });
         }
 

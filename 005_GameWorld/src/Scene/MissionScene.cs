@@ -182,6 +182,7 @@ namespace GameWorld.Scene {
 			SceneMsgHandler.OperationEvent -= netOperationMgr.OnOperationFromNet;
 			GuideManager.Instance.ClearGuideList();
 			FlyTipsWindow.ActiveConnectTips(false);
+			UIManager.Hide<UnsafeHUDWindow>();
 			return base.Uninitialize(handler, newSceneID);
 		}
 		

@@ -85,10 +85,10 @@ namespace GameCommon.Serialize
                 prot.WriteByte(TYPE_BOOL);
                 prot.WriteBool((bool)value);
             }
-            else if (value is double)
+            else if (value is double || value is float)
             {
                 prot.WriteByte(TYPE_DOUBLE);
-                prot.WriteDouble((double)value);
+                prot.WriteDouble(Convert.ToDouble(value));
             }
             else if (value is string)
             {
