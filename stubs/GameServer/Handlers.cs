@@ -50,6 +50,10 @@ namespace GameServerStandIn
             handlers[MsgSceneRpcCallCG.opCode] = OnRpcCall;
 
             rpcHandlers["UseItem"] = OnUseItem;
+            rpcHandlers["EnterRoom"] = OnEnterRoom;
+            rpcHandlers["LeaveRoom"] = OnLeaveRoom;
+            rpcHandlers["MissionEnterStage"] = (link, session, parameters) => SendRpc(link, "MissionEnterStageRsp", System.Convert.ToInt32(parameters[0]), (short)RESULT_OK);
+            rpcHandlers["CheckMissionComplete"] = (link, session, parameters) => SendRpc(link, "MissionCompletedRsp", (short)RESULT_OK);
             RegisterShopHandlers();
             RegisterMailHandlers();
             RegisterPvpHandlers();
@@ -224,6 +228,33 @@ namespace GameServerStandIn
                 reply.body_.scene_id_ = player.scene_id_;
                 reply.body_.player_info_ = player;
             }
+            link.Send(reply);
+        }
+
+        /// <summary>
+        /// Enters a room (a mission's scene, its number first): EnterRoomRsp, then the role enters
+        /// that scene as at the login; LeaveRoom sends it back to the scene it came from.
+        /// </summary>
+        private void OnEnterRoom(Link link, Session session, object[] parameters)
+        {
+            short sceneNo = System.Convert.ToInt16(parameters[0]);
+            SendRpc(link, "EnterRoomRsp", sceneNo, (short)RESULT_OK);
+            session.roomReturnScene = session.player.scene_id_;
+            SendScene(link, session.player, sceneNo);
+        }
+
+        private void OnLeaveRoom(Link link, Session session, object[] parameters)
+        {
+            SendRpc(link, "LeaveRoomRsp", (short)RESULT_OK);
+            SendScene(link, session.player, session.roomReturnScene);
+        }
+
+        private static void SendScene(Link link, FullPlayerInfo player, int sceneNo)
+        {
+            MsgScenePlayerEnterSceneRespone reply = new MsgScenePlayerEnterSceneRespone();
+            reply.body_.result_ = RESULT_OK;
+            reply.body_.scene_id_ = sceneNo;
+            reply.body_.player_info_ = player;
             link.Send(reply);
         }
 

@@ -27,6 +27,8 @@ namespace GameServerStandIn
         /// <summary>The role that entered the scene, null before.</summary>
         public FullPlayerInfo player;
         public bool sceneReady;
+        /// <summary>The scene a room's role goes back to when it leaves the room.</summary>
+        public int roomReturnScene;
     }
 
     /// <summary>One client connection.</summary>

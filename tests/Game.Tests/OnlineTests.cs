@@ -99,6 +99,30 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AMissionIsEnteredAndLeftThroughTheServersRoom()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame("test", "123456");
+                try
+                {
+                    RunToTown();
+                    ((SafeScene)World.Instance.GameScene).EnterRoom(201);
+                    RunUntil(() => World.Instance.GameScene is MissionScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                    Assert.Equal(201, World.Instance.GameScene.GetSceneNo());
+
+                    ((MissionScene)World.Instance.GameScene).ReturnTown();
+                    RunToTown();
+                    Assert.Equal(101, World.Instance.GameScene.GetSceneNo());
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
         public void ANewAccountCreatesItsRoleAndAWrongPasswordIsToldSo()
         {
             Isolated.Run(() =>
