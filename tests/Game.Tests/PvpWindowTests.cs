@@ -102,6 +102,29 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheArenaTabListsTheOpponentsHeldAndTheServersTopThree()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StartOnline(log);
+                OfflinePvpRankData opponent = new OfflinePvpRankData();
+                opponent.player_id_ = 30001;
+                opponent.rank_ = 3;
+                opponent.level_ = 12;
+                opponent.player_name_ = "王五";
+                World.Instance.RealLocalPlayer.OfflinePvpComponent.SetPvPList(new List<OfflinePvpRankData> { opponent });
+
+                UIManager.Show<PvpWindow>();
+                Assert.Equal(PvpWindow.PvpWindowTagType.ArenaTab, PvpWindow.CurTag);
+                Assert.Equal("王五", Text("Window/PvpWindow/Arena/List/Item0/Name"));
+                Assert.Equal("Lv.12", Text("Window/PvpWindow/Arena/List/Item0/Level"));
+                // The arena ranking's reply (GetRankInfoRsp) fills the top three, here all empty.
+                OnlineTests.RunUntil(() => !string.IsNullOrEmpty(Text("Window/PvpWindow/Arena/Heads/One/Name")));
+            });
+        }
+
+        [Fact]
         public void APvpRankRowsCheckAsksTheServerForThePlayersServants()
         {
             Isolated.Run(() =>
