@@ -18,6 +18,7 @@ namespace GameServerStandIn
             rpcHandlers["SendGetRankListReq"] = OnGetRankList;
             rpcHandlers["MatchInstance"] = OnMatchInstance;
             rpcHandlers["CancelMatchInstance"] = OnCancelMatchInstance;
+            rpcHandlers["PlayerRequestPvPEnterRoom"] = OnRequestPvPEnterRoom;
         }
 
         /// <summary>
@@ -78,6 +79,20 @@ namespace GameServerStandIn
                     return;
             }
             SendRpc(link, "GetRankInfoRsp", tab);
+        }
+
+        /// <summary>The offline arena's scene in the shipped scene table.</summary>
+        private const int OFFLINE_PVP_SCENE = 501;
+
+        /// <summary>
+        /// Fights an offline arena opponent (rank, player id): the role enters the arena's scene and
+        /// OfflinePvpPlayerEnterScene names the opponent there.
+        /// </summary>
+        private void OnRequestPvPEnterRoom(Link link, Session session, object[] parameters)
+        {
+            session.roomReturnScene = session.player.scene_id_;
+            SendScene(link, session.player, OFFLINE_PVP_SCENE);
+            SendRpc(link, "OfflinePvpPlayerEnterScene", Convert.ToInt64(parameters[1]), Convert.ToInt32(parameters[0]));
         }
 
         /// <summary>

@@ -125,6 +125,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnArenaRowsFightEntersTheArenaAgainstThatOpponent()
+        {
+            Isolated.Run(() =>
+            {
+                StartOnline(new StringWriter());
+                World.Instance.RealLocalPlayer.OfflinePvpComponent.SetPvPList(new List<OfflinePvpRankData> { SceneTests.Opponent() });
+                UIManager.Show<PvpWindow>();
+                Click("click Window/PvpWindow/Arena/List/Item0/Fight");
+                // The stand-in enters the arena's scene, then names the opponent (OfflinePvpPlayerEnterScene).
+                OnlineTests.RunUntil(() => World.Instance.GameScene is OfflinePvPScene && World.Instance.GameScene.GetOtherServant(101) != null);
+                Assert.Equal(30001, World.Instance.RealLocalPlayer.OfflinePvpComponent.GetMatch().player_id_);
+            });
+        }
+
+        [Fact]
         public void APvpRankRowsCheckAsksTheServerForThePlayersServants()
         {
             Isolated.Run(() =>

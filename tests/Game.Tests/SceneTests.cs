@@ -24,7 +24,7 @@ namespace Game.Tests
         }
 
         /// <summary>The offered opponent of the offline arena: a player with two servants.</summary>
-        private static OfflinePvpRankData Opponent()
+        internal static OfflinePvpRankData Opponent()
         {
             OfflinePvpRankData data = new OfflinePvpRankData();
             data.player_id_ = 30001;

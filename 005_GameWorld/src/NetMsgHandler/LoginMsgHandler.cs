@@ -118,8 +118,11 @@ namespace GameWorld.NetMsgHandler
                 FlyTipsWindow.ShowErrorMessage(msg.body_.result_);
                 return;
             }
-            FullPlayerInfo info = new FullPlayerInfo(msg.body_.player_info_);
-            World.Instance.RealLocalPlayer = new LocalPlayer(info);
+            // A role already in the world (moved by the server into a room and back) stays the
+            // same local player, with what it holds on the client.
+            LocalPlayer player = World.Instance.RealLocalPlayer;
+            if (player == null || player.PlayerData.id_ != msg.body_.player_info_.id_)
+                World.Instance.RealLocalPlayer = new LocalPlayer(new FullPlayerInfo(msg.body_.player_info_));
             World.Instance.ChangeScene(msg.body_.scene_id_, 1);
         }
     }
