@@ -87,6 +87,7 @@ namespace GameWorld
                 return;
             }
             LoginMsgHandler.Init();
+            SceneMsgHandler.Init();
             RpcManager.Instance.Init();
             ChangeScene(0);
             GameServer.Instance.Connect(ServerIP, ServerPort);

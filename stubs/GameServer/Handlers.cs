@@ -53,7 +53,7 @@ namespace GameServerStandIn
             rpcHandlers["EnterRoom"] = OnEnterRoom;
             rpcHandlers["LeaveRoom"] = OnLeaveRoom;
             rpcHandlers["MissionEnterStage"] = (link, session, parameters) => SendRpc(link, "MissionEnterStageRsp", System.Convert.ToInt32(parameters[0]), (short)RESULT_OK);
-            rpcHandlers["CheckMissionComplete"] = (link, session, parameters) => SendRpc(link, "MissionCompletedRsp", (short)RESULT_OK);
+            rpcHandlers["CheckMissionComplete"] = OnCheckMissionComplete;
             RegisterShopHandlers();
             RegisterMailHandlers();
             RegisterPvpHandlers();
@@ -247,6 +247,18 @@ namespace GameServerStandIn
         {
             SendRpc(link, "LeaveRoomRsp", (short)RESULT_OK);
             SendScene(link, session.player, session.roomReturnScene);
+        }
+
+        /// <summary>
+        /// A mission's end (passed, its time): MissionCompletedRsp, then the mission's reward,
+        /// passed as the client says, with no rewards kept here.
+        /// </summary>
+        private void OnCheckMissionComplete(Link link, Session session, object[] parameters)
+        {
+            SendRpc(link, "MissionCompletedRsp", (short)RESULT_OK);
+            MsgSceneMissionRewardGC reward = new MsgSceneMissionRewardGC();
+            reward.body_.is_passed_ = System.Convert.ToBoolean(parameters[0]);
+            link.Send(reward);
         }
 
         private static void SendScene(Link link, FullPlayerInfo player, int sceneNo)

@@ -8,6 +8,8 @@ using GameWorld;
 using GameWorld.Scene;
 using Host;
 using UnityEngine;
+using UserInterface.Basis;
+using UserInterface.Windows;
 using Xunit;
 
 namespace Game.Tests
@@ -99,7 +101,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AMissionIsEnteredAndLeftThroughTheServersRoom()
+        public void AMissionIsEnteredPassedAndLeftThroughTheServersRoom()
         {
             Isolated.Run(() =>
             {
@@ -110,6 +112,8 @@ namespace Game.Tests
                     ((SafeScene)World.Instance.GameScene).EnterRoom(201);
                     RunUntil(() => World.Instance.GameScene is MissionScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
                     Assert.Equal(201, World.Instance.GameScene.GetSceneNo());
+                    ((MissionScene)World.Instance.GameScene).SetMissionCompleted(true);
+                    RunUntil(() => UIManager.Window<MissionRewardWindow>() != null && UIManager.Window<MissionRewardWindow>().IsShow());
 
                     ((MissionScene)World.Instance.GameScene).ReturnTown();
                     RunToTown();
