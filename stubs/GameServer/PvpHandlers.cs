@@ -2,6 +2,7 @@
 // The answers to the PvP calls: the offline arena's opponent list, the rankings and the bet
 // arena's match. They match and answer from the kept state; no game logic.
 using System;
+using System.Collections.Generic;
 using GameData.NetMsgDef;
 
 namespace GameServerStandIn
@@ -19,6 +20,7 @@ namespace GameServerStandIn
             rpcHandlers["MatchInstance"] = OnMatchInstance;
             rpcHandlers["CancelMatchInstance"] = OnCancelMatchInstance;
             rpcHandlers["PlayerRequestPvPEnterRoom"] = OnRequestPvPEnterRoom;
+            rpcHandlers["OfflinePvpOnServantDie"] = OnOfflinePvpServantDie;
         }
 
         /// <summary>
@@ -91,8 +93,50 @@ namespace GameServerStandIn
         private void OnRequestPvPEnterRoom(Link link, Session session, object[] parameters)
         {
             session.roomReturnScene = session.player.scene_id_;
+            session.arenaOpponent = null;
+            foreach (Account account in accounts.byName.Values)
+                session.arenaOpponent = account.players.Find(p => p.id_ == Convert.ToInt64(parameters[1])) ?? session.arenaOpponent;
+            session.arenaDead = new HashSet<long>();
             SendScene(link, session.player, OFFLINE_PVP_SCENE);
             SendRpc(link, "OfflinePvpPlayerEnterScene", Convert.ToInt64(parameters[1]), Convert.ToInt32(parameters[0]));
+        }
+
+        /// <summary>
+        /// A servant died in the offline arena (its id, the killer's): when all the fighting
+        /// servants of one side are dead, the fight's reward follows, passed when the opponent's
+        /// fell. A win over a better-ranked opponent swaps the two kept ranks; the reward carries
+        /// the old rank in gold_ and the new one in silver_, as the results window reads them.
+        /// </summary>
+        private void OnOfflinePvpServantDie(Link link, Session session, object[] parameters)
+        {
+            if (session.arenaDead == null)
+                return;
+            session.arenaDead.Add(Convert.ToInt64(parameters[0]));
+            bool won = session.arenaOpponent != null && AllDead(session.arenaOpponent, session.arenaDead);
+            if (!won && !AllDead(session.player, session.arenaDead))
+                return;
+            MsgSceneMissionRewardGC reward = new MsgSceneMissionRewardGC();
+            reward.body_.is_passed_ = won;
+            int rank = session.player.offline_pvp_.rank_;
+            reward.body_.rewards_.gold_ = rank;
+            reward.body_.rewards_.silver_ = rank;
+            if (won && session.arenaOpponent.offline_pvp_.rank_ < rank)
+            {
+                reward.body_.rewards_.silver_ = session.player.offline_pvp_.rank_ = session.arenaOpponent.offline_pvp_.rank_;
+                session.arenaOpponent.offline_pvp_.rank_ = rank;
+            }
+            session.arenaDead = null;
+            link.Send(reward);
+        }
+
+        private static bool AllDead(FullPlayerInfo player, HashSet<long> dead)
+        {
+            foreach (var fight in player.servant_bag_data_.fight_servant_guid_)
+            {
+                if (!dead.Contains(fight.Value.guid_))
+                    return false;
+            }
+            return true;
         }
 
         /// <summary>

@@ -29,6 +29,9 @@ namespace GameServerStandIn
         public bool sceneReady;
         /// <summary>The scene a room's role goes back to when it leaves the room.</summary>
         public int roomReturnScene;
+        /// <summary>The offline arena's opponent (a kept role) and the servants dead in its fight.</summary>
+        public FullPlayerInfo arenaOpponent;
+        public HashSet<long> arenaDead;
     }
 
     /// <summary>One client connection.</summary>

@@ -125,7 +125,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AnArenaRowsFightEntersTheArenaAgainstThatOpponent()
+        public void AnArenaRowsFightIsWonAgainstThatOpponentAndLeavesForTheTown()
         {
             Isolated.Run(() =>
             {
@@ -136,6 +136,16 @@ namespace Game.Tests
                 // The stand-in enters the arena's scene, then names the opponent (OfflinePvpPlayerEnterScene).
                 OnlineTests.RunUntil(() => World.Instance.GameScene is OfflinePvPScene && World.Instance.GameScene.GetOtherServant(101) != null);
                 Assert.Equal(30001, World.Instance.RealLocalPlayer.OfflinePvpComponent.GetMatch().player_id_);
+
+                // Both of the opponent's servants fall: the stand-in's reward is a win, rank 8 to 5.
+                GameSceneBase arena = World.Instance.GameScene;
+                arena.GetOtherServant(101).Kill(arena.GetActivedServant().CreatureData);
+                OnlineTests.RunUntil(() => arena.GetOtherServant(102).Active);
+                arena.GetOtherServant(102).Kill(arena.GetActivedServant().CreatureData);
+                OnlineTests.RunUntil(() => UIManager.Window<OfflinePvpResultsWindow>() != null && UIManager.Window<OfflinePvpResultsWindow>().IsShow());
+                Assert.Equal("8 -> 5", Text("Popup/OfflinePvpResultsWindow/Win/Label2"));
+                Click("click Popup/OfflinePvpResultsWindow/Enter");
+                OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
             });
         }
 
