@@ -224,9 +224,8 @@ namespace GameServerStandIn
                 account.lastUsedPlayerID = player.id_;
                 link.session.player = player;
                 link.session.sceneReady = false;
-                reply.body_.result_ = RESULT_OK;
-                reply.body_.scene_id_ = player.scene_id_;
-                reply.body_.player_info_ = player;
+                SendScene(link, player, player.scene_id_);
+                return;
             }
             link.Send(reply);
         }

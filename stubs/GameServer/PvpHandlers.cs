@@ -92,13 +92,14 @@ namespace GameServerStandIn
         /// </summary>
         private void OnRequestPvPEnterRoom(Link link, Session session, object[] parameters)
         {
+            long opponentID = Convert.ToInt64(parameters[1]);
             session.roomReturnScene = session.player.scene_id_;
             session.arenaOpponent = null;
             foreach (Account account in accounts.byName.Values)
-                session.arenaOpponent = account.players.Find(p => p.id_ == Convert.ToInt64(parameters[1])) ?? session.arenaOpponent;
+                session.arenaOpponent = session.arenaOpponent ?? account.players.Find(p => p.id_ == opponentID);
             session.arenaDead = new HashSet<long>();
             SendScene(link, session.player, OFFLINE_PVP_SCENE);
-            SendRpc(link, "OfflinePvpPlayerEnterScene", Convert.ToInt64(parameters[1]), Convert.ToInt32(parameters[0]));
+            SendRpc(link, "OfflinePvpPlayerEnterScene", opponentID, Convert.ToInt32(parameters[0]));
         }
 
         /// <summary>

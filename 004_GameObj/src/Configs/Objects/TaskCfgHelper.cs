@@ -138,9 +138,6 @@ namespace GameObj.Configs
         }
 
         /// <summary>
-        /// A task by id, or null when the table has none.
-        /// </summary>
-        /// <summary>
         /// Every configured task.
         /// </summary>
         public IEnumerable<TaskDataHelper> GetAll()
@@ -148,6 +145,9 @@ namespace GameObj.Configs
             return helpers.Values;
         }
 
+        /// <summary>
+        /// A task by id, or null when the table has none.
+        /// </summary>
         public TaskDataHelper Get( short taskID )
         {
             TaskDataHelper data = null;
