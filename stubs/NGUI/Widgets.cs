@@ -11,6 +11,12 @@ public class UILabel : UIWidget
 {
     public string text = string.Empty;
 
+    /// <summary>The printed text's size; nothing is drawn, so each character is one unit wide and the line one high.</summary>
+    public Vector2 printedSize
+    {
+        get { return new Vector2(text.Length, 1.0f); }
+    }
+
     /// <summary>Fits the box collider to the text; there is no collider to fit here.</summary>
     public void ResizeCollider()
     {
@@ -26,9 +32,21 @@ public class UITexture : UIWidget
 public class UISlider : MonoBehaviour
 {
     public float value = 0.0f;
+
+    /// <summary>The older NGUI name of value; both name the same number.</summary>
+    public float sliderValue
+    {
+        get { return value; }
+        set { this.value = value; }
+    }
 }
 
 public class UIPanel : MonoBehaviour
+{
+}
+
+/// <summary>Scales its target on hover and press; nothing is drawn, so it only keeps its values.</summary>
+public class UIButtonScale : MonoBehaviour
 {
 }
 

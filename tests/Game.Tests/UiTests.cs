@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using GameObj;
+using GameObj.Configs;
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Controls;
@@ -288,6 +291,39 @@ namespace Game.Tests
             Assert.Equal(1, first);
             Assert.Equal(1, second);
             Assert.False(UIManager.Window<MsgBoxWindow>().IsShow());
+        }
+
+        [Fact]
+        public void ATalkRowShowsItsTasksNameUnderlinedAndItsClickRunsItsEvents()
+        {
+            Isolated.Run(TalkRow);
+        }
+
+        private static void TalkRow()
+        {
+            WorldTests.StartInTown();
+            GameObject row = new GameObject("Row");
+            row.SetActive(false);
+            TalkListItem item = row.AddComponent<TalkListItem>();
+            UILabel text = new GameObject("Text").AddComponent<UILabel>();
+            UILabel line = new GameObject("Line").AddComponent<UILabel>();
+            line.text = "_";
+            typeof(TalkListItem).GetField("_textLabel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(item, text);
+            typeof(TalkListItem).GetField("_lineLabel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(item, line);
+            row.SetActive(true);
+            int runs = 0;
+            TalkListItemData data = new TalkListItemData();
+            data._elemType = TalkElementTypes.TASK_ITEM;
+            TalkElementTaskItem task = new TalkElementTaskItem();
+            task.taskID = 1;
+            task.events.Add(new EventCallType((runParams, parameters) => ++runs), new object[0]);
+            data._elemBase = task;
+            item.SetItemData(data);
+            Assert.Equal("竹林初探", text.text);
+            Assert.Equal("____", line.text);
+            Assert.Equal(1, item._taskID);
+            Click(row);
+            Assert.Equal(1, runs);
         }
     }
 }

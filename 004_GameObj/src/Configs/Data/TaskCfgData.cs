@@ -421,7 +421,7 @@ public class TaskConditionData : TBase
 }
 
 /// <summary>
-/// A task: its id, kind (TaskTypes), description, conditions and reward.
+/// A task: its id, kind (TaskTypes), description, conditions, reward and name.
 /// </summary>
 public class TaskCfgData : TBase
 {
@@ -430,6 +430,7 @@ public class TaskCfgData : TBase
     public string desc_ = "";
     public List<TaskConditionData> conditions_ = new List<TaskConditionData>();
     public TaskReward rewards_ = new TaskReward();
+    public string name_ = "";
 
     public TaskCfgData()
     {
@@ -454,6 +455,7 @@ public class TaskCfgData : TBase
             conditions_.Add(__elem_10);
         }
         rewards_.Clone(src.rewards_);
+        name_ = src.name_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -513,6 +515,13 @@ public class TaskCfgData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 6:
+                    if (field.Type == TType.String) {
+                        name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -566,6 +575,14 @@ public class TaskCfgData : TBase
             field.ID = 5;
             oprot.WriteFieldBegin(field);
             rewards_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        if (name_ != null) {
+            field.Name = "name_";
+            field.Type = TType.String;
+            field.ID = 6;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(name_);
             oprot.WriteFieldEnd();
         }
         oprot.WriteFieldStop();
