@@ -20,4 +20,8 @@ public enum ActivityType
 	Mission				= 6,
 	/// <summary>An activity scene played as a battle: leaving it leaves the room.</summary>
 	Battle				= 7,
+	/// <summary>The servant-advance activity (副将进阶).</summary>
+	ServantAdvance		= 8,
+	/// <summary>The goblin mine.</summary>
+	GoblinMine			= 9,
 }

@@ -13,4 +13,8 @@ public enum AtlasHandBookFateType
     Servant = 0, 
     Equip	= 1,                    
     Talent	= 2,               
+    /// <summary>The atlas window's kinds, by its tabs: servants, talents, equipment.</summary>
+    ServantFate = 0,
+    TalentFate = 1,
+    equipadjustCfgFate = 2,
 }

@@ -4,11 +4,12 @@ using Thrift.Protocol;
 using Thrift.Transport;
 
 /// <summary>
-/// A player's activity state; defend_data_ is the defend (兵临城下) activity's.
+/// A player's activity state; defend_data_ is the defend (兵临城下) activity's, activity_info each activity's progress by its id.
 /// </summary>
 public class ActivityInfo : TBase
 {
     public DefendActivityData defend_data_ = new DefendActivityData();
+    public Map<short, ActivityStatus> activity_info = new Map<short, ActivityStatus>(0);
 
     public ActivityInfo()
     {
@@ -22,6 +23,15 @@ public class ActivityInfo : TBase
     public void Clone(ActivityInfo src)
     {
         defend_data_.Clone(src.defend_data_);
+        activity_info = new Map<short, ActivityStatus>(0);
+        Map<short, ActivityStatus>.Enumerator __pos_1 = src.activity_info.GetEnumerator();
+        while(__pos_1.MoveNext())
+        {
+            ActivityStatus __value_1;
+            __value_1 = new ActivityStatus();
+            __value_1.Clone(__pos_1.Current.Value);
+            activity_info[__pos_1.Current.Key] = __value_1;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -40,6 +50,25 @@ public class ActivityInfo : TBase
                 case 1:
                     if (field.Type == TType.Struct) {
                         defend_data_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        activity_info = new Map<short, ActivityStatus>(0);
+                        TMap _map_2 = iprot.ReadMapBegin();
+                        activity_info.Reset(_map_2.Count);
+                        for(int _i_2 = 0; _i_2 < _map_2.Count; _i_2++)
+                        {
+                            short _key_2;
+                            ActivityStatus _val_2;
+                            _key_2 = iprot.ReadI16();
+                            _val_2 = new ActivityStatus();
+                            _val_2.Read(iprot);
+                            activity_info[_key_2] = _val_2;
+                        }
+                        iprot.ReadMapEnd();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -66,13 +95,28 @@ public class ActivityInfo : TBase
             defend_data_.Write(oprot);
             oprot.WriteFieldEnd();
         }
+        if (activity_info != null) {
+            field.Name = "activity_info";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, activity_info.Count));
+            Map<short, ActivityStatus>.Enumerator __pos_3 = activity_info.GetEnumerator();
+            while(__pos_3.MoveNext())
+            {
+                oprot.WriteI16(__pos_3.Current.Key);
+                __pos_3.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
 }
 
 /// <summary>
-/// The defend activity of a player: what it adds to the fighting servant (ATK/DEF/HP and the HP share it keeps) and the NPCs its next wave brings.
+/// The defend activity of a player: what it adds to the fighting servant (ATK/DEF/HP and the HP share it keeps) and the NPCs its next wave brings; its state (ActivityState), the revives used and the stones won.
 /// </summary>
 public class DefendActivityData : TBase
 {
@@ -81,6 +125,9 @@ public class DefendActivityData : TBase
     public int hp_addition_ = 0;
     public int hp_rate_ = 0;
     public DefendGenNpcData gen_npc_ = new DefendGenNpcData();
+    public sbyte state_ = 0;
+    public int respawn_count_ = 0;
+    public int stone_ = 0;
 
     public DefendActivityData()
     {
@@ -98,6 +145,9 @@ public class DefendActivityData : TBase
         hp_addition_ = src.hp_addition_;
         hp_rate_ = src.hp_rate_;
         gen_npc_.Clone(src.gen_npc_);
+        state_ = src.state_;
+        respawn_count_ = src.respawn_count_;
+        stone_ = src.stone_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -148,6 +198,27 @@ public class DefendActivityData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 6:
+                    if (field.Type == TType.Byte) {
+                        state_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 7:
+                    if (field.Type == TType.I32) {
+                        respawn_count_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.I32) {
+                        stone_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -194,6 +265,24 @@ public class DefendActivityData : TBase
             gen_npc_.Write(oprot);
             oprot.WriteFieldEnd();
         }
+        field.Name = "state_";
+        field.Type = TType.Byte;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(state_);
+        oprot.WriteFieldEnd();
+        field.Name = "respawn_count_";
+        field.Type = TType.I32;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(respawn_count_);
+        oprot.WriteFieldEnd();
+        field.Name = "stone_";
+        field.Type = TType.I32;
+        field.ID = 8;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(stone_);
+        oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }

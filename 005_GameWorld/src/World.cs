@@ -88,6 +88,7 @@ namespace GameWorld
             }
             LoginMsgHandler.Init();
             SceneMsgHandler.Init();
+            MiscMsgHandler.Init();
             RpcManager.Instance.Init();
             ChangeScene(0);
             GameServer.Instance.Connect(ServerIP, ServerPort);
@@ -152,6 +153,8 @@ namespace GameWorld
                     return new PvpScene(sceneID, cfg);
                 case SceneTypes.SCENE_OFFLINE_PVP:
                     return new OfflinePvPScene(sceneID, cfg);
+                case SceneTypes.SCENE_HEGEMONY:
+                    return new HegemonyScene(sceneID, cfg);
                 default:
                     return new FightScene(sceneID, cfg);
             }

@@ -1,7 +1,10 @@
 // Stand-in for the game server, written for this project; the game's server is not rebuilt.
 // The answers to the growth calls: task deliveries, a servant's skill level-up and training, a
-// talent's level-up and replacement. They match and answer from the kept state; no game logic.
+// talent's level-up and replacement, an equipment's strengthen, star-up and fusion, a servant's
+// promotion and energy transfer. They match and answer from the kept state; no game logic.
 using System;
+using System.Collections.Generic;
+using GameCommon.Serialize;
 using Thrift.Transport;
 using GameData.NetMsgDef;
 
@@ -28,6 +31,166 @@ namespace GameServerStandIn
             rpcHandlers["ServantReSetTrain"] = OnServantReSetTrain;
             rpcHandlers["ReplaceTalent"] = OnReplaceTalent;
             handlers[MsgMiscTalentLevelUpInfo.opCode] = OnTalentLevelUp;
+            rpcHandlers["EquipStrengthen"] = OnEquipStrengthen;
+            rpcHandlers["EquipUpStar"] = OnEquipUpStar;
+            rpcHandlers["EquipMix"] = OnEquipMix;
+            rpcHandlers["ServantGradeLevelUp"] = OnServantGradeLevelUp;
+            rpcHandlers["ServantTransPower"] = OnServantTransPower;
+        }
+
+        /// <summary>
+        /// Promotes a servant (guid): one of the kept bag gets a grade more, answered
+        /// ServantGradeLevelUpRsp (result code).
+        /// </summary>
+        private void OnServantGradeLevelUp(Link link, Session session, object[] parameters)
+        {
+            if (session.player == null || parameters.Length < 1)
+            {
+                return;
+            }
+            long guid = Convert.ToInt64(parameters[0]);
+            ServantItemData servant;
+            if (!session.player.servant_bag_data_.items_.TryGetValue(guid, out servant))
+            {
+                Log("no servant " + guid + " to promote");
+                SendRpc(link, "ServantGradeLevelUpRsp", RESULT_NO_SERVANT);
+                return;
+            }
+            servant.grade_++;
+            Log("servant " + guid + " promoted to grade " + servant.grade_);
+            SendRpc(link, "ServantGradeLevelUpRsp", (int)ErrorNoDefs.eEN_NoError);
+        }
+
+        /// <summary>
+        /// Transfers a servant's energy to another (heir guid, source guid, kind): answered
+        /// ServantTransPowerRsp (result code), eEN_TransPowerServantStatusError unless both are of
+        /// the kept bag and the source rests (status 0).
+        /// </summary>
+        private void OnServantTransPower(Link link, Session session, object[] parameters)
+        {
+            if (session.player == null || parameters.Length < 3)
+            {
+                return;
+            }
+            long heir = Convert.ToInt64(parameters[0]);
+            long source = Convert.ToInt64(parameters[1]);
+            ServantItemData sourceData;
+            bool ok = session.player.servant_bag_data_.items_.ContainsKey(heir) && session.player.servant_bag_data_.items_.TryGetValue(source, out sourceData) && sourceData.status_ == 0;
+            Log("energy transfer " + Convert.ToInt32(parameters[2]) + " from servant " + source + " to " + heir + (ok ? "" : " refused"));
+            SendRpc(link, "ServantTransPowerRsp", (int)(ok ? ErrorNoDefs.eEN_NoError : ErrorNoDefs.eEN_TransPowerServantStatusError));
+        }
+
+        /// <summary>The keys of an equipment's extra attributes: strengthen level, stars, quality.</summary>
+        private const sbyte EX_STRENGTHEN = 0, EX_STAR = 1, EX_QUALITY = 2;
+
+        /// <summary>
+        /// Strengthens an equipment (guid, owner): one kept in the bag or worn gets a strengthen
+        /// level more, answered EquipStrengthenRsp (guid, levels gained, result code).
+        /// </summary>
+        private void OnEquipStrengthen(Link link, Session session, object[] parameters)
+        {
+            if (session.player == null || parameters.Length < 2)
+            {
+                return;
+            }
+            long guid = Convert.ToInt64(parameters[0]);
+            ItemDataBase equip = FindEquip(session.player, guid);
+            if (equip == null)
+            {
+                Log("no equipment " + guid + " to strengthen");
+                SendRpc(link, "EquipStrengthenRsp", guid, (short)0, (short)ErrorNoDefs.eEN_NoEquipCfgData);
+                return;
+            }
+            short level = RaiseExAttr(equip, EX_STRENGTHEN);
+            Log("equipment " + guid + " strengthened to " + level);
+            SendRpc(link, "EquipStrengthenRsp", guid, (short)1, (short)ErrorNoDefs.eEN_NoError);
+        }
+
+        /// <summary>
+        /// Raises an equipment's stars (guid, owner, the guids of the equipment it uses up): the
+        /// used ones leave the kept bag and it gets a star more, answered EquipUpStarRsp (guid,
+        /// result code); a used one the bag doesn't hold is eEN_ItemCntNotEnough.
+        /// </summary>
+        private void OnEquipUpStar(Link link, Session session, object[] parameters)
+        {
+            if (session.player == null || parameters.Length < 3)
+            {
+                return;
+            }
+            long guid = Convert.ToInt64(parameters[0]);
+            List<long> used = new List<long>();
+            foreach (object one in (VarParamList)parameters[2])
+            {
+                used.Add(Convert.ToInt64(one));
+            }
+            ErrorNoDefs result = UseUp(session.player, guid, used, EX_STAR, ErrorNoDefs.eEN_ItemCntNotEnough);
+            SendRpc(link, "EquipUpStarRsp", guid, (short)result);
+        }
+
+        /// <summary>
+        /// Fuses five equipment into one (guid, owner, five guids): the five leave the kept bag and
+        /// it gets a quality more, answered EquipMixRsp (guid, result code); one the bag doesn't
+        /// hold is eEN_EquipMixEquipNotFound.
+        /// </summary>
+        private void OnEquipMix(Link link, Session session, object[] parameters)
+        {
+            if (session.player == null || parameters.Length < 7)
+            {
+                return;
+            }
+            long guid = Convert.ToInt64(parameters[0]);
+            List<long> used = new List<long>();
+            for (int i = 2; i < 7; ++i)
+            {
+                used.Add(Convert.ToInt64(parameters[i]));
+            }
+            ErrorNoDefs result = UseUp(session.player, guid, used, EX_QUALITY, ErrorNoDefs.eEN_EquipMixEquipNotFound);
+            SendRpc(link, "EquipMixRsp", guid, (short)result);
+        }
+
+        private ErrorNoDefs UseUp(FullPlayerInfo player, long guid, List<long> used, sbyte raised, ErrorNoDefs missing)
+        {
+            ItemDataBase equip = FindEquip(player, guid);
+            if (equip == null || used.Contains(guid) || used.Exists(one => !player.bag_data_.items_.ContainsKey(one)))
+            {
+                Log("equipment " + guid + " can't use up " + string.Join(",", used));
+                return equip == null ? ErrorNoDefs.eEN_NoEquipCfgData : missing;
+            }
+            foreach (long one in used)
+            {
+                player.bag_data_.items_.Remove(one);
+            }
+            short value = RaiseExAttr(equip, raised);
+            Log("equipment " + guid + " used up " + string.Join(",", used) + ", extra attribute " + raised + " now " + value);
+            return ErrorNoDefs.eEN_NoError;
+        }
+
+        private static short RaiseExAttr(ItemDataBase equip, sbyte key)
+        {
+            short value = 0;
+            equip.ex_attrs_.TryGetValue(key, out value);
+            equip.ex_attrs_[key] = ++value;
+            return value;
+        }
+
+        private static ItemDataBase FindEquip(FullPlayerInfo player, long guid)
+        {
+            ItemDataBase item;
+            if (player.bag_data_.items_.TryGetValue(guid, out item))
+            {
+                return item;
+            }
+            foreach (ServantItemData servant in player.servant_bag_data_.items_.Values)
+            {
+                foreach (ItemDataBase equip in servant.equips_.Values)
+                {
+                    if (equip.guid_ == guid)
+                    {
+                        return equip;
+                    }
+                }
+            }
+            return null;
         }
 
         /// <summary>

@@ -59,11 +59,15 @@ namespace GameServerStandIn
             RegisterPvpHandlers();
             RegisterHegemonyHandlers();
             RegisterGrowthHandlers();
+            RegisterRecruitHandlers();
 
             // Purchases are always refused: nothing credits gold.
             rpcHandlers["RequestOrder"] = OnRequestOrder;
             rpcHandlers["Recharge"] = RefusePurchase;
             rpcHandlers["VipTestRechargeGold"] = RefusePurchase;
+            RegisterActivityHandlers();
+            // Last: the calls registered above push what they change.
+            RegisterPushHandlers();
         }
 
         private static T Get<T>(TMemoryBufferEx buf) where T : MsgHeader, new()
@@ -223,6 +227,7 @@ namespace GameServerStandIn
             {
                 account.lastUsedPlayerID = player.id_;
                 link.session.player = player;
+                player.login_time_ = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
                 link.session.sceneReady = false;
                 SendScene(link, player, player.scene_id_);
                 return;
@@ -272,6 +277,7 @@ namespace GameServerStandIn
         private void OnSceneInitComplete(Link link, TMemoryBufferEx buf)
         {
             link.session.sceneReady = link.session.player != null;
+            NotifyActivityInit(link);
         }
 
         private void OnBackToRoleSelect(Link link, TMemoryBufferEx buf)

@@ -5,6 +5,13 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
     public Color color = Color.white;
+
+    /// <summary>The colour's alpha.</summary>
+    public float alpha
+    {
+        get { return color.a; }
+        set { color = new Color(color.r, color.g, color.b, value); }
+    }
 }
 
 public class UILabel : UIWidget
@@ -99,9 +106,33 @@ public static class Localization
 public class UIPlayTween : MonoBehaviour
 {
     public GameObject tweenTarget;
+    /// <summary>Told callWhenFinished once every tween played has ended.</summary>
+    public GameObject eventReceiver = null;
+    public string callWhenFinished = string.Empty;
 
+    private UITweener[] m_Playing = null;
+
+    /// <summary>Plays the tweens of tweenTarget (this object when none is set).</summary>
     public void Play(bool forward)
     {
+        GameObject target = tweenTarget != null ? tweenTarget : gameObject;
+        m_Playing = target.GetComponents<UITweener>();
+        for (int i = 0; i < m_Playing.Length; ++i)
+            m_Playing[i].Play(forward);
+    }
+
+    private void Update()
+    {
+        if (m_Playing == null)
+            return;
+        for (int i = 0; i < m_Playing.Length; ++i)
+        {
+            if (m_Playing[i].isPlaying)
+                return;
+        }
+        m_Playing = null;
+        if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
+            eventReceiver.SendMessage(callWhenFinished, SendMessageOptions.DontRequireReceiver);
     }
 
     /// <summary>The message of the object turning on (sent by the game's code).</summary>
@@ -159,6 +190,12 @@ public class UIScrollView : MonoBehaviour
     public void SetDragAmount(float x, float y, bool updateScrollbars)
     {
         dragAmount = new Vector2(x, y);
+    }
+
+    /// <summary>Moves the content by that offset.</summary>
+    public void MoveRelative(Vector3 relative)
+    {
+        transform.localPosition = transform.localPosition + relative;
     }
 
     /// <summary>Back to the start of the content.</summary>

@@ -30,5 +30,11 @@ namespace UnityEngine
         {
             return min + (float)ms_Random.NextDouble() * (max - min);
         }
+
+        /// <summary>An int in [min, max).</summary>
+        public static int Range(int min, int max)
+        {
+            return min < max ? ms_Random.Next(min, max) : min;
+        }
     }
 }

@@ -11,6 +11,11 @@ namespace UnityEngine
         public float b;
         public float a;
 
+        public Color(float r, float g, float b)
+            : this(r, g, b, 1.0f)
+        {
+        }
+
         public Color(float r, float g, float b, float a)
         {
             this.r = r;
@@ -20,6 +25,7 @@ namespace UnityEngine
         }
 
         public static Color white { get { return new Color(1.0f, 1.0f, 1.0f, 1.0f); } }
+        public static Color red { get { return new Color(1.0f, 0.0f, 0.0f, 1.0f); } }
         public static Color green { get { return new Color(0.0f, 1.0f, 0.0f, 1.0f); } }
         public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1.0f); } }
         public static Color clear { get { return new Color(0.0f, 0.0f, 0.0f, 0.0f); } }

@@ -64,6 +64,272 @@ namespace Game.Tests
             StandInServer.SendRpc(link, funcName, parameters);
         }
 
+        /// <summary>The equipment growth window of an iron sword (guid 2 by default), as the bag's event opens it.</summary>
+        private static void ShowEquipGrowUp(long guid = 2L)
+        {
+            UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.UI_EQUIPGROWUP, guid);
+            OnlineTests.RunUntil(() => UIManager.Window<EquipGrowUpWindow>() != null && UIManager.Window<EquipGrowUpWindow>().IsShow());
+            // A player's touch comes in a later frame.
+            PlayerLoop.RunFrame(0.1f);
+        }
+
+        [Fact]
+        public void AnEquipmentIsStrengthenedThroughTheServer()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    ShowEquipGrowUp();
+                    Assert.True(Find("Window/EquipGrowUpWindow/Strengthen").gameObject.activeSelf);
+                    Assert.Equal("[ffffff]铁剑", Find("Window/EquipGrowUpWindow/Info/Name").GetComponent<UILabel>().text);
+                    Click("click Window/EquipGrowUpWindow/Strengthen/Button");
+                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 strengthened to 1"); });
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AnEquipmentsStarIsRaisedUsingAnotherOfItsClass()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    ShowEquipGrowUp();
+                    Click("click Window/EquipGrowUpWindow/Tabs/StarUp");
+                    Assert.True(Find("Window/EquipGrowUpWindow/StarUp").gameObject.activeSelf);
+                    // Star 0 costs one star-up stone of the one in the bag and one iron sword.
+                    Assert.Equal("1/1", Find("Window/EquipGrowUpWindow/StarUp/Cost/Item").GetComponent<UILabel>().text);
+                    Click("click Window/EquipGrowUpWindow/StarUp/Button");
+                    Assert.DoesNotContain("used up", log.ToString());
+                    Click("click Window/EquipGrowUpWindow/StarUp/List/Item0", "click Window/EquipGrowUpWindow/StarUp/Button");
+                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 used up 20, extra attribute 1 now 1"); });
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AStarUpShortOfStonesAsksTheStonesPriceAndOffersToBuy()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    // Sword 26 has two stars: its next one takes two stones, and the bag holds one.
+                    ShowEquipGrowUp(26L);
+                    Click("click Window/EquipGrowUpWindow/Tabs/StarUp", "click Window/EquipGrowUpWindow/StarUp/List/Item0");
+                    Assert.Equal("[FF3333]2/1", Find("Window/EquipGrowUpWindow/StarUp/Cost/Item").GetComponent<UILabel>().text);
+                    Click("click Window/EquipGrowUpWindow/StarUp/Button");
+                    OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() != null && UIManager.Window<ShopPopUpWindow>().IsShow());
+                    Assert.DoesNotContain("used up", log.ToString());
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AWhiteEquipmentsStarUpTabIsRefusedWithTheQualityItNeeds()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame();
+                try
+                {
+                    // Sword 27 is of quality 1: its stars can't rise.
+                    ShowEquipGrowUp(27L);
+                    Click("click Window/EquipGrowUpWindow/Tabs/StarUp");
+                    Assert.True(Find("Window/EquipGrowUpWindow/Strengthen").gameObject.activeSelf);
+                    Assert.False(Find("Window/EquipGrowUpWindow/StarUp").gameObject.activeSelf);
+                    OnlineTests.RunUntil(() =>
+                    {
+                        FlyTipsWindow tips = UIManager.Window<FlyTipsWindow>();
+                        Transform tip = tips != null ? tips.transform.Find("Tips/Tip0/Label") : null;
+                        return tip != null && tip.GetComponent<UILabel>().text == "Equip_Limit_Text";
+                    });
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void FiveEquipmentOfItsClassAreFusedIntoAnEquipment()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    ShowEquipGrowUp();
+                    Click("click Window/EquipGrowUpWindow/Tabs/Fusion");
+                    Assert.True(Find("Window/EquipGrowUpWindow/Fusion").gameObject.activeSelf);
+                    // Four chosen are too few: nothing is asked.
+                    Click("click Window/EquipGrowUpWindow/Fusion/List/Item0", "click Window/EquipGrowUpWindow/Fusion/List/Item1",
+                          "click Window/EquipGrowUpWindow/Fusion/List/Item2", "click Window/EquipGrowUpWindow/Fusion/List/Item3",
+                          "click Window/EquipGrowUpWindow/Fusion/Button");
+                    Assert.DoesNotContain("used up", log.ToString());
+                    Click("click Window/EquipGrowUpWindow/Fusion/List/Item4", "click Window/EquipGrowUpWindow/Fusion/Button");
+                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 used up 20,21,22,23,24, extra attribute 2 now 3"); });
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AnEquipmentsAtlasEntryShowsItsWaysAndFatesAndAnOpenWayJumps()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame();
+                try
+                {
+                    ShowEquipGrowUp();
+                    Click("click Window/EquipGrowUpWindow/GoAtlas");
+                    OnlineTests.RunUntil(() => UIManager.Window<AtlasPopUpWindow>() != null && UIManager.Window<AtlasPopUpWindow>().IsShow());
+                    // The equipment tab lists the iron sword and its entry pops up.
+                    Assert.True(Find("Window/AtlasHandBookWindow/Items/Item0").gameObject.activeSelf);
+                    Assert.Equal("[ffffff]铁剑", Find("Popup/AtlasPopUpWindow/Name").GetComponent<UILabel>().text);
+                    Assert.True(Find("Popup/AtlasPopUpWindow/Equip").gameObject.activeSelf);
+                    // Its base attribute in its own quality, and its growth by a strengthen level.
+                    Assert.Equal("PlayProperyName0：30.00", Find("Popup/AtlasPopUpWindow/Equip/Begin").GetComponent<UILabel>().text);
+                    Assert.Equal("成长：3.00", Find("Popup/AtlasPopUpWindow/Equip/GrowUp").GetComponent<UILabel>().text);
+                    // Its mission (scene 101, of a battle the player has entered) is open and sorts first;
+                    // the secret shop is not open to the player.
+                    Assert.False(Find("Popup/AtlasPopUpWindow/Targets/Item0/Lock").gameObject.activeSelf);
+                    Assert.True(Find("Popup/AtlasPopUpWindow/Targets/Item1/Lock").gameObject.activeSelf);
+                    Assert.True(Find("Popup/AtlasPopUpWindow/Fates/Item1").gameObject.activeSelf);
+                    // The servant tab: Zhao Yun's hero shop way is always open and jumps to the shop.
+                    Click("click Popup/AtlasPopUpWindow/Close", "click Window/AtlasHandBookWindow/Tabs/Servant", "click Window/AtlasHandBookWindow/Items/Item0");
+                    Assert.Equal("[ffffff]赵云", Find("Popup/AtlasPopUpWindow/Name").GetComponent<UILabel>().text);
+                    Assert.False(Find("Popup/AtlasPopUpWindow/Targets/Item0/Lock").gameObject.activeSelf);
+                    Click("click Popup/AtlasPopUpWindow/Targets/Item0");
+                    OnlineTests.RunUntil(() => UIManager.Window<HeroShopWindow>() != null && UIManager.Window<HeroShopWindow>().IsShow());
+                    Assert.True(UIManager.Window<AtlasPopUpWindow>() == null || !UIManager.Window<AtlasPopUpWindow>().IsShow());
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheBecomeStrongerGuideShowsItsTabsAndServantsAndJumpsToItsTargets()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame();
+                try
+                {
+                    UIManager.Show<EnhanceWindow>((sbyte)0);
+                    OnlineTests.RunUntil(() => UIManager.Window<EnhanceWindow>() != null && UIManager.Window<EnhanceWindow>().IsShow());
+                    PlayerLoop.RunFrame(0.1f);
+                    // The overview: a level 10 player has two fight slots, holding servants 1 and 2;
+                    // the third opens at level 20.
+                    Assert.Equal("装备", Find("Window/EnhanceWindow/Tabs/Item1/Name").GetComponent<UILabel>().text);
+                    Assert.Equal("提升战斗力", Find("Window/EnhanceWindow/FirstPage/MeterName").GetComponent<UILabel>().text);
+                    Assert.Equal("[ffffff]赵云", Find("Window/EnhanceWindow/FirstPage/Part0/Info/Name").GetComponent<UILabel>().text);
+                    Assert.Equal("等级：10", Find("Window/EnhanceWindow/FirstPage/Part1/Info/Level").GetComponent<UILabel>().text);
+                    Assert.True(Find("Window/EnhanceWindow/FirstPage/Part2/Mask").gameObject.activeSelf);
+                    Assert.Equal("EnhanceMask_NotOpen", Find("Window/EnhanceWindow/FirstPage/Part2/MaskLabel").GetComponent<UILabel>().text);
+                    // The equipment tab's atlas tip opens the atlas on its equipment tab.
+                    Click("click Window/EnhanceWindow/Tabs/Item1");
+                    Assert.False(Find("Window/EnhanceWindow/FirstPage").gameObject.activeSelf);
+                    Assert.Equal("装备图鉴", Find("Window/EnhanceWindow/Items/Item1/Title").GetComponent<UILabel>().text);
+                    Click("click Window/EnhanceWindow/Items/Item1");
+                    OnlineTests.RunUntil(() => UIManager.Window<AtlasHandBookWindow>() != null && UIManager.Window<AtlasHandBookWindow>().IsShow());
+                    Assert.True(Find("Window/AtlasHandBookWindow/Tabs/Equip").GetComponent<UserInterface.Controls.UITabItem>().value);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AServantIsPromotedThroughTheServerWhenItsSoulsAndSilverSuffice()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
+                    UIManager.Show<ServantInfoWindow>(servant, 4, 0);
+                    OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
+                    Assert.True(Find("Window/ServantInfoWindow/Promote").gameObject.activeSelf);
+                    // Grade 1 to 2 takes 1.5^1 x 10 souls (rounded) of the 30 held and 100 x 2^2 silver.
+                    Assert.Equal("x 15/30", Find("Window/ServantInfoWindow/Promote/Covenant").GetComponent<UILabel>().text);
+                    Assert.Equal("x 400/5000", Find("Window/ServantInfoWindow/Promote/Money").GetComponent<UILabel>().text);
+                    // Its first skill evolves into the next one at grade 2.
+                    Assert.Equal("[ffffff]旋风刃", Find("Window/ServantInfoWindow/Promote/Skills/Next/Name").GetComponent<UILabel>().text);
+                    Click("click Window/ServantInfoWindow/Promote/Button");
+                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("servant 1 promoted to grade 2"); });
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void ARestingServantsEnergyIsTransferredToTheShownOne()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StandInServer server = StartGame(log);
+                try
+                {
+                    ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
+                    UIManager.Show<ServantInfoWindow>(servant, 5, 0);
+                    OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
+                    // Only servant 4 rests: the others fight or are sent out.
+                    Assert.True(Find("Window/ServantInfoWindow/TransEnergy/List/Item0").gameObject.activeSelf);
+                    Assert.Null(Find("Window/ServantInfoWindow/TransEnergy/List/Item1"));
+                    Assert.Equal("传功丹 1/1", Find("Window/ServantInfoWindow/TransEnergy/Types/Type0/Count").GetComponent<UILabel>().text);
+                    // Without a source the transfer is refused on the spot.
+                    Click("click Window/ServantInfoWindow/TransEnergy/Button");
+                    Assert.DoesNotContain("energy transfer", log.ToString());
+                    Click("click Window/ServantInfoWindow/TransEnergy/List/Item0");
+                    Assert.Equal("[ffffff]关羽 +0", Find("Window/ServantInfoWindow/TransEnergy/Source/Name").GetComponent<UILabel>().text);
+                    Click("click Window/ServantInfoWindow/TransEnergy/Button");
+                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("energy transfer 0 from servant 4 to 1"); });
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
         [Fact]
         public void AnOpenedSkillOpIsSwitchedOnAndGoesToItsTraining()
         {

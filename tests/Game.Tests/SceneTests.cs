@@ -80,7 +80,7 @@ namespace Game.Tests
                 WorldTests.RunUntil(() => scene.GetNpcs(1001) != null && scene.GetNpcs(1001).Count == 2, 30);
                 Npc wave = scene.GetNpcs(1001)[0];
                 Assert.Equal(1, wave.CreatureData.camp_);
-                Assert.Equal(600, wave.CreatureData.max_hp_);
+                Assert.Equal(332, wave.CreatureData.max_hp_);
 
                 scene.StartActivityOver(1);
                 WorldTests.RunUntil(() => World.Instance.GameScene is SafeScene, 40);

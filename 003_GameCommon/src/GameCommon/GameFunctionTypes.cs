@@ -26,10 +26,11 @@ namespace GameCommon
         HEGEMONY = 17,
         SECRET_COMMODITY = 18,
         OFFLINE_PVP = 19,
+        GOBLIN_BATTLE = 20,
         /// <summary>
         /// Sentinel count, not a real function; keep it last and equal to the number of entries
         /// above.
         /// </summary>
-        MAX = 20
+        MAX = 21
     }
 }

@@ -36,6 +36,8 @@ namespace GameCommon
         HP_UPDATE = 22,
         HIT_UPDATE = 23,
         CRT_UPDATE = 24,
-        MAX_HP_UPDATE = 25
+        MAX_HP_UPDATE = 25,
+        MAX_POWER_UPDATE = 26,
+        MAX_ENERGY_UPDATE = 27
     }
 }

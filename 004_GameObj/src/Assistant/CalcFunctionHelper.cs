@@ -33,7 +33,7 @@ namespace GameObj.Assistant
     /// <summary>
     /// 数值计算
     /// </summary>
-    public class CalcFunctionHelper
+    public partial class CalcFunctionHelper
     {
         private static CalcFunctionHelper instance;
         public static CalcFunctionHelper Instance

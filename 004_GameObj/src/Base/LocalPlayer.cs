@@ -69,6 +69,18 @@ namespace GameObj
             return hegemonyComponent;
         }
 
+        private BagComponent bagComponent = null;
+
+        /// <summary>
+        /// The bag in blocks by item type.
+        /// </summary>
+        public BagComponent GetBagComponent()
+        {
+            if (bagComponent == null)
+                bagComponent = new BagComponent(this);
+            return bagComponent;
+        }
+
         /// <summary>
         /// Marks the guide of that trigger done in the player's guide record (intro_data_).
         /// </summary>
@@ -103,6 +115,104 @@ namespace GameObj
         public FullPlayerInfo FullPlayerData
         {
             get { return fullPlayerData; }
+        }
+
+        /// <summary>
+        /// The servants the employ library offers (by slot, their class ids) and the server's time
+        /// of that offer.
+        /// </summary>
+        public Map<short, short> servant_map_ = new Map<short, short>(0);
+        public long update_time_ = 0L;
+
+        /// <summary>
+        /// The server's copy of the player (the daily refresh) replaces the data held, in place, so
+        /// everything that reads the player's data sees the new one.
+        /// </summary>
+        public void UpdateFullPlayerInfo(FullPlayerInfo info)
+        {
+            fullPlayerData.Clone(info);
+        }
+
+        /// <summary>
+        /// Items of the bag changed on the server (by guid): each is put in the bag, or taken out
+        /// when its count is 0 or less, whatever the reason; the bag is then marked changed.
+        /// </summary>
+        public void ApplyBagChanges(Map<long, ItemDataBase> changes, DataChangeReasons reason)
+        {
+            foreach (KeyValuePair<long, ItemDataBase> change in changes)
+            {
+                if (change.Value.count_ <= 0)
+                    fullPlayerData.bag_data_.items_.Remove(change.Key);
+                else
+                    fullPlayerData.bag_data_.items_[change.Key] = change.Value;
+            }
+            playerDataComponent.ItemBagDataDirty = true;
+        }
+
+        /// <summary>
+        /// Servants of the bag changed on the server (by guid): each is put in the bag, or taken
+        /// out when its status is SERVANT_DELETE; the servants are then marked changed.
+        /// </summary>
+        public void ApplyServantChanges(ServantDataChanges changes)
+        {
+            foreach (KeyValuePair<long, ServantItemData> change in changes.changes_)
+            {
+                if (change.Value.status_ == (sbyte)ServantStatus.SERVANT_DELETE)
+                    fullPlayerData.servant_bag_data_.items_.Remove(change.Key);
+                else
+                    fullPlayerData.servant_bag_data_.items_[change.Key] = change.Value;
+            }
+            playerDataComponent.ServantDataDirty = true;
+        }
+
+        /// <summary>
+        /// The activities' state as the server sent it replaces the one held.
+        /// </summary>
+        public void ApplyActiviyChanges(ActivityInfo changes)
+        {
+            fullPlayerData.activity_stats_.Clone(changes);
+        }
+
+        /// <summary>
+        /// Mission records a sweep changed (by mission) replace the ones held; the missions are
+        /// then marked changed.
+        /// </summary>
+        public void AutoMissionChanges(AutoMissionChangeData changes)
+        {
+            foreach (KeyValuePair<sbyte, MissionRecord> change in changes.changes_)
+                fullPlayerData.mission_track_.mission_data_[change.Key] = change.Value;
+            playerDataComponent.MissionDataDirty = true;
+        }
+
+        /// <summary>
+        /// The shop's shelves the server sent (by shelf id) replace the ones held, with their time;
+        /// the shop is then marked changed.
+        /// </summary>
+        public void ApplyShopInfo(Map<sbyte, ShopShelfData> shelves, long updateTime)
+        {
+            foreach (KeyValuePair<sbyte, ShopShelfData> shelf in shelves)
+                shopComponent.GetAllCommodity()[shelf.Key] = shelf.Value;
+            shopComponent.SetUpdateTime(updateTime);
+            playerDataComponent.ShopInfoDirty = true;
+        }
+
+        /// <summary>
+        /// Purchases under a limit that changed (by goods class id) replace the ones held; the
+        /// track is then marked changed.
+        /// </summary>
+        public void ApplyPurchaseTrackChange(Map<int, PurchaseLimitData> changes)
+        {
+            foreach (KeyValuePair<int, PurchaseLimitData> change in changes)
+                fullPlayerData.purchase_track_[change.Key] = change.Value;
+            playerDataComponent.PurchaseTrackDirty = true;
+        }
+
+        /// <summary>
+        /// The player's hegemony data as the server sent it replaces the one held.
+        /// </summary>
+        public void OnHegeMonyDataChange(HegemonyDataChange change)
+        {
+            fullPlayerData.hegemony_data_ = change.hegemony_data_;
         }
 
         /// <summary>
@@ -214,6 +324,50 @@ namespace GameObj
             ServantItemData item = null;
             items.TryGetValue(guid, out item);
             return item;
+        }
+
+        /// <summary>
+        /// Places the class of the bag's servant (by guid) in the seek-hero column; a guid the bag
+        /// doesn't hold empties the column.
+        /// </summary>
+        public void SetSeekHeroColum(sbyte column, long guid)
+        {
+            ServantItemData servant = GetServantData(guid);
+            if (servant != null)
+            {
+                fullPlayerData.servant_bag_data_.seek_hero_column_[column] = servant.class_id_;
+            }
+            else
+            {
+                fullPlayerData.servant_bag_data_.seek_hero_column_.Remove(column);
+            }
+        }
+
+        /// <summary>
+        /// The servants of the bag.
+        /// </summary>
+        public List<ServantItemData> GetAllServant()
+        {
+            return new List<ServantItemData>(fullPlayerData.servant_bag_data_.items_.Values);
+        }
+
+        /// <summary>
+        /// An equipment by guid, of the bag or worn by a servant of the bag, or null.
+        /// </summary>
+        public ItemDataBase GetEquip(long guid)
+        {
+            ItemDataBase item = null;
+            if (fullPlayerData.bag_data_.items_.TryGetValue(guid, out item))
+                return item;
+            foreach (ServantItemData servant in fullPlayerData.servant_bag_data_.items_.Values)
+            {
+                foreach (ItemDataBase equip in servant.equips_.Values)
+                {
+                    if (equip.guid_ == guid)
+                        return equip;
+                }
+            }
+            return null;
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ namespace GameObj
         public bool tagAchievementTask;
         public bool tagDailyTask;
         public bool tagEmperorTask;
+        public bool tagServantFight;
     }
 
     /// <summary>
@@ -48,6 +49,31 @@ namespace GameObj
         public void RefreshEmperorTaskTag(LocalPlayer player)
         {
             useableData.tagEmperorTask = HasFinishedTask(player.FullPlayerData.emperor_task_datas_);
+        }
+
+        /// <summary>
+        /// Marks a servant to set to fight: the bag holds servants and none of them fights.
+        /// </summary>
+        public void CheckServantFightConfig(LocalPlayer player)
+        {
+            ServantBagData bag = player.FullPlayerData.servant_bag_data_;
+            useableData.tagServantFight = bag.items_.Count > 0 && bag.fight_servant_guid_.Count == 0;
+        }
+
+        /// <summary>
+        /// Marks an unread mail: the player holds a mail not read yet.
+        /// </summary>
+        public void CheckEmailTag(LocalPlayer player)
+        {
+            useableData.tagEmail = player.FullPlayerData.email_datas_.Exists(e => e.be_read_ == 0);
+        }
+
+        /// <summary>
+        /// Marks an open activity, or clears the mark.
+        /// </summary>
+        public void SetActivityFlag(bool open)
+        {
+            useableData.tagActivity = open;
         }
 
         /// <summary>

@@ -587,6 +587,11 @@ namespace GameObj.Components
     {
         private LocalPlayer owner;
 
+        /// <summary>
+        /// The dragon tower's ranking the server last sent.
+        /// </summary>
+        public static List<RankInfo> Rank = new List<RankInfo>();
+
         public ActivityComponent(LocalPlayer owner)
         {
             this.owner = owner;

@@ -20,7 +20,7 @@ namespace GameObj.Components
         public bool PurchaseTrackDirty;
         public bool ServantDataDirty;
         public bool ShopInfoDirty;
-        public int MaxEnergy;
-        public int MaxPower;
+        public short MaxEnergy;
+        public short MaxPower;
     }
 }

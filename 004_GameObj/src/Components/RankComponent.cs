@@ -10,11 +10,12 @@ namespace GameObj.Components
     {
         /// <summary>
         /// The kinds of ranking a request names, by the server's codes (those the detail requests
-        /// send too: tower 0, hegemony 20, battle power 24).
+        /// send too: tower 0, PvP 8, hegemony 20, battle power 24).
         /// </summary>
         public enum RankListType
         {
             TOWER = 0,
+            PVP = 8,
             ARENA = 16,
             HEGEMONY = 20,
             FIGHT = 24

@@ -93,8 +93,18 @@ namespace GameObj.Configs
                     LocalPlayerCfgHelper.Instance,
                     HeadResCfgHelper.Instance,
                     ActivityDefendCfgHelper.Instance,
+                    ActivityCfgHelper.Instance,
                     FuncLimitCfgHelper.Instance,
+                    EquipStarUpCfgHelper.Instance,
+                    EnhanceFightingCfgDataHelper.Instance,
+                    AtlasFateCfgDataHelper.Instance,
+                    FateIntroductionCfgDataHelper.Instance,
+                    LevelExpCfgHelper.Instance,
                     DungeonPresetDataHelper.Instance,
+                    AttrMarkCfgHelper.Instance,
+                    ConstSystemCfgHelper.Instance,
+                    SplitRuleCfgDataHelper.Instance,
+                    SplitDoublePoolCfgDataHelper.Instance,
                 };
             }
         }

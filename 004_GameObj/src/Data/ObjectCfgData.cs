@@ -998,6 +998,11 @@ public class ServantMiscCfg : TBase
     public int reset_train_item_classid_ = 0;
     public int strengthen_train_cost_ = 0;
     public double strengthen_train_rate_ = 0.0;
+    public double breakthrough_const_ = 0.0;
+    public List<int> servant_quality_expr_ = new List<int>();
+    public float servant_grade_silver_cost_base_ = 0f;
+    public short max_servant_grade_ = 0;
+    public List<ServantTransPowerData> servant_transpower_data = new List<ServantTransPowerData>();
 
     public ServantMiscCfg()
     {
@@ -1020,6 +1025,24 @@ public class ServantMiscCfg : TBase
         reset_train_item_classid_ = src.reset_train_item_classid_;
         strengthen_train_cost_ = src.strengthen_train_cost_;
         strengthen_train_rate_ = src.strengthen_train_rate_;
+        breakthrough_const_ = src.breakthrough_const_;
+        servant_quality_expr_ = new List<int>();
+        for(int __idx_901 = 0; __idx_901 < src.servant_quality_expr_.Count; __idx_901++)
+        {
+            int __elem_901;
+            __elem_901 = src.servant_quality_expr_[__idx_901];
+            servant_quality_expr_.Add(__elem_901);
+        }
+        servant_grade_silver_cost_base_ = src.servant_grade_silver_cost_base_;
+        max_servant_grade_ = src.max_servant_grade_;
+        servant_transpower_data = new List<ServantTransPowerData>();
+        for(int __idx_901 = 0; __idx_901 < src.servant_transpower_data.Count; __idx_901++)
+        {
+            ServantTransPowerData __elem_901;
+            __elem_901 = new ServantTransPowerData();
+            __elem_901.Clone(src.servant_transpower_data[__idx_901]);
+            servant_transpower_data.Add(__elem_901);
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1105,6 +1128,58 @@ public class ServantMiscCfg : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 11:
+                    if (field.Type == TType.Double) {
+                        breakthrough_const_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 12:
+                    if (field.Type == TType.List) {
+                        servant_quality_expr_ = new List<int>();
+                        TList _list_902 = iprot.ReadListBegin();
+                        for(int _i_902 = 0; _i_902 < _list_902.Count; _i_902++)
+                        {
+                            int _elem_902;
+                            _elem_902 = iprot.ReadI32();
+                            servant_quality_expr_.Add(_elem_902);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 20:
+                    if (field.Type == TType.Double) {
+                        servant_grade_silver_cost_base_ = (float)iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 21:
+                    if (field.Type == TType.I16) {
+                        max_servant_grade_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 22:
+                    if (field.Type == TType.List) {
+                        servant_transpower_data = new List<ServantTransPowerData>();
+                        TList _list_902 = iprot.ReadListBegin();
+                        for(int _i_902 = 0; _i_902 < _list_902.Count; _i_902++)
+                        {
+                            ServantTransPowerData _elem_902;
+                            _elem_902 = new ServantTransPowerData();
+                            _elem_902.Read(iprot);
+                            servant_transpower_data.Add(_elem_902);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -1179,6 +1254,50 @@ public class ServantMiscCfg : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteDouble(strengthen_train_rate_);
         oprot.WriteFieldEnd();
+        field.Name = "breakthrough_const_";
+        field.Type = TType.Double;
+        field.ID = 11;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(breakthrough_const_);
+        oprot.WriteFieldEnd();
+        if (servant_quality_expr_ != null) {
+            field.Name = "servant_quality_expr_";
+            field.Type = TType.List;
+            field.ID = 12;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.I32, servant_quality_expr_.Count));
+            for(int __idx_903 = 0; __idx_903 < servant_quality_expr_.Count; __idx_903++)
+            {
+                oprot.WriteI32(servant_quality_expr_[__idx_903]);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "servant_grade_silver_cost_base_";
+        field.Type = TType.Double;
+        field.ID = 20;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(servant_grade_silver_cost_base_);
+        oprot.WriteFieldEnd();
+        field.Name = "max_servant_grade_";
+        field.Type = TType.I16;
+        field.ID = 21;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(max_servant_grade_);
+        oprot.WriteFieldEnd();
+        if (servant_transpower_data != null) {
+            field.Name = "servant_transpower_data";
+            field.Type = TType.List;
+            field.ID = 22;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, servant_transpower_data.Count));
+            for(int __idx_903 = 0; __idx_903 < servant_transpower_data.Count; __idx_903++)
+            {
+                servant_transpower_data[__idx_903].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -1287,6 +1406,12 @@ public class ServantAttrCfg : TBase
     public double train_growing_atk_ = 0.0;
     public double train_growing_def_ = 0.0;
     public double train_growing_hp_ = 0.0;
+    public int fragment_item_id = 0;
+    public short class_id_ = 0;
+    public int expend_covenant_ = 0;
+    public double growing_atk_ = 0.0;
+    public double growing_def_ = 0.0;
+    public double growing_hp_ = 0.0;
 
     public ServantAttrCfg()
     {
@@ -1312,6 +1437,12 @@ public class ServantAttrCfg : TBase
         train_growing_atk_ = src.train_growing_atk_;
         train_growing_def_ = src.train_growing_def_;
         train_growing_hp_ = src.train_growing_hp_;
+        fragment_item_id = src.fragment_item_id;
+        class_id_ = src.class_id_;
+        expend_covenant_ = src.expend_covenant_;
+        growing_atk_ = src.growing_atk_;
+        growing_def_ = src.growing_def_;
+        growing_hp_ = src.growing_hp_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1418,6 +1549,48 @@ public class ServantAttrCfg : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 14:
+                    if (field.Type == TType.I32) {
+                        fragment_item_id = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 20:
+                    if (field.Type == TType.I16) {
+                        class_id_ = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 21:
+                    if (field.Type == TType.I32) {
+                        expend_covenant_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 25:
+                    if (field.Type == TType.Double) {
+                        growing_atk_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 22:
+                    if (field.Type == TType.Double) {
+                        growing_def_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 23:
+                    if (field.Type == TType.Double) {
+                        growing_hp_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -1514,6 +1687,42 @@ public class ServantAttrCfg : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteDouble(train_growing_hp_);
         oprot.WriteFieldEnd();
+        field.Name = "fragment_item_id";
+        field.Type = TType.I32;
+        field.ID = 14;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(fragment_item_id);
+        oprot.WriteFieldEnd();
+        field.Name = "class_id_";
+        field.Type = TType.I16;
+        field.ID = 20;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(class_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "expend_covenant_";
+        field.Type = TType.I32;
+        field.ID = 21;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(expend_covenant_);
+        oprot.WriteFieldEnd();
+        field.Name = "growing_atk_";
+        field.Type = TType.Double;
+        field.ID = 25;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(growing_atk_);
+        oprot.WriteFieldEnd();
+        field.Name = "growing_def_";
+        field.Type = TType.Double;
+        field.ID = 22;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(growing_def_);
+        oprot.WriteFieldEnd();
+        field.Name = "growing_hp_";
+        field.Type = TType.Double;
+        field.ID = 23;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(growing_hp_);
+        oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -1525,6 +1734,9 @@ public class ServantAttrCfg : TBase
 public class ServantInheritanceData : TBase
 {
     public int hp_rate_ = 0;
+    public long expr_ = 0L;
+    public int cost_ = 0;
+    public Map<sbyte, sbyte> enable_talent_ = new Map<sbyte, sbyte>(0);
 
     public ServantInheritanceData()
     {
@@ -1538,6 +1750,16 @@ public class ServantInheritanceData : TBase
     public void Clone(ServantInheritanceData src)
     {
         hp_rate_ = src.hp_rate_;
+        expr_ = src.expr_;
+        cost_ = src.cost_;
+        enable_talent_ = new Map<sbyte, sbyte>(0);
+        Map<sbyte, sbyte>.Enumerator __pos_904 = src.enable_talent_.GetEnumerator();
+        while(__pos_904.MoveNext())
+        {
+            sbyte __value_904;
+            __value_904 = __pos_904.Current.Value;
+            enable_talent_[__pos_904.Current.Key] = __value_904;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1556,6 +1778,38 @@ public class ServantInheritanceData : TBase
                 case 1:
                     if (field.Type == TType.I32) {
                         hp_rate_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I64) {
+                        expr_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.I32) {
+                        cost_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Map) {
+                        enable_talent_ = new Map<sbyte, sbyte>(0);
+                        TMap _map_905 = iprot.ReadMapBegin();
+                        enable_talent_.Reset(_map_905.Count);
+                        for(int _i_905 = 0; _i_905 < _map_905.Count; _i_905++)
+                        {
+                            sbyte _key_905;
+                            sbyte _val_905;
+                            _key_905 = iprot.ReadByte();
+                            _val_905 = iprot.ReadByte();
+                            enable_talent_[_key_905] = _val_905;
+                        }
+                        iprot.ReadMapEnd();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -1580,6 +1834,33 @@ public class ServantInheritanceData : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(hp_rate_);
         oprot.WriteFieldEnd();
+        field.Name = "expr_";
+        field.Type = TType.I64;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(expr_);
+        oprot.WriteFieldEnd();
+        field.Name = "cost_";
+        field.Type = TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(cost_);
+        oprot.WriteFieldEnd();
+        if (enable_talent_ != null) {
+            field.Name = "enable_talent_";
+            field.Type = TType.Map;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Byte, enable_talent_.Count));
+            Map<sbyte, sbyte>.Enumerator __pos_906 = enable_talent_.GetEnumerator();
+            while(__pos_906.MoveNext())
+            {
+                oprot.WriteByte(__pos_906.Current.Key);
+                oprot.WriteByte(__pos_906.Current.Value);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -1590,7 +1871,7 @@ public class ServantInheritanceData : TBase
 /// </summary>
 public class ServantInheritanceCfg : TBase
 {
-    public Map<sbyte, Map<int, ServantInheritanceData>> servant_inheritance_ = new Map<sbyte, Map<int, ServantInheritanceData>>(0);
+    public Map<sbyte, Map<sbyte, ServantInheritanceData>> servant_inheritance_ = new Map<sbyte, Map<sbyte, ServantInheritanceData>>(0);
 
     public ServantInheritanceCfg()
     {
@@ -1603,13 +1884,13 @@ public class ServantInheritanceCfg : TBase
 
     public void Clone(ServantInheritanceCfg src)
     {
-        servant_inheritance_ = new Map<sbyte, Map<int, ServantInheritanceData>>(0);
-        Map<sbyte, Map<int, ServantInheritanceData>>.Enumerator __pos_16 = src.servant_inheritance_.GetEnumerator();
+        servant_inheritance_ = new Map<sbyte, Map<sbyte, ServantInheritanceData>>(0);
+        Map<sbyte, Map<sbyte, ServantInheritanceData>>.Enumerator __pos_16 = src.servant_inheritance_.GetEnumerator();
         while(__pos_16.MoveNext())
         {
-            Map<int, ServantInheritanceData> __value_16;
-            __value_16 = new Map<int, ServantInheritanceData>(0);
-            Map<int, ServantInheritanceData>.Enumerator __pos_17 = __pos_16.Current.Value.GetEnumerator();
+            Map<sbyte, ServantInheritanceData> __value_16;
+            __value_16 = new Map<sbyte, ServantInheritanceData>(0);
+            Map<sbyte, ServantInheritanceData>.Enumerator __pos_17 = __pos_16.Current.Value.GetEnumerator();
             while(__pos_17.MoveNext())
             {
                 ServantInheritanceData __value_17;
@@ -1636,22 +1917,22 @@ public class ServantInheritanceCfg : TBase
             {
                 case 1:
                     if (field.Type == TType.Map) {
-                        servant_inheritance_ = new Map<sbyte, Map<int, ServantInheritanceData>>(0);
+                        servant_inheritance_ = new Map<sbyte, Map<sbyte, ServantInheritanceData>>(0);
                         TMap _map_18 = iprot.ReadMapBegin();
                         servant_inheritance_.Reset(_map_18.Count);
                         for(int _i_18 = 0; _i_18 < _map_18.Count; _i_18++)
                         {
                             sbyte _key_18;
-                            Map<int, ServantInheritanceData> _val_18;
+                            Map<sbyte, ServantInheritanceData> _val_18;
                             _key_18 = iprot.ReadByte();
-                            _val_18 = new Map<int, ServantInheritanceData>(0);
+                            _val_18 = new Map<sbyte, ServantInheritanceData>(0);
                             TMap _map_19 = iprot.ReadMapBegin();
                             _val_18.Reset(_map_19.Count);
                             for(int _i_19 = 0; _i_19 < _map_19.Count; _i_19++)
                             {
-                                int _key_19;
+                                sbyte _key_19;
                                 ServantInheritanceData _val_19;
-                                _key_19 = iprot.ReadI32();
+                                _key_19 = iprot.ReadByte();
                                 _val_19 = new ServantInheritanceData();
                                 _val_19.Read(iprot);
                                 _val_18[_key_19] = _val_19;
@@ -1684,15 +1965,15 @@ public class ServantInheritanceCfg : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.Byte, TType.Map, servant_inheritance_.Count));
-            Map<sbyte, Map<int, ServantInheritanceData>>.Enumerator __pos_20 = servant_inheritance_.GetEnumerator();
+            Map<sbyte, Map<sbyte, ServantInheritanceData>>.Enumerator __pos_20 = servant_inheritance_.GetEnumerator();
             while(__pos_20.MoveNext())
             {
                 oprot.WriteByte(__pos_20.Current.Key);
-                oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, __pos_20.Current.Value.Count));
-                Map<int, ServantInheritanceData>.Enumerator __pos_21 = __pos_20.Current.Value.GetEnumerator();
+                oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, __pos_20.Current.Value.Count));
+                Map<sbyte, ServantInheritanceData>.Enumerator __pos_21 = __pos_20.Current.Value.GetEnumerator();
                 while(__pos_21.MoveNext())
                 {
-                    oprot.WriteI32(__pos_21.Current.Key);
+                    oprot.WriteByte(__pos_21.Current.Key);
                     __pos_21.Current.Value.Write(oprot);
                 }
                 oprot.WriteMapEnd();
@@ -1712,8 +1993,11 @@ public class ServantCfg : TBase
 {
     public ServantMiscCfg servant_misc_cfg_ = new ServantMiscCfg();
     public Map<int, ServantRoleCfgData> role_cfgs_ = new Map<int, ServantRoleCfgData>(0);
-    public Map<int, ServantAttrCfg> attr_cfgs_ = new Map<int, ServantAttrCfg>(0);
+    public Map<short, ServantAttrCfg> attr_base_cfgs_ = new Map<short, ServantAttrCfg>(0);
     public ServantInheritanceCfg servant_inheritance_ = new ServantInheritanceCfg();
+    public GameObj.Configs.ServantSeekHeroCfg servant_seek_hero_cfg_ = new GameObj.Configs.ServantSeekHeroCfg();
+    public Map<short, ServantRuneCfgData> servant_rune_limits_ = new Map<short, ServantRuneCfgData>(0);
+    public ServantGradeLevelUpCfg servant_grade_level_up_ = new ServantGradeLevelUpCfg();
 
     public ServantCfg()
     {
@@ -1736,16 +2020,27 @@ public class ServantCfg : TBase
             __value_22.Clone(__pos_22.Current.Value);
             role_cfgs_[__pos_22.Current.Key] = __value_22;
         }
-        attr_cfgs_ = new Map<int, ServantAttrCfg>(0);
-        Map<int, ServantAttrCfg>.Enumerator __pos_23 = src.attr_cfgs_.GetEnumerator();
+        attr_base_cfgs_ = new Map<short, ServantAttrCfg>(0);
+        Map<short, ServantAttrCfg>.Enumerator __pos_23 = src.attr_base_cfgs_.GetEnumerator();
         while(__pos_23.MoveNext())
         {
             ServantAttrCfg __value_23;
             __value_23 = new ServantAttrCfg();
             __value_23.Clone(__pos_23.Current.Value);
-            attr_cfgs_[__pos_23.Current.Key] = __value_23;
+            attr_base_cfgs_[__pos_23.Current.Key] = __value_23;
         }
         servant_inheritance_.Clone(src.servant_inheritance_);
+        servant_seek_hero_cfg_.Clone(src.servant_seek_hero_cfg_);
+        servant_rune_limits_ = new Map<short, ServantRuneCfgData>(0);
+        Map<short, ServantRuneCfgData>.Enumerator __pos_901 = src.servant_rune_limits_.GetEnumerator();
+        while(__pos_901.MoveNext())
+        {
+            ServantRuneCfgData __value_901;
+            __value_901 = new ServantRuneCfgData();
+            __value_901.Clone(__pos_901.Current.Value);
+            servant_rune_limits_[__pos_901.Current.Key] = __value_901;
+        }
+        servant_grade_level_up_.Clone(src.servant_grade_level_up_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1789,17 +2084,17 @@ public class ServantCfg : TBase
                     break;
                 case 3:
                     if (field.Type == TType.Map) {
-                        attr_cfgs_ = new Map<int, ServantAttrCfg>(0);
+                        attr_base_cfgs_ = new Map<short, ServantAttrCfg>(0);
                         TMap _map_25 = iprot.ReadMapBegin();
-                        attr_cfgs_.Reset(_map_25.Count);
+                        attr_base_cfgs_.Reset(_map_25.Count);
                         for(int _i_25 = 0; _i_25 < _map_25.Count; _i_25++)
                         {
-                            int _key_25;
+                            short _key_25;
                             ServantAttrCfg _val_25;
-                            _key_25 = iprot.ReadI32();
+                            _key_25 = iprot.ReadI16();
                             _val_25 = new ServantAttrCfg();
                             _val_25.Read(iprot);
-                            attr_cfgs_[_key_25] = _val_25;
+                            attr_base_cfgs_[_key_25] = _val_25;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -1809,6 +2104,39 @@ public class ServantCfg : TBase
                 case 4:
                     if (field.Type == TType.Struct) {
                         servant_inheritance_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Struct) {
+                        servant_seek_hero_cfg_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 20:
+                    if (field.Type == TType.Map) {
+                        servant_rune_limits_ = new Map<short, ServantRuneCfgData>(0);
+                        TMap _map_902 = iprot.ReadMapBegin();
+                        servant_rune_limits_.Reset(_map_902.Count);
+                        for(int _i_902 = 0; _i_902 < _map_902.Count; _i_902++)
+                        {
+                            short _key_902;
+                            ServantRuneCfgData _val_902;
+                            _key_902 = iprot.ReadI16();
+                            _val_902 = new ServantRuneCfgData();
+                            _val_902.Read(iprot);
+                            servant_rune_limits_[_key_902] = _val_902;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 21:
+                    if (field.Type == TType.Struct) {
+                        servant_grade_level_up_.Read(iprot);
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -1850,16 +2178,16 @@ public class ServantCfg : TBase
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
         }
-        if (attr_cfgs_ != null) {
-            field.Name = "attr_cfgs_";
+        if (attr_base_cfgs_ != null) {
+            field.Name = "attr_base_cfgs_";
             field.Type = TType.Map;
             field.ID = 3;
             oprot.WriteFieldBegin(field);
-            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, attr_cfgs_.Count));
-            Map<int, ServantAttrCfg>.Enumerator __pos_27 = attr_cfgs_.GetEnumerator();
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, attr_base_cfgs_.Count));
+            Map<short, ServantAttrCfg>.Enumerator __pos_27 = attr_base_cfgs_.GetEnumerator();
             while(__pos_27.MoveNext())
             {
-                oprot.WriteI32(__pos_27.Current.Key);
+                oprot.WriteI16(__pos_27.Current.Key);
                 __pos_27.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
@@ -1871,6 +2199,37 @@ public class ServantCfg : TBase
             field.ID = 4;
             oprot.WriteFieldBegin(field);
             servant_inheritance_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        if (servant_seek_hero_cfg_ != null) {
+            field.Name = "servant_seek_hero_cfg_";
+            field.Type = TType.Struct;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            servant_seek_hero_cfg_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        if (servant_rune_limits_ != null) {
+            field.Name = "servant_rune_limits_";
+            field.Type = TType.Map;
+            field.ID = 20;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, servant_rune_limits_.Count));
+            Map<short, ServantRuneCfgData>.Enumerator __pos_903 = servant_rune_limits_.GetEnumerator();
+            while(__pos_903.MoveNext())
+            {
+                oprot.WriteI16(__pos_903.Current.Key);
+                __pos_903.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (servant_grade_level_up_ != null) {
+            field.Name = "servant_grade_level_up_";
+            field.Type = TType.Struct;
+            field.ID = 21;
+            oprot.WriteFieldBegin(field);
+            servant_grade_level_up_.Write(oprot);
             oprot.WriteFieldEnd();
         }
         oprot.WriteFieldStop();
@@ -2126,6 +2485,11 @@ public class EquipCfgData : TBase
     public sbyte weapon_bind_type_ = 0;
     public sbyte job_ = 0;
     public sbyte default_quality_ = 0;
+    public string name_ = "";
+    public double add_quality_ = 0.0;
+    public double strengthen_cost_ratio_ = 0.0;
+    public double base_attr_ = 0.0;
+    public double grow_attr_ = 0.0;
 
     public EquipCfgData()
     {
@@ -2144,6 +2508,11 @@ public class EquipCfgData : TBase
         weapon_bind_type_ = src.weapon_bind_type_;
         job_ = src.job_;
         default_quality_ = src.default_quality_;
+        name_ = src.name_;
+        add_quality_ = src.add_quality_;
+        strengthen_cost_ratio_ = src.strengthen_cost_ratio_;
+        base_attr_ = src.base_attr_;
+        grow_attr_ = src.grow_attr_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -2201,6 +2570,41 @@ public class EquipCfgData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 7:
+                    if (field.Type == TType.String) {
+                        name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.Double) {
+                        add_quality_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 9:
+                    if (field.Type == TType.Double) {
+                        strengthen_cost_ratio_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 10:
+                    if (field.Type == TType.Double) {
+                        base_attr_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 11:
+                    if (field.Type == TType.Double) {
+                        grow_attr_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -2250,6 +2654,38 @@ public class EquipCfgData : TBase
         field.ID = 6;
         oprot.WriteFieldBegin(field);
         oprot.WriteByte(default_quality_);
+        oprot.WriteFieldEnd();
+        if (name_ != null) {
+            field.Name = "name_";
+            field.Type = TType.String;
+            field.ID = 7;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(name_);
+            oprot.WriteFieldEnd();
+        }
+        field.Name = "add_quality_";
+        field.Type = TType.Double;
+        field.ID = 8;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(add_quality_);
+        oprot.WriteFieldEnd();
+        field.Name = "strengthen_cost_ratio_";
+        field.Type = TType.Double;
+        field.ID = 9;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(strengthen_cost_ratio_);
+        oprot.WriteFieldEnd();
+        field.Name = "base_attr_";
+        field.Type = TType.Double;
+        field.ID = 10;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(base_attr_);
+        oprot.WriteFieldEnd();
+        field.Name = "grow_attr_";
+        field.Type = TType.Double;
+        field.ID = 11;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(grow_attr_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
@@ -3222,6 +3658,8 @@ public class SkillLearnCfgData : TBase
     public string skill_icon_ = "";
     public string name_ = "";
     public sbyte quality_ = 0;
+    public int next_skill_id_ = 0;
+    public int need_item_count_ = 0;
 
     public SkillLearnCfgData()
     {
@@ -3243,6 +3681,8 @@ public class SkillLearnCfgData : TBase
         skill_icon_ = src.skill_icon_;
         name_ = src.name_;
         quality_ = src.quality_;
+        next_skill_id_ = src.next_skill_id_;
+        need_item_count_ = src.need_item_count_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -3321,6 +3761,20 @@ public class SkillLearnCfgData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 20:
+                    if (field.Type == TType.I32) {
+                        next_skill_id_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 21:
+                    if (field.Type == TType.I32) {
+                        need_item_count_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -3392,6 +3846,18 @@ public class SkillLearnCfgData : TBase
         field.ID = 9;
         oprot.WriteFieldBegin(field);
         oprot.WriteByte(quality_);
+        oprot.WriteFieldEnd();
+        field.Name = "next_skill_id_";
+        field.Type = TType.I32;
+        field.ID = 20;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(next_skill_id_);
+        oprot.WriteFieldEnd();
+        field.Name = "need_item_count_";
+        field.Type = TType.I32;
+        field.ID = 21;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(need_item_count_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
@@ -4763,6 +5229,10 @@ public class GlobalConstCfg : TBase
     public short stars_influence_level_ = 0;
     public short player_vip_level_limit_ = 0;
     public sbyte level_train_point_ = 0;
+    public short upstar_limit_blue = 0;
+    public short upstar_limit_purple = 0;
+    public double stars_influence_rate_ = 0.0;
+    public double servant_float_level_ = 0.0;
 
     public GlobalConstCfg()
     {
@@ -4792,6 +5262,10 @@ public class GlobalConstCfg : TBase
         stars_influence_level_ = src.stars_influence_level_;
         player_vip_level_limit_ = src.player_vip_level_limit_;
         level_train_point_ = src.level_train_point_;
+        upstar_limit_blue = src.upstar_limit_blue;
+        upstar_limit_purple = src.upstar_limit_purple;
+        stars_influence_rate_ = src.stars_influence_rate_;
+        servant_float_level_ = src.servant_float_level_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -4926,6 +5400,34 @@ public class GlobalConstCfg : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 18:
+                    if (field.Type == TType.I16) {
+                        upstar_limit_blue = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 19:
+                    if (field.Type == TType.I16) {
+                        upstar_limit_purple = iprot.ReadI16();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 20:
+                    if (field.Type == TType.Double) {
+                        stars_influence_rate_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 21:
+                    if (field.Type == TType.Double) {
+                        servant_float_level_ = iprot.ReadDouble();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -5045,6 +5547,30 @@ public class GlobalConstCfg : TBase
         field.ID = 17;
         oprot.WriteFieldBegin(field);
         oprot.WriteByte(level_train_point_);
+        oprot.WriteFieldEnd();
+        field.Name = "upstar_limit_blue";
+        field.Type = TType.I16;
+        field.ID = 18;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(upstar_limit_blue);
+        oprot.WriteFieldEnd();
+        field.Name = "upstar_limit_purple";
+        field.Type = TType.I16;
+        field.ID = 19;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI16(upstar_limit_purple);
+        oprot.WriteFieldEnd();
+        field.Name = "stars_influence_rate_";
+        field.Type = TType.Double;
+        field.ID = 20;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(stars_influence_rate_);
+        oprot.WriteFieldEnd();
+        field.Name = "servant_float_level_";
+        field.Type = TType.Double;
+        field.ID = 21;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(servant_float_level_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
@@ -5187,6 +5713,7 @@ public class BuffCfgData : TBase
     public int class_id_ = 0;
     public sbyte show_character_ = 0;
     public sbyte show_creature_ = 0;
+    public Map<int, BuffLevelCfgData> levels_ = new Map<int, BuffLevelCfgData>(0);
 
     public BuffCfgData()
     {
@@ -5202,6 +5729,15 @@ public class BuffCfgData : TBase
         class_id_ = src.class_id_;
         show_character_ = src.show_character_;
         show_creature_ = src.show_creature_;
+        levels_ = new Map<int, BuffLevelCfgData>(0);
+        Map<int, BuffLevelCfgData>.Enumerator __pos_901 = src.levels_.GetEnumerator();
+        while(__pos_901.MoveNext())
+        {
+            BuffLevelCfgData __value_901;
+            __value_901 = new BuffLevelCfgData();
+            __value_901.Clone(__pos_901.Current.Value);
+            levels_[__pos_901.Current.Key] = __value_901;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -5238,6 +5774,25 @@ public class BuffCfgData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 10:
+                    if (field.Type == TType.Map) {
+                        levels_ = new Map<int, BuffLevelCfgData>(0);
+                        TMap _map_902 = iprot.ReadMapBegin();
+                        levels_.Reset(_map_902.Count);
+                        for(int _i_902 = 0; _i_902 < _map_902.Count; _i_902++)
+                        {
+                            int _key_902;
+                            BuffLevelCfgData _val_902;
+                            _key_902 = iprot.ReadI32();
+                            _val_902 = new BuffLevelCfgData();
+                            _val_902.Read(iprot);
+                            levels_[_key_902] = _val_902;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -5270,6 +5825,21 @@ public class BuffCfgData : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteByte(show_creature_);
         oprot.WriteFieldEnd();
+        if (levels_ != null) {
+            field.Name = "levels_";
+            field.Type = TType.Map;
+            field.ID = 10;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, levels_.Count));
+            Map<int, BuffLevelCfgData>.Enumerator __pos_903 = levels_.GetEnumerator();
+            while(__pos_903.MoveNext())
+            {
+                oprot.WriteI32(__pos_903.Current.Key);
+                __pos_903.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -5634,7 +6204,7 @@ public class AiSelectCfg : TBase
 }
 
 /// <summary>
-/// 龙塔: a tower floor's base stats for its monsters.
+/// 龙塔: a tower floor's base stats for its monsters, and what passing it gives (gold, silver, stones, items).
 /// </summary>
 public class DragonTowerData : TBase
 {
@@ -5643,6 +6213,10 @@ public class DragonTowerData : TBase
     public int def_ = 0;
     public int hp_ = 0;
     public double skill_rate_ = 0.0;
+    public int gold_ = 0;
+    public int silver_ = 0;
+    public int stone_ = 0;
+    public List<TaskRewardItem> items_ = new List<TaskRewardItem>();
 
     public DragonTowerData()
     {
@@ -5660,6 +6234,17 @@ public class DragonTowerData : TBase
         def_ = src.def_;
         hp_ = src.hp_;
         skill_rate_ = src.skill_rate_;
+        gold_ = src.gold_;
+        silver_ = src.silver_;
+        stone_ = src.stone_;
+        items_ = new List<TaskRewardItem>();
+        for(int __idx_1 = 0; __idx_1 < src.items_.Count; __idx_1++)
+        {
+            TaskRewardItem __elem_1;
+            __elem_1 = new TaskRewardItem();
+            __elem_1.Clone(src.items_[__idx_1]);
+            items_.Add(__elem_1);
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -5710,6 +6295,43 @@ public class DragonTowerData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 6:
+                    if (field.Type == TType.I32) {
+                        gold_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 7:
+                    if (field.Type == TType.I32) {
+                        silver_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 8:
+                    if (field.Type == TType.I32) {
+                        stone_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 9:
+                    if (field.Type == TType.List) {
+                        items_ = new List<TaskRewardItem>();
+                        TList _list_2 = iprot.ReadListBegin();
+                        for(int _i_2 = 0; _i_2 < _list_2.Count; _i_2++)
+                        {
+                            TaskRewardItem _elem_2;
+                            _elem_2 = new TaskRewardItem();
+                            _elem_2.Read(iprot);
+                            items_.Add(_elem_2);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -5754,6 +6376,37 @@ public class DragonTowerData : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteDouble(skill_rate_);
         oprot.WriteFieldEnd();
+        field.Name = "gold_";
+        field.Type = TType.I32;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(gold_);
+        oprot.WriteFieldEnd();
+        field.Name = "silver_";
+        field.Type = TType.I32;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(silver_);
+        oprot.WriteFieldEnd();
+        field.Name = "stone_";
+        field.Type = TType.I32;
+        field.ID = 8;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(stone_);
+        oprot.WriteFieldEnd();
+        if (items_ != null) {
+            field.Name = "items_";
+            field.Type = TType.List;
+            field.ID = 9;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, items_.Count));
+            for(int __idx_3 = 0; __idx_3 < items_.Count; __idx_3++)
+            {
+                items_[__idx_3].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -5856,12 +6509,13 @@ public class DragonTowerMonsterData : TBase
 }
 
 /// <summary>
-/// 守城活动配置: the dragon tower's floors and its monsters.
+/// 守城活动配置: the dragon tower's floors, its monsters and its revives.
 /// </summary>
 public class ActivityDefendData : TBase
 {
     public Map<short, DragonTowerData> tower_datas_ = new Map<short, DragonTowerData>(0);
     public Map<short, DragonTowerMonsterData> monster_datas_ = new Map<short, DragonTowerMonsterData>(0);
+    public DragonTowerRespawnData respawn_data_ = new DragonTowerRespawnData();
 
     public ActivityDefendData()
     {
@@ -5875,23 +6529,24 @@ public class ActivityDefendData : TBase
     public void Clone(ActivityDefendData src)
     {
         tower_datas_ = new Map<short, DragonTowerData>(0);
-        Map<short, DragonTowerData>.Enumerator __pos_94 = src.tower_datas_.GetEnumerator();
-        while(__pos_94.MoveNext())
+        Map<short, DragonTowerData>.Enumerator __pos_4 = src.tower_datas_.GetEnumerator();
+        while(__pos_4.MoveNext())
         {
-            DragonTowerData __value_94;
-            __value_94 = new DragonTowerData();
-            __value_94.Clone(__pos_94.Current.Value);
-            tower_datas_[__pos_94.Current.Key] = __value_94;
+            DragonTowerData __value_4;
+            __value_4 = new DragonTowerData();
+            __value_4.Clone(__pos_4.Current.Value);
+            tower_datas_[__pos_4.Current.Key] = __value_4;
         }
         monster_datas_ = new Map<short, DragonTowerMonsterData>(0);
-        Map<short, DragonTowerMonsterData>.Enumerator __pos_95 = src.monster_datas_.GetEnumerator();
-        while(__pos_95.MoveNext())
+        Map<short, DragonTowerMonsterData>.Enumerator __pos_5 = src.monster_datas_.GetEnumerator();
+        while(__pos_5.MoveNext())
         {
-            DragonTowerMonsterData __value_95;
-            __value_95 = new DragonTowerMonsterData();
-            __value_95.Clone(__pos_95.Current.Value);
-            monster_datas_[__pos_95.Current.Key] = __value_95;
+            DragonTowerMonsterData __value_5;
+            __value_5 = new DragonTowerMonsterData();
+            __value_5.Clone(__pos_5.Current.Value);
+            monster_datas_[__pos_5.Current.Key] = __value_5;
         }
+        respawn_data_.Clone(src.respawn_data_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -5910,16 +6565,16 @@ public class ActivityDefendData : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         tower_datas_ = new Map<short, DragonTowerData>(0);
-                        TMap _map_96 = iprot.ReadMapBegin();
-                        tower_datas_.Reset(_map_96.Count);
-                        for(int _i_96 = 0; _i_96 < _map_96.Count; _i_96++)
+                        TMap _map_6 = iprot.ReadMapBegin();
+                        tower_datas_.Reset(_map_6.Count);
+                        for(int _i_6 = 0; _i_6 < _map_6.Count; _i_6++)
                         {
-                            short _key_96;
-                            DragonTowerData _val_96;
-                            _key_96 = iprot.ReadI16();
-                            _val_96 = new DragonTowerData();
-                            _val_96.Read(iprot);
-                            tower_datas_[_key_96] = _val_96;
+                            short _key_6;
+                            DragonTowerData _val_6;
+                            _key_6 = iprot.ReadI16();
+                            _val_6 = new DragonTowerData();
+                            _val_6.Read(iprot);
+                            tower_datas_[_key_6] = _val_6;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -5929,18 +6584,25 @@ public class ActivityDefendData : TBase
                 case 2:
                     if (field.Type == TType.Map) {
                         monster_datas_ = new Map<short, DragonTowerMonsterData>(0);
-                        TMap _map_97 = iprot.ReadMapBegin();
-                        monster_datas_.Reset(_map_97.Count);
-                        for(int _i_97 = 0; _i_97 < _map_97.Count; _i_97++)
+                        TMap _map_7 = iprot.ReadMapBegin();
+                        monster_datas_.Reset(_map_7.Count);
+                        for(int _i_7 = 0; _i_7 < _map_7.Count; _i_7++)
                         {
-                            short _key_97;
-                            DragonTowerMonsterData _val_97;
-                            _key_97 = iprot.ReadI16();
-                            _val_97 = new DragonTowerMonsterData();
-                            _val_97.Read(iprot);
-                            monster_datas_[_key_97] = _val_97;
+                            short _key_7;
+                            DragonTowerMonsterData _val_7;
+                            _key_7 = iprot.ReadI16();
+                            _val_7 = new DragonTowerMonsterData();
+                            _val_7.Read(iprot);
+                            monster_datas_[_key_7] = _val_7;
                         }
                         iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Struct) {
+                        respawn_data_.Read(iprot);
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -5965,11 +6627,11 @@ public class ActivityDefendData : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, tower_datas_.Count));
-            Map<short, DragonTowerData>.Enumerator __pos_98 = tower_datas_.GetEnumerator();
-            while(__pos_98.MoveNext())
+            Map<short, DragonTowerData>.Enumerator __pos_8 = tower_datas_.GetEnumerator();
+            while(__pos_8.MoveNext())
             {
-                oprot.WriteI16(__pos_98.Current.Key);
-                __pos_98.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_8.Current.Key);
+                __pos_8.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -5980,13 +6642,21 @@ public class ActivityDefendData : TBase
             field.ID = 2;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, monster_datas_.Count));
-            Map<short, DragonTowerMonsterData>.Enumerator __pos_99 = monster_datas_.GetEnumerator();
-            while(__pos_99.MoveNext())
+            Map<short, DragonTowerMonsterData>.Enumerator __pos_9 = monster_datas_.GetEnumerator();
+            while(__pos_9.MoveNext())
             {
-                oprot.WriteI16(__pos_99.Current.Key);
-                __pos_99.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_9.Current.Key);
+                __pos_9.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (respawn_data_ != null) {
+            field.Name = "respawn_data_";
+            field.Type = TType.Struct;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            respawn_data_.Write(oprot);
             oprot.WriteFieldEnd();
         }
         oprot.WriteFieldStop();

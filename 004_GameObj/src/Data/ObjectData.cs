@@ -562,6 +562,9 @@ public class ItemDataBase : TBase
     public int class_id_ = 0;
     public int count_ = 0;
     public long owner_guid_ = 0L;
+    public List<EquipAttrData> attrs_ = new List<EquipAttrData>();
+    public List<EquipAttrData> rate_attrs_ = new List<EquipAttrData>();
+    public Map<sbyte, short> ex_attrs_ = new Map<sbyte, short>(0);
 
     public ItemDataBase()
     {
@@ -578,6 +581,30 @@ public class ItemDataBase : TBase
         class_id_ = src.class_id_;
         count_ = src.count_;
         owner_guid_ = src.owner_guid_;
+        attrs_ = new List<EquipAttrData>();
+        for(int __idx_901 = 0; __idx_901 < src.attrs_.Count; __idx_901++)
+        {
+            EquipAttrData __elem_901;
+            __elem_901 = new EquipAttrData();
+            __elem_901.Clone(src.attrs_[__idx_901]);
+            attrs_.Add(__elem_901);
+        }
+        rate_attrs_ = new List<EquipAttrData>();
+        for(int __idx_902 = 0; __idx_902 < src.rate_attrs_.Count; __idx_902++)
+        {
+            EquipAttrData __elem_902;
+            __elem_902 = new EquipAttrData();
+            __elem_902.Clone(src.rate_attrs_[__idx_902]);
+            rate_attrs_.Add(__elem_902);
+        }
+        ex_attrs_ = new Map<sbyte, short>(0);
+        Map<sbyte, short>.Enumerator __pos_903 = src.ex_attrs_.GetEnumerator();
+        while(__pos_903.MoveNext())
+        {
+            short __value_903;
+            __value_903 = __pos_903.Current.Value;
+            ex_attrs_[__pos_903.Current.Key] = __value_903;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -621,6 +648,56 @@ public class ItemDataBase : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 5:
+                    if (field.Type == TType.List) {
+                        attrs_ = new List<EquipAttrData>();
+                        TList _list_904 = iprot.ReadListBegin();
+                        for(int _i_904 = 0; _i_904 < _list_904.Count; _i_904++)
+                        {
+                            EquipAttrData _elem_904;
+                            _elem_904 = new EquipAttrData();
+                            _elem_904.Read(iprot);
+                            attrs_.Add(_elem_904);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 6:
+                    if (field.Type == TType.List) {
+                        rate_attrs_ = new List<EquipAttrData>();
+                        TList _list_905 = iprot.ReadListBegin();
+                        for(int _i_905 = 0; _i_905 < _list_905.Count; _i_905++)
+                        {
+                            EquipAttrData _elem_905;
+                            _elem_905 = new EquipAttrData();
+                            _elem_905.Read(iprot);
+                            rate_attrs_.Add(_elem_905);
+                        }
+                        iprot.ReadListEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 7:
+                    if (field.Type == TType.Map) {
+                        ex_attrs_ = new Map<sbyte, short>(0);
+                        TMap _map_906 = iprot.ReadMapBegin();
+                        ex_attrs_.Reset(_map_906.Count);
+                        for(int _i_906 = 0; _i_906 < _map_906.Count; _i_906++)
+                        {
+                            sbyte _key_906;
+                            short _val_906;
+                            _key_906 = iprot.ReadByte();
+                            _val_906 = iprot.ReadI16();
+                            ex_attrs_[_key_906] = _val_906;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -659,6 +736,47 @@ public class ItemDataBase : TBase
         oprot.WriteFieldBegin(field);
         oprot.WriteI64(owner_guid_);
         oprot.WriteFieldEnd();
+        if (attrs_ != null) {
+            field.Name = "attrs_";
+            field.Type = TType.List;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, attrs_.Count));
+            for(int __idx_907 = 0; __idx_907 < attrs_.Count; __idx_907++)
+            {
+                attrs_[__idx_907].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (rate_attrs_ != null) {
+            field.Name = "rate_attrs_";
+            field.Type = TType.List;
+            field.ID = 6;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteListBegin(new TList(TType.Struct, rate_attrs_.Count));
+            for(int __idx_908 = 0; __idx_908 < rate_attrs_.Count; __idx_908++)
+            {
+                rate_attrs_[__idx_908].Write(oprot);
+            }
+            oprot.WriteListEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (ex_attrs_ != null) {
+            field.Name = "ex_attrs_";
+            field.Type = TType.Map;
+            field.ID = 7;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.I16, ex_attrs_.Count));
+            Map<sbyte, short>.Enumerator __pos_909 = ex_attrs_.GetEnumerator();
+            while(__pos_909.MoveNext())
+            {
+                oprot.WriteByte(__pos_909.Current.Key);
+                oprot.WriteI16(__pos_909.Current.Value);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -832,6 +950,7 @@ public class TrainRecord : TBase
 public class ServantTalentData : TBase
 {
     public Map<sbyte, ItemDataBase> learned_talents_ = new Map<sbyte, ItemDataBase>(0);
+    public Map<sbyte, TalentPosData> learned_talents_pos_ = new Map<sbyte, TalentPosData>(0);
 
     public ServantTalentData()
     {
@@ -852,6 +971,15 @@ public class ServantTalentData : TBase
             __value_7 = new ItemDataBase();
             __value_7.Clone(__pos_7.Current.Value);
             learned_talents_[__pos_7.Current.Key] = __value_7;
+        }
+        learned_talents_pos_ = new Map<sbyte, TalentPosData>(0);
+        Map<sbyte, TalentPosData>.Enumerator __pos_901 = src.learned_talents_pos_.GetEnumerator();
+        while(__pos_901.MoveNext())
+        {
+            TalentPosData __value_901;
+            __value_901 = new TalentPosData();
+            __value_901.Clone(__pos_901.Current.Value);
+            learned_talents_pos_[__pos_901.Current.Key] = __value_901;
         }
     }
 
@@ -887,6 +1015,25 @@ public class ServantTalentData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        learned_talents_pos_ = new Map<sbyte, TalentPosData>(0);
+                        TMap _map_902 = iprot.ReadMapBegin();
+                        learned_talents_pos_.Reset(_map_902.Count);
+                        for(int _i_902 = 0; _i_902 < _map_902.Count; _i_902++)
+                        {
+                            sbyte _key_902;
+                            TalentPosData _val_902;
+                            _key_902 = iprot.ReadByte();
+                            _val_902 = new TalentPosData();
+                            _val_902.Read(iprot);
+                            learned_talents_pos_[_key_902] = _val_902;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -916,6 +1063,21 @@ public class ServantTalentData : TBase
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
         }
+        if (learned_talents_pos_ != null) {
+            field.Name = "learned_talents_pos_";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, learned_talents_pos_.Count));
+            Map<sbyte, TalentPosData>.Enumerator __pos_903 = learned_talents_pos_.GetEnumerator();
+            while(__pos_903.MoveNext())
+            {
+                oprot.WriteByte(__pos_903.Current.Key);
+                __pos_903.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -936,6 +1098,14 @@ public class ServantItemData : TBase
     public short level_ = 0;
     public ServantTalentData talents_ = new ServantTalentData();
     public Map<sbyte, TrainRecord> train_record_ = new Map<sbyte, TrainRecord>(0);
+    public sbyte gradation_ = 0;
+    public long level_expr_ = 0L;
+    public sbyte quality_ = 0;
+    public long gradation_expr_ = 0L;
+    public int atk_ = 0;
+    public int def_ = 0;
+    public int hp_ = 0;
+    public int fabric_ = 0;
 
     public ServantItemData()
     {
@@ -990,6 +1160,14 @@ public class ServantItemData : TBase
             __value_13.Clone(__pos_13.Current.Value);
             train_record_[__pos_13.Current.Key] = __value_13;
         }
+        gradation_ = src.gradation_;
+        level_expr_ = src.level_expr_;
+        quality_ = src.quality_;
+        gradation_expr_ = src.gradation_expr_;
+        atk_ = src.atk_;
+        def_ = src.def_;
+        hp_ = src.hp_;
+        fabric_ = src.fabric_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1123,6 +1301,62 @@ public class ServantItemData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 11:
+                    if (field.Type == TType.Byte) {
+                        gradation_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 12:
+                    if (field.Type == TType.I64) {
+                        level_expr_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 13:
+                    if (field.Type == TType.Byte) {
+                        quality_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 14:
+                    if (field.Type == TType.I64) {
+                        gradation_expr_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 15:
+                    if (field.Type == TType.I32) {
+                        atk_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 16:
+                    if (field.Type == TType.I32) {
+                        def_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 17:
+                    if (field.Type == TType.I32) {
+                        hp_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 30:
+                    if (field.Type == TType.I32) {
+                        fabric_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -1235,6 +1469,54 @@ public class ServantItemData : TBase
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
         }
+        field.Name = "gradation_";
+        field.Type = TType.Byte;
+        field.ID = 11;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(gradation_);
+        oprot.WriteFieldEnd();
+        field.Name = "level_expr_";
+        field.Type = TType.I64;
+        field.ID = 12;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(level_expr_);
+        oprot.WriteFieldEnd();
+        field.Name = "quality_";
+        field.Type = TType.Byte;
+        field.ID = 13;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(quality_);
+        oprot.WriteFieldEnd();
+        field.Name = "gradation_expr_";
+        field.Type = TType.I64;
+        field.ID = 14;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(gradation_expr_);
+        oprot.WriteFieldEnd();
+        field.Name = "atk_";
+        field.Type = TType.I32;
+        field.ID = 15;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(atk_);
+        oprot.WriteFieldEnd();
+        field.Name = "def_";
+        field.Type = TType.I32;
+        field.ID = 16;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(def_);
+        oprot.WriteFieldEnd();
+        field.Name = "hp_";
+        field.Type = TType.I32;
+        field.ID = 17;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(hp_);
+        oprot.WriteFieldEnd();
+        field.Name = "fabric_";
+        field.Type = TType.I32;
+        field.ID = 30;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(fabric_);
+        oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }

@@ -47,9 +47,14 @@ namespace GameWorld.Activity
             NpcGenTacticsCfgHelper.Instance.npc_tactics_.TryGetValue(TacticsPoolID, out pool);
             if (pool == null || player == null)
                 return;
+            // The floor begins with the player alive: entering the tower again goes in, not to the death panel.
+            UserInterface.Windows.DFActivityDieWindow.isDie = false;
             DefendActivityData data = player.FullPlayerData.activity_stats_.defend_data_;
             generator.Init(pool, data, ActivityDefendCfgHelper.Instance);
-            Map<long, Npc> npcs = generator.CreateThisLevel(player.FullPlayerData.level_, scene.CountSkillEffects);
+            // The floor to fight is the one after the floors passed (the activity's cur_count_).
+            ActivityStatus status = null;
+            player.FullPlayerData.activity_stats_.activity_info.TryGetValue((short)ActivityType.DefendActivity, out status);
+            Map<long, Npc> npcs = generator.CreateThisLevel((status != null ? status.cur_count_ : 0) + 1, scene.CountSkillEffects);
             npcs.Begin();
             while (npcs.Next())
                 scene.AddPreparingOjbect(npcs.Value);

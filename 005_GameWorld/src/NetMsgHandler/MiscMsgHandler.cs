@@ -1,9 +1,6 @@
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
-using CoreSystem.Debugging;
-using GameCommon.Configs;
 using GameCommon.Net;
-using GameCommon.Net.NetServer;
 using GameData;
 using GameData.NetMsgDef;
 using GameObj;
@@ -138,7 +135,7 @@ namespace GameWorld.NetMsgHandler
             // is current and it is showing.
             World.Instance.RealLocalPlayer.OfflinePvpComponent.SetPvPList(msg.body_.matchs_);
 
-            if (PvpWindow.CurTag == PvpWindow.PvpWindowTagType.Item1)
+            if (PvpWindow.CurTag == PvpWindow.PvpWindowTagType.ArenaTab)
             {
                 PvpWindow pvpWin = UIManager.Window<PvpWindow>();
                 if (pvpWin != null && pvpWin.IsShow())
@@ -378,11 +375,11 @@ namespace GameWorld.NetMsgHandler
 
             DebugHelper.Log("对手PlayerName:" + msg.body_.hegemony_data_.player_name_);
 
-            // Acts only while the depart status is READY. Moving it to PREPARING makes a repeated
-            // confirm message a no-op.
-            if (HegemonyDepartTemplate.curStatus == DEPART_STATUS.READY)
+            // Acts only while the depart status is MATCH_PROCESS. Moving it to MATCH_AFTER makes a
+            // repeated confirm message a no-op.
+            if (HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_PROCESS)
             {
-                HegemonyDepartTemplate.curStatus = DEPART_STATUS.PREPARING;
+                HegemonyDepartTemplate.curStatus = DEPART_STATUS.MATCH_AFTER;
                 // Passing true also collects colliders on inactive children, so every tab stays
                 // locked, including hidden ones.
                 BoxCollider[] _tab_controls = UIManager.Window<HegemonyWindow>().tabControl.gameObject.GetComponentsInChildren<BoxCollider>(true);
@@ -429,14 +426,14 @@ namespace GameWorld.NetMsgHandler
                     }
                 }
                 // The summed score is divided by 4 and then multiplied by the number of own heroes
-                // in BePracticed status. For example, a sum of 800 becomes 200, and with 3 such
+                // in SERVANT_PLATTING status. For example, a sum of 800 becomes 200, and with 3 such
                 // heroes the score is 600. With none it is 0.
                 _sel_point /= 4;
                 int _apprenceship = 0;
                 FullPlayerInfo _full = DataProvider.LocalFullPlayerData;
-                for (int i = 0; i < _full.servant_bag_data_.items_.Count; i++)
+                foreach (ServantItemData _servant in _full.servant_bag_data_.items_.Values)
                 {
-                    if (_full.servant_bag_data_.items_[i].status_ == (sbyte)GameCommon.EServantStatus.BePracticed)
+                    if (_servant.status_ == (sbyte)GameCommon.ServantStatus.SERVANT_PLATTING)
                     {
                         _apprenceship++;
                     }
@@ -722,7 +719,7 @@ namespace GameWorld.NetMsgHandler
             // ignored.
             switch (msg.body_.rank_type_)
             {
-                case (short)FeaturesRankingsEnum.FR_RANK_DRAGONTOWER:
+                case (short)RankComponent.RankListType.TOWER:
                     RankComponent.Time_Tower = msg.body_.update_time_;
                     RankComponent.Rank_Tower = msg.body_.rank_list_;
                     // The dragon tower list is also given to ActivityComponent.
@@ -734,7 +731,7 @@ namespace GameWorld.NetMsgHandler
                         UIManager.Window<TotalRankWindow>().dfPart.listView.Count = RankComponent.Rank_Tower.Count;
                     }
                     break;
-                case (short)FeaturesRankingsEnum.FR_RANK_PVP:
+                case (short)RankComponent.RankListType.PVP:
                     RankComponent.Time_PVP = msg.body_.update_time_;
                     RankComponent.Rank_Pvp = msg.body_.rank_list_;
 
@@ -743,7 +740,7 @@ namespace GameWorld.NetMsgHandler
                         UIManager.Window<TotalRankWindow>().pvpPart.listView.Count = RankComponent.Rank_Pvp.Count;
                     }
                     break;
-                case (short)FeaturesRankingsEnum.FR_RANK_HEGEMON:
+                case (short)RankComponent.RankListType.HEGEMONY:
                     RankComponent.Time_Hegemony = msg.body_.update_time_;
                     RankComponent.Rank_Hegemony = msg.body_.rank_list_;
 
@@ -752,7 +749,7 @@ namespace GameWorld.NetMsgHandler
                         UIManager.Window<TotalRankWindow>().hegemonyPart.list_view.Count = RankComponent.Rank_Hegemony.Count;
                     }
                     break;
-                case (short)FeaturesRankingsEnum.FR_RANK_ARENA:
+                case (short)RankComponent.RankListType.ARENA:
                     RankComponent.Time_Arena = msg.body_.update_time_;
                     RankComponent.Rank_Arena = msg.body_.rank_list_;
 
@@ -769,7 +766,7 @@ namespace GameWorld.NetMsgHandler
                         UIManager.Command<PvpWindow>(2, RankComponent.Rank_Arena);
                     }
                     break;
-                case (short)FeaturesRankingsEnum.FR_RANK_BATTLE:
+                case (short)RankComponent.RankListType.FIGHT:
                     RankComponent.Time_Fight = msg.body_.update_time_;
                     RankComponent.Rank_Fight = msg.body_.rank_list_;
 
@@ -808,7 +805,7 @@ namespace GameWorld.NetMsgHandler
             // Only the employ library flag is acted on; it asks the server for the library by RPC.
             switch (msg.body_.dirty_flag_type_)
             {
-                case (short)EFlagUpdateType.V_UPDATE_EMPLOYLIB:
+                case (short)DirtyBroadCastFlag.EmployLibUpdate:
                     {
                         GameServer.Instance.SendRpcCall("UpdateEmployLib");
                         DebugHelper.Log("我在广播 :" + msg.body_.dirty_flag_type_);
@@ -850,27 +847,27 @@ namespace GameWorld.NetMsgHandler
             {
                 switch (pair.Key)
                 {
-                    case (sbyte)EInfoTags.kUpdateDataTagGold:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.GOLD_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.gold_money_ = pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)EInfoTags.kUpdateDataTagSilver:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.SILVER_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.silver_money_ = pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)EInfoTags.kUpdateDataTagExp:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.EXP_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.exp_ = pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)EInfoTags.kUpdateDataTagVipExp:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.VIP_EXP_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.vip_exp_ = pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)EInfoTags.kUpdateDataTagWakan:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.WAKAN_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.wakan_num_ = pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)EInfoTags.kUpdateDataTagSoul:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.SOUL_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.soul_num_ = pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
@@ -881,20 +878,20 @@ namespace GameWorld.NetMsgHandler
             {
                 switch (pair.Key)
                 {
-                    case (sbyte)EInfoTags.kUpdateDataTagDailyCharge:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.DAILY_CHARGE:
                         World.Instance.RealLocalPlayer.FullPlayerData.daily_charge_ = pair.Value;
                         break;
-                    case (sbyte)EInfoTags.kUpdateDataTagEnergy:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.ENERGY_UPDATE:
                         // The int value is narrowed to short with no check, so anything above
                         // 32767 wraps. For example, 40000 becomes -25536.
                         World.Instance.RealLocalPlayer.FullPlayerData.energy_ = (short)pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)EInfoTags.kUpdateDataTagPower:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.POWER_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.power_ = (short)pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)EInfoTags.kUpdateDataTagMaxPower:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.MAX_POWER_UPDATE:
                         // The previous power is kept so the change can go to the restore timer.
                         // For example, power 80 with a new value of 100 passes +20, and true
                         // selects power.
@@ -904,7 +901,7 @@ namespace GameWorld.NetMsgHandler
                         // 更新最大值，属性值不变
                         DataProvider.EnvDataMgr.ChangeRestoreTime(pair.Value - _power, true);
                         break;
-                    case (sbyte)EInfoTags.kUpdateDataTagMaxEnergy:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.MAX_ENERGY_UPDATE:
                         // The same pattern applies to energy; false selects energy.
                         _energy = World.Instance.RealLocalPlayer.FullPlayerData.energy_;
                         World.Instance.RealLocalPlayer.FullPlayerData.energy_ = (short)pair.Value;
@@ -912,7 +909,7 @@ namespace GameWorld.NetMsgHandler
                         // 更新最大值，属性值不变
                         DataProvider.EnvDataMgr.ChangeRestoreTime(pair.Value - _energy, false);
                         break;
-                    case (sbyte)EInfoTags.kUpdateDataTagLevel:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.LEVEL_UPDATE:
                         // The old level is saved before it is overwritten so level-up handling can
                         // compare old and new.
                         DataProvider.EnvDataMgr.OldLevel = World.Instance.RealLocalPlayer.FullPlayerData.level_;
@@ -931,9 +928,9 @@ namespace GameWorld.NetMsgHandler
                             UseableDataManager.Instance.SetActivityFlag(false);
                         }
 
-                        UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.OnReachLevel);
+                        UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.UI_SHOW_LEVEL_UP_PANEL);
                         break;
-                    case (sbyte)EInfoTags.kUpdateDataTagVipLevel:
+                    case (sbyte)GameCommon.SelfLookingDataTypes.VIP_LEVEL_UPDATE:
                         LocalPlayer _lp = World.Instance.RealLocalPlayer;
                         PlayerDataComponent _pdc = _lp.PlayerDataComponent;
                         // MaxPower and MaxEnergy are read before and after the VIP level change,
@@ -946,7 +943,7 @@ namespace GameWorld.NetMsgHandler
                         DataProvider.EnvDataMgr.ChangeMaxEnergy(_pdc.MaxEnergy - _oldMaxEnergy);
                         _pdc.MoneyDataDirty = true;
                         break;
-                    case (int)EInfoTags.kUpdateDataTagFirstPresetTime:
+                    case (int)GameCommon.SelfLookingDataTypes.FIRST_REFRESH_STATUS:
                         World.Instance.RealLocalPlayer.FullPlayerData.first_refresh_ = (sbyte)pair.Value;
                         break;
                 }

@@ -145,7 +145,7 @@ namespace GameWorld.RpcHandler
             {
                 case (short)ErrorNoDefs.eEN_NoError:
                     // The servant attribute flag makes attribute views reload after training.
-                    DataProvider.EnvDataMgr.UpdateSourceFlag[(int)ChangeInfoFlag.ServantAttr] = true;
+                    DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.SERVANTTRAIN] = true;
                     break;
                 case (Int16)ErrorNoDefs.eEN_PlayerTrainMaxCount:
                     FlyTipsWindow.PushFlyTips("没有足够训练点数!");
@@ -176,7 +176,7 @@ namespace GameWorld.RpcHandler
                 return;
             }
             // The skill flag is raised only on success, before the guide step.
-            DataProvider.EnvDataMgr.UpdateSourceFlag[(int)ChangeInfoFlag.ServantSkill] = true;
+            DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.SERVANTSKILLUP] = true;
             UserInterface.Windows.GuideManager.Instance.OnServantSkillLevelUpComplete();
         }//end func
 
@@ -374,7 +374,7 @@ namespace GameWorld.RpcHandler
                 case (Int32)ErrorNoDefs.eEN_NoError:
                     {
                         // The grade flag makes the hero views reload before the guide advances.
-                        DataProvider.EnvDataMgr.UpdateSourceFlag[(int)ChangeInfoFlag.ServantGrade] = true;
+                        DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.SERVANTPROMOTE] = true;
                         UserInterface.Windows.GuideManager.Instance.OnServantBreachComplete();
                     }
                     break;

@@ -55,10 +55,12 @@ namespace GameWorld.RpcHandler
             RpcHandlerPool.InitCommodityRpc(this);
             RpcHandlerPool.InitEmailRpc(this);
             RpcHandlerPool.InitEquipGrowRpc(this);
+            RpcHandlerPool.InitHegemonyRpc(this);
             RpcHandlerPool.InitMiscRpc(this);
             RpcHandlerPool.InitPlayerMatureRpc(this);
             RpcHandlerPool.InitPvpRpc(this);
             RpcHandlerPool.InitSceneRpc(this);
+            RpcHandlerPool.InitServantRpc(this);
             RpcHandlerPool.InitShopRpc(this);
             RpcHandlerPool.InitSkillRpc(this);
             RpcHandlerPool.InitTaskRpc(this);

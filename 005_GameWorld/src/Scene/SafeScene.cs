@@ -66,11 +66,29 @@ namespace GameWorld.Scene
         }
 
         /// <summary>
+        /// The local player's servants changed on the server: the town's HUD shows them again.
+        /// </summary>
+        public void OnLocalServantChange()
+        {
+            SafeHUDWindow hud = UIManager.Window<SafeHUDWindow>();
+            if (hud != null && hud.IsShow())
+                hud.Refresh();
+        }
+
+        /// <summary>
+        /// Runs the newcomer guide that waits for the town.
+        /// </summary>
+        public void ExecutionGuide()
+        {
+            DebugHelper.Log("SafeScene: the town's newcomer guide (no guide of the town is in the build yet)");
+        }
+
+        /// <summary>
         /// The equipment growth panel of that equipment.
         /// </summary>
         public void OpenEquipGrowUpPanel(long guid)
         {
-            DebugHelper.Log("SafeScene: equipment growth of " + guid + " (EquipGrowUpWindow is not in the build yet)");
+            UIManager.Show<EquipGrowUpWindow>(guid);
         }
     }
 
@@ -114,6 +132,38 @@ namespace GameWorld.Scene
         public ActivityType GetActitityType()
         {
             return activityType;
+        }
+
+        /// <summary>
+        /// In the dragon tower all servants dead opens the tower's death panel (revive, give up or
+        /// leave) instead of the mission's revive.
+        /// </summary>
+        public override void OnReliveWindowShow()
+        {
+            if (!(activity is ActivityDefend))
+            {
+                base.OnReliveWindowShow();
+                return;
+            }
+            DFActivityDieWindow.isSafe = false;
+            UIManager.Show<DFActivityDieWindow>();
+        }
+
+        /// <summary>
+        /// A floor of the dragon tower passed marches on to the next floor, whose reward counts the
+        /// floors passed.
+        /// </summary>
+        public override void OnMissionReward(SceneMissionReward rewardData)
+        {
+            if (!(activity is ActivityDefend) || !rewardData.is_passed_)
+            {
+                base.OnMissionReward(rewardData);
+                return;
+            }
+            ShowWaitRspPanel(false);
+            ActivityStatus status = null;
+            GetRealLocalPlayer().FullPlayerData.activity_stats_.activity_info.TryGetValue((short)ActivityType.DefendActivity, out status);
+            UIManager.Show<UserInterface.Windows.Popup.DFActivityMarchWindow>((status != null ? status.cur_count_ : 0) + 2);
         }
 
         /// <summary>

@@ -43,6 +43,9 @@ namespace UserInterface.Controls
 
 		public event Param1Handler<int> onClickEvent;
 
+		/// <summary>Raised with the cell's Solt when a drag of the cell ends.</summary>
+		public event Param1Handler<int> onDragEndEvent;
+
 		public UILabel NameLabel
 		{
 			get { return nameLabel; }
@@ -127,6 +130,13 @@ namespace UserInterface.Controls
 			Num = level > 0 ? "Lv." + level : string.Empty;
 		}
 
+		/// <summary>The frame of a servant quality, for a cell that waits for a servant of it.</summary>
+		public void ShowServantColor(GameCommon.ServantQualities quality)
+		{
+			if (frame != null)
+				frame.spriteName = "Quality_" + (int)quality;
+		}
+
 		public void ShowFate(bool show)
 		{
 			if (fateTag != null)
@@ -178,6 +188,12 @@ namespace UserInterface.Controls
 			Num = hideOne && count <= 1 ? string.Empty : count.ToString();
 		}
 
+		/// <summary>Whether the cell shows something (a servant, an item, a skill).</summary>
+		public bool IsUsed()
+		{
+			return ClassId != 0;
+		}
+
 		/// <summary>The cell's highlight effect on or off.</summary>
 		public void ShowEffect(bool show)
 		{
@@ -218,6 +234,15 @@ namespace UserInterface.Controls
 		{
 			if (m_Trigger && onClickEvent != null)
 				onClickEvent(Solt);
+		}
+
+		/// <summary>
+		/// NGUI's message at the end of a drag of the cell.
+		/// </summary>
+		private void OnDragEnd()
+		{
+			if (onDragEndEvent != null)
+				onDragEndEvent(Solt);
 		}
 	}
 }

@@ -54,6 +54,14 @@ namespace UserInterface.Controls
 
 		public Func<UITabItem, int, bool> onSwitchGuard = null;
 
+		/// <summary>
+		/// Whether switches made in the frame the control wakes call no method, as NGUI's toggles
+		/// don't notify before they start.
+		/// </summary>
+		public bool quietBeforeStart = false;
+
+		private int m_AwakeFrame = -1;
+
 		private int m_SelectIndex = -1;
 
 		public int selectIndex
@@ -76,6 +84,7 @@ namespace UserInterface.Controls
 
 		private void Awake()
 		{
+			m_AwakeFrame = Time.frameCount;
 			for (int i = 0; i < items.Length; ++i)
 			{
 				items[i].control = this;
@@ -91,7 +100,7 @@ namespace UserInterface.Controls
 			item.value = on;
 			if (item.page != null)
 				item.page.SetActive(on);
-			if (string.IsNullOrEmpty(functionName))
+			if (string.IsNullOrEmpty(functionName) || (quietBeforeStart && Time.frameCount == m_AwakeFrame))
 				return;
 			MethodInfo method;
 			MonoBehaviour receiver = UIEventDispatcher.FindReceiver(target, gameObject, functionName, out method);

@@ -10,6 +10,7 @@ using UserInterface.Data;
 using UserInterface.Events;
 using System.Text.RegularExpressions;
 using CoreSystem.Assistant;
+using GameCommon;
 
 namespace UserInterface.Windows
 {
@@ -49,9 +50,9 @@ namespace UserInterface.Windows
 
             public void ShowServantTypeInfo(ServantAttrCfg servantItem)
             {
-                attackLabel.text = servantItem.base_atk_.ToString("0");
-                hpLabel.text = servantItem.base_hp_.ToString("0");
-                defensLabel.text = servantItem.base_def_.ToString("0");
+                attackLabel.text = servantItem.atk_.ToString("0");
+                hpLabel.text = servantItem.hp_.ToString("0");
+                defensLabel.text = servantItem.def_.ToString("0");
                 desLabel.text = servantItem.extra_detail_.description_;
             }
         }
@@ -291,7 +292,7 @@ namespace UserInterface.Windows
                 ChapterCfgHelper.Instance.missiondataList.TryGetValue((short)fateintroduction.related_data_, out msn);
                 // Getting battle data here directly from the index.
                 BattleCfgData battleCfg = ChapterCfgHelper.Instance.battleList[msn.battle_index];
-                if (msn.types_ == BattleLevelTypes.ELITE_LEVEL)
+                if (msn.types_ == BattleLevelTypes.ELITE)
                 {
                     int tSelectEliteIndex = -1;
                     for (int j = 0; j < battleCfg.elite_level_.Count; j++)
@@ -316,7 +317,7 @@ namespace UserInterface.Windows
                         result = "无此场景" + fateintroduction.related_data_;
                     }
                 }
-                else if (msn.types_ == BattleLevelTypes.NORMAL_LEVEL)
+                else if (msn.types_ == BattleLevelTypes.NORMAL)
                 {
                     int tSelectNormalIndex = -1;
                     for (int j = 0; j < battleCfg.normal_level_.Count; j++)
@@ -440,7 +441,7 @@ namespace UserInterface.Windows
                     return false;
                 }
                 int tSelectIndex = -1;
-                if (msn.types_ == BattleLevelTypes.ELITE_LEVEL)
+                if (msn.types_ == BattleLevelTypes.ELITE)
                 {
                     // Elite levels require every normal level of the battle to be cleared;
                     // comparing counts assumes the record holds one entry per cleared normal
@@ -477,7 +478,7 @@ namespace UserInterface.Windows
                         DebugHelper.Log("精英关卡中：此关卡前面还有未开启或者未过关的关卡，所以不能开启");
                     }
                 }
-                else if (msn.types_ == BattleLevelTypes.NORMAL_LEVEL)
+                else if (msn.types_ == BattleLevelTypes.NORMAL)
                 {
                     for (int j = 0; j < battleCfg.normal_level_.Count; j++)
                     {
@@ -498,7 +499,7 @@ namespace UserInterface.Windows
                         DebugHelper.Log("普通关卡中：此关卡前面还有未开启或者未过关的关卡，所以不能开启");
                     }
                 }
-                else if (msn.types_ == BattleLevelTypes.HERO_LEVEL)
+                else if (msn.types_ == BattleLevelTypes.HERO)
                 {
                     DebugHelper.Log("对英雄关卡场景的成绩进行处理");
                 }
@@ -534,19 +535,19 @@ namespace UserInterface.Windows
             }
             else if (fateintroduction.target_type_ == 3) //赌坊
             {
-                return lp.IsGameFunctionEnable(GameFunctionTypes.FUNCTION_TYPE_BARBER);
+                return lp.IsGameFunctionEnable(GameFunctionTypes.BATTLE_FIELD);
             }
             else if (fateintroduction.target_type_ == 4) //掠夺
             {
-                return lp.IsGameFunctionEnable(GameFunctionTypes.FUNCTION_TYPE_PLUNDER);
+                return lp.IsGameFunctionEnable(GameFunctionTypes.ROB);
             }
             else if (fateintroduction.target_type_ == 5) //拼酒
             {
-                return lp.IsGameFunctionEnable(GameFunctionTypes.FUNCTION_TYPE_RECRUIT);
+                return lp.IsGameFunctionEnable(GameFunctionTypes.RECRUIT);
             }
             else if (fateintroduction.target_type_ == 6) //苍龙塔
             {
-                return lp.IsGameFunctionEnable(GameFunctionTypes.FUNCTION_TYPE_TOWER);
+                return lp.IsGameFunctionEnable(GameFunctionTypes.DRAGON_TOWER);
             }
             else if (fateintroduction.target_type_ == 7) //宝箱开出
             {
@@ -574,7 +575,7 @@ namespace UserInterface.Windows
             }
             else if (fateintroduction.target_type_ == 13)//秘宝商店
             {
-                return lp.IsGameFunctionEnable(GameFunctionTypes.FUNCTION_TYPE_SECRET_SHOP);
+                return lp.IsGameFunctionEnable(GameFunctionTypes.SECRET_COMMODITY);
             }
             return false;
         }

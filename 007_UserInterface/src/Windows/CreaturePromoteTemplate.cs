@@ -3,6 +3,7 @@ namespace UserInterface.Windows
     using UnityEngine;
     using CoreSystem;
     using System.Collections.Generic;
+    using GameCommon;
     using GameData;
     using GameObj;
     using GameObj.Assistant;
@@ -112,7 +113,7 @@ namespace UserInterface.Windows
 
             this.servantItemData = servantItemData;
             ServantAttrCfg servantAttrCfg = ServantCfgHelper.Instance.GetAttrCfg(servantItemData.class_id_);
-            ServantMiscData servantMiscData = ServantCfgHelper.Instance.servant_misc_cfg_;
+            ServantMiscCfg servantMiscData = ServantCfgHelper.Instance.servant_misc_cfg_;
 
             //点击按钮颜色检测（立即进阶）
             bool isEnough = true;
@@ -207,7 +208,7 @@ namespace UserInterface.Windows
                     servantItemData.learned_skills_.Begin();
                     while (servantItemData.learned_skills_.Next())
                     {
-                        if (servantItemData.learned_skills_.Value.op_type_ == (short)SkillOpTypes.Art)
+                        if (servantItemData.learned_skills_.Value.op_type_ == (short)SkillOpTypes.ULT_SKILL)
                         {
                             index = servantItemData.learned_skills_.Value.skill_id_;
                             break;
@@ -218,7 +219,7 @@ namespace UserInterface.Windows
                         SkillLearnCfgData slcData = SkillLearnCfgHelper.Instance.Get(index);
                         // grade_/5 is integer division, so the bonus rises only every five grades;
                         // e.g. grade 5 with rate 0.2 gives initial*(1+0.2*1).
-                        afterSkillPower = string.Format("+{0}%", slcData.hurt_rate_initial_ * (1 + GlobalConstCfgHelper.Instance.stars_influence_rate_ * (servantItemData.grade_  / 5)));
+                        afterSkillPower = string.Format("+{0}%", slcData.hurt_rate_ * (1 + GlobalConstCfgHelper.Instance.stars_influence_rate_ * (servantItemData.grade_  / 5)));
 
                         ServantInfoWindow window = UIManager.Window<ServantInfoWindow>();
                         skillIconGridItems[2].ShowSkillInfo(window, index);

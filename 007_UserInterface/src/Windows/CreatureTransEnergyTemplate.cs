@@ -9,6 +9,7 @@ using GameObj.Assistant;
 using GameObj.Configs;
 using System.Collections.Generic;
 using CoreSystem.Basis;
+using CoreSystem.Assistant;
 
 namespace UserInterface.Windows
 {
@@ -230,7 +231,8 @@ namespace UserInterface.Windows
         {
             FullPlayerInfo lp = DataProvider.LocalFullPlayerData;
             List<ServantItemData> tempList = new List<ServantItemData>();
-            tempList.AddRange(lp.servant_bag_data_.items_);
+            // The servant bag keeps its servants by guid.
+            tempList.AddRange(lp.servant_bag_data_.items_.Values);
 
 
             List<ServantItemData> newTempList = new List<ServantItemData>();
@@ -392,7 +394,7 @@ namespace UserInterface.Windows
             // Recomputed on every refresh, so the item-shortage error reflects the current type
             // and stock.
             transError = TransError.Null;
-            ServantMiscData miscCfg = ServantCfgHelper.Instance.servant_misc_cfg_;
+            ServantMiscCfg miscCfg = ServantCfgHelper.Instance.servant_misc_cfg_;
             var color = ColorCfgHelper.Instance.Get("条件不足");
             //一类传功培养所需条件
             for (int i = 0; i<miscCfg.servant_transpower_data.Count;i++)

@@ -5,6 +5,7 @@ using GameObj.Configs;
 using GameObj.Assistant;
 using UserInterface.Events;
 using GameObj;
+using UserInterface.Data;
 
 namespace UserInterface.Windows
 {

@@ -7,6 +7,8 @@ using CoreSystem.Basis;
 using UserInterface.Data;
 using GameObj;
 using UserInterface.Events;
+using UserInterface.Windows.Common;
+using GameCommon;
 
 namespace UserInterface.Windows
 {
@@ -236,7 +238,8 @@ namespace UserInterface.Windows
         {
             // Slots are matched to deployment positions by their order among the child templates:
             // slot i shows the companion at fight position i.
-            FirstPartTemplate[] servantPartData = firstPagePart.GetComponentsInChildren<FirstPartTemplate>();
+            // The view is still off while the window prepares to show, so its inactive parts count.
+            FirstPartTemplate[] servantPartData = firstPagePart.GetComponentsInChildren<FirstPartTemplate>(true);
             FullPlayerInfo realLocalPlayer = DataProvider.LocalFullPlayerData;
             ServantRuneCfgData servantLimit = ServantCfgHelper.Instance.GetServantRuneLimit(realLocalPlayer.level_);
             // Only the first count slots are open at the player's level; later slots show the
@@ -342,7 +345,7 @@ namespace UserInterface.Windows
 					}
                 case 10:
                     {
-                        isValid = player.IsGameFunctionEnable(GameFunctionTypes.HEGEMONY_BATTLE);
+                        isValid = player.IsGameFunctionEnable(GameFunctionTypes.HEGEMONY);
                         break;
                     }
                 case 11:
@@ -353,32 +356,32 @@ namespace UserInterface.Windows
 
 				case 12:
 					{
-						isValid = player.IsGameFunctionEnable(GameFunctionTypes.HEGEMONY_BATTLE);
+						isValid = player.IsGameFunctionEnable(GameFunctionTypes.HEGEMONY);
 						break;
 					}
 				case 14:
 					{
-						isValid = player.IsGameFunctionEnable(GameFunctionTypes.HEGEMONY_BATTLE);
+						isValid = player.IsGameFunctionEnable(GameFunctionTypes.HEGEMONY);
 						break;
 					}
 				case 15:
 					{
-						isValid = player.IsGameFunctionEnable(GameFunctionTypes.HEGEMONY_BATTLE);
+						isValid = player.IsGameFunctionEnable(GameFunctionTypes.HEGEMONY);
 						break;
 					}
                 case 13:
                     {
-                        isValid = player.IsGameFunctionEnable(GameFunctionTypes.HEGEMONY_BATTLE);
+                        isValid = player.IsGameFunctionEnable(GameFunctionTypes.HEGEMONY);
                         break;
                     }
                 case 16:
                     {
-                        isValid = player.IsGameFunctionEnable(GameFunctionTypes.MYSTICAL_SHOP);
+                        isValid = player.IsGameFunctionEnable(GameFunctionTypes.SECRET_COMMODITY);
                         break;
                     }
                 case 17:
                     {
-                        isValid = player.IsGameFunctionEnable(GameFunctionTypes.MYSTICAL_SHOP);
+                        isValid = player.IsGameFunctionEnable(GameFunctionTypes.SECRET_COMMODITY);
                         break;
                     }
                 case 18:

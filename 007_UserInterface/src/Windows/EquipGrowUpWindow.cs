@@ -5,6 +5,9 @@ using GameObj;
 using UserInterface.Basis;
 using UserInterface.Data;
 using CoreSystem.Basis;
+using GameCommon;
+using GameObj.Assistant;
+using GameObj.Configs;
 
 namespace UserInterface.Windows
 {
@@ -104,24 +107,24 @@ namespace UserInterface.Windows
         protected override void OnUpdate()
         {
             //如果数据发生更改
-            if (DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateFlag.STRENGTHEN]) 
+            if (DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPSTRENGTHEN]) 
 			{
 				equipStrengthen.PlayEffect();
-                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateFlag.STRENGTHEN] = false;
+                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPSTRENGTHEN] = false;
 				this.UpdatePanel();
             }
-			else if (DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateFlag.STARUP]) 
+			else if (DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPUPSTAR]) 
 			{
 				equipStarUp.PlayEffect();
 				equipStarUp.ClearData();
-                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateFlag.STARUP] = false;
+                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPUPSTAR] = false;
 				this.UpdatePanel();
             }
-			else if (DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateFlag.FUSION]) 
+			else if (DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPMIX]) 
 			{
 				equipFusion.PlayEffect();
 				equipFusion.ClearData();
-                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateFlag.FUSION] = false;
+                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPMIX] = false;
 				this.UpdatePanel();
             }
             // Bag or money changes from elsewhere also refresh the panel; these flags are read
@@ -264,16 +267,16 @@ namespace UserInterface.Windows
 			limitWarningPart.gameObject.SetActive (false);
             if (index == 1) 
 			{
-                if (player.IsGameFunctionEnable(GameFunctionTypes.EQUIP_SMELT))
+                if (player.IsGameFunctionEnable(GameFunctionTypes.EQUIP_INTEGRATION))
                 { 
                 } 
 				else 
 				{
-					FuncLimitData data = FuncLimitCfgHelper.Instance.Get((short)GameFunctionTypes.EQUIP_SMELT);
+					FuncLimitData data = FuncLimitCfgHelper.Instance.Get((short)GameFunctionTypes.EQUIP_INTEGRATION);
                     if (data != null) 
 					{
 						string strFormat = Localization.Get("Level_Limit_Text" + data.open_type_.ToString());
-						string strValue = FuncLimitCfgHelper.Instance.GetVauleText(GameFunctionTypes.EQUIP_SMELT);
+						string strValue = FuncLimitCfgHelper.Instance.GetVauleText(GameFunctionTypes.EQUIP_INTEGRATION);
 						FlyTipsWindow.PushFlyTips(string.Format(strFormat, strValue));
                         return false; 
                     }
@@ -281,13 +284,13 @@ namespace UserInterface.Windows
             } 
 			else if (index == 2) 
 			{
-                short star = CalcFunctionHelper.Instance.GetEquipExAttr((sbyte)EquipExAttrType.STAR, this.lastItemData);
-                if (player.IsGameFunctionEnable(GameFunctionTypes.EQUIP_RISE_STAR))
+                short star = CalcFunctionHelper.Instance.GetEquipExAttr((sbyte)CalcFunctionHelper.EquipAttr.quality, this.lastItemData);
+                if (player.IsGameFunctionEnable(GameFunctionTypes.EQUIP_STARUPGRADE))
                 {
-					// Star-up needs at least 2 stars; the tip names quality 2 as the requirement.
+					// Star-up needs at least quality 2, which the tip names.
 					if (star < 2)
 					{
-						FuncLimitData data = FuncLimitCfgHelper.Instance.Get((short)GameFunctionTypes.EQUIP_RISE_STAR);
+						FuncLimitData data = FuncLimitCfgHelper.Instance.Get((short)GameFunctionTypes.EQUIP_STARUPGRADE);
 						if (data != null) 
 						{
 							string strFormat = Localization.Get("Equip_Limit_Text");
@@ -304,11 +307,11 @@ namespace UserInterface.Windows
 				{
 					// The disabled case reads EQUIP_STAR_UP config while the enable check used
 					// EQUIP_RISE_STAR.
-					FuncLimitData data = FuncLimitCfgHelper.Instance.Get((short)GameFunctionTypes.EQUIP_STAR_UP);
+					FuncLimitData data = FuncLimitCfgHelper.Instance.Get((short)GameFunctionTypes.EQUIP_STARUPGRADE);
 					if (data != null) 
 					{
 						string strFormat = Localization.Get("Level_Limit_Text" + data.open_type_.ToString());
-						string strValue = FuncLimitCfgHelper.Instance.GetVauleText(GameFunctionTypes.EQUIP_STAR_UP);
+						string strValue = FuncLimitCfgHelper.Instance.GetVauleText(GameFunctionTypes.EQUIP_STARUPGRADE);
 						FlyTipsWindow.PushFlyTips(string.Format(strFormat, strValue));
 						return false; 
 					}

@@ -138,7 +138,8 @@ namespace UserInterface.Windows
             // The owner is looked up by guid among the local player's servants. An owner guid that
             // matches no servant hides the owner row, and equipOwner keeps its old text.
             bool flag_have_equiper = false;
-            List<ServantItemData> servant_list = DataProvider.LocalFullPlayerData.servant_bag_data_.items_;
+            // The servant bag keeps its servants by guid.
+            List<ServantItemData> servant_list = new List<ServantItemData>(DataProvider.LocalFullPlayerData.servant_bag_data_.items_.Values);
             for (int i = 0; i < servant_list.Count; ++i)
             {
                 if (itemdata.owner_guid_ == servant_list[i].guid_)

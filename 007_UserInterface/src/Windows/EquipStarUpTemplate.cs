@@ -13,6 +13,7 @@ namespace UserInterface.Windows
     using GameObj.Assistant;
     using GameObj.Configs;
     using UserInterface.Data;
+    using UserInterface.Events;
 
     /// <summary>
     /// 装备升星
@@ -353,9 +354,9 @@ namespace UserInterface.Windows
                 if (equip_default_quallity < starup_cfg.expend_equip_quality)
                     equip_default_quallity = starup_cfg.expend_equip_quality;
 
-                // Only the equipment bag block is searched. The item itself is excluded by guid,
-                // so it cannot consume itself.
-                Map<long, ItemDataBase>.Enumerator iter = DataProvider.LocalFullPlayerData.bag_data_.blocks_[(sbyte)BagBlockType.EQUIPMENT].items_.GetEnumerator();
+                // The bag keeps all its items, equipment too, in one map. The item itself is
+                // excluded by guid, so it cannot consume itself.
+                Map<long, ItemDataBase>.Enumerator iter = DataProvider.LocalFullPlayerData.bag_data_.items_.GetEnumerator();
                 while (iter.MoveNext())
                 {
                     if (iter.Current.Value.class_id_ == equipdata.class_id_)

@@ -44,7 +44,7 @@ namespace UserInterface.Windows
 		public void ShowServantInfo (ServantItemData servantData)
 		{
 			ServantAttrCfg servantCfg = ServantCfgHelper.Instance.GetAttrCfg (servantData.class_id_);
-			string headIconId = HeadResCfgHelper.Instance.Get (servantCfg.icon_id_);
+			string headIconId = HeadResCfgHelper.Instance.Get (servantCfg.portrait_id_);
 			// Companions with no head icon configured fall back to a generic icon.
 			if (headIconId != string.Empty) 
 			{

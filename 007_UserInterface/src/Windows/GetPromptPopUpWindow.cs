@@ -16,6 +16,9 @@ namespace UserInterface.Windows
         [SerializeField]
         private UILabel powerLabel = null;
 
+        [SerializeField]
+        private UILabel covenantLabel = null;
+
         /// <summary>
         /// Shows a money change of the type (silver, gold ...).
         /// </summary>
@@ -24,6 +27,17 @@ namespace UserInterface.Windows
             if (moneyLabel != null)
             {
                 moneyLabel.text = moneyType + ": " + changeVal;
+            }
+        }
+
+        /// <summary>
+        /// Shows a covenant (盟约) change and the total it came to.
+        /// </summary>
+        public void AddGetCovenant(short changeVal, short totalVal)
+        {
+            if (covenantLabel != null)
+            {
+                covenantLabel.text = changeVal + " (" + totalVal + ")";
             }
         }
 

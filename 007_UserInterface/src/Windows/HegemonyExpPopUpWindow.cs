@@ -85,7 +85,7 @@ namespace UserInterface.Windows
             heroLevel.text = "Lv. "+servant.level_.ToString();
             heroGr.text = "+ "+servant.gradation_.ToString();
             ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(servant.class_id_);
-            string icon_path = HeadResCfgHelper.Instance.Get(attrCfg.icon_id_);
+            string icon_path = HeadResCfgHelper.Instance.Get(attrCfg.portrait_id_);
             string path = "Textures/UI/Head/" + icon_path;
             // The icon path is expected to end in a digit followed by ".png"; that digit is bumped
             // by one to load the matching larger image, for example "..._1.png" becomes

@@ -10,6 +10,8 @@ using UserInterface.Controls;
 using GameData;
 using UserInterface;
 using UserInterface.Events;
+using UserInterface.Windows.Common;
+using GameCommon;
 
 namespace UserInterface.Windows
 {
@@ -181,7 +183,7 @@ namespace UserInterface.Windows
 					items[i]._status = 1;
 					items[i].blue.SetActive(false);
 					items[i].green.SetActive(true);
-					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].ShowServantColor(ServantQualities.Green);
+					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].ShowServantColor(ServantQualities.Q1);
 					items[i].backgound.SetActive(false);
 					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].gameObject.SetActive(true);
 				}
@@ -192,7 +194,7 @@ namespace UserInterface.Windows
 					items[i]._status = 2;
 					items[i].blue.SetActive(true);
 					items[i].green.SetActive(false);
-					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].ShowServantColor(ServantQualities.Blue);
+					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].ShowServantColor(ServantQualities.Q2);
 					items[i].backgound.SetActive(false);
 					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].gameObject.SetActive(true);
 				}
@@ -393,7 +395,7 @@ namespace UserInterface.Windows
 					items[i]._status = 1;
 					items[i].blue.SetActive(false);
 					items[i].green.SetActive(true);
-					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].ShowServantColor(ServantQualities.Green);
+					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].ShowServantColor(ServantQualities.Q1);
 					items[i].backgound.SetActive(false);
 					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].gameObject.SetActive(true);
 				}
@@ -404,7 +406,7 @@ namespace UserInterface.Windows
 					items[i]._status = 2;
 					items[i].blue.SetActive(true);
 					items[i].green.SetActive(false);
-					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].ShowServantColor(ServantQualities.Blue);
+					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].ShowServantColor(ServantQualities.Q2);
 					items[i].backgound.SetActive(false);
 					items[i]._grid.GetComponentsInChildren<UIGridItem>(true)[0].gameObject.SetActive(true);
 				}

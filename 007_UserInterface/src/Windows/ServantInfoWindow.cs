@@ -8,7 +8,8 @@ using UserInterface.Events;
 namespace UserInterface.Windows
 {
     /// <summary>
-    /// 武将信息: one servant of the bag, its pages (0 the servant, 1 its skills, 2 its fates, 3 its training) shown by the
+    /// 武将信息: one servant of the bag, its pages (0 the servant, 1 its skills, 2 its fates, 3 its training, 4 its
+    /// promotion, 5 the energy transfer to it) shown by the
     /// page asked (requestDataArray: the servant, the page, the part of the page).
     /// </summary>
     [AddComponentMenu("SylaNo/UIWindows/ServantInfoWindow")]
@@ -28,6 +29,12 @@ namespace UserInterface.Windows
         /// </summary>
         [SerializeField]
         private TrainTemplate[] trainParts = new TrainTemplate[0];
+
+        [SerializeField]
+        private CreaturePromoteTemplate promotePart = null;
+
+        [SerializeField]
+        private CreatureTransEnergyTemplate transEnergyPart = null;
 
         [SerializeField]
         [HideInInspector]
@@ -68,6 +75,8 @@ namespace UserInterface.Windows
                 skillPart.Init();
                 skillPart.SetWindow(this);
             }
+            if (transEnergyPart != null)
+                transEnergyPart.Init();
             return base.OnInitialized();
         }
 
@@ -87,6 +96,14 @@ namespace UserInterface.Windows
             // A change of the bag's servants (a skill level-up ...) shows the servant again.
             if (m_Servant != null && DataProvider.LocalPlayerDataMgr != null && DataProvider.LocalPlayerDataMgr.ServantDataDirty)
                 RefreshData();
+            // A promotion the server made plays its effect.
+            if (DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.SERVANTPROMOTE])
+            {
+                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.SERVANTPROMOTE] = false;
+                if (promotePart != null)
+                    promotePart.PlayEffect();
+                RefreshData();
+            }
             base.OnUpdate();
         }
 
@@ -131,6 +148,19 @@ namespace UserInterface.Windows
             {
                 if (trainParts[i] != null)
                     trainParts[i].FillData(m_Servant, i, false);
+            }
+            // The promotion and the energy transfer show only on their own pages.
+            if (promotePart != null)
+            {
+                promotePart.Show(m_Page == 4);
+                if (m_Page == 4)
+                    promotePart.RefreshData(m_Servant);
+            }
+            if (transEnergyPart != null)
+            {
+                transEnergyPart.Show(m_Page == 5);
+                if (m_Page == 5)
+                    transEnergyPart.RefreshData(m_Servant);
             }
             RefreshDataBinders();
         }

@@ -270,7 +270,7 @@ public class HegemonyServantGenCfgData : TBase
 
 /// <summary>
 /// One level of a hegemony building: its attributes, production per hour and limits, and the
-/// servant bonuses it gives, each by type.
+/// servant bonuses it gives, each by type; what the next level costs by HegemonyLevelExpendType.
 /// </summary>
 public class BuildProduceData : TBase
 {
@@ -278,6 +278,7 @@ public class BuildProduceData : TBase
     public Map<sbyte, int> produce_unit_ = new Map<sbyte, int>(0);
     public Map<sbyte, int> produce_limit_ = new Map<sbyte, int>(0);
     public Map<sbyte, int> servant_adv_attr_ = new Map<sbyte, int>(0);
+    public Map<sbyte, int> level_up_expend_ = new Map<sbyte, int>(0);
 
     public BuildProduceData()
     {
@@ -322,6 +323,14 @@ public class BuildProduceData : TBase
             __value_7 = __pos_7.Current.Value;
             servant_adv_attr_[__pos_7.Current.Key] = __value_7;
         }
+        level_up_expend_ = new Map<sbyte, int>(0);
+        Map<sbyte, int>.Enumerator __pos_8 = src.level_up_expend_.GetEnumerator();
+        while(__pos_8.MoveNext())
+        {
+            int __value_8;
+            __value_8 = __pos_8.Current.Value;
+            level_up_expend_[__pos_8.Current.Key] = __value_8;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -340,15 +349,15 @@ public class BuildProduceData : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         build_attr_ = new Map<sbyte, int>(0);
-                        TMap _map_8 = iprot.ReadMapBegin();
-                        build_attr_.Reset(_map_8.Count);
-                        for(int _i_8 = 0; _i_8 < _map_8.Count; _i_8++)
+                        TMap _map_9 = iprot.ReadMapBegin();
+                        build_attr_.Reset(_map_9.Count);
+                        for(int _i_9 = 0; _i_9 < _map_9.Count; _i_9++)
                         {
-                            sbyte _key_8;
-                            int _val_8;
-                            _key_8 = iprot.ReadByte();
-                            _val_8 = iprot.ReadI32();
-                            build_attr_[_key_8] = _val_8;
+                            sbyte _key_9;
+                            int _val_9;
+                            _key_9 = iprot.ReadByte();
+                            _val_9 = iprot.ReadI32();
+                            build_attr_[_key_9] = _val_9;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -358,15 +367,15 @@ public class BuildProduceData : TBase
                 case 2:
                     if (field.Type == TType.Map) {
                         produce_unit_ = new Map<sbyte, int>(0);
-                        TMap _map_9 = iprot.ReadMapBegin();
-                        produce_unit_.Reset(_map_9.Count);
-                        for(int _i_9 = 0; _i_9 < _map_9.Count; _i_9++)
+                        TMap _map_10 = iprot.ReadMapBegin();
+                        produce_unit_.Reset(_map_10.Count);
+                        for(int _i_10 = 0; _i_10 < _map_10.Count; _i_10++)
                         {
-                            sbyte _key_9;
-                            int _val_9;
-                            _key_9 = iprot.ReadByte();
-                            _val_9 = iprot.ReadI32();
-                            produce_unit_[_key_9] = _val_9;
+                            sbyte _key_10;
+                            int _val_10;
+                            _key_10 = iprot.ReadByte();
+                            _val_10 = iprot.ReadI32();
+                            produce_unit_[_key_10] = _val_10;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -376,15 +385,15 @@ public class BuildProduceData : TBase
                 case 3:
                     if (field.Type == TType.Map) {
                         produce_limit_ = new Map<sbyte, int>(0);
-                        TMap _map_10 = iprot.ReadMapBegin();
-                        produce_limit_.Reset(_map_10.Count);
-                        for(int _i_10 = 0; _i_10 < _map_10.Count; _i_10++)
+                        TMap _map_11 = iprot.ReadMapBegin();
+                        produce_limit_.Reset(_map_11.Count);
+                        for(int _i_11 = 0; _i_11 < _map_11.Count; _i_11++)
                         {
-                            sbyte _key_10;
-                            int _val_10;
-                            _key_10 = iprot.ReadByte();
-                            _val_10 = iprot.ReadI32();
-                            produce_limit_[_key_10] = _val_10;
+                            sbyte _key_11;
+                            int _val_11;
+                            _key_11 = iprot.ReadByte();
+                            _val_11 = iprot.ReadI32();
+                            produce_limit_[_key_11] = _val_11;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -394,15 +403,33 @@ public class BuildProduceData : TBase
                 case 4:
                     if (field.Type == TType.Map) {
                         servant_adv_attr_ = new Map<sbyte, int>(0);
-                        TMap _map_11 = iprot.ReadMapBegin();
-                        servant_adv_attr_.Reset(_map_11.Count);
-                        for(int _i_11 = 0; _i_11 < _map_11.Count; _i_11++)
+                        TMap _map_12 = iprot.ReadMapBegin();
+                        servant_adv_attr_.Reset(_map_12.Count);
+                        for(int _i_12 = 0; _i_12 < _map_12.Count; _i_12++)
                         {
-                            sbyte _key_11;
-                            int _val_11;
-                            _key_11 = iprot.ReadByte();
-                            _val_11 = iprot.ReadI32();
-                            servant_adv_attr_[_key_11] = _val_11;
+                            sbyte _key_12;
+                            int _val_12;
+                            _key_12 = iprot.ReadByte();
+                            _val_12 = iprot.ReadI32();
+                            servant_adv_attr_[_key_12] = _val_12;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.Map) {
+                        level_up_expend_ = new Map<sbyte, int>(0);
+                        TMap _map_13 = iprot.ReadMapBegin();
+                        level_up_expend_.Reset(_map_13.Count);
+                        for(int _i_13 = 0; _i_13 < _map_13.Count; _i_13++)
+                        {
+                            sbyte _key_13;
+                            int _val_13;
+                            _key_13 = iprot.ReadByte();
+                            _val_13 = iprot.ReadI32();
+                            level_up_expend_[_key_13] = _val_13;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -429,11 +456,11 @@ public class BuildProduceData : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.Byte, TType.I32, build_attr_.Count));
-            Map<sbyte, int>.Enumerator __pos_12 = build_attr_.GetEnumerator();
-            while(__pos_12.MoveNext())
+            Map<sbyte, int>.Enumerator __pos_14 = build_attr_.GetEnumerator();
+            while(__pos_14.MoveNext())
             {
-                oprot.WriteByte(__pos_12.Current.Key);
-                oprot.WriteI32(__pos_12.Current.Value);
+                oprot.WriteByte(__pos_14.Current.Key);
+                oprot.WriteI32(__pos_14.Current.Value);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -444,11 +471,11 @@ public class BuildProduceData : TBase
             field.ID = 2;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.Byte, TType.I32, produce_unit_.Count));
-            Map<sbyte, int>.Enumerator __pos_13 = produce_unit_.GetEnumerator();
-            while(__pos_13.MoveNext())
+            Map<sbyte, int>.Enumerator __pos_15 = produce_unit_.GetEnumerator();
+            while(__pos_15.MoveNext())
             {
-                oprot.WriteByte(__pos_13.Current.Key);
-                oprot.WriteI32(__pos_13.Current.Value);
+                oprot.WriteByte(__pos_15.Current.Key);
+                oprot.WriteI32(__pos_15.Current.Value);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -459,11 +486,11 @@ public class BuildProduceData : TBase
             field.ID = 3;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.Byte, TType.I32, produce_limit_.Count));
-            Map<sbyte, int>.Enumerator __pos_14 = produce_limit_.GetEnumerator();
-            while(__pos_14.MoveNext())
+            Map<sbyte, int>.Enumerator __pos_16 = produce_limit_.GetEnumerator();
+            while(__pos_16.MoveNext())
             {
-                oprot.WriteByte(__pos_14.Current.Key);
-                oprot.WriteI32(__pos_14.Current.Value);
+                oprot.WriteByte(__pos_16.Current.Key);
+                oprot.WriteI32(__pos_16.Current.Value);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -474,11 +501,26 @@ public class BuildProduceData : TBase
             field.ID = 4;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.Byte, TType.I32, servant_adv_attr_.Count));
-            Map<sbyte, int>.Enumerator __pos_15 = servant_adv_attr_.GetEnumerator();
-            while(__pos_15.MoveNext())
+            Map<sbyte, int>.Enumerator __pos_17 = servant_adv_attr_.GetEnumerator();
+            while(__pos_17.MoveNext())
             {
-                oprot.WriteByte(__pos_15.Current.Key);
-                oprot.WriteI32(__pos_15.Current.Value);
+                oprot.WriteByte(__pos_17.Current.Key);
+                oprot.WriteI32(__pos_17.Current.Value);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (level_up_expend_ != null) {
+            field.Name = "level_up_expend_";
+            field.Type = TType.Map;
+            field.ID = 5;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.I32, level_up_expend_.Count));
+            Map<sbyte, int>.Enumerator __pos_18 = level_up_expend_.GetEnumerator();
+            while(__pos_18.MoveNext())
+            {
+                oprot.WriteByte(__pos_18.Current.Key);
+                oprot.WriteI32(__pos_18.Current.Value);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -592,13 +634,13 @@ public class HegemonyBaseCampCfgData : TBase
     public void Clone(HegemonyBaseCampCfgData src)
     {
         data_ = new Map<sbyte, TrainingConditionCfgData>(0);
-        Map<sbyte, TrainingConditionCfgData>.Enumerator __pos_16 = src.data_.GetEnumerator();
-        while(__pos_16.MoveNext())
+        Map<sbyte, TrainingConditionCfgData>.Enumerator __pos_19 = src.data_.GetEnumerator();
+        while(__pos_19.MoveNext())
         {
-            TrainingConditionCfgData __value_16;
-            __value_16 = new TrainingConditionCfgData();
-            __value_16.Clone(__pos_16.Current.Value);
-            data_[__pos_16.Current.Key] = __value_16;
+            TrainingConditionCfgData __value_19;
+            __value_19 = new TrainingConditionCfgData();
+            __value_19.Clone(__pos_19.Current.Value);
+            data_[__pos_19.Current.Key] = __value_19;
         }
     }
 
@@ -618,16 +660,16 @@ public class HegemonyBaseCampCfgData : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         data_ = new Map<sbyte, TrainingConditionCfgData>(0);
-                        TMap _map_17 = iprot.ReadMapBegin();
-                        data_.Reset(_map_17.Count);
-                        for(int _i_17 = 0; _i_17 < _map_17.Count; _i_17++)
+                        TMap _map_20 = iprot.ReadMapBegin();
+                        data_.Reset(_map_20.Count);
+                        for(int _i_20 = 0; _i_20 < _map_20.Count; _i_20++)
                         {
-                            sbyte _key_17;
-                            TrainingConditionCfgData _val_17;
-                            _key_17 = iprot.ReadByte();
-                            _val_17 = new TrainingConditionCfgData();
-                            _val_17.Read(iprot);
-                            data_[_key_17] = _val_17;
+                            sbyte _key_20;
+                            TrainingConditionCfgData _val_20;
+                            _key_20 = iprot.ReadByte();
+                            _val_20 = new TrainingConditionCfgData();
+                            _val_20.Read(iprot);
+                            data_[_key_20] = _val_20;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -654,11 +696,11 @@ public class HegemonyBaseCampCfgData : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, data_.Count));
-            Map<sbyte, TrainingConditionCfgData>.Enumerator __pos_18 = data_.GetEnumerator();
-            while(__pos_18.MoveNext())
+            Map<sbyte, TrainingConditionCfgData>.Enumerator __pos_21 = data_.GetEnumerator();
+            while(__pos_21.MoveNext())
             {
-                oprot.WriteByte(__pos_18.Current.Key);
-                __pos_18.Current.Value.Write(oprot);
+                oprot.WriteByte(__pos_21.Current.Key);
+                __pos_21.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -688,21 +730,21 @@ public class HegemonyMiscCfgData : TBase
     public void Clone(HegemonyMiscCfgData src)
     {
         produce_item_class_id_ = new Map<sbyte, int>(0);
-        Map<sbyte, int>.Enumerator __pos_19 = src.produce_item_class_id_.GetEnumerator();
-        while(__pos_19.MoveNext())
+        Map<sbyte, int>.Enumerator __pos_22 = src.produce_item_class_id_.GetEnumerator();
+        while(__pos_22.MoveNext())
         {
-            int __value_19;
-            __value_19 = __pos_19.Current.Value;
-            produce_item_class_id_[__pos_19.Current.Key] = __value_19;
+            int __value_22;
+            __value_22 = __pos_22.Current.Value;
+            produce_item_class_id_[__pos_22.Current.Key] = __value_22;
         }
         hegemony_score_segment = new Map<short, HegemonyScoreSegment>(0);
-        Map<short, HegemonyScoreSegment>.Enumerator __pos_20 = src.hegemony_score_segment.GetEnumerator();
-        while(__pos_20.MoveNext())
+        Map<short, HegemonyScoreSegment>.Enumerator __pos_23 = src.hegemony_score_segment.GetEnumerator();
+        while(__pos_23.MoveNext())
         {
-            HegemonyScoreSegment __value_20;
-            __value_20 = new HegemonyScoreSegment();
-            __value_20.Clone(__pos_20.Current.Value);
-            hegemony_score_segment[__pos_20.Current.Key] = __value_20;
+            HegemonyScoreSegment __value_23;
+            __value_23 = new HegemonyScoreSegment();
+            __value_23.Clone(__pos_23.Current.Value);
+            hegemony_score_segment[__pos_23.Current.Key] = __value_23;
         }
     }
 
@@ -722,15 +764,15 @@ public class HegemonyMiscCfgData : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         produce_item_class_id_ = new Map<sbyte, int>(0);
-                        TMap _map_21 = iprot.ReadMapBegin();
-                        produce_item_class_id_.Reset(_map_21.Count);
-                        for(int _i_21 = 0; _i_21 < _map_21.Count; _i_21++)
+                        TMap _map_24 = iprot.ReadMapBegin();
+                        produce_item_class_id_.Reset(_map_24.Count);
+                        for(int _i_24 = 0; _i_24 < _map_24.Count; _i_24++)
                         {
-                            sbyte _key_21;
-                            int _val_21;
-                            _key_21 = iprot.ReadByte();
-                            _val_21 = iprot.ReadI32();
-                            produce_item_class_id_[_key_21] = _val_21;
+                            sbyte _key_24;
+                            int _val_24;
+                            _key_24 = iprot.ReadByte();
+                            _val_24 = iprot.ReadI32();
+                            produce_item_class_id_[_key_24] = _val_24;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -740,16 +782,16 @@ public class HegemonyMiscCfgData : TBase
                 case 2:
                     if (field.Type == TType.Map) {
                         hegemony_score_segment = new Map<short, HegemonyScoreSegment>(0);
-                        TMap _map_22 = iprot.ReadMapBegin();
-                        hegemony_score_segment.Reset(_map_22.Count);
-                        for(int _i_22 = 0; _i_22 < _map_22.Count; _i_22++)
+                        TMap _map_25 = iprot.ReadMapBegin();
+                        hegemony_score_segment.Reset(_map_25.Count);
+                        for(int _i_25 = 0; _i_25 < _map_25.Count; _i_25++)
                         {
-                            short _key_22;
-                            HegemonyScoreSegment _val_22;
-                            _key_22 = iprot.ReadI16();
-                            _val_22 = new HegemonyScoreSegment();
-                            _val_22.Read(iprot);
-                            hegemony_score_segment[_key_22] = _val_22;
+                            short _key_25;
+                            HegemonyScoreSegment _val_25;
+                            _key_25 = iprot.ReadI16();
+                            _val_25 = new HegemonyScoreSegment();
+                            _val_25.Read(iprot);
+                            hegemony_score_segment[_key_25] = _val_25;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -776,11 +818,11 @@ public class HegemonyMiscCfgData : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.Byte, TType.I32, produce_item_class_id_.Count));
-            Map<sbyte, int>.Enumerator __pos_23 = produce_item_class_id_.GetEnumerator();
-            while(__pos_23.MoveNext())
+            Map<sbyte, int>.Enumerator __pos_26 = produce_item_class_id_.GetEnumerator();
+            while(__pos_26.MoveNext())
             {
-                oprot.WriteByte(__pos_23.Current.Key);
-                oprot.WriteI32(__pos_23.Current.Value);
+                oprot.WriteByte(__pos_26.Current.Key);
+                oprot.WriteI32(__pos_26.Current.Value);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -791,11 +833,11 @@ public class HegemonyMiscCfgData : TBase
             field.ID = 2;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, hegemony_score_segment.Count));
-            Map<short, HegemonyScoreSegment>.Enumerator __pos_24 = hegemony_score_segment.GetEnumerator();
-            while(__pos_24.MoveNext())
+            Map<short, HegemonyScoreSegment>.Enumerator __pos_27 = hegemony_score_segment.GetEnumerator();
+            while(__pos_27.MoveNext())
             {
-                oprot.WriteI16(__pos_24.Current.Key);
-                __pos_24.Current.Value.Write(oprot);
+                oprot.WriteI16(__pos_27.Current.Key);
+                __pos_27.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -826,13 +868,13 @@ public class HegemonyCfg : TBase
     public void Clone(HegemonyCfg src)
     {
         build_data_ = new Map<sbyte, HegemonyBuildCfgData>(0);
-        Map<sbyte, HegemonyBuildCfgData>.Enumerator __pos_25 = src.build_data_.GetEnumerator();
-        while(__pos_25.MoveNext())
+        Map<sbyte, HegemonyBuildCfgData>.Enumerator __pos_28 = src.build_data_.GetEnumerator();
+        while(__pos_28.MoveNext())
         {
-            HegemonyBuildCfgData __value_25;
-            __value_25 = new HegemonyBuildCfgData();
-            __value_25.Clone(__pos_25.Current.Value);
-            build_data_[__pos_25.Current.Key] = __value_25;
+            HegemonyBuildCfgData __value_28;
+            __value_28 = new HegemonyBuildCfgData();
+            __value_28.Clone(__pos_28.Current.Value);
+            build_data_[__pos_28.Current.Key] = __value_28;
         }
         base_camp_.Clone(src.base_camp_);
         misc_data_.Clone(src.misc_data_);
@@ -854,16 +896,16 @@ public class HegemonyCfg : TBase
                 case 1:
                     if (field.Type == TType.Map) {
                         build_data_ = new Map<sbyte, HegemonyBuildCfgData>(0);
-                        TMap _map_26 = iprot.ReadMapBegin();
-                        build_data_.Reset(_map_26.Count);
-                        for(int _i_26 = 0; _i_26 < _map_26.Count; _i_26++)
+                        TMap _map_29 = iprot.ReadMapBegin();
+                        build_data_.Reset(_map_29.Count);
+                        for(int _i_29 = 0; _i_29 < _map_29.Count; _i_29++)
                         {
-                            sbyte _key_26;
-                            HegemonyBuildCfgData _val_26;
-                            _key_26 = iprot.ReadByte();
-                            _val_26 = new HegemonyBuildCfgData();
-                            _val_26.Read(iprot);
-                            build_data_[_key_26] = _val_26;
+                            sbyte _key_29;
+                            HegemonyBuildCfgData _val_29;
+                            _key_29 = iprot.ReadByte();
+                            _val_29 = new HegemonyBuildCfgData();
+                            _val_29.Read(iprot);
+                            build_data_[_key_29] = _val_29;
                         }
                         iprot.ReadMapEnd();
                     } else {
@@ -904,11 +946,11 @@ public class HegemonyCfg : TBase
             field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, build_data_.Count));
-            Map<sbyte, HegemonyBuildCfgData>.Enumerator __pos_27 = build_data_.GetEnumerator();
-            while(__pos_27.MoveNext())
+            Map<sbyte, HegemonyBuildCfgData>.Enumerator __pos_30 = build_data_.GetEnumerator();
+            while(__pos_30.MoveNext())
             {
-                oprot.WriteByte(__pos_27.Current.Key);
-                __pos_27.Current.Value.Write(oprot);
+                oprot.WriteByte(__pos_30.Current.Key);
+                __pos_30.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();

@@ -11,6 +11,8 @@ public class TalentCfgData : TBase
     public int id_ = 0;
     public string name_ = "";
     public sbyte quality_ = 0;
+    public sbyte attr_type_ = 0;
+    public int buff_id_ = 0;
 
     public TalentCfgData()
     {
@@ -26,6 +28,8 @@ public class TalentCfgData : TBase
         id_ = src.id_;
         name_ = src.name_;
         quality_ = src.quality_;
+        attr_type_ = src.attr_type_;
+        buff_id_ = src.buff_id_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -58,6 +62,20 @@ public class TalentCfgData : TBase
                 case 3:
                     if (field.Type == TType.Byte) {
                         quality_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 4:
+                    if (field.Type == TType.Byte) {
+                        attr_type_ = iprot.ReadByte();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 5:
+                    if (field.Type == TType.I32) {
+                        buff_id_ = iprot.ReadI32();
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -95,6 +113,18 @@ public class TalentCfgData : TBase
         field.ID = 3;
         oprot.WriteFieldBegin(field);
         oprot.WriteByte(quality_);
+        oprot.WriteFieldEnd();
+        field.Name = "attr_type_";
+        field.Type = TType.Byte;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(attr_type_);
+        oprot.WriteFieldEnd();
+        field.Name = "buff_id_";
+        field.Type = TType.I32;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(buff_id_);
         oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();

@@ -693,6 +693,7 @@ public class ChapterCfgData : TBase
     public sbyte chapter_id_ = 0;
     public string chapter_name_ = "";
     public Map<sbyte, BattleCfgData> battles_data_ = new Map<sbyte, BattleCfgData>(0);
+    public string chapter_index_name_ = "";
 
     public ChapterCfgData()
     {
@@ -716,6 +717,7 @@ public class ChapterCfgData : TBase
             __value_16.Clone(__pos_16.Current.Value);
             battles_data_[__pos_16.Current.Key] = __value_16;
         }
+        chapter_index_name_ = src.chapter_index_name_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -764,6 +766,13 @@ public class ChapterCfgData : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 4:
+                    if (field.Type == TType.String) {
+                        chapter_index_name_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -807,6 +816,14 @@ public class ChapterCfgData : TBase
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
         }
+        if (chapter_index_name_ != null) {
+            field.Name = "chapter_index_name_";
+            field.Type = TType.String;
+            field.ID = 4;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteString(chapter_index_name_);
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -818,6 +835,7 @@ public class ChapterCfgData : TBase
 public class ChapterCfg : TBase
 {
     public Map<sbyte, ChapterCfgData> chapters_data_ = new Map<sbyte, ChapterCfgData>(0);
+    public Map<short, HeroMissionInfo> hero_missions_ = new Map<short, HeroMissionInfo>(0);
 
     public ChapterCfg()
     {
@@ -838,6 +856,15 @@ public class ChapterCfg : TBase
             __value_19 = new ChapterCfgData();
             __value_19.Clone(__pos_19.Current.Value);
             chapters_data_[__pos_19.Current.Key] = __value_19;
+        }
+        hero_missions_ = new Map<short, HeroMissionInfo>(0);
+        Map<short, HeroMissionInfo>.Enumerator __pos_901 = src.hero_missions_.GetEnumerator();
+        while(__pos_901.MoveNext())
+        {
+            HeroMissionInfo __value_901;
+            __value_901 = new HeroMissionInfo();
+            __value_901.Clone(__pos_901.Current.Value);
+            hero_missions_[__pos_901.Current.Key] = __value_901;
         }
     }
 
@@ -873,6 +900,25 @@ public class ChapterCfg : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        hero_missions_ = new Map<short, HeroMissionInfo>(0);
+                        TMap _map_902 = iprot.ReadMapBegin();
+                        hero_missions_.Reset(_map_902.Count);
+                        for(int _i_902 = 0; _i_902 < _map_902.Count; _i_902++)
+                        {
+                            short _key_902;
+                            HeroMissionInfo _val_902;
+                            _key_902 = iprot.ReadI16();
+                            _val_902 = new HeroMissionInfo();
+                            _val_902.Read(iprot);
+                            hero_missions_[_key_902] = _val_902;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -898,6 +944,21 @@ public class ChapterCfg : TBase
             {
                 oprot.WriteByte(__pos_21.Current.Key);
                 __pos_21.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (hero_missions_ != null) {
+            field.Name = "hero_missions_";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, hero_missions_.Count));
+            Map<short, HeroMissionInfo>.Enumerator __pos_903 = hero_missions_.GetEnumerator();
+            while(__pos_903.MoveNext())
+            {
+                oprot.WriteI16(__pos_903.Current.Key);
+                __pos_903.Current.Value.Write(oprot);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();

@@ -129,7 +129,29 @@ namespace GameObj.Configs
     {
         public BuffCfgData data;
 
+        /// <summary>
+        /// The buff's levels by level.
+        /// </summary>
+        public Map<int, BuffLevelCfgDataHelper> levelsData = new Map<int, BuffLevelCfgDataHelper>();
+
         public BuffCfgDataHelper( BuffCfgData data )
+        {
+            this.data = data;
+            foreach ( KeyValuePair<int, BuffLevelCfgData> level in data.levels_ )
+            {
+                levelsData[level.Key] = new BuffLevelCfgDataHelper( level.Value );
+            }
+        }
+    }
+
+    /// <summary>
+    /// A level of a buff.
+    /// </summary>
+    public class BuffLevelCfgDataHelper
+    {
+        public BuffLevelCfgData data;
+
+        public BuffLevelCfgDataHelper( BuffLevelCfgData data )
         {
             this.data = data;
         }

@@ -39,6 +39,14 @@ namespace GameObj.Configs
 
         public Map<short, MissionBattleData> missiondataList = new Map<short, MissionBattleData>();
 
+        /// <summary>
+        /// The chapters by id.
+        /// </summary>
+        public Map<sbyte, ChapterCfgData> ChaptersData
+        {
+            get { return chapters_data_; }
+        }
+
         public void Load()
         {
             BinCfgManager.Load( "DataConfig/ChapterCfg.bytes", this );

@@ -1,11 +1,25 @@
 using CoreSystem.Basis;
 
+/// <summary>
+/// 装备配置 as a table: the equipment classes, which the item table (ItemCfg) holds.
+/// </summary>
+public class EquipCfg
+{
+    /// <summary>
+    /// The equipment classes by class id.
+    /// </summary>
+    public Map<int, EquipCfgData> datas_
+    {
+        get { return GameObj.Configs.ItemCfgHelper.Instance.equips_; }
+    }
+}
+
 namespace GameObj.Configs
 {
     /// <summary>
     /// 装备配置: the equipment classes, which the item table (ItemCfg) holds.
     /// </summary>
-    public class EquipCfgHelper
+    public class EquipCfgHelper : EquipCfg
     {
         private static EquipCfgHelper instance;
         public static EquipCfgHelper Instance
@@ -18,14 +32,6 @@ namespace GameObj.Configs
                 }
                 return instance;
             }
-        }
-
-        /// <summary>
-        /// The equipment classes by class id.
-        /// </summary>
-        public Map<int, EquipCfgData> datas_
-        {
-            get { return ItemCfgHelper.Instance.equips_; }
         }
 
         /// <summary>

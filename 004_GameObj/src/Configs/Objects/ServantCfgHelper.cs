@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CoreSystem.Basis;
 using Thrift.Protocol;
 using Thrift.Transport;
@@ -56,7 +57,7 @@ namespace GameObj.Configs
         public ServantAttrCfg GetAttrCfg( int classID )
         {
             ServantAttrCfg data = null;
-            attr_cfgs_.TryGetValue( classID, out data );
+            attr_base_cfgs_.TryGetValue( (short)classID, out data );
             return data;
         }
 
@@ -67,6 +68,42 @@ namespace GameObj.Configs
         {
             ServantAttrCfg cfg = GetAttrCfg( classID );
             return cfg != null ? cfg.extra_detail_ : null;
+        }
+
+        /// <summary>
+        /// The servant limits of a player level: those of the highest configured level not above
+        /// it, or none (null).
+        /// </summary>
+        public ServantRuneCfgData GetServantRuneLimit( int level )
+        {
+            ServantRuneCfgData limit = null;
+            short best = -1;
+            foreach ( KeyValuePair<short, ServantRuneCfgData> pair in servant_rune_limits_ )
+            {
+                if ( pair.Key <= level && pair.Key > best )
+                {
+                    best = pair.Key;
+                    limit = pair.Value;
+                }
+            }
+            return limit;
+        }
+
+        /// <summary>
+        /// The lowest player level at which count servants can fight (type 0), or 0 when no level
+        /// allows it.
+        /// </summary>
+        public int GetLimitOpenLevel( int count, int type )
+        {
+            int level = 0;
+            foreach ( KeyValuePair<short, ServantRuneCfgData> pair in servant_rune_limits_ )
+            {
+                if ( pair.Value.fight_out_count_ >= count && ( level == 0 || pair.Key < level ) )
+                {
+                    level = pair.Key;
+                }
+            }
+            return level;
         }
 
         public void Prepare()

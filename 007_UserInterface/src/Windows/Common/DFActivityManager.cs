@@ -39,7 +39,7 @@ namespace UserInterface.Windows.Common
             // leaves the last match.
             while (ActivityCfgHelper.Instance.activitys.Next())
             {
-                if (ActivityCfgHelper.Instance.activitys.Key == (int)ActivityId.DEFEND)
+                if (ActivityCfgHelper.Instance.activitys.Key == (int)ActivityType.DefendActivity)
                 {
                     defendActivityData = ActivityCfgHelper.Instance.activitys.Value.data;
                 }
@@ -98,7 +98,7 @@ namespace UserInterface.Windows.Common
         // 排行榜点击
         private void OnEnterBattlePointList(UIEventDispatcher sender)
         {
-            UIManager.Show<Window.TotalRankWindow>(new object[] { (int)RankType.DF_RANK });
+            UIManager.Show<Window.TotalRankWindow>(new object[] { (int)Window.RankType.TOWER });
         }
 
         public void init()
@@ -111,7 +111,7 @@ namespace UserInterface.Windows.Common
             ActivityInfo info = DataProvider.ActivityPlayerData;
             ActivityStatus defendData = null;
             // A missing activity status shows zero for both current and yesterday's floors.
-            if (info.activity_info.TryGetValue((short)ActivityId.DEFEND, out defendData))
+            if (info.activity_info.TryGetValue((short)ActivityType.DefendActivity, out defendData))
             {
                 currentLayer.text = defendData.cur_count_.ToString();
                 yesterdayLayer.text = "昨日最高[0eca01]" + defendData.done_count_.ToString() + "[-]层";

@@ -5,6 +5,7 @@ using UserInterface.Events;
 using UserInterface.Controls;
 
 using CoreSystem;
+using CoreSystem.Basis;
 using GameObj;
 using GameObj.Components;
 using GameData;
@@ -12,6 +13,7 @@ using GameObj.Configs;
 using GameObj.Assistant;
 using UserInterface.Data;
 using UserInterface.Windows.Common;
+using UserInterface.Windows.Window;
 
 
 namespace UserInterface.Windows.Common
@@ -306,7 +308,7 @@ namespace UserInterface.Windows.Common
 
             resSilver.text = usedResCount.ToString() + "/次";
 
-            int campBuff = buildProduceData.servant_adv_attr_[(sbyte) Protocols.Common.ServantAdvance.GAIN_PER];
+            int campBuff = buildProduceData.servant_adv_attr_[(sbyte) ServantAddAttrType.GAIN_PER];
             buildingBuff.text
                 = "+ " + campBuff.ToString();
 
@@ -396,7 +398,7 @@ namespace UserInterface.Windows.Common
             
             // E.g. a score of 150 with a next-segment max of 300 sets the slider to 0.5.
             double percent = (double)score / (double)pointTotal;
-            myPoint.text = score.ToString() + "//" + pointTotal.ToString();
+            myPoint.text = score.ToString() + "/" + pointTotal.ToString();
             slider.sliderValue = (float)percent;
 
             // Starts all textures queued by RequestLoad above; without it the tier images stay

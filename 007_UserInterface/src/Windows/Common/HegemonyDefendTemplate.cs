@@ -5,6 +5,7 @@ using CoreSystem.Basis;
 using GameObj;
 using GameData;
 using UserInterface.Basis;
+using UserInterface.Controls;
 using UserInterface.Data;
 
 namespace UserInterface.Windows.Common
@@ -251,7 +252,7 @@ namespace UserInterface.Windows.Common
                             if (data.defend_pos_condition_.ContainsKey(j))
                             {
                                 string condition_str = data.defend_pos_condition_[j].condition_str_;
-                                GameObj.Configs.ExprBase expr = GameObj.Configs.ConditionParser.Instance.Parse(condition_str);
+                                GameObj.Configs.EventCall expr = GameObj.Configs.EventParser.Instance.Parse(condition_str);
                                 // A slot whose condition is not met gets a mask and shows the
                                 // condition text; a condition that parses and is met leaves the
                                 // slot untouched here.

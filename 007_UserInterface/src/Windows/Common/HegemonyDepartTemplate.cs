@@ -10,8 +10,8 @@ namespace UserInterface.Windows.Common
 {
     /// <summary>
     /// 出征: the match part of the hegemony window. Match looks for an opponent, confirm attacks
-    /// the one found, cancel gives it up (with auto-search on, the cancel searches again); the
-    /// clock shows how long the player's protection lasts.
+    /// the camp of the one found, cancel gives it up (with auto-search on, the cancel searches
+    /// again); the clock shows how long the player's protection lasts.
     /// </summary>
     [AddComponentMenu("SylaNo/UIElement/HegemonyDepartTemplate")]
     public class HegemonyDepartTemplate : UIDataSource
@@ -54,20 +54,20 @@ namespace UserInterface.Windows.Common
         }
 
         /// <summary>
-        /// Shows the status with no opponent.
+        /// Shows the status with the opponent held.
         /// </summary>
         public void Flush()
         {
-            Flush(null);
+            Flush(hegemonyFullData);
         }
 
         /// <summary>
-        /// Shows the status and the opponent found, if any.
+        /// Shows the status and, once a match found it, the opponent.
         /// </summary>
         public void Flush(HegemonyFullData data)
         {
             hegemonyFullData = data;
-            bool found = data != null;
+            bool found = data != null && curStatus != DEPART_STATUS.MATCH_BEFORE;
             if (statusLabel != null)
             {
                 statusLabel.text = curStatus == DEPART_STATUS.MATCH_BEFORE ? "准备出征" : (curStatus == DEPART_STATUS.MATCH_PROCESS ? "匹配中" : "已找到对手");
@@ -131,11 +131,12 @@ namespace UserInterface.Windows.Common
 
         private void OnConfirm(UIEventDispatcher sender)
         {
-            if (hegemonyFullData == null)
+            if (hegemonyFullData == null || curStatus != DEPART_STATUS.MATCH_AFTER)
             {
                 return;
             }
-            UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.HEGEMONY_DEPART_MATCH_CONFIRM);
+            // The attack goes at the opponent's camp.
+            UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.HEGEMONY_DEPART_MATCH_CONFIRM, (sbyte)HegemonyBuildingType.SHUAIYIN);
         }
 
         private void OnCancel(UIEventDispatcher sender)

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using CoreSystem.Basis;
 using GameObj.Configs;
 using UnityEngine;
 using UserInterface.Basis;
+using UserInterface.Controls;
 
 namespace UserInterface.Windows.Common
 {
@@ -17,8 +19,13 @@ namespace UserInterface.Windows.Common
         [HideInInspector]
         public UIPlayTween[] playTarget = new UIPlayTween[0];
 
+        /// <summary>The list of a ten draw's heroes (rows: HeroShowTemplateDataProvider).</summary>
+        public UIListView targetListView = null;
+
         [SerializeField]
         private UILabel nameLabel = null;
+
+        private bool m_IsSeek = false;
 
         private UIWindow m_Window = null;
         private float m_LeftTime = -1;
@@ -49,6 +56,30 @@ namespace UserInterface.Windows.Common
                 playTarget[i].Play(true);
             }
             m_LeftTime = autoFinish ? showTime : -1;
+        }
+
+        /// <summary>Whether the heroes shown next come from a seek (求贤) rather than an employ.</summary>
+        public void SetIsSeek(bool isSeek)
+        {
+            m_IsSeek = isSeek;
+        }
+
+        /// <summary>
+        /// Shows a ten draw's heroes in targetListView (sized by the caller) and plays the tweens;
+        /// the end is told after the usual showing time.
+        /// </summary>
+        public void PlayTenAnimation(List<ServantEmployOutData> heroes)
+        {
+            if (nameLabel != null)
+            {
+                nameLabel.text = (m_IsSeek ? "求贤" : "招募") + " x" + heroes.Count;
+            }
+            targetListView.Refresh();
+            for (int i = 0; i < playTarget.Length; ++i)
+            {
+                playTarget[i].Play(true);
+            }
+            m_LeftTime = 5;
         }
 
         private void Update()

@@ -2,6 +2,7 @@ namespace UserInterface.Windows.Common {
     using CoreSystem;
     using CoreSystem.Assistant;
     using CoreSystem.Basis;
+    using GameCommon;
     using GameCommon.Serialize;
     using GameData;
     using GameObj;
@@ -174,7 +175,7 @@ namespace UserInterface.Windows.Common {
             LevelExpCfgData levelCfg = LevelExpCfgHelper.Instance.data_[playerInfo.level_];
 
             ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(data.class_id_);
-            ServantMiscData m_servant_misc_cfg = ServantCfgHelper.Instance.servant_misc_cfg_;
+            ServantMiscCfg m_servant_misc_cfg = ServantCfgHelper.Instance.servant_misc_cfg_;
             servantName.text = string.Format("{0}{1} +{2}({3})",
                     ColorCfgHelper.Instance.GetQualityColor(attrCfg.quality_),
                     attrCfg.name_,
@@ -350,7 +351,7 @@ namespace UserInterface.Windows.Common {
         private long GetServantConvertExp() {
             long convertExp = 0;
             double progress = 1;
-            ServantMiscData m_servant_misc_cfg = ServantCfgHelper.Instance.servant_misc_cfg_;
+            ServantMiscCfg m_servant_misc_cfg = ServantCfgHelper.Instance.servant_misc_cfg_;
             for (int i = 0; i < beSelectItem.Count; i++) {
                 // The first term is the geometric sum 1 + c + … + c^(grade-1). For example, c = 2
                 // and grade 3 give (1-8)/(1-2) = 7. The cast to long truncates it, and progress
@@ -367,8 +368,8 @@ namespace UserInterface.Windows.Common {
         //盟约武将转化经验的值
         private long GetConvantConvertExp() {
             long convertExp = 0;
-            ServantMiscData m_servant_misc_cfg = ServantCfgHelper.Instance.servant_misc_cfg_;
-            List<ServantItemData> bag = DataProvider.LocalFullPlayerData.servant_bag_data_.items_;
+            ServantMiscCfg m_servant_misc_cfg = ServantCfgHelper.Instance.servant_misc_cfg_;
+            List<ServantItemData> bag = new List<ServantItemData>(DataProvider.LocalFullPlayerData.servant_bag_data_.items_.Values);
             for (int i = 0; i < beSelectItem.Count; i++) {
                 ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(remoteCovenantList[beSelectItem[i]].servantID);
                 // Each covenant pick is worth only the base exp for its quality, with no grade
@@ -381,7 +382,7 @@ namespace UserInterface.Windows.Common {
         //主副将是否可以开启天赋
         private sbyte GetConvantTanlentPos(ServantItemData data) {
             sbyte tanlentPos = -1;
-            List<ServantItemData> bag = DataProvider.LocalFullPlayerData.servant_bag_data_.items_;
+            List<ServantItemData> bag = new List<ServantItemData>(DataProvider.LocalFullPlayerData.servant_bag_data_.items_.Values);
             ServantItemData beMergeServant = null;
             for (int k = 0; k < bag.Count; k++) {
                 // Only the first bag entry with the same class id is used.

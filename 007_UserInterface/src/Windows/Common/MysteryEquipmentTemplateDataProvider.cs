@@ -104,7 +104,7 @@ namespace UserInterface.Windows.Common
            
             ItemDataBase itemData = servantList[index];            
             
-            short quality = CalcFunctionHelper.Instance.GetEquipExAttr((sbyte)EquipEx.QUALITY,  itemData);
+            short quality = CalcFunctionHelper.Instance.GetEquipExAttr((sbyte)CalcFunctionHelper.EquipAttr.quality,  itemData);
             ItemCfgDataHelper helper = ItemCfgHelper.Instance.Get(itemData.class_id_);
             servantName.text = ColorCfgHelper.Instance.GetQualityColor(quality) + helper.data.name_;
 
@@ -126,7 +126,7 @@ namespace UserInterface.Windows.Common
             // sprite.
             string spriteName = "T_UI_Text_3" + quality.ToString();
             servantRate.spriteName = spriteName;
-            short star = CalcFunctionHelper.Instance.GetEquipExAttr((sbyte)EquipEx.ADV_LEVEL,  itemData);
+            short star = CalcFunctionHelper.Instance.GetEquipExAttr((sbyte)CalcFunctionHelper.EquipAttr.grade,  itemData);
 
             ShowStar(star);
             return true;           

@@ -1,0 +1,272 @@
+using System.IO;
+using GameObj;
+using GameObj.Interfaces;
+using GameServerStandIn;
+using GameWorld;
+using GameWorld.Activity;
+using GameWorld.Scene;
+using Host;
+using UnityEngine;
+using UserInterface.Basis;
+using UserInterface.Events;
+using UserInterface.Windows;
+using UserInterface.Windows.Common;
+using UserInterface.Windows.Popup;
+using UserInterface.Windows.Window;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The activity list and the dragon tower (issues 13, 16, 18), from the town as the game opens them, against the stand-in.</summary>
+    public class ActivityTests
+    {
+        private static void Click(params string[] lines)
+        {
+            ScreenCommands commands = ScreenCommands.Of(lines);
+            while (!commands.Done)
+            {
+                commands.Step();
+                PlayerLoop.RunFrame(0.1f);
+            }
+        }
+
+        private static Transform Find(string path)
+        {
+            return GameObject.Find("UIRoot").transform.Find(path);
+        }
+
+        private static string Text(string path)
+        {
+            return Find(path).GetComponent<UILabel>().text;
+        }
+
+        private static bool Shown<T>() where T : UIWindow
+        {
+            return UIManager.Window<T>() != null && UIManager.Window<T>().IsShow();
+        }
+
+        private static void StartOnline(StringWriter log)
+        {
+            OnlineTests.StartGame("test", "123456", TextWriter.Synchronized(log));
+            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+        }
+
+        /// <summary>From the town's activity button to the tower's panel.</summary>
+        private static void EnterTowerPanel()
+        {
+            Click("click HUD/SafeHUDWindow/TopRight/Grid/Activity");
+            OnlineTests.RunUntil(Shown<ActivityWindow>);
+            Click("click Popup/ActivityWindow/List/Item1");
+            OnlineTests.RunUntil(Shown<DFActivityMainWindow>);
+        }
+
+        /// <summary>From the town into the tower's first floor.</summary>
+        private static void EnterTower()
+        {
+            EnterTowerPanel();
+            Click("click Popup/DFActivityMainWindow/Panel/Enter");
+            OnlineTests.RunUntil(() => World.Instance.GameScene is ActivityScene && ((ActivityScene)World.Instance.GameScene).activity is ActivityDefend
+                && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+        }
+
+        private static bool Tipped(string text)
+        {
+            FlyTipsWindow tips = UIManager.Window<FlyTipsWindow>();
+            Transform tip = tips != null ? tips.transform.Find("Tips/Tip0/Label") : null;
+            return tip != null && tip.GetComponent<UILabel>().text == text;
+        }
+
+        /// <summary>The tower's servants fall one by one to its wave until the tower's death panel shows.</summary>
+        private static void DieInTower()
+        {
+            GameSceneBase tower = World.Instance.GameScene;
+            OnlineTests.RunUntil(() => tower.GetNpcs(1001) != null && tower.GetNpcs(1001).Count == 2);
+            OnlineTests.RunUntil(() =>
+            {
+                LocalServant servant = tower.GetActivedServant();
+                if (servant != null && servant.IsAlive())
+                    servant.Kill(tower.GetNpcs(1001)[0].CreatureData);
+                return Shown<DFActivityDieWindow>();
+            });
+        }
+
+        [Fact]
+        public void TheActivityButtonListsTheActivitiesWithTheirBadges()
+        {
+            Isolated.Run(() =>
+            {
+                StartOnline(new StringWriter());
+                Click("click HUD/SafeHUDWindow/TopRight/Grid/Activity");
+                OnlineTests.RunUntil(Shown<ActivityWindow>);
+                Assert.Equal("聚宝盆", Text("Popup/ActivityWindow/List/Item0/ActivityLabel"));
+                Assert.Equal("兵临城下", Text("Popup/ActivityWindow/List/Item1/ActivityLabel"));
+                Assert.True(Find("Popup/ActivityWindow/List/Item1/tagPopup").gameObject.activeSelf);
+                Assert.False(Find("Popup/ActivityWindow/List/Item1/clock").gameObject.activeSelf);
+            });
+        }
+
+        [Fact]
+        public void TheTowersPanelShowsItsFloorsAndOpensTheTowerRank()
+        {
+            Isolated.Run(() =>
+            {
+                StartOnline(new StringWriter());
+                EnterTowerPanel();
+                Assert.Equal("0", Text("Popup/DFActivityMainWindow/Panel/currentLayer"));
+                Assert.Equal("昨日最高[0eca01]0[-]层", Text("Popup/DFActivityMainWindow/Panel/yesterdayLayer"));
+                Click("click Popup/DFActivityMainWindow/Panel/Rank");
+                OnlineTests.RunUntil(Shown<TotalRankWindow>);
+                Assert.True(UIManager.Window<TotalRankWindow>().dfPart.gameObject.activeSelf);
+            });
+        }
+
+        [Fact]
+        public void TheTowersFloorBringsItsWaveAndAPassedFloorMarchesOnToTheNext()
+        {
+            Isolated.Run(() =>
+            {
+                StartOnline(new StringWriter());
+                EnterTower();
+                GameSceneBase tower = World.Instance.GameScene;
+                Assert.Equal(301, tower.GetSceneNo());
+                // The wave of the defend data the stand-in pushed: tactic 1's two NPCs.
+                OnlineTests.RunUntil(() => tower.GetNpcs(1001) != null && tower.GetNpcs(1001).Count == 2);
+
+                ((MissionScene)tower).SetMissionCompleted(true);
+                OnlineTests.RunUntil(Shown<DFActivityMarchWindow>);
+                Assert.Equal("第 1层", Text("Popup/DFActivityMarchWindow/Tiles/Item0/layer"));
+                // The tiles' tweens march to the floor passed; two seconds on, the floor's reward.
+                OnlineTests.RunUntil(Shown<HegemonyMatchRewardWindow>);
+                Assert.Equal((short)1, UIManager.Window<HegemonyMatchRewardWindow>().requestData);
+                Assert.False(Shown<DFActivityMarchWindow>());
+
+                // The floor's reward goes on (DF_ACTIVITY_MATCH): the stand-in counts the floor and the tower's scene begins again.
+                UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.DF_ACTIVITY_MATCH);
+                OnlineTests.RunUntil(() => World.Instance.GameScene != tower && World.Instance.GameScene is ActivityScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                Assert.Equal(1, World.Instance.RealLocalPlayer.FullPlayerData.activity_stats_.activity_info[1].cur_count_);
+            });
+        }
+
+        [Fact]
+        public void DyingInTheTowerOffersARevivePaidInSilverThatBeginsTheFloorAgain()
+        {
+            Isolated.Run(() =>
+            {
+                StartOnline(new StringWriter());
+                EnterTower();
+                GameSceneBase tower = World.Instance.GameScene;
+                DieInTower();
+                Assert.False(Shown<ReliveWindow>());
+                Assert.Equal("当前 0 层", Text("Popup/DFActivityDieWindow/currentLayer"));
+                Assert.Equal("0/3", Text("Popup/DFActivityDieWindow/recoverNum"));
+                Assert.Equal("X1000", Text("Popup/DFActivityDieWindow/recoverCost"));
+                Assert.True(Find("Popup/DFActivityDieWindow/sliderTex").gameObject.activeSelf);
+
+                Click("click Popup/DFActivityDieWindow/Recover");
+                OnlineTests.RunUntil(() => World.Instance.GameScene != tower && World.Instance.GameScene is ActivityScene && ((ActivityScene)World.Instance.GameScene).activity is ActivityDefend);
+                FullPlayerInfo player = World.Instance.RealLocalPlayer.FullPlayerData;
+                Assert.Equal(1, player.activity_stats_.defend_data_.respawn_count_);
+                Assert.Equal(5, player.activity_stats_.defend_data_.stone_);
+                Assert.False(DFActivityDieWindow.isDie);
+                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.silver_money_ == 4000);
+            });
+        }
+
+        [Fact]
+        public void LeavingTheDeadTowerKeepsItsPanelForTheTownWhereGivingUpEndsTheDay()
+        {
+            Isolated.Run(() =>
+            {
+                StartOnline(new StringWriter());
+                EnterTower();
+                DieInTower();
+                Click("click Popup/DFActivityDieWindow/TemExit");
+                OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                Assert.False(ActivityWindow.isDFActivityOpen);
+
+                // Back at the tower's panel, entering shows the death panel again, here safe.
+                EnterTowerPanel();
+                Click("click Popup/DFActivityMainWindow/Panel/Enter");
+                OnlineTests.RunUntil(Shown<DFActivityDieWindow>);
+                Assert.True(DFActivityDieWindow.isSafe);
+                Click("click Popup/DFActivityDieWindow/Exit");
+                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.activity_stats_.defend_data_.state_ == (sbyte)ActivityState.TIMES_OVER);
+                Assert.True(ActivityWindow.isDFActivityOpen);
+                Assert.True(UIManager.Window<DFActivityMainWindow>().manager.enterBtn.Disabled);
+                Assert.False(DFActivityManager.CheckTag());
+                Assert.IsType<SafeScene>(World.Instance.GameScene);
+            });
+        }
+
+        [Fact]
+        public void ARevivePastTheLastOrWithoutTheMoneyIsRefusedByThePanel()
+        {
+            Isolated.Run(() =>
+            {
+                WorldTests.StartInTown();
+                FullPlayerInfo player = World.Instance.RealLocalPlayer.FullPlayerData;
+                player.activity_stats_.activity_info[1] = new ActivityStatus();
+                player.activity_stats_.defend_data_.respawn_count_ = 1;
+                player.gold_money_ = 10;
+                DFActivityDieWindow.isSafe = true;
+                UIManager.Show<DFActivityDieWindow>();
+                WorldTests.RunUntil(Shown<DFActivityDieWindow>, 10);
+                // The second revive costs 20 gold.
+                Assert.Equal("X20", Text("Popup/DFActivityDieWindow/recoverCost"));
+                Click("click Popup/DFActivityDieWindow/Recover");
+                WorldTests.RunUntil(() => Tipped("元宝不足"), 10);
+                Assert.True(Shown<DFActivityDieWindow>());
+
+                player.activity_stats_.defend_data_.respawn_count_ = 3;
+                Click("click Popup/DFActivityDieWindow/Recover");
+                WorldTests.RunUntil(() => Tipped("复活次数已达上限"), 10);
+                Assert.True(Shown<DFActivityDieWindow>());
+            });
+        }
+
+        [Fact]
+        public void TheTowersBadgeAndEntryWaitForItsLevel()
+        {
+            Isolated.Run(() =>
+            {
+                WorldTests.StartInTown();
+                World.Instance.RealLocalPlayer.FullPlayerData.level_ = 7;
+                Assert.False(DFActivityManager.CheckTag());
+                Assert.True(JBPActivityManager.CheckTag());
+                UIManager.Show<DFActivityMainWindow>();
+                WorldTests.RunUntil(Shown<DFActivityMainWindow>, 10);
+                Click("click Popup/DFActivityMainWindow/Panel/Enter");
+                WorldTests.RunUntil(() => Tipped("君主等级8级开启"), 10);
+                Assert.IsType<SafeScene>(World.Instance.GameScene);
+            });
+        }
+
+        [Fact]
+        public void TheClimbsCellsRiseToTheFloorAndItsRewardSumsTheFloorsPassed()
+        {
+            Isolated.Run(() =>
+            {
+                // Nothing of the game shows the climb; it is shown as its callers would, with the floor reached.
+                WorldTests.StartInTown();
+                UIManager.Show<DFActivityAniWindow>(3);
+                WorldTests.RunUntil(() => Find("Popup/DFActivityAniWindow/Continue").gameObject.activeSelf, 100);
+                Assert.Equal(3, Find("Popup/DFActivityAniWindow/Scroll").GetComponentsInChildren<DFActivityCell>(true).Length);
+                Assert.True(Find("Popup/DFActivityAniWindow/Scroll").GetComponentsInChildren<DFActivityCell>(true)[2].pass_animation.activeSelf);
+
+                // Floors 1 to 4: 100 to 400 silver, 1 to 4 stones, floor 4's item.
+                DFActivityAniGainWindow gain = UIManager.Window<DFActivityAniWindow>()._gain_template;
+                gain.gameObject.SetActive(true);
+                gain.ShowRewardData(4);
+                Assert.Equal("X0", Text("Popup/DFActivityAniWindow/Gain/gold"));
+                Assert.Equal("X1000", Text("Popup/DFActivityAniWindow/Gain/silver"));
+                Assert.Equal("X10", Text("Popup/DFActivityAniWindow/Gain/stone"));
+                Assert.True(Find("Popup/DFActivityAniWindow/Gain/Items/Cell0").gameObject.activeSelf);
+                Assert.False(Find("Popup/DFActivityAniWindow/Gain/Items/Cell1").gameObject.activeSelf);
+
+                Click("click Popup/DFActivityAniWindow/Continue");
+                WorldTests.RunUntil(Shown<HegemonyMatchRewardWindow>, 10);
+                Assert.False(Shown<DFActivityAniWindow>());
+            });
+        }
+    }
+}

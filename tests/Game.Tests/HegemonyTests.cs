@@ -1,0 +1,264 @@
+using System.IO;
+using GameObj.Interfaces;
+using GameServerStandIn;
+using GameWorld;
+using GameWorld.Scene;
+using Host;
+using UnityEngine;
+using UserInterface.Basis;
+using UserInterface.Windows;
+using UserInterface.Windows.Common;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The hegemony window (issue 18) and its attack (issue 13), online from the town as the player reaches them.</summary>
+    public class HegemonyTests
+    {
+        private const string DEPART = "Window/HegemonyWindow/Mask/Depart/";
+        private const string CAMP = "Window/HegemonyWindow/Mask/Camp/";
+
+        private static void Click(params string[] lines)
+        {
+            ScreenCommands commands = ScreenCommands.Of(lines);
+            while (!commands.Done)
+            {
+                commands.Step();
+                PlayerLoop.RunFrame(0.1f);
+            }
+        }
+
+        private static string Text(string path)
+        {
+            return GameObject.Find("UIRoot").transform.Find(path).GetComponent<UILabel>().text;
+        }
+
+        private static bool Shown<T>() where T : UIWindow
+        {
+            return UIManager.Window<T>() != null && UIManager.Window<T>().IsShow();
+        }
+
+        /// <summary>
+        /// Online in the town, the hegemony data asked for (UpdateHegemonyData, through the chat's
+        /// console) and the window its reply shows.
+        /// </summary>
+        private static StandInServer OpenHegemony()
+        {
+            StandInServer server = OnlineTests.StartGame("test", "123456");
+            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+            Click("click HUD/SafeHUDWindow/Chat", "frames 2", "type Window/ChatWindow/Input @UpdateHegemonyData ()", "click Window/ChatWindow/Send");
+            OnlineTests.RunUntil(() => Shown<HegemonyWindow>());
+            return server;
+        }
+
+        [Fact]
+        public void TheHegemonyWindowShowsItsPartsByTab()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = OpenHegemony();
+                try
+                {
+                    HegemonyWindow win = UIManager.Window<HegemonyWindow>();
+                    Assert.True(win.departPart.gameObject.activeSelf);
+                    Assert.Equal("准备出征", Text(DEPART + "Status"));
+
+                    Click("click Window/HegemonyWindow/Tabs/Camp");
+                    Assert.False(win.departPart.gameObject.activeSelf);
+                    Assert.Equal("1级", Text(CAMP + "BuildingLevel"));
+                    Assert.Equal("150", Text(CAMP + "HaveWood"));
+                    Assert.Equal("50/300", Text(CAMP + "MyPoint"));
+
+                    Click("click Window/HegemonyWindow/Tabs/Record");
+                    Assert.Contains("你抢夺了[00ff00]李四", Text("Window/HegemonyWindow/Mask/Record/List/Item0/Desc"));
+                    Click("click Window/HegemonyWindow/Mask/Record/BattleInfo");
+                    Assert.Equal("30", Text("Popup/HegemonyRecordInfoWindow/Labels/Spoils2"));
+                    Click("click Popup/HegemonyRecordInfoWindow/Close");
+
+                    Click("click Window/HegemonyWindow/Tabs/Defend");
+                    Assert.Equal("[fffeac]守将：[-]1/8", Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheCampRaisesItsLevelAndGainsItsTaxUnlessUnderAttack()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = OpenHegemony();
+                try
+                {
+                    Click("click Window/HegemonyWindow/Tabs/Camp", "click " + CAMP + "LevelUp");
+                    // The stand-in raises the camp and pushes the data (HegeMonyChange), which flushes the camp.
+                    OnlineTests.RunUntil(() => Text(CAMP + "BuildingLevel") == "2级");
+                    Assert.Equal("200", Text(CAMP + "LevelUpCost"));
+                    Assert.Equal("+ 15", Text(CAMP + "Buff"));
+
+                    // Under attack (lock_) the tax isn't asked for.
+                    World.Instance.RealLocalPlayer.GetHegemonyComponent().hegemony_data.lock_ = 1;
+                    Click("click " + CAMP + "Tax", "frames 10");
+                    Assert.Equal("300/次", Text(CAMP + "ResSilver"));
+
+                    World.Instance.RealLocalPlayer.GetHegemonyComponent().hegemony_data.lock_ = 0;
+                    Click("click " + CAMP + "Tax");
+                    OnlineTests.RunUntil(() => Text(CAMP + "ResSilver") == "0/次");
+                    // The cooldown (gain_cd_limit_, 8 h) starts.
+                    Assert.Matches("^0(8:00:00|7:59:5[0-9])$", Text(CAMP + "CdTax"));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void ABuildingsPanelGainsItsStoreOnceACooldown()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = OpenHegemony();
+                try
+                {
+                    Click("click Window/HegemonyWindow/Tabs/ShuaiYin", "click Window/HegemonyWindow/Mask/ShuaiYin/Buildings/EnterXiaoChang", "frames 2");
+                    string panel = "Window/HegemonySliderWindow/List/Item0/BHegemonyXiaoChangTemplate/";
+                    Assert.Equal("200[ffc823]/1000[-]", Text(panel + "InMoney"));
+                    Assert.Equal("X5", Text(panel + "ExeNum"));
+
+                    Click("click " + panel + "GainRoot/Gain", "frames 2");
+                    Assert.Equal("200", Text("Popup/HegemonyRewardGainWindow/Silver"));
+                    Click("click Popup/HegemonyRewardGainWindow/Gain");
+                    // The data pushed after the gain closes the pop-up and refreshes the panel.
+                    OnlineTests.RunUntil(() => !Shown<HegemonyRewardGainWindow>());
+                    Assert.Equal("0[ffc823]/1000[-]", Text(panel + "InMoney"));
+
+                    // Cooling down, the gain opens nothing.
+                    Click("click " + panel + "GainRoot/Gain", "frames 2");
+                    Assert.False(Shown<HegemonyRewardGainWindow>());
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void ADefenderDraggedOffIsTakenOffOnceConfirmed()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = OpenHegemony();
+                try
+                {
+                    Click("click Window/HegemonyWindow/Tabs/Defend");
+                    Assert.Equal("[fffeac]守将：[-]1/2", Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
+                    // The drag of the camp's first defender ends (NGUI's message), then the box is confirmed.
+                    GameObject.Find("UIRoot").transform.Find("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/Heroes/Slot0").gameObject.SendMessage("OnDragEnd", SendMessageOptions.RequireReceiver);
+                    Click("click MsgBox/MsgBoxWindow/Box/Ok");
+                    OnlineTests.RunUntil(() => Text("Window/HegemonyWindow/Mask/Defend/DefendLabel") == "[fffeac]守将：[-]0/8");
+                    Assert.Equal("[fffeac]守将：[-]0/2", Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AMatchHoldsTheTabsUntilCancelled()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = OpenHegemony();
+                try
+                {
+                    HegemonyWindow win = UIManager.Window<HegemonyWindow>();
+                    Click("click " + DEPART + "Match");
+                    // The stand-in finds the kept role "rival" (MsgMiscHegemonyConfirmMatchGC).
+                    OnlineTests.RunUntil(() => Text(DEPART + "Opponent") != string.Empty);
+                    Assert.Equal("已找到对手", Text(DEPART + "Status"));
+                    Assert.False(win.tabControl.GetComponentsInChildren<BoxCollider>(true)[1].enabled);
+                    Click("click Window/HegemonyWindow/Tabs/Camp");
+                    Assert.True(win.departPart.gameObject.activeSelf);
+
+                    Click("click " + DEPART + "Cancel");
+                    OnlineTests.RunUntil(() => HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_BEFORE);
+                    Assert.Equal(string.Empty, Text(DEPART + "Opponent"));
+                    Assert.True(win.tabControl.GetComponentsInChildren<BoxCollider>(true)[1].enabled);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AMatchedOpponentsCampIsAttackedAndTheEndReported()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = OpenHegemony();
+                try
+                {
+                    Click("click " + DEPART + "Match");
+                    OnlineTests.RunUntil(() => Text(DEPART + "Opponent") != string.Empty);
+                    Click("click " + DEPART + "Confirm");
+                    // The scene entered, the opponent's camp comes (MsgMiscHegemonyEnterSceneGC) and is built.
+                    OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                    HegemonyScene scene = (HegemonyScene)World.Instance.GameScene;
+                    Assert.Equal(1, scene.GetGenPos());
+                    Assert.Single(scene.GetNpcs(1003));
+                    Assert.Equal(2, scene.GetNpcs(1001).Count);
+                    Assert.Equal("对手", scene.GetOtherServant(101).CreatureData.name_);
+
+                    // The end is reported (CheckMissionComplete), the reward comes back, and leaving goes home.
+                    scene.SetMissionCompleted(true);
+                    OnlineTests.RunUntil(() => Shown<HegemonyRewardWindow>());
+                    Click("click HUD/UnsafeHUDWindow/Pause", "click HUD/UnsafeHUDWindow/PausePanel/Leave");
+                    OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheAttackersServantsFallInTurnAndTheLastEndsTheAttack()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = OpenHegemony();
+                try
+                {
+                    Click("click " + DEPART + "Match");
+                    OnlineTests.RunUntil(() => Text(DEPART + "Opponent") != string.Empty);
+                    Click("click " + DEPART + "Confirm");
+                    OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                    HegemonyScene scene = (HegemonyScene)World.Instance.GameScene;
+                    CreatureInfo guard = scene.GetOtherServant(101).CreatureData;
+
+                    scene.GetActivedServant().Kill(guard);
+                    // The next fighting servant is switched in.
+                    OnlineTests.RunUntil(() => scene.GetActivedServant().CreatureData.id_ == 2);
+                    Assert.False(Shown<HegemonyRewardWindow>());
+                    scene.GetActivedServant().Kill(guard);
+                    OnlineTests.RunUntil(() => Shown<HegemonyRewardWindow>());
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+    }
+}

@@ -1,0 +1,180 @@
+using System;
+using System.IO;
+using System.Reflection;
+using CoreSystem.Basis;
+using GameCommon;
+using GameCommon.Net;
+using GameData.NetMsgDef;
+using GameObj;
+using GameServerStandIn;
+using GameWorld;
+using Host;
+using UnityEngine;
+using UserInterface.Basis;
+using UserInterface.Events;
+using UserInterface.Windows;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The changes the game server pushes (bag, money), from the game's start online against the
+    /// stand-in, applied to the local player with its dirty flags.
+    /// </summary>
+    public class PushTests
+    {
+        private static StandInServer StartGame()
+        {
+            StandInServer server = OnlineTests.StartGame("test", "123456");
+            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is GameWorld.Scene.SafeScene
+                && World.Instance.GameScene.SceneStage == GameObj.Interfaces.SceneStageTypes.GAME);
+            return server;
+        }
+
+        private static void Run(params string[] lines)
+        {
+            ScreenCommands commands = ScreenCommands.Of(lines);
+            while (!commands.Done)
+            {
+                commands.Step();
+                PlayerLoop.RunFrame(0.1f);
+            }
+        }
+
+        /// <summary>The text of the label at that path under the window's object.</summary>
+        private static string Text(UIWindow window, string path)
+        {
+            foreach (UILabel label in window.GetComponentsInChildren<UILabel>())
+            {
+                string at = label.name;
+                for (Transform t = label.transform.parent; t != null && t != window.transform; t = t.parent)
+                    at = t.name + "/" + at;
+                if (at == path && label.gameObject.activeInHierarchy)
+                    return label.text;
+            }
+            return null;
+        }
+
+        /// <summary>Hands the message to MiscMsgHandler's handler of that name as the link would.</summary>
+        private static void Receive(string handler, MsgHeader msg)
+        {
+            typeof(World).Assembly.GetType("GameWorld.NetMsgHandler.MiscMsgHandler")
+                .GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { 0UL, NetFrame.ToBuffer(NetFrame.Read(new MemoryStream(NetFrame.Pack(msg)))) });
+        }
+
+        [Fact]
+        public void AGoodsBoughtIsPushedIntoTheOpenBagAndItsPriceOutOfTheGold()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame();
+                try
+                {
+                    LocalPlayer player = World.Instance.RealLocalPlayer;
+                    UIManager.Show<StorePackWindow>();
+                    Run("frames 1");
+                    Assert.Equal("5", Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
+                    Assert.False(player.PlayerDataComponent.ItemBagDataDirty || player.PlayerDataComponent.MoneyDataDirty);
+                    // A pack of five of the bag's first item (金创药, 40 gold) bought as the shop pop-up's Buy raises it.
+                    UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.BUY_COMMODITY, (sbyte)1, 3001, (byte)1);
+                    OnlineTests.RunUntil(() => player.GetItemCount(3001) == 10 && player.FullPlayerData.gold_money_ == 60);
+                    Assert.True(player.PlayerDataComponent.ItemBagDataDirty);
+                    Assert.True(player.PlayerDataComponent.MoneyDataDirty);
+                    Assert.Equal(5000, player.FullPlayerData.silver_money_);
+                    Run("frames 1");
+                    Assert.Equal("10", Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AnItemUsedUpIsPushedWithCountZeroAndLeavesTheBagWhileARefusedPurchaseChangesNothing()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame();
+                try
+                {
+                    Map<long, ItemDataBase> items = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_;
+                    Assert.Equal(1, items[2].count_);
+                    // Ten gold goods at 20 gold each: more than the 100 gold held, refused.
+                    Assert.True(GameServer.Instance.SendRpcCall("BuyCommodity", (sbyte)1, 4001, 10));
+                    Assert.True(GameServer.Instance.SendRpcCall("UseItem", 2L, 1));
+                    OnlineTests.RunUntil(() => !items.ContainsKey(2));
+                    Assert.Equal(5, items[1].count_);
+                    Assert.Equal(100, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
+                    Assert.Equal(0, World.Instance.RealLocalPlayer.GetItemCount(4001));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheTaggedValuesOverwriteTheirFieldsAndAnUnknownTagIsSkipped()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame();
+                try
+                {
+                    FullPlayerInfo data = World.Instance.RealLocalPlayer.FullPlayerData;
+                    long silver = data.silver_money_;
+                    MsgMiscUpdatePlayerSelfLookingAllDataGC msg = new MsgMiscUpdatePlayerSelfLookingAllDataGC();
+                    msg.body_.long_data_[(sbyte)SelfLookingDataTypes.SOUL_UPDATE] = 777;
+                    msg.body_.long_data_[(sbyte)SelfLookingDataTypes.REFRESH_TIMES_DPDATE] = 9;
+                    msg.body_.short_data_[(sbyte)SelfLookingDataTypes.DAILY_CHARGE] = 30;
+                    msg.body_.short_data_[(sbyte)SelfLookingDataTypes.POWER_UPDATE] = 40000;
+                    Receive("OnSelfLookingAllDataChange", msg);
+                    Assert.Equal(777, data.soul_num_);
+                    Assert.Equal(0, data.refresh_times_);
+                    Assert.Equal(30, data.daily_charge_);
+                    // Narrowed to the field's short with no check.
+                    Assert.Equal((short)-25536, data.power_);
+                    Assert.Equal(silver, data.silver_money_);
+                    Assert.True(World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
+        public void AServantPushedDeletedLeavesTheBagAndAnotherIsAdded()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = StartGame();
+                try
+                {
+                    LocalPlayer player = World.Instance.RealLocalPlayer;
+                    MsgMiscServantDataChangeGC msg = new MsgMiscServantDataChangeGC();
+                    ServantItemData gone = new ServantItemData(player.GetServantData(2));
+                    gone.status_ = (sbyte)ServantStatus.SERVANT_DELETE;
+                    msg.body_.changes_[2] = gone;
+                    ServantItemData added = new ServantItemData();
+                    added.guid_ = 50;
+                    added.class_id_ = 1102;
+                    msg.body_.changes_[50] = added;
+                    Receive("OnServantChanges", msg);
+                    Assert.Null(player.GetServantData(2));
+                    Assert.Equal((short)1102, player.GetServantData(50).class_id_);
+                    Assert.True(player.PlayerDataComponent.ServantDataDirty);
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+    }
+}
