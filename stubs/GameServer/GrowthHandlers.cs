@@ -4,6 +4,7 @@
 // promotion and energy transfer. They match and answer from the kept state; no game logic.
 using System;
 using System.Collections.Generic;
+using GameCommon;
 using GameCommon.Serialize;
 using Thrift.Transport;
 using GameData.NetMsgDef;
@@ -58,6 +59,7 @@ namespace GameServerStandIn
             }
             servant.grade_++;
             Log("servant " + guid + " promoted to grade " + servant.grade_);
+            PushServant(link, servant);
             SendRpc(link, "ServantGradeLevelUpRsp", (int)ErrorNoDefs.eEN_NoError);
         }
 
@@ -103,6 +105,7 @@ namespace GameServerStandIn
             }
             short level = RaiseExAttr(equip, EX_STRENGTHEN);
             Log("equipment " + guid + " strengthened to " + level);
+            PushEquip(link, session.player, equip, DataChangeReasons.EQUIP_STRENGTHEN);
             SendRpc(link, "EquipStrengthenRsp", guid, (short)1, (short)ErrorNoDefs.eEN_NoError);
         }
 
@@ -123,7 +126,7 @@ namespace GameServerStandIn
             {
                 used.Add(Convert.ToInt64(one));
             }
-            ErrorNoDefs result = UseUp(session.player, guid, used, EX_STAR, ErrorNoDefs.eEN_ItemCntNotEnough);
+            ErrorNoDefs result = UseUp(link, session.player, guid, used, EX_STAR, ErrorNoDefs.eEN_ItemCntNotEnough, DataChangeReasons.EQUIP_UPSTAR);
             SendRpc(link, "EquipUpStarRsp", guid, (short)result);
         }
 
@@ -144,11 +147,11 @@ namespace GameServerStandIn
             {
                 used.Add(Convert.ToInt64(parameters[i]));
             }
-            ErrorNoDefs result = UseUp(session.player, guid, used, EX_QUALITY, ErrorNoDefs.eEN_EquipMixEquipNotFound);
+            ErrorNoDefs result = UseUp(link, session.player, guid, used, EX_QUALITY, ErrorNoDefs.eEN_EquipMixEquipNotFound, DataChangeReasons.EQUIP_MIX);
             SendRpc(link, "EquipMixRsp", guid, (short)result);
         }
 
-        private ErrorNoDefs UseUp(FullPlayerInfo player, long guid, List<long> used, sbyte raised, ErrorNoDefs missing)
+        private ErrorNoDefs UseUp(Link link, FullPlayerInfo player, long guid, List<long> used, sbyte raised, ErrorNoDefs missing, DataChangeReasons reason)
         {
             ItemDataBase equip = FindEquip(player, guid);
             if (equip == null || used.Contains(guid) || used.Exists(one => !player.bag_data_.items_.ContainsKey(one)))
@@ -162,7 +165,42 @@ namespace GameServerStandIn
             }
             short value = RaiseExAttr(equip, raised);
             Log("equipment " + guid + " used up " + string.Join(",", used) + ", extra attribute " + raised + " now " + value);
+            PushEquip(link, player, equip, reason);
             return ErrorNoDefs.eEN_NoError;
+        }
+
+        /// <summary>
+        /// Pushes a changed equipment of the bag (MsgMiscBagDataChangeGC), or the servant wearing it
+        /// (MsgMiscServantDataChangeGC).
+        /// </summary>
+        private void PushEquip(Link link, FullPlayerInfo player, ItemDataBase equip, DataChangeReasons reason)
+        {
+            if (player.bag_data_.items_.ContainsKey(equip.guid_))
+            {
+                MsgMiscBagDataChangeGC bag = new MsgMiscBagDataChangeGC();
+                bag.body_.reason_ = (sbyte)reason;
+                bag.body_.changes_[equip.guid_] = new ItemDataBase(equip);
+                link.Send(bag);
+                return;
+            }
+            foreach (ServantItemData servant in player.servant_bag_data_.items_.Values)
+            {
+                foreach (ItemDataBase worn in servant.equips_.Values)
+                {
+                    if (worn == equip)
+                    {
+                        PushServant(link, servant);
+                    }
+                }
+            }
+        }
+
+        /// <summary>Pushes a changed servant of the bag (MsgMiscServantDataChangeGC).</summary>
+        private void PushServant(Link link, ServantItemData servant)
+        {
+            MsgMiscServantDataChangeGC push = new MsgMiscServantDataChangeGC();
+            push.body_.changes_[servant.guid_] = new ServantItemData(servant);
+            link.Send(push);
         }
 
         private static short RaiseExAttr(ItemDataBase equip, sbyte key)

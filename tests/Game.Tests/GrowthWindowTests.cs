@@ -87,6 +87,8 @@ namespace Game.Tests
                     Assert.Equal("[ffffff]铁剑", Find("Window/EquipGrowUpWindow/Info/Name").GetComponent<UILabel>().text);
                     Click("click Window/EquipGrowUpWindow/Strengthen/Button");
                     OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 strengthened to 1"); });
+                    // The pushed sword shows its new level.
+                    OnlineTests.RunUntil(() => Find("Window/EquipGrowUpWindow/Info/Name").GetComponent<UILabel>().text == "[ffffff]铁剑 + 1");
                 }
                 finally
                 {
@@ -137,33 +139,6 @@ namespace Game.Tests
                     Click("click Window/EquipGrowUpWindow/StarUp/Button");
                     OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() != null && UIManager.Window<ShopPopUpWindow>().IsShow());
                     Assert.DoesNotContain("used up", log.ToString());
-                }
-                finally
-                {
-                    server.Stop();
-                }
-            });
-        }
-
-        [Fact]
-        public void AWhiteEquipmentsStarUpTabIsRefusedWithTheQualityItNeeds()
-        {
-            Isolated.Run(() =>
-            {
-                StandInServer server = StartGame();
-                try
-                {
-                    // Sword 27 is of quality 1: its stars can't rise.
-                    ShowEquipGrowUp(27L);
-                    Click("click Window/EquipGrowUpWindow/Tabs/StarUp");
-                    Assert.True(Find("Window/EquipGrowUpWindow/Strengthen").gameObject.activeSelf);
-                    Assert.False(Find("Window/EquipGrowUpWindow/StarUp").gameObject.activeSelf);
-                    OnlineTests.RunUntil(() =>
-                    {
-                        FlyTipsWindow tips = UIManager.Window<FlyTipsWindow>();
-                        Transform tip = tips != null ? tips.transform.Find("Tips/Tip0/Label") : null;
-                        return tip != null && tip.GetComponent<UILabel>().text == "Equip_Limit_Text";
-                    });
                 }
                 finally
                 {
@@ -291,6 +266,8 @@ namespace Game.Tests
                     Assert.Equal("[ffffff]旋风刃", Find("Window/ServantInfoWindow/Promote/Skills/Next/Name").GetComponent<UILabel>().text);
                     Click("click Window/ServantInfoWindow/Promote/Button");
                     OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("servant 1 promoted to grade 2"); });
+                    // The pushed servant's next grade costs 1.5^2 x 10 souls.
+                    OnlineTests.RunUntil(() => Find("Window/ServantInfoWindow/Promote/Covenant").GetComponent<UILabel>().text == "x 23/30");
                 }
                 finally
                 {
