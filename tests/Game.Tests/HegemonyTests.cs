@@ -172,6 +172,30 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AServantPickedFromThePackDefendsTheEmptySlotClicked()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = OpenHegemony();
+                try
+                {
+                    Click("click Window/HegemonyWindow/Tabs/Defend", "click Window/HegemonyWindow/Mask/Defend/Buildings/Building2/Heroes/Slot1", "frames 1");
+                    Assert.True(Shown<ServantPackWindow>());
+                    Click("click Window/ServantPackWindow/List/Item0", "frames 1");
+                    // The hegemony push that follows closes the pack; the defence tab shows the new guard.
+                    OnlineTests.RunUntil(() => !Shown<ServantPackWindow>());
+                    Click("click Window/HegemonyWindow/Tabs/Defend", "frames 1");
+                    Assert.Equal("[fffeac]守将：[-]2/8", Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
+                    Assert.Equal("[fffeac]守将：[-]1/2", Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building2/DefendHero"));
+                }
+                finally
+                {
+                    server.Stop();
+                }
+            });
+        }
+
+        [Fact]
         public void AMatchHoldsTheTabsUntilCancelled()
         {
             Isolated.Run(() =>

@@ -10,7 +10,8 @@ namespace UserInterface.Windows.Common
     /// <summary>
     /// 副将背包: the local player's servants, one to pick for the job of its opener. It is shown
     /// with (MESSAGE_TYPE, slot, index, EXE_TYPE); a pick for the recruit panel
-    /// (RECRUIT_SOUL_WINDOW) places the servant in the seek column named by slot.
+    /// (RECRUIT_SOUL_WINDOW) places the servant in the seek column named by slot; one for the
+    /// hegemony's defence (HEGEMONEY_DEFEND_WINDOW) sets it to defend the building and its slot.
     /// </summary>
     [AddComponentMenu("SylaNo/UIWindows/ServantPackWindow")]
     public sealed class ServantPackWindow : UIWindow
@@ -49,6 +50,10 @@ namespace UserInterface.Windows.Common
             if (type == MESSAGE_TYPE.RECRUIT_SOUL_WINDOW)
             {
                 UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.RECRUIT_SOUL_SET_POS, (sbyte)(int)requestDataArray[1], m_Servants[index].guid_);
+            }
+            else if (type == MESSAGE_TYPE.HEGEMONEY_DEFEND_WINDOW)
+            {
+                UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.HEGEMONY_DEFEND_HERO_ADD, (sbyte)(-1), (sbyte)(-1), (sbyte)(int)requestDataArray[1], (sbyte)(int)requestDataArray[2], m_Servants[index].guid_);
             }
         }
     }
