@@ -12,6 +12,7 @@ using System.IO;
 using System.Web.Script.Serialization;
 using CoreSystem.Basis;
 using GameCommon.Net;
+using GameData.NetMsgDef;
 using ConfigWriter;
 
 namespace GameServerStandIn
@@ -103,8 +104,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The shelves asked for (last update time, shelf id; or the shelf id alone): answers
-        /// GetShopInfoRsp (result code, shelf id).
+        /// The shelves asked for (last update time, shelf id; or the shelf id alone): pushes the
+        /// shelf's goods (MsgMiscShopInfoGC), then answers GetShopInfoRsp (result code, shelf id).
         /// </summary>
         private void OnGetShopInfo(Link link, Session session, object[] parameters)
         {
@@ -113,6 +114,19 @@ namespace GameServerStandIn
                 return;
             }
             sbyte shelf = Convert.ToSByte(parameters[parameters.Length - 1]);
+            MsgMiscShopInfoGC info = new MsgMiscShopInfoGC();
+            ShopShelfData shelfData = new ShopShelfData();
+            shelfData.shelf_id_ = shelf;
+            foreach (Goods one in goods)
+            {
+                if (one.shelf == shelf)
+                {
+                    shelfData.commodity_list_.Add(one.data);
+                }
+            }
+            info.body_.commodity_map_[shelf] = shelfData;
+            info.body_.update_time_ = ServerTime();
+            link.Send(info);
             SendRpc(link, "GetShopInfoRsp", (short)ErrorNoDefs.eEN_NoError, shelf);
         }
 

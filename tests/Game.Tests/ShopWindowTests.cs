@@ -150,7 +150,8 @@ namespace Game.Tests
                 try
                 {
                     UIManager.Show<ShopWindow>((sbyte)1, 0);
-                    Run("frames 2");
+                    OnlineTests.RunUntil(() => UIManager.Window<ShopWindow>().transform.Find("Goods/Item0") != null);
+                    Assert.Equal("100", Text(UIManager.Window<ShopWindow>(), "Goods/Item0/Price"));
                     Assert.Equal("5000 / 100", Text(UIManager.Window<ShopWindow>(), "Money"));
                     // The star-up stone short: its price asked as the star-up does, its reply opens the pop-up.
                     UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.QUERY_SHOP_ITEM_PRICE, (sbyte)ShopType.ST_NORMAL, 5001);
