@@ -20,24 +20,9 @@ namespace Game.Tests
     /// <summary>The activity list and the dragon tower (issues 13, 16, 18), from the town as the game opens them, against the stand-in.</summary>
     public class ActivityTests
     {
-        private static void Click(params string[] lines)
-        {
-            ScreenCommands commands = ScreenCommands.Of(lines);
-            while (!commands.Done)
-            {
-                commands.Step();
-                PlayerLoop.RunFrame(0.1f);
-            }
-        }
-
         private static Transform Find(string path)
         {
             return GameObject.Find("UIRoot").transform.Find(path);
-        }
-
-        private static string Text(string path)
-        {
-            return Find(path).GetComponent<UILabel>().text;
         }
 
         private static bool Shown<T>() where T : UIWindow
@@ -54,9 +39,9 @@ namespace Game.Tests
         /// <summary>From the town's activity button to the tower's panel.</summary>
         private static void EnterTowerPanel()
         {
-            Click("click HUD/SafeHUDWindow/TopRight/Grid/Activity");
+            Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/Activity");
             OnlineTests.RunUntil(Shown<ActivityWindow>);
-            Click("click Popup/ActivityWindow/List/Item1");
+            Screens.Run("click Popup/ActivityWindow/List/Item1");
             OnlineTests.RunUntil(Shown<DFActivityMainWindow>);
         }
 
@@ -64,7 +49,7 @@ namespace Game.Tests
         private static void EnterTower()
         {
             EnterTowerPanel();
-            Click("click Popup/DFActivityMainWindow/Panel/Enter");
+            Screens.Run("click Popup/DFActivityMainWindow/Panel/Enter");
             OnlineTests.RunUntil(() => World.Instance.GameScene is ActivityScene && ((ActivityScene)World.Instance.GameScene).activity is ActivityDefend
                 && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
         }
@@ -96,10 +81,10 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StartOnline(new StringWriter());
-                Click("click HUD/SafeHUDWindow/TopRight/Grid/Activity");
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/Activity");
                 OnlineTests.RunUntil(Shown<ActivityWindow>);
-                Assert.Equal("聚宝盆", Text("Popup/ActivityWindow/List/Item0/ActivityLabel"));
-                Assert.Equal("兵临城下", Text("Popup/ActivityWindow/List/Item1/ActivityLabel"));
+                Assert.Equal("聚宝盆", Screens.Text("Popup/ActivityWindow/List/Item0/ActivityLabel"));
+                Assert.Equal("兵临城下", Screens.Text("Popup/ActivityWindow/List/Item1/ActivityLabel"));
                 Assert.True(Find("Popup/ActivityWindow/List/Item1/tagPopup").gameObject.activeSelf);
                 Assert.False(Find("Popup/ActivityWindow/List/Item1/clock").gameObject.activeSelf);
             });
@@ -112,9 +97,9 @@ namespace Game.Tests
             {
                 StartOnline(new StringWriter());
                 EnterTowerPanel();
-                Assert.Equal("0", Text("Popup/DFActivityMainWindow/Panel/currentLayer"));
-                Assert.Equal("昨日最高[0eca01]0[-]层", Text("Popup/DFActivityMainWindow/Panel/yesterdayLayer"));
-                Click("click Popup/DFActivityMainWindow/Panel/Rank");
+                Assert.Equal("0", Screens.Text("Popup/DFActivityMainWindow/Panel/currentLayer"));
+                Assert.Equal("昨日最高[0eca01]0[-]层", Screens.Text("Popup/DFActivityMainWindow/Panel/yesterdayLayer"));
+                Screens.Run("click Popup/DFActivityMainWindow/Panel/Rank");
                 OnlineTests.RunUntil(Shown<TotalRankWindow>);
                 Assert.True(UIManager.Window<TotalRankWindow>().dfPart.gameObject.activeSelf);
             });
@@ -134,7 +119,7 @@ namespace Game.Tests
 
                 ((MissionScene)tower).SetMissionCompleted(true);
                 OnlineTests.RunUntil(Shown<DFActivityMarchWindow>);
-                Assert.Equal("第 1层", Text("Popup/DFActivityMarchWindow/Tiles/Item0/layer"));
+                Assert.Equal("第 1层", Screens.Text("Popup/DFActivityMarchWindow/Tiles/Item0/layer"));
                 // The tiles' tweens march to the floor passed; two seconds on, the floor's reward.
                 OnlineTests.RunUntil(Shown<HegemonyMatchRewardWindow>);
                 Assert.Equal((short)1, UIManager.Window<HegemonyMatchRewardWindow>().requestData);
@@ -157,12 +142,12 @@ namespace Game.Tests
                 GameSceneBase tower = World.Instance.GameScene;
                 DieInTower();
                 Assert.False(Shown<ReliveWindow>());
-                Assert.Equal("当前 0 层", Text("Popup/DFActivityDieWindow/currentLayer"));
-                Assert.Equal("0/3", Text("Popup/DFActivityDieWindow/recoverNum"));
-                Assert.Equal("X1000", Text("Popup/DFActivityDieWindow/recoverCost"));
+                Assert.Equal("当前 0 层", Screens.Text("Popup/DFActivityDieWindow/currentLayer"));
+                Assert.Equal("0/3", Screens.Text("Popup/DFActivityDieWindow/recoverNum"));
+                Assert.Equal("X1000", Screens.Text("Popup/DFActivityDieWindow/recoverCost"));
                 Assert.True(Find("Popup/DFActivityDieWindow/sliderTex").gameObject.activeSelf);
 
-                Click("click Popup/DFActivityDieWindow/Recover");
+                Screens.Run("click Popup/DFActivityDieWindow/Recover");
                 OnlineTests.RunUntil(() => World.Instance.GameScene != tower && World.Instance.GameScene is ActivityScene && ((ActivityScene)World.Instance.GameScene).activity is ActivityDefend);
                 FullPlayerInfo player = World.Instance.RealLocalPlayer.FullPlayerData;
                 Assert.Equal(1, player.activity_stats_.defend_data_.respawn_count_);
@@ -180,16 +165,16 @@ namespace Game.Tests
                 StartOnline(new StringWriter());
                 EnterTower();
                 DieInTower();
-                Click("click Popup/DFActivityDieWindow/TemExit");
+                Screens.Run("click Popup/DFActivityDieWindow/TemExit");
                 OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
                 Assert.False(ActivityWindow.isDFActivityOpen);
 
                 // Back at the tower's panel, entering shows the death panel again, here safe.
                 EnterTowerPanel();
-                Click("click Popup/DFActivityMainWindow/Panel/Enter");
+                Screens.Run("click Popup/DFActivityMainWindow/Panel/Enter");
                 OnlineTests.RunUntil(Shown<DFActivityDieWindow>);
                 Assert.True(DFActivityDieWindow.isSafe);
-                Click("click Popup/DFActivityDieWindow/Exit");
+                Screens.Run("click Popup/DFActivityDieWindow/Exit");
                 OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.activity_stats_.defend_data_.state_ == (sbyte)ActivityState.TIMES_OVER);
                 Assert.True(ActivityWindow.isDFActivityOpen);
                 Assert.True(UIManager.Window<DFActivityMainWindow>().manager.enterBtn.Disabled);
@@ -212,13 +197,13 @@ namespace Game.Tests
                 UIManager.Show<DFActivityDieWindow>();
                 WorldTests.RunUntil(Shown<DFActivityDieWindow>, 10);
                 // The second revive costs 20 gold.
-                Assert.Equal("X20", Text("Popup/DFActivityDieWindow/recoverCost"));
-                Click("click Popup/DFActivityDieWindow/Recover");
+                Assert.Equal("X20", Screens.Text("Popup/DFActivityDieWindow/recoverCost"));
+                Screens.Run("click Popup/DFActivityDieWindow/Recover");
                 WorldTests.RunUntil(() => Tipped("元宝不足"), 10);
                 Assert.True(Shown<DFActivityDieWindow>());
 
                 player.activity_stats_.defend_data_.respawn_count_ = 3;
-                Click("click Popup/DFActivityDieWindow/Recover");
+                Screens.Run("click Popup/DFActivityDieWindow/Recover");
                 WorldTests.RunUntil(() => Tipped("复活次数已达上限"), 10);
                 Assert.True(Shown<DFActivityDieWindow>());
             });
@@ -235,7 +220,7 @@ namespace Game.Tests
                 Assert.True(JBPActivityManager.CheckTag());
                 UIManager.Show<DFActivityMainWindow>();
                 WorldTests.RunUntil(Shown<DFActivityMainWindow>, 10);
-                Click("click Popup/DFActivityMainWindow/Panel/Enter");
+                Screens.Run("click Popup/DFActivityMainWindow/Panel/Enter");
                 WorldTests.RunUntil(() => Tipped("君主等级8级开启"), 10);
                 Assert.IsType<SafeScene>(World.Instance.GameScene);
             });
@@ -257,13 +242,13 @@ namespace Game.Tests
                 DFActivityAniGainWindow gain = UIManager.Window<DFActivityAniWindow>()._gain_template;
                 gain.gameObject.SetActive(true);
                 gain.ShowRewardData(4);
-                Assert.Equal("X0", Text("Popup/DFActivityAniWindow/Gain/gold"));
-                Assert.Equal("X1000", Text("Popup/DFActivityAniWindow/Gain/silver"));
-                Assert.Equal("X10", Text("Popup/DFActivityAniWindow/Gain/stone"));
+                Assert.Equal("X0", Screens.Text("Popup/DFActivityAniWindow/Gain/gold"));
+                Assert.Equal("X1000", Screens.Text("Popup/DFActivityAniWindow/Gain/silver"));
+                Assert.Equal("X10", Screens.Text("Popup/DFActivityAniWindow/Gain/stone"));
                 Assert.True(Find("Popup/DFActivityAniWindow/Gain/Items/Cell0").gameObject.activeSelf);
                 Assert.False(Find("Popup/DFActivityAniWindow/Gain/Items/Cell1").gameObject.activeSelf);
 
-                Click("click Popup/DFActivityAniWindow/Continue");
+                Screens.Run("click Popup/DFActivityAniWindow/Continue");
                 WorldTests.RunUntil(Shown<HegemonyMatchRewardWindow>, 10);
                 Assert.False(Shown<DFActivityAniWindow>());
             });

@@ -35,16 +35,6 @@ namespace Game.Tests
             return server;
         }
 
-        private static void Click(params string[] lines)
-        {
-            ScreenCommands commands = ScreenCommands.Of(lines);
-            while (!commands.Done)
-            {
-                commands.Step();
-                PlayerLoop.RunFrame(0.1f);
-            }
-        }
-
         private static Transform Find(string path)
         {
             return GameObject.Find("UIRoot").transform.Find(path);
@@ -85,7 +75,7 @@ namespace Game.Tests
                     ShowEquipGrowUp();
                     Assert.True(Find("Window/EquipGrowUpWindow/Strengthen").gameObject.activeSelf);
                     Assert.Equal("[ffffff]铁剑", Find("Window/EquipGrowUpWindow/Info/Name").GetComponent<UILabel>().text);
-                    Click("click Window/EquipGrowUpWindow/Strengthen/Button");
+                    Screens.Run("click Window/EquipGrowUpWindow/Strengthen/Button");
                     OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 strengthened to 1"); });
                     // The pushed sword shows its new level.
                     OnlineTests.RunUntil(() => Find("Window/EquipGrowUpWindow/Info/Name").GetComponent<UILabel>().text == "[ffffff]铁剑 + 1");
@@ -107,13 +97,13 @@ namespace Game.Tests
                 try
                 {
                     ShowEquipGrowUp();
-                    Click("click Window/EquipGrowUpWindow/Tabs/StarUp");
+                    Screens.Run("click Window/EquipGrowUpWindow/Tabs/StarUp");
                     Assert.True(Find("Window/EquipGrowUpWindow/StarUp").gameObject.activeSelf);
                     // Star 0 costs one star-up stone of the one in the bag and one iron sword.
                     Assert.Equal("1/1", Find("Window/EquipGrowUpWindow/StarUp/Cost/Item").GetComponent<UILabel>().text);
-                    Click("click Window/EquipGrowUpWindow/StarUp/Button");
+                    Screens.Run("click Window/EquipGrowUpWindow/StarUp/Button");
                     Assert.DoesNotContain("used up", log.ToString());
-                    Click("click Window/EquipGrowUpWindow/StarUp/List/Item0", "click Window/EquipGrowUpWindow/StarUp/Button");
+                    Screens.Run("click Window/EquipGrowUpWindow/StarUp/List/Item0", "click Window/EquipGrowUpWindow/StarUp/Button");
                     OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 used up 20, extra attribute 1 now 1"); });
                 }
                 finally
@@ -134,9 +124,9 @@ namespace Game.Tests
                 {
                     // Sword 26 has two stars: its next one takes two stones, and the bag holds one.
                     ShowEquipGrowUp(26L);
-                    Click("click Window/EquipGrowUpWindow/Tabs/StarUp", "click Window/EquipGrowUpWindow/StarUp/List/Item0");
+                    Screens.Run("click Window/EquipGrowUpWindow/Tabs/StarUp", "click Window/EquipGrowUpWindow/StarUp/List/Item0");
                     Assert.Equal("[FF3333]2/1", Find("Window/EquipGrowUpWindow/StarUp/Cost/Item").GetComponent<UILabel>().text);
-                    Click("click Window/EquipGrowUpWindow/StarUp/Button");
+                    Screens.Run("click Window/EquipGrowUpWindow/StarUp/Button");
                     OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() != null && UIManager.Window<ShopPopUpWindow>().IsShow());
                     Assert.DoesNotContain("used up", log.ToString());
                 }
@@ -157,14 +147,14 @@ namespace Game.Tests
                 try
                 {
                     ShowEquipGrowUp();
-                    Click("click Window/EquipGrowUpWindow/Tabs/Fusion");
+                    Screens.Run("click Window/EquipGrowUpWindow/Tabs/Fusion");
                     Assert.True(Find("Window/EquipGrowUpWindow/Fusion").gameObject.activeSelf);
                     // Four chosen are too few: nothing is asked.
-                    Click("click Window/EquipGrowUpWindow/Fusion/List/Item0", "click Window/EquipGrowUpWindow/Fusion/List/Item1",
+                    Screens.Run("click Window/EquipGrowUpWindow/Fusion/List/Item0", "click Window/EquipGrowUpWindow/Fusion/List/Item1",
                           "click Window/EquipGrowUpWindow/Fusion/List/Item2", "click Window/EquipGrowUpWindow/Fusion/List/Item3",
                           "click Window/EquipGrowUpWindow/Fusion/Button");
                     Assert.DoesNotContain("used up", log.ToString());
-                    Click("click Window/EquipGrowUpWindow/Fusion/List/Item4", "click Window/EquipGrowUpWindow/Fusion/Button");
+                    Screens.Run("click Window/EquipGrowUpWindow/Fusion/List/Item4", "click Window/EquipGrowUpWindow/Fusion/Button");
                     OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 used up 20,21,22,23,24, extra attribute 2 now 3"); });
                 }
                 finally
@@ -183,7 +173,7 @@ namespace Game.Tests
                 try
                 {
                     ShowEquipGrowUp();
-                    Click("click Window/EquipGrowUpWindow/GoAtlas");
+                    Screens.Run("click Window/EquipGrowUpWindow/GoAtlas");
                     OnlineTests.RunUntil(() => UIManager.Window<AtlasPopUpWindow>() != null && UIManager.Window<AtlasPopUpWindow>().IsShow());
                     // The equipment tab lists the iron sword and its entry pops up.
                     Assert.True(Find("Window/AtlasHandBookWindow/Items/Item0").gameObject.activeSelf);
@@ -198,10 +188,10 @@ namespace Game.Tests
                     Assert.True(Find("Popup/AtlasPopUpWindow/Targets/Item1/Lock").gameObject.activeSelf);
                     Assert.True(Find("Popup/AtlasPopUpWindow/Fates/Item1").gameObject.activeSelf);
                     // The servant tab: Zhao Yun's hero shop way is always open and jumps to the shop.
-                    Click("click Popup/AtlasPopUpWindow/Close", "click Window/AtlasHandBookWindow/Tabs/Servant", "click Window/AtlasHandBookWindow/Items/Item0");
+                    Screens.Run("click Popup/AtlasPopUpWindow/Close", "click Window/AtlasHandBookWindow/Tabs/Servant", "click Window/AtlasHandBookWindow/Items/Item0");
                     Assert.Equal("[ffffff]赵云", Find("Popup/AtlasPopUpWindow/Name").GetComponent<UILabel>().text);
                     Assert.False(Find("Popup/AtlasPopUpWindow/Targets/Item0/Lock").gameObject.activeSelf);
-                    Click("click Popup/AtlasPopUpWindow/Targets/Item0");
+                    Screens.Run("click Popup/AtlasPopUpWindow/Targets/Item0");
                     OnlineTests.RunUntil(() => UIManager.Window<HeroShopWindow>() != null && UIManager.Window<HeroShopWindow>().IsShow());
                     Assert.True(UIManager.Window<AtlasPopUpWindow>() == null || !UIManager.Window<AtlasPopUpWindow>().IsShow());
                 }
@@ -232,10 +222,10 @@ namespace Game.Tests
                     Assert.True(Find("Window/EnhanceWindow/FirstPage/Part2/Mask").gameObject.activeSelf);
                     Assert.Equal("EnhanceMask_NotOpen", Find("Window/EnhanceWindow/FirstPage/Part2/MaskLabel").GetComponent<UILabel>().text);
                     // The equipment tab's atlas tip opens the atlas on its equipment tab.
-                    Click("click Window/EnhanceWindow/Tabs/Item1");
+                    Screens.Run("click Window/EnhanceWindow/Tabs/Item1");
                     Assert.False(Find("Window/EnhanceWindow/FirstPage").gameObject.activeSelf);
                     Assert.Equal("装备图鉴", Find("Window/EnhanceWindow/Items/Item1/Title").GetComponent<UILabel>().text);
-                    Click("click Window/EnhanceWindow/Items/Item1");
+                    Screens.Run("click Window/EnhanceWindow/Items/Item1");
                     OnlineTests.RunUntil(() => UIManager.Window<AtlasHandBookWindow>() != null && UIManager.Window<AtlasHandBookWindow>().IsShow());
                     Assert.True(Find("Window/AtlasHandBookWindow/Tabs/Equip").GetComponent<UserInterface.Controls.UITabItem>().value);
                 }
@@ -264,7 +254,7 @@ namespace Game.Tests
                     Assert.Equal("x 400/5000", Find("Window/ServantInfoWindow/Promote/Money").GetComponent<UILabel>().text);
                     // Its first skill evolves into the next one at grade 2.
                     Assert.Equal("[ffffff]旋风刃", Find("Window/ServantInfoWindow/Promote/Skills/Next/Name").GetComponent<UILabel>().text);
-                    Click("click Window/ServantInfoWindow/Promote/Button");
+                    Screens.Run("click Window/ServantInfoWindow/Promote/Button");
                     OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("servant 1 promoted to grade 2"); });
                     // The pushed servant's next grade costs 1.5^2 x 10 souls.
                     OnlineTests.RunUntil(() => Find("Window/ServantInfoWindow/Promote/Covenant").GetComponent<UILabel>().text == "x 23/30");
@@ -293,11 +283,11 @@ namespace Game.Tests
                     Assert.Null(Find("Window/ServantInfoWindow/TransEnergy/List/Item1"));
                     Assert.Equal("传功丹 1/1", Find("Window/ServantInfoWindow/TransEnergy/Types/Type0/Count").GetComponent<UILabel>().text);
                     // Without a source the transfer is refused on the spot.
-                    Click("click Window/ServantInfoWindow/TransEnergy/Button");
+                    Screens.Run("click Window/ServantInfoWindow/TransEnergy/Button");
                     Assert.DoesNotContain("energy transfer", log.ToString());
-                    Click("click Window/ServantInfoWindow/TransEnergy/List/Item0");
+                    Screens.Run("click Window/ServantInfoWindow/TransEnergy/List/Item0");
                     Assert.Equal("[ffffff]关羽 +0", Find("Window/ServantInfoWindow/TransEnergy/Source/Name").GetComponent<UILabel>().text);
-                    Click("click Window/ServantInfoWindow/TransEnergy/Button");
+                    Screens.Run("click Window/ServantInfoWindow/TransEnergy/Button");
                     OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("energy transfer 0 from servant 4 to 1"); });
                 }
                 finally
@@ -382,7 +372,7 @@ namespace Game.Tests
                     Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item0/Receive").gameObject.activeSelf);
                     Assert.Equal("x2", Find("Window/EmperorTaskWindow/Tasks/Item0/RewardCount").GetComponent<UILabel>().text);
                     Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item1/Move").gameObject.activeSelf);
-                    Click("click Window/EmperorTaskWindow/Tasks/Item0/Receive");
+                    Screens.Run("click Window/EmperorTaskWindow/Tasks/Item0/Receive");
                     OnlineTests.RunUntil(() => tasks.delivered_.Contains(1));
                     OnlineTests.RunUntil(() => Find("Window/EmperorTaskWindow/Tasks/Item1/Already").gameObject.activeSelf);
                     Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item0/Move").gameObject.activeSelf);
@@ -409,11 +399,11 @@ namespace Game.Tests
                     OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
                     Assert.True(Find("Window/ServantInfoWindow/Skills").gameObject.activeSelf);
                     Assert.False(Find("Window/ServantInfoWindow/Info").gameObject.activeSelf);
-                    Click("click Window/ServantInfoWindow/Skills/List/Skill0");
+                    Screens.Run("click Window/ServantInfoWindow/Skills/List/Skill0");
                     OnlineTests.RunUntil(() => UIManager.Window<SkillPopUpWindow>() != null && UIManager.Window<SkillPopUpWindow>().IsShow());
                     Assert.Equal("破军斩", Find("Popup/SkillPopUpWindow/Name").GetComponent<UILabel>().text);
                     Assert.Equal("Lv.1", Find("Popup/SkillPopUpWindow/Level").GetComponent<UILabel>().text);
-                    Click("click Popup/SkillPopUpWindow/LevelUp");
+                    Screens.Run("click Popup/SkillPopUpWindow/LevelUp");
                     OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("skill level-up of servant 1"); });
                 }
                 finally
@@ -441,7 +431,7 @@ namespace Game.Tests
                     Assert.Equal("[808080]神兵之缘", Find("Window/ServantInfoWindow/Fates/List/Fate1/Name").GetComponent<UILabel>().text);
                     Assert.False(Find("Window/ServantInfoWindow/Fates/List/Fate2").gameObject.activeSelf);
                     Assert.Equal("常山赵子龙，一身是胆。", Find("Window/ServantInfoWindow/Fates/Desc").GetComponent<UILabel>().text);
-                    Click("click Window/ServantInfoWindow/Fates/List/Fate1");
+                    Screens.Run("click Window/ServantInfoWindow/Fates/List/Fate1");
                     OnlineTests.RunUntil(() => UIManager.Window<FateIntroductionPopUpWindow>() != null && UIManager.Window<FateIntroductionPopUpWindow>().IsShow());
                     Assert.Equal((short)2, UIManager.Window<FateIntroductionPopUpWindow>().requestDataArray[0]);
                 }
@@ -470,16 +460,16 @@ namespace Game.Tests
                     Assert.Equal("2", Find("Window/ServantInfoWindow/Train/Attack/Effect").GetComponent<UILabel>().text);
                     Assert.Equal("1/3", Find("Window/ServantInfoWindow/Train/Attack/Cost").GetComponent<UILabel>().text);
                     Assert.Equal("0/10", Find("Window/ServantInfoWindow/Train/HP/Count").GetComponent<UILabel>().text);
-                    Click("click Window/ServantInfoWindow/Train/Attack/Train");
+                    Screens.Run("click Window/ServantInfoWindow/Train/Attack/Train");
                     OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("train 0 of servant 1"); });
-                    Click("click Window/ServantInfoWindow/Train/Attack/Reset");
+                    Screens.Run("click Window/ServantInfoWindow/Train/Attack/Reset");
                     OnlineTests.RunUntil(() => UIManager.Window<TrainConfirmWindow>() != null && UIManager.Window<TrainConfirmWindow>().IsShow());
                     // No reset item in the bag: the buy panel shows; the reset gives back the
                     // strengthened point's 10 gold and 4 train items.
                     Assert.True(Find("Popup/TrainConfirmWindow/BuyTrainItem").gameObject.activeSelf);
                     Assert.Equal("元宝x10", Find("Popup/TrainConfirmWindow/ResetTrain/ReturnMoney").GetComponent<UILabel>().text);
                     Assert.Equal("训练符x4", Find("Popup/TrainConfirmWindow/ResetTrain/ReturnItemCount").GetComponent<UILabel>().text);
-                    Click("click Popup/TrainConfirmWindow/BuyTrainItem/Buy");
+                    Screens.Run("click Popup/TrainConfirmWindow/BuyTrainItem/Buy");
                     OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("training reset 0 of servant 1"); });
                 }
                 finally
@@ -503,9 +493,9 @@ namespace Game.Tests
                     // The talent servant 1 learned.
                     Assert.Equal("鹰眼", Find("Window/TalentWindow/Talents/Item0/Name").GetComponent<UILabel>().text);
                     Assert.Equal("已装备", Find("Window/TalentWindow/Talents/Item0/State").GetComponent<UILabel>().text);
-                    Click("click Window/TalentWindow/Talents/Item0");
+                    Screens.Run("click Window/TalentWindow/Talents/Item0");
                     Assert.Equal("鹰眼", Find("Window/TalentWindow/Selected").GetComponent<UILabel>().text);
-                    Click("click Window/TalentWindow/LevelUp");
+                    Screens.Run("click Window/TalentWindow/LevelUp");
                     OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("talent level-up of 101 eating 0"); });
                     // The reply tips the success.
                     OnlineTests.RunUntil(() =>

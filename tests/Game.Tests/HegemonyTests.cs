@@ -18,21 +18,6 @@ namespace Game.Tests
         private const string DEPART = "Window/HegemonyWindow/Mask/Depart/";
         private const string CAMP = "Window/HegemonyWindow/Mask/Camp/";
 
-        private static void Click(params string[] lines)
-        {
-            ScreenCommands commands = ScreenCommands.Of(lines);
-            while (!commands.Done)
-            {
-                commands.Step();
-                PlayerLoop.RunFrame(0.1f);
-            }
-        }
-
-        private static string Text(string path)
-        {
-            return GameObject.Find("UIRoot").transform.Find(path).GetComponent<UILabel>().text;
-        }
-
         private static bool Shown<T>() where T : UIWindow
         {
             return UIManager.Window<T>() != null && UIManager.Window<T>().IsShow();
@@ -46,7 +31,7 @@ namespace Game.Tests
         {
             StandInServer server = OnlineTests.StartGame("test", "123456");
             OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-            Click("click HUD/SafeHUDWindow/Chat", "frames 2", "type Window/ChatWindow/Input @UpdateHegemonyData ()", "click Window/ChatWindow/Send");
+            Screens.Run("click HUD/SafeHUDWindow/Chat", "frames 2", "type Window/ChatWindow/Input @UpdateHegemonyData ()", "click Window/ChatWindow/Send");
             OnlineTests.RunUntil(() => Shown<HegemonyWindow>());
             return server;
         }
@@ -61,22 +46,22 @@ namespace Game.Tests
                 {
                     HegemonyWindow win = UIManager.Window<HegemonyWindow>();
                     Assert.True(win.departPart.gameObject.activeSelf);
-                    Assert.Equal("准备出征", Text(DEPART + "Status"));
+                    Assert.Equal("准备出征", Screens.Text(DEPART + "Status"));
 
-                    Click("click Window/HegemonyWindow/Tabs/Camp");
+                    Screens.Run("click Window/HegemonyWindow/Tabs/Camp");
                     Assert.False(win.departPart.gameObject.activeSelf);
-                    Assert.Equal("1级", Text(CAMP + "BuildingLevel"));
-                    Assert.Equal("150", Text(CAMP + "HaveWood"));
-                    Assert.Equal("50/300", Text(CAMP + "MyPoint"));
+                    Assert.Equal("1级", Screens.Text(CAMP + "BuildingLevel"));
+                    Assert.Equal("150", Screens.Text(CAMP + "HaveWood"));
+                    Assert.Equal("50/300", Screens.Text(CAMP + "MyPoint"));
 
-                    Click("click Window/HegemonyWindow/Tabs/Record");
-                    Assert.Contains("你抢夺了[00ff00]李四", Text("Window/HegemonyWindow/Mask/Record/List/Item0/Desc"));
-                    Click("click Window/HegemonyWindow/Mask/Record/BattleInfo");
-                    Assert.Equal("30", Text("Popup/HegemonyRecordInfoWindow/Labels/Spoils2"));
-                    Click("click Popup/HegemonyRecordInfoWindow/Close");
+                    Screens.Run("click Window/HegemonyWindow/Tabs/Record");
+                    Assert.Contains("你抢夺了[00ff00]李四", Screens.Text("Window/HegemonyWindow/Mask/Record/List/Item0/Desc"));
+                    Screens.Run("click Window/HegemonyWindow/Mask/Record/BattleInfo");
+                    Assert.Equal("30", Screens.Text("Popup/HegemonyRecordInfoWindow/Labels/Spoils2"));
+                    Screens.Run("click Popup/HegemonyRecordInfoWindow/Close");
 
-                    Click("click Window/HegemonyWindow/Tabs/Defend");
-                    Assert.Equal("[fffeac]守将：[-]1/8", Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
+                    Screens.Run("click Window/HegemonyWindow/Tabs/Defend");
+                    Assert.Equal("[fffeac]守将：[-]1/8", Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
                 }
                 finally
                 {
@@ -93,22 +78,22 @@ namespace Game.Tests
                 StandInServer server = OpenHegemony();
                 try
                 {
-                    Click("click Window/HegemonyWindow/Tabs/Camp", "click " + CAMP + "LevelUp");
+                    Screens.Run("click Window/HegemonyWindow/Tabs/Camp", "click " + CAMP + "LevelUp");
                     // The stand-in raises the camp and pushes the data (HegeMonyChange), which flushes the camp.
-                    OnlineTests.RunUntil(() => Text(CAMP + "BuildingLevel") == "2级");
-                    Assert.Equal("200", Text(CAMP + "LevelUpCost"));
-                    Assert.Equal("+ 15", Text(CAMP + "Buff"));
+                    OnlineTests.RunUntil(() => Screens.Text(CAMP + "BuildingLevel") == "2级");
+                    Assert.Equal("200", Screens.Text(CAMP + "LevelUpCost"));
+                    Assert.Equal("+ 15", Screens.Text(CAMP + "Buff"));
 
                     // Under attack (lock_) the tax isn't asked for.
                     World.Instance.RealLocalPlayer.GetHegemonyComponent().hegemony_data.lock_ = 1;
-                    Click("click " + CAMP + "Tax", "frames 10");
-                    Assert.Equal("300/次", Text(CAMP + "ResSilver"));
+                    Screens.Run("click " + CAMP + "Tax", "frames 10");
+                    Assert.Equal("300/次", Screens.Text(CAMP + "ResSilver"));
 
                     World.Instance.RealLocalPlayer.GetHegemonyComponent().hegemony_data.lock_ = 0;
-                    Click("click " + CAMP + "Tax");
-                    OnlineTests.RunUntil(() => Text(CAMP + "ResSilver") == "0/次");
+                    Screens.Run("click " + CAMP + "Tax");
+                    OnlineTests.RunUntil(() => Screens.Text(CAMP + "ResSilver") == "0/次");
                     // The cooldown (gain_cd_limit_, 8 h) starts.
-                    Assert.Matches("^0(8:00:00|7:59:5[0-9])$", Text(CAMP + "CdTax"));
+                    Assert.Matches("^0(8:00:00|7:59:5[0-9])$", Screens.Text(CAMP + "CdTax"));
                 }
                 finally
                 {
@@ -125,20 +110,20 @@ namespace Game.Tests
                 StandInServer server = OpenHegemony();
                 try
                 {
-                    Click("click Window/HegemonyWindow/Tabs/ShuaiYin", "click Window/HegemonyWindow/Mask/ShuaiYin/Buildings/EnterXiaoChang", "frames 2");
+                    Screens.Run("click Window/HegemonyWindow/Tabs/ShuaiYin", "click Window/HegemonyWindow/Mask/ShuaiYin/Buildings/EnterXiaoChang", "frames 2");
                     string panel = "Window/HegemonySliderWindow/List/Item0/BHegemonyXiaoChangTemplate/";
-                    Assert.Equal("200[ffc823]/1000[-]", Text(panel + "InMoney"));
-                    Assert.Equal("X5", Text(panel + "ExeNum"));
+                    Assert.Equal("200[ffc823]/1000[-]", Screens.Text(panel + "InMoney"));
+                    Assert.Equal("X5", Screens.Text(panel + "ExeNum"));
 
-                    Click("click " + panel + "GainRoot/Gain", "frames 2");
-                    Assert.Equal("200", Text("Popup/HegemonyRewardGainWindow/Silver"));
-                    Click("click Popup/HegemonyRewardGainWindow/Gain");
+                    Screens.Run("click " + panel + "GainRoot/Gain", "frames 2");
+                    Assert.Equal("200", Screens.Text("Popup/HegemonyRewardGainWindow/Silver"));
+                    Screens.Run("click Popup/HegemonyRewardGainWindow/Gain");
                     // The data pushed after the gain closes the pop-up and refreshes the panel.
                     OnlineTests.RunUntil(() => !Shown<HegemonyRewardGainWindow>());
-                    Assert.Equal("0[ffc823]/1000[-]", Text(panel + "InMoney"));
+                    Assert.Equal("0[ffc823]/1000[-]", Screens.Text(panel + "InMoney"));
 
                     // Cooling down, the gain opens nothing.
-                    Click("click " + panel + "GainRoot/Gain", "frames 2");
+                    Screens.Run("click " + panel + "GainRoot/Gain", "frames 2");
                     Assert.False(Shown<HegemonyRewardGainWindow>());
                 }
                 finally
@@ -156,13 +141,13 @@ namespace Game.Tests
                 StandInServer server = OpenHegemony();
                 try
                 {
-                    Click("click Window/HegemonyWindow/Tabs/Defend");
-                    Assert.Equal("[fffeac]守将：[-]1/2", Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
+                    Screens.Run("click Window/HegemonyWindow/Tabs/Defend");
+                    Assert.Equal("[fffeac]守将：[-]1/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
                     // The drag of the camp's first defender ends (NGUI's message), then the box is confirmed.
                     GameObject.Find("UIRoot").transform.Find("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/Heroes/Slot0").gameObject.SendMessage("OnDragEnd", SendMessageOptions.RequireReceiver);
-                    Click("click MsgBox/MsgBoxWindow/Box/Ok");
-                    OnlineTests.RunUntil(() => Text("Window/HegemonyWindow/Mask/Defend/DefendLabel") == "[fffeac]守将：[-]0/8");
-                    Assert.Equal("[fffeac]守将：[-]0/2", Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
+                    Screens.Run("click MsgBox/MsgBoxWindow/Box/Ok");
+                    OnlineTests.RunUntil(() => Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel") == "[fffeac]守将：[-]0/8");
+                    Assert.Equal("[fffeac]守将：[-]0/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
                 }
                 finally
                 {
@@ -179,14 +164,14 @@ namespace Game.Tests
                 StandInServer server = OpenHegemony();
                 try
                 {
-                    Click("click Window/HegemonyWindow/Tabs/Defend", "click Window/HegemonyWindow/Mask/Defend/Buildings/Building2/Heroes/Slot1", "frames 1");
+                    Screens.Run("click Window/HegemonyWindow/Tabs/Defend", "click Window/HegemonyWindow/Mask/Defend/Buildings/Building2/Heroes/Slot1", "frames 1");
                     Assert.True(Shown<ServantPackWindow>());
-                    Click("click Window/ServantPackWindow/List/Item0", "frames 1");
+                    Screens.Run("click Window/ServantPackWindow/List/Item0", "frames 1");
                     // The hegemony push that follows closes the pack; the defence tab shows the new guard.
                     OnlineTests.RunUntil(() => !Shown<ServantPackWindow>());
-                    Click("click Window/HegemonyWindow/Tabs/Defend", "frames 1");
-                    Assert.Equal("[fffeac]守将：[-]2/8", Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
-                    Assert.Equal("[fffeac]守将：[-]1/2", Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building2/DefendHero"));
+                    Screens.Run("click Window/HegemonyWindow/Tabs/Defend", "frames 1");
+                    Assert.Equal("[fffeac]守将：[-]2/8", Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
+                    Assert.Equal("[fffeac]守将：[-]1/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building2/DefendHero"));
                 }
                 finally
                 {
@@ -204,17 +189,17 @@ namespace Game.Tests
                 try
                 {
                     HegemonyWindow win = UIManager.Window<HegemonyWindow>();
-                    Click("click " + DEPART + "Match");
+                    Screens.Run("click " + DEPART + "Match");
                     // The stand-in finds the kept role "rival" (MsgMiscHegemonyConfirmMatchGC).
-                    OnlineTests.RunUntil(() => Text(DEPART + "Opponent") != string.Empty);
-                    Assert.Equal("已找到对手", Text(DEPART + "Status"));
+                    OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
+                    Assert.Equal("已找到对手", Screens.Text(DEPART + "Status"));
                     Assert.False(win.tabControl.GetComponentsInChildren<BoxCollider>(true)[1].enabled);
-                    Click("click Window/HegemonyWindow/Tabs/Camp");
+                    Screens.Run("click Window/HegemonyWindow/Tabs/Camp");
                     Assert.True(win.departPart.gameObject.activeSelf);
 
-                    Click("click " + DEPART + "Cancel");
+                    Screens.Run("click " + DEPART + "Cancel");
                     OnlineTests.RunUntil(() => HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_BEFORE);
-                    Assert.Equal(string.Empty, Text(DEPART + "Opponent"));
+                    Assert.Equal(string.Empty, Screens.Text(DEPART + "Opponent"));
                     Assert.True(win.tabControl.GetComponentsInChildren<BoxCollider>(true)[1].enabled);
                 }
                 finally
@@ -232,9 +217,9 @@ namespace Game.Tests
                 StandInServer server = OpenHegemony();
                 try
                 {
-                    Click("click " + DEPART + "Match");
-                    OnlineTests.RunUntil(() => Text(DEPART + "Opponent") != string.Empty);
-                    Click("click " + DEPART + "Confirm");
+                    Screens.Run("click " + DEPART + "Match");
+                    OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
+                    Screens.Run("click " + DEPART + "Confirm");
                     // The scene entered, the opponent's camp comes (MsgMiscHegemonyEnterSceneGC) and is built.
                     OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
                     HegemonyScene scene = (HegemonyScene)World.Instance.GameScene;
@@ -246,7 +231,7 @@ namespace Game.Tests
                     // The end is reported (CheckMissionComplete), the reward comes back, and leaving goes home.
                     scene.SetMissionCompleted(true);
                     OnlineTests.RunUntil(() => Shown<HegemonyRewardWindow>());
-                    Click("click HUD/UnsafeHUDWindow/Pause", "click HUD/UnsafeHUDWindow/PausePanel/Leave");
+                    Screens.Run("click HUD/UnsafeHUDWindow/Pause", "click HUD/UnsafeHUDWindow/PausePanel/Leave");
                     OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
                 }
                 finally
@@ -264,9 +249,9 @@ namespace Game.Tests
                 StandInServer server = OpenHegemony();
                 try
                 {
-                    Click("click " + DEPART + "Match");
-                    OnlineTests.RunUntil(() => Text(DEPART + "Opponent") != string.Empty);
-                    Click("click " + DEPART + "Confirm");
+                    Screens.Run("click " + DEPART + "Match");
+                    OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
+                    Screens.Run("click " + DEPART + "Confirm");
                     OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
                     HegemonyScene scene = (HegemonyScene)World.Instance.GameScene;
                     CreatureInfo guard = scene.GetOtherServant(101).CreatureData;

@@ -30,30 +30,6 @@ namespace Game.Tests
             return server;
         }
 
-        private static void Run(params string[] lines)
-        {
-            ScreenCommands commands = ScreenCommands.Of(lines);
-            while (!commands.Done)
-            {
-                commands.Step();
-                PlayerLoop.RunFrame(0.1f);
-            }
-        }
-
-        /// <summary>The text of the label at that path under the window's object.</summary>
-        private static string Text(UIWindow window, string path)
-        {
-            foreach (UILabel label in window.GetComponentsInChildren<UILabel>())
-            {
-                string at = label.name;
-                for (Transform t = label.transform.parent; t != null && t != window.transform; t = t.parent)
-                    at = t.name + "/" + at;
-                if (at == path && label.gameObject.activeInHierarchy)
-                    return label.text;
-            }
-            return null;
-        }
-
         /// <summary>Hands the message to MiscMsgHandler's handler of that name as the link would.</summary>
         private static void Receive(string handler, MsgHeader msg)
         {
@@ -72,8 +48,8 @@ namespace Game.Tests
                 {
                     LocalPlayer player = World.Instance.RealLocalPlayer;
                     UIManager.Show<StorePackWindow>();
-                    Run("frames 1");
-                    Assert.Equal("5", Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
+                    Screens.Run("frames 1");
+                    Assert.Equal("5", Screens.Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
                     Assert.False(player.PlayerDataComponent.ItemBagDataDirty || player.PlayerDataComponent.MoneyDataDirty);
                     // A pack of five of the bag's first item (金创药, 40 gold) bought as the shop pop-up's Buy raises it.
                     UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.BUY_COMMODITY, (sbyte)1, 3001, (byte)1);
@@ -81,8 +57,8 @@ namespace Game.Tests
                     Assert.True(player.PlayerDataComponent.ItemBagDataDirty);
                     Assert.True(player.PlayerDataComponent.MoneyDataDirty);
                     Assert.Equal(5000, player.FullPlayerData.silver_money_);
-                    Run("frames 1");
-                    Assert.Equal("10", Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
+                    Screens.Run("frames 1");
+                    Assert.Equal("10", Screens.Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
                 }
                 finally
                 {

@@ -31,21 +31,6 @@ namespace Game.Tests
             return info;
         }
 
-        private static void Click(params string[] lines)
-        {
-            ScreenCommands commands = ScreenCommands.Of(lines);
-            while (!commands.Done)
-            {
-                commands.Step();
-                PlayerLoop.RunFrame(0.1f);
-            }
-        }
-
-        private static string Text(string path)
-        {
-            return GameObject.Find("UIRoot").transform.Find(path).GetComponent<UILabel>().text;
-        }
-
         private static void StartOnline(StringWriter log)
         {
             OnlineTests.StartGame("test", "123456", TextWriter.Synchronized(log));
@@ -66,15 +51,15 @@ namespace Game.Tests
                 Assert.True(win.battlePart.gameObject.activeSelf);
                 // The ranking's reply sets the count (RpcHandlerPool.7's GetRankInfoRsp).
                 win.battlePart.listView.Count = RankComponent.Rank_Fight.Count;
-                Assert.Equal("乙", Text("Window/TotalRankWindow/Parts/Battle/List/Item1/playerName"));
-                Assert.Equal("800", Text("Window/TotalRankWindow/Parts/Battle/List/Item1/playerLayer"));
+                Assert.Equal("乙", Screens.Text("Window/TotalRankWindow/Parts/Battle/List/Item1/playerName"));
+                Assert.Equal("800", Screens.Text("Window/TotalRankWindow/Parts/Battle/List/Item1/playerLayer"));
 
-                Click("click Window/TotalRankWindow/Tabs/Tower");
+                Screens.Run("click Window/TotalRankWindow/Tabs/Tower");
                 Assert.False(win.battlePart.gameObject.activeSelf);
                 Assert.True(win.dfPart.gameObject.activeSelf);
                 win.dfPart.listView.Count = RankComponent.Rank_Tower.Count;
-                Assert.Equal("丙", Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerName"));
-                Assert.Equal("25层", Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerLayer"));
+                Assert.Equal("丙", Screens.Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerName"));
+                Assert.Equal("25层", Screens.Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerLayer"));
             });
         }
 
@@ -86,16 +71,16 @@ namespace Game.Tests
                 StringWriter log = new StringWriter();
                 StartOnline(log);
                 UIManager.Show<PvpPopUpWindow>(PRESSTYPE.ENTER_GOLD1, 100);
-                Assert.Equal("100", Text("Popup/PvpPopUpWindow/EnterItem/Down"));
-                Click("click Popup/PvpPopUpWindow/BeginMatch");
+                Assert.Equal("100", Screens.Text("Popup/PvpPopUpWindow/EnterItem/Down"));
+                Screens.Run("click Popup/PvpPopUpWindow/BeginMatch");
                 OnlineTests.RunUntil(() => log.ToString().Contains("match queue joined, kind 1"));
                 // MatchInstanceRsp (RpcHandlerPool.10): waiting for an opponent.
                 OnlineTests.RunUntil(() => BetBucketTabElement.curStatus == PVP_STATUS.WAITING);
 
                 UIManager.Show<PvpPopUpWindow>(PRESSTYPE.LEAVE_GOLD1, 100);
-                Assert.Equal("20", Text("Popup/PvpPopUpWindow/LeaveItem/Up"));
-                Assert.Equal("80", Text("Popup/PvpPopUpWindow/LeaveItem/Down"));
-                Click("click Popup/PvpPopUpWindow/CancelMatch");
+                Assert.Equal("20", Screens.Text("Popup/PvpPopUpWindow/LeaveItem/Up"));
+                Assert.Equal("80", Screens.Text("Popup/PvpPopUpWindow/LeaveItem/Down"));
+                Screens.Run("click Popup/PvpPopUpWindow/CancelMatch");
                 OnlineTests.RunUntil(() => log.ToString().Contains("match queue left"));
                 OnlineTests.RunUntil(() => BetBucketTabElement.curStatus == PVP_STATUS.IDLE && BetBucketTabElement.curType == PVPTYPE.IDLE);
             });
@@ -117,10 +102,10 @@ namespace Game.Tests
 
                 UIManager.Show<PvpWindow>();
                 Assert.Equal(PvpWindow.PvpWindowTagType.ArenaTab, PvpWindow.CurTag);
-                Assert.Equal("王五", Text("Window/PvpWindow/Arena/List/Item0/Name"));
-                Assert.Equal("Lv.12", Text("Window/PvpWindow/Arena/List/Item0/Level"));
+                Assert.Equal("王五", Screens.Text("Window/PvpWindow/Arena/List/Item0/Name"));
+                Assert.Equal("Lv.12", Screens.Text("Window/PvpWindow/Arena/List/Item0/Level"));
                 // The arena ranking's reply (GetRankInfoRsp) fills the top three, here all empty.
-                OnlineTests.RunUntil(() => !string.IsNullOrEmpty(Text("Window/PvpWindow/Arena/Heads/One/Name")));
+                OnlineTests.RunUntil(() => !string.IsNullOrEmpty(Screens.Text("Window/PvpWindow/Arena/Heads/One/Name")));
             });
         }
 
@@ -132,7 +117,7 @@ namespace Game.Tests
                 StartOnline(new StringWriter());
                 World.Instance.RealLocalPlayer.OfflinePvpComponent.SetPvPList(new List<OfflinePvpRankData> { SceneTests.Opponent() });
                 UIManager.Show<PvpWindow>();
-                Click("click Window/PvpWindow/Arena/List/Item0/Fight");
+                Screens.Run("click Window/PvpWindow/Arena/List/Item0/Fight");
                 // The stand-in enters the arena's scene, then names the opponent (OfflinePvpPlayerEnterScene).
                 OnlineTests.RunUntil(() => World.Instance.GameScene is OfflinePvPScene && World.Instance.GameScene.GetOtherServant(101) != null);
                 Assert.Equal(30001, World.Instance.RealLocalPlayer.OfflinePvpComponent.GetMatch().player_id_);
@@ -143,8 +128,8 @@ namespace Game.Tests
                 OnlineTests.RunUntil(() => arena.GetOtherServant(102).Active);
                 arena.GetOtherServant(102).Kill(arena.GetActivedServant().CreatureData);
                 OnlineTests.RunUntil(() => UIManager.Window<OfflinePvpResultsWindow>() != null && UIManager.Window<OfflinePvpResultsWindow>().IsShow());
-                Assert.Equal("8 -> 5", Text("Popup/OfflinePvpResultsWindow/Win/Label2"));
-                Click("click Popup/OfflinePvpResultsWindow/Enter");
+                Assert.Equal("8 -> 5", Screens.Text("Popup/OfflinePvpResultsWindow/Win/Label2"));
+                Screens.Run("click Popup/OfflinePvpResultsWindow/Enter");
                 OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
             });
         }
@@ -158,9 +143,9 @@ namespace Game.Tests
                 StartOnline(log);
                 RankComponent.Rank_Pvp = new List<RankInfo> { Row(20002, "李四", 1500, 1101) };
                 UIManager.Show<PvpRankListWindow>();
-                Assert.Equal("李四", Text("Window/PvpRankListWindow/List/Item0/playerName"));
-                Assert.Equal("1500", Text("Window/PvpRankListWindow/List/Item0/curPoint"));
-                Click("click Window/PvpRankListWindow/List/Item0/Check");
+                Assert.Equal("李四", Screens.Text("Window/PvpRankListWindow/List/Item0/playerName"));
+                Assert.Equal("1500", Screens.Text("Window/PvpRankListWindow/List/Item0/curPoint"));
+                Screens.Run("click Window/PvpRankListWindow/List/Item0/Check");
                 OnlineTests.RunUntil(() => log.ToString().Contains("GetRankServantByPlayerID"));
             });
         }
@@ -174,10 +159,10 @@ namespace Game.Tests
                 ServantItemData servant = new ServantItemData();
                 servant.class_id_ = 1101;
                 UIManager.Show<RankServantInfoWindow>(new object[] { new List<ServantItemData> { servant } });
-                Assert.Equal("1", Text("Popup/RankServantInfoWindow/Count"));
-                Assert.Equal("1101", Text("Popup/RankServantInfoWindow/Icons/Cell0/Name"));
-                Assert.Equal("", Text("Popup/RankServantInfoWindow/Icons/Cell1/Name"));
-                Click("click Popup/RankServantInfoWindow/Close");
+                Assert.Equal("1", Screens.Text("Popup/RankServantInfoWindow/Count"));
+                Assert.Equal("1101", Screens.Text("Popup/RankServantInfoWindow/Icons/Cell0/Name"));
+                Assert.Equal("", Screens.Text("Popup/RankServantInfoWindow/Icons/Cell1/Name"));
+                Screens.Run("click Popup/RankServantInfoWindow/Close");
                 RankServantInfoWindow win = UIManager.Window<RankServantInfoWindow>();
                 Assert.True(win == null || !win.IsShow());
             });

@@ -28,20 +28,10 @@ namespace Game.Tests
         {
             StandInServer server = OnlineTests.StartGame("test", "123456", TextWriter.Null);
             OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-            Run("click HUD/SafeHUDWindow/TopRight/Grid/Recruit");
+            Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/Recruit");
             OnlineTests.RunUntil(() => UIManager.Window<RecruitWindow>() != null && UIManager.Window<RecruitWindow>().IsShow());
-            Run("click Window/RecruitWindow/Tabs/Seek", "frames 1");
+            Screens.Run("click Window/RecruitWindow/Tabs/Seek", "frames 1");
             return server;
-        }
-
-        private static void Run(params string[] lines)
-        {
-            ScreenCommands commands = ScreenCommands.Of(lines);
-            while (!commands.Done)
-            {
-                commands.Step();
-                PlayerLoop.RunFrame(0.1f);
-            }
         }
 
         private static int Tokens()
@@ -63,7 +53,7 @@ namespace Game.Tests
                 try
                 {
                     RecruitWindow window = UIManager.Window<RecruitWindow>();
-                    Run("click Window/RecruitWindow/Seek/Single");
+                    Screens.Run("click Window/RecruitWindow/Seek/Single");
                     OnlineTests.RunUntil(() => window.gray_mask.activeSelf);
                     Assert.Equal("赵云", Label(window, "Seek/Show/Name"));
                     Assert.False(window.newTemplatePart.isRun);
@@ -85,12 +75,12 @@ namespace Game.Tests
                 try
                 {
                     RecruitWindow window = UIManager.Window<RecruitWindow>();
-                    Run("click Window/RecruitWindow/Seek/Ten");
+                    Screens.Run("click Window/RecruitWindow/Seek/Ten");
                     OnlineTests.RunUntil(() => window.newTenTemplates.show_object.activeSelf);
                     Assert.Equal(2, window.newShowTemplate.targetListView.Count);
                     Assert.True(window.newTemplatePart._btn_ctrl_2.Disabled);
                     OnlineTests.RunUntil(() => Tokens() == 2);
-                    Run("click Window/RecruitWindow/Seek/TenResult/Panel/Leave", "frames 1");
+                    Screens.Run("click Window/RecruitWindow/Seek/TenResult/Panel/Leave", "frames 1");
                     Assert.False(window.gray_mask.activeSelf);
                     Assert.False(window.newTemplatePart._btn_ctrl_2.Disabled);
                 }
@@ -110,9 +100,9 @@ namespace Game.Tests
                 try
                 {
                     RecruitWindow window = UIManager.Window<RecruitWindow>();
-                    Run("click Window/RecruitWindow/Seek/Ten");
+                    Screens.Run("click Window/RecruitWindow/Seek/Ten");
                     OnlineTests.RunUntil(() => window.newTenTemplates.show_object.activeSelf && Tokens() == 2);
-                    Run("click Window/RecruitWindow/Seek/TenResult/Panel/Leave", "click Window/RecruitWindow/Seek/Ten", "frames 5");
+                    Screens.Run("click Window/RecruitWindow/Seek/TenResult/Panel/Leave", "click Window/RecruitWindow/Seek/Ten", "frames 5");
                     Assert.False(window.newTemplatePart._btn_ctrl_2.Disabled);
                     Assert.Equal(2, Tokens());
                 }
@@ -132,9 +122,9 @@ namespace Game.Tests
                 try
                 {
                     RecruitWindow window = UIManager.Window<RecruitWindow>();
-                    Run("click Window/RecruitWindow/Seek/Right", "frames 1");
+                    Screens.Run("click Window/RecruitWindow/Seek/Right", "frames 1");
                     Assert.Equal("[ff0000]200[-]", Label(window, "Seek/GoldCostSingle"));
-                    Run("click Window/RecruitWindow/Seek/Single", "frames 5");
+                    Screens.Run("click Window/RecruitWindow/Seek/Single", "frames 5");
                     Assert.False(window.newTemplatePart._btn_ctrl_1.Disabled);
                     Assert.Equal(12, Tokens());
                 }
@@ -154,7 +144,7 @@ namespace Game.Tests
                 try
                 {
                     RecruitWindow window = UIManager.Window<RecruitWindow>();
-                    Run("click Window/RecruitWindow/Seek/Op", "frames 1", "click Window/ServantPackWindow/List/Item1", "frames 1");
+                    Screens.Run("click Window/RecruitWindow/Seek/Op", "frames 1", "click Window/ServantPackWindow/List/Item1", "frames 1");
                     OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.seek_hero_column_.ContainsKey(11));
                     OnlineTests.RunUntil(() => window.IsShow());
                     Assert.True(UIManager.Window<ServantPackWindow>() == null || !UIManager.Window<ServantPackWindow>().IsShow());
@@ -179,11 +169,11 @@ namespace Game.Tests
                     OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
                     UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.MYSTERY_ENTER_SHOP, 0L);
                     OnlineTests.RunUntil(() => UIManager.Window<MysteryShopWindow>() != null && UIManager.Window<MysteryShopWindow>().IsShow());
-                    Run("click Window/MysteryShopWindow/Tabs/Equip", "frames 1", "click Window/MysteryShopWindow/Equip/List/Item0", "frames 1");
+                    Screens.Run("click Window/MysteryShopWindow/Tabs/Equip", "frames 1", "click Window/MysteryShopWindow/Equip/List/Item0", "frames 1");
                     MysteryShopWindow window = UIManager.Window<MysteryShopWindow>();
                     Assert.Equal("40", window.transform.Find("Equip/Preview").GetComponent<UILabel>().text);
                     int swords = World.Instance.RealLocalPlayer.GetItemCount(2001);
-                    Run("click Window/MysteryShopWindow/Equip/Eat");
+                    Screens.Run("click Window/MysteryShopWindow/Equip/Eat");
                     OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.soul_num_ == 540);
                     OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.GetItemCount(2001) == swords - 1);
                 }
@@ -206,7 +196,7 @@ namespace Game.Tests
                     UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.COVENANT_RECRUIT, (short)5);
                     OnlineTests.RunUntil(() => UIManager.Window<HandselWindow>() != null && UIManager.Window<HandselWindow>().IsShow());
                     Assert.Equal("5", UIManager.Window<HandselWindow>().transform.Find("Package").GetComponent<UILabel>().text);
-                    Run("click Popup/HandselWindow/Choice1");
+                    Screens.Run("click Popup/HandselWindow/Choice1");
                     OnlineTests.RunUntil(() => UIManager.Window<HandselWindow>() == null || !UIManager.Window<HandselWindow>().IsShow());
                 }
                 finally

@@ -12,16 +12,6 @@ namespace Game.Tests
     /// <summary>The settings and notice windows from the town, clicked as the player's touches come.</summary>
     public class SettingsWindowTests
     {
-        private static void Run(params string[] lines)
-        {
-            ScreenCommands commands = ScreenCommands.Of(lines);
-            while (!commands.Done)
-            {
-                commands.Step();
-                PlayerLoop.RunFrame(0.1f);
-            }
-        }
-
         [Fact]
         public void TheSettingsSwitchQualitySoundAndTheFrameCounterAndKeepThem()
         {
@@ -29,7 +19,7 @@ namespace Game.Tests
             {
                 WorldTests.StartInTown();
                 UIManager.Show<SettingConfigWindow>();
-                Run("click Window/SettingConfigWindow/Display", "click Window/SettingConfigWindow/Sound", "click Window/SettingConfigWindow/FPS");
+                Screens.Run("click Window/SettingConfigWindow/Display", "click Window/SettingConfigWindow/Sound", "click Window/SettingConfigWindow/FPS");
                 Assert.Equal(0, QualitySettings.level);
                 Assert.Equal(0, PlayerPrefs.GetInt("DisplayQuality", -1));
                 Assert.Equal(0f, AudioListener.volume);
@@ -53,7 +43,7 @@ namespace Game.Tests
                 UIManager.Show<NoticeWindow>(new List<Announcement> { first, second });
                 Transform view = UIManager.Window<NoticeWindow>().transform;
                 Assert.Equal("开服", view.Find("Title").GetComponent<UILabel>().text);
-                Run("click Window/NoticeWindow/Titles/Item1");
+                Screens.Run("click Window/NoticeWindow/Titles/Item1");
                 Assert.Equal("今晚维护", view.Find("Info").GetComponent<UILabel>().text);
                 Assert.Equal("维护", view.Find("Titles/Item1/Label").GetComponent<UILabel>().text);
             });

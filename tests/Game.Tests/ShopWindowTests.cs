@@ -30,30 +30,6 @@ namespace Game.Tests
             return server;
         }
 
-        private static void Run(params string[] lines)
-        {
-            ScreenCommands commands = ScreenCommands.Of(lines);
-            while (!commands.Done)
-            {
-                commands.Step();
-                PlayerLoop.RunFrame(0.1f);
-            }
-        }
-
-        /// <summary>The text of the label at that path under the window's object.</summary>
-        private static string Text(UIWindow window, string path)
-        {
-            foreach (UILabel label in window.GetComponentsInChildren<UILabel>())
-            {
-                string at = label.name;
-                for (Transform t = label.transform.parent; t != null && t != window.transform; t = t.parent)
-                    at = t.name + "/" + at;
-                if (at == path && label.gameObject.activeInHierarchy)
-                    return label.text;
-            }
-            return null;
-        }
-
         [Fact]
         public void AnItemOfTheBagIsUsedTwiceThroughTheMultipleUsePopUp()
         {
@@ -63,9 +39,9 @@ namespace Game.Tests
                 try
                 {
                     UIManager.Show<StorePackWindow>();
-                    Run("frames 1", "show");
-                    Assert.Equal("5", Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
-                    Run("click Window/StorePackWindow/List/Item0/Filled/Use", "frames 1", "show",
+                    Screens.Run("frames 1", "show");
+                    Assert.Equal("5", Screens.Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
+                    Screens.Run("click Window/StorePackWindow/List/Item0/Filled/Use", "frames 1", "show",
                         "click Popup/MultipleUsePopupWindow/Add", "click Popup/MultipleUsePopupWindow/Ok", "frames 1");
                     CoreSystem.Basis.Map<int, short> uses = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_use_count_;
                     OnlineTests.RunUntil(() => uses.ContainsKey(3001));
@@ -87,10 +63,10 @@ namespace Game.Tests
                 try
                 {
                     UIManager.Show<JianghuWindow>();
-                    Run("frames 1", "show");
+                    Screens.Run("frames 1", "show");
                     JianghuWindow window = UIManager.Window<JianghuWindow>();
-                    Assert.Equal("欢迎来到江湖", Text(window, "Email/List/Item0/Title"));
-                    Assert.Equal("系统公告", Text(window, "Email/List/Item1/Title"));
+                    Assert.Equal("欢迎来到江湖", Screens.Text(window, "Email/List/Item0/Title"));
+                    Assert.Equal("系统公告", Screens.Text(window, "Email/List/Item1/Title"));
                     Assert.True(UserInterface.Windows.Common.EmailManager.CheckTag());
                     Assert.True(GameServer.Instance.SendRpcCall("GetEmailAttachment", 1));
                     EmailInfo mail = World.Instance.RealLocalPlayer.FullPlayerData.email_datas_.Find(e => e.email_id_ == 1);
@@ -120,17 +96,17 @@ namespace Game.Tests
                 {
                     UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.MYSTERY_ENTER_SHOP, 0L);
                     OnlineTests.RunUntil(() => UIManager.Window<MysteryShopWindow>() != null && UIManager.Window<MysteryShopWindow>().IsShow());
-                    Run("frames 1", "show");
+                    Screens.Run("frames 1", "show");
                     MysteryShopWindow window = UIManager.Window<MysteryShopWindow>();
-                    Assert.Contains("金创药", Text(window, "Shop/Cells/Cell0/Name"));
-                    Assert.Equal("100", Text(window, "Shop/Cells/Cell0/Cost"));
-                    Assert.Equal("500", Text(window, "Shop/Res1"));
-                    Run("click Window/MysteryShopWindow/Shop/Cells/Cell0/Buy");
+                    Assert.Contains("金创药", Screens.Text(window, "Shop/Cells/Cell0/Name"));
+                    Assert.Equal("100", Screens.Text(window, "Shop/Cells/Cell0/Cost"));
+                    Assert.Equal("500", Screens.Text(window, "Shop/Res1"));
+                    Screens.Run("click Window/MysteryShopWindow/Shop/Cells/Cell0/Buy");
                     OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.commodity_datas_[0].buy_times_limit_ == 0);
-                    Run("frames 1");
+                    Screens.Run("frames 1");
                     Assert.True(window.transform.Find("Shop/Cells/Cell0/BuyOut").gameObject.activeSelf);
                     Assert.Contains("bought mystery goods 0 (3001) for 100 soul, 400 left", Logged(log));
-                    Run("click Window/MysteryShopWindow/Shop/Refresh");
+                    Screens.Run("click Window/MysteryShopWindow/Shop/Refresh");
                     OnlineTests.RunUntil(() => Logged(log).Contains("mystery shop refreshed for 20 gold, 80 left"));
                 }
                 finally
@@ -151,15 +127,15 @@ namespace Game.Tests
                 {
                     UIManager.Show<ShopWindow>((sbyte)1, 0);
                     OnlineTests.RunUntil(() => UIManager.Window<ShopWindow>().transform.Find("Goods/Item0") != null);
-                    Assert.Equal("100", Text(UIManager.Window<ShopWindow>(), "Goods/Item0/Price"));
-                    Assert.Equal("5000 / 100", Text(UIManager.Window<ShopWindow>(), "Money"));
+                    Assert.Equal("100", Screens.Text(UIManager.Window<ShopWindow>(), "Goods/Item0/Price"));
+                    Assert.Equal("5000 / 100", Screens.Text(UIManager.Window<ShopWindow>(), "Money"));
                     // The star-up stone short: its price asked as the star-up does, its reply opens the pop-up.
                     UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.QUERY_SHOP_ITEM_PRICE, (sbyte)ShopType.ST_NORMAL, 5001);
                     OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() != null && UIManager.Window<ShopPopUpWindow>().IsShow());
-                    Assert.Equal("100", Text(UIManager.Window<ShopPopUpWindow>(), "Price"));
-                    Run("frames 1", "click Popup/ShopPopUpWindow/Add", "frames 1");
-                    Assert.Equal("200", Text(UIManager.Window<ShopPopUpWindow>(), "Cost"));
-                    Run("click Popup/ShopPopUpWindow/Buy");
+                    Assert.Equal("100", Screens.Text(UIManager.Window<ShopPopUpWindow>(), "Price"));
+                    Screens.Run("frames 1", "click Popup/ShopPopUpWindow/Add", "frames 1");
+                    Assert.Equal("200", Screens.Text(UIManager.Window<ShopPopUpWindow>(), "Cost"));
+                    Screens.Run("click Popup/ShopPopUpWindow/Buy");
                     OnlineTests.RunUntil(() => Logged(log).Contains("bought 2 of 5001 for 200 Silver, silver 4800, gold 100"));
                     OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() == null || !UIManager.Window<ShopPopUpWindow>().IsShow());
                     Assert.True(GameServer.Instance.SendRpcCall("Recharge", 1L, 0, 0));
@@ -185,19 +161,19 @@ namespace Game.Tests
                 try
                 {
                     UIManager.Show<PayWindow>();
-                    Run("frames 1", "show");
+                    Screens.Run("frames 1", "show");
                     PayWindow pay = UIManager.Window<PayWindow>();
-                    Assert.Equal("VIP1", Text(pay, "Vip/CurLevel"));
-                    Assert.Equal("40", Text(pay, "Vip/CurExp"));
-                    Assert.Equal("300", Text(pay, "Vip/NextExp"));
-                    Assert.Equal("30元月卡", Text(pay, "List/Item0/Card/Name"));
-                    Assert.Equal("60", Text(pay, "List/Item1/Gold/Gold"));
-                    Run("click Window/PayWindow/Vip/Info", "frames 1", "show");
+                    Assert.Equal("VIP1", Screens.Text(pay, "Vip/CurLevel"));
+                    Assert.Equal("40", Screens.Text(pay, "Vip/CurExp"));
+                    Assert.Equal("300", Screens.Text(pay, "Vip/NextExp"));
+                    Assert.Equal("30元月卡", Screens.Text(pay, "List/Item0/Card/Name"));
+                    Assert.Equal("60", Screens.Text(pay, "List/Item1/Gold/Gold"));
+                    Screens.Run("click Window/PayWindow/Vip/Info", "frames 1", "show");
                     VipWindow vip = UIManager.Window<VipWindow>();
                     Assert.True(vip.IsShow());
-                    Assert.Equal("40/300", Text(vip, "Progress"));
-                    Assert.Equal("VIP1", Text(vip, "Pages/Item0/Level"));
-                    Run("click Window/VipWindow/Pages/Item0/GetBox");
+                    Assert.Equal("40/300", Screens.Text(vip, "Progress"));
+                    Assert.Equal("VIP1", Screens.Text(vip, "Pages/Item0/Level"));
+                    Screens.Run("click Window/VipWindow/Pages/Item0/GetBox");
                     OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.IsVipLevelGiftGotted(1));
                     Assert.Contains("VIP 1 gift bought for 20 gold, 80 left", Logged(log));
                 }
@@ -220,10 +196,10 @@ namespace Game.Tests
                     QuickBuyManager.Instance.ShowBuyPower();
                     QuickBuyWindow window = null;
                     OnlineTests.RunUntil(() => (window = UIManager.Window<QuickBuyWindow>()) != null
-                        && Text(window, "Elements/BuyMissionInfo/Power/Money/Price") == "20");
-                    Run("click Popup/QuickBuyWindow/Elements/BuyMissionInfo/Power/Add", "frames 1");
-                    Assert.Equal("40", Text(window, "Elements/BuyMissionInfo/Power/Money/Price"));
-                    Run("click Popup/QuickBuyWindow/Elements/BuyMissionInfo/Power/Buy");
+                        && Screens.Text(window, "Elements/BuyMissionInfo/Power/Money/Price") == "20");
+                    Screens.Run("click Popup/QuickBuyWindow/Elements/BuyMissionInfo/Power/Add", "frames 1");
+                    Assert.Equal("40", Screens.Text(window, "Elements/BuyMissionInfo/Power/Money/Price"));
+                    Screens.Run("click Popup/QuickBuyWindow/Elements/BuyMissionInfo/Power/Buy");
                     OnlineTests.RunUntil(() => Logged(log).Contains("recovery 1 bought 2 times for 40 gold, 60 left"));
                 }
                 finally
