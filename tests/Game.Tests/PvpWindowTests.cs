@@ -87,6 +87,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheArenasExchangeListsTheHonourShelfAndBuysItsGoodsWithGold()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StartOnline(log);
+                UIManager.Show<PvpWindow>();
+                // The shelf asked for (2) is pushed by the stand-in, then its reply refreshes the shop.
+                Screens.Run("click Window/PvpWindow/Arena/Exchange", "frames 1");
+                OnlineTests.RunUntil(() => Screens.Text("Window/PvpShopWindow/List/Item0/Full/Name") == "[ffffff]金创药[-]");
+                Assert.Equal("30", Screens.Text("Window/PvpShopWindow/List/Item0/Full/Price/Label"));
+                Screens.Run("click Window/PvpShopWindow/List/Item0/Full/Buy", "frames 1", "click Popup/ShopPopUpWindow/Buy");
+                OnlineTests.RunUntil(() => log.ToString().Contains("bought 1 of 3001 for 30 Gold"));
+            });
+        }
+
+        [Fact]
         public void TheArenaTabListsTheOpponentsHeldAndTheServersTopThree()
         {
             Isolated.Run(() =>
