@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using GameObj;
 using GameObj.Components;
 using GameServerStandIn;
 using GameWorld;
@@ -123,6 +124,33 @@ namespace Game.Tests
                 Assert.Equal("Lv.12", Screens.Text("Window/PvpWindow/Arena/List/Item0/Level"));
                 // The arena ranking's reply (GetRankInfoRsp) fills the top three, here all empty.
                 OnlineTests.RunUntil(() => !string.IsNullOrEmpty(Screens.Text("Window/PvpWindow/Arena/Heads/One/Name")));
+            });
+        }
+
+        [Fact]
+        public void AFightWithNoCountLeftBuysTheRecoveryItemAndThenOffersToUseIt()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                StartOnline(log);
+                LocalPlayer player = World.Instance.RealLocalPlayer;
+                player.FullPlayerData.offline_pvp_.enter_count_ = 0;
+                player.OfflinePvpComponent.SetPvPList(new List<OfflinePvpRankData> { SceneTests.Opponent() });
+                UIManager.Show<PvpWindow>();
+                // No recovery item held: its price is asked of the arena's shelf (5) and shown.
+                Screens.Run("click Window/PvpWindow/Arena/List/Item0/Fight");
+                OnlineTests.RunUntil(() => Screens.Text("Popup/OfflinePvpBuyCountPopUpWindow/Price") == "10");
+                Screens.Run("click Popup/OfflinePvpBuyCountPopUpWindow/Buy");
+                OnlineTests.RunUntil(() => player.GetItemCount(30001) == 1);
+                Assert.Contains("bought 1 of 30001 for 10 Gold", log.ToString());
+
+                // Held now: the fight offers to use it, and the use takes it from the bag.
+                Screens.Run("click Popup/OfflinePvpBuyCountPopUpWindow/Close", "click Window/PvpWindow/Arena/List/Item0/Fight");
+                Assert.True(UIManager.Window<OfflinePvpUseCountPopUpWindow>().IsShow());
+                Screens.Run("click Popup/OfflinePvpUseCountPopUpWindow/Use");
+                OnlineTests.RunUntil(() => player.GetItemCount(30001) == 0);
+                Assert.Equal(1, player.FullPlayerData.bag_data_.items_use_count_[30001]);
             });
         }
 
