@@ -316,7 +316,11 @@ namespace UnityEngine
             {
                 MonoBehaviour behaviour = m_Components[i] as MonoBehaviour;
                 if (behaviour != null && !behaviour.m_Destroyed)
+                {
                     behaviour.Teardown(active);
+                    // Gone with its object: taking the object off its parent wakes none of them.
+                    behaviour.m_Destroyed = true;
+                }
             }
             m_Transform.SetParentRaw(null);
             m_Transform.m_Destroyed = true;

@@ -71,12 +71,18 @@ namespace Game.Tests
             {
                 StringWriter log = new StringWriter();
                 StartOnline(log);
+                UIManager.Show<PvpWindow>();
+                Screens.Run("frames 5");
                 UIManager.Show<PvpPopUpWindow>(PRESSTYPE.ENTER_GOLD1, 100);
                 Assert.Equal("100", Screens.Text("Popup/PvpPopUpWindow/EnterItem/Down"));
                 Screens.Run("click Popup/PvpPopUpWindow/BeginMatch");
                 OnlineTests.RunUntil(() => log.ToString().Contains("match queue joined, kind 1"));
                 // MatchInstanceRsp (RpcHandlerPool.10): waiting for an opponent.
                 OnlineTests.RunUntil(() => BetBucketTabElement.curStatus == PVP_STATUS.WAITING);
+                // The arena's window gives way to the HUD's match clock, which counts the wait.
+                Assert.True(UIManager.Window<PvpWindow>() == null || !UIManager.Window<PvpWindow>().IsShow());
+                Screens.Run("frames 11");
+                Assert.Equal("00:01", Screens.Text("HUD/SafeHUDWindow/PvpFloat/Time"));
 
                 UIManager.Show<PvpPopUpWindow>(PRESSTYPE.LEAVE_GOLD1, 100);
                 Assert.Equal("20", Screens.Text("Popup/PvpPopUpWindow/LeaveItem/Up"));
