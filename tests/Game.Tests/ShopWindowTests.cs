@@ -46,6 +46,9 @@ namespace Game.Tests
                     CoreSystem.Basis.Map<int, short> uses = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_use_count_;
                     OnlineTests.RunUntil(() => uses.ContainsKey(3001));
                     Assert.Equal((short)2, uses[3001]);
+                    // The item's icon opens its pop-up.
+                    Screens.Run("click Window/StorePackWindow/List/Item0/Filled/Icon/IconCell0", "frames 1");
+                    Assert.Equal("[ffffff]金创药", Screens.Text(UIManager.Window<ItemPopUpWindow>(), "Name"));
                 }
                 finally
                 {

@@ -5,8 +5,8 @@ using UnityEngine;
 namespace UserInterface.Controls
 {
 	/// <summary>
-	/// 复制器: when its view wakes, makes count copies of the template (named template name + 0,
-	/// 1 ...) under the container, its own object when none is set, then calls the method its view
+	/// 复制器: when its view wakes, makes count shown copies of the template (named template name +
+	/// 0, 1 ...) under the container, its own object when none is set, then calls the method its view
 	/// names (functionName, "OnDuplicateEnd" by default) on target, or on the first component up
 	/// from here that has it, with the copies as GameObject[] or Object[].
 	/// </summary>
@@ -31,6 +31,7 @@ namespace UserInterface.Controls
 				copies[i] = (GameObject)UnityEngine.Object.Instantiate(template);
 				copies[i].name = template.name + i;
 				copies[i].transform.parent = container != null ? container : transform;
+				copies[i].SetActive(true);
 			}
 			MethodInfo method;
 			MonoBehaviour receiver = UIEventDispatcher.FindReceiver(target, gameObject, functionName, out method);
