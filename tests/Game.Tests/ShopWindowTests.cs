@@ -49,6 +49,9 @@ namespace Game.Tests
                     // The item's icon opens its pop-up.
                     Screens.Run("click Window/StorePackWindow/List/Item0/Filled/Icon/IconCell0", "frames 1");
                     Assert.Equal("[ffffff]金创药", Screens.Text(UIManager.Window<ItemPopUpWindow>(), "Name"));
+                    // A gift's icon opens the gift's pop-up instead.
+                    Screens.Run("click Popup/ItemPopUpWindow/Close", "click Window/StorePackWindow/List/Item2/Filled/Icon/IconCell0", "frames 1");
+                    Assert.True(UIManager.Window<GiftPopUpWindow>().IsShow());
                 }
                 finally
                 {
