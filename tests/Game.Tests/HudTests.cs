@@ -167,5 +167,24 @@ namespace Game.Tests
             tips.GenerateHeadTips(other);
             Assert.True(tips.ChangeHP(other, 0.5f, Color.white));
         }
+
+        [Fact]
+        public void TheTownHudsButtonsOpenTheShopTheHeroTrialsAndTheRanksAndALockedRecruitTellsSo()
+        {
+            Isolated.Run(() =>
+            {
+                WorldTests.StartInTown();
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/Shop", "frames 1");
+                Assert.True(UIManager.Window<ShopWindow>().IsShow());
+                Screens.Run("click Window/ShopWindow/Close", "click HUD/SafeHUDWindow/TopRight/Grid/HeroMission", "frames 1");
+                Assert.True(UIManager.Window<HeroMissionSelectWindow>().IsShow());
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Rank", "frames 1");
+                Assert.True(UIManager.Window<UserInterface.Windows.Window.TotalRankWindow>().IsShow());
+                // The local player's recruit isn't open: a tip of its level limit, no recruit window.
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/Recruit", "frames 2");
+                Assert.Equal("Level_Limit_Text1", Screens.Text("Topmost/FlyTipsWindow/Tips/Tip0/Label"));
+                Assert.Null(UIManager.Window<RecruitWindow>());
+            });
+        }
     }
 }
