@@ -21,6 +21,30 @@ namespace GameServerStandIn
             rpcHandlers["CancelMatchInstance"] = OnCancelMatchInstance;
             rpcHandlers["PlayerRequestPvPEnterRoom"] = OnRequestPvPEnterRoom;
             rpcHandlers["OfflinePvpOnServantDie"] = OnOfflinePvpServantDie;
+            rpcHandlers["GetRankServantByPlayerID"] = OnGetRankServants;
+        }
+
+        /// <summary>
+        /// A ranked player's servants asked for (rank kind, player id): the kept role's fighting
+        /// servants, pushed as MsgMiscRankServantDataGC; an unknown player gets none.
+        /// </summary>
+        private void OnGetRankServants(Link link, Session session, object[] parameters)
+        {
+            long playerID = Convert.ToInt64(parameters[1]);
+            MsgMiscRankServantDataGC msg = new MsgMiscRankServantDataGC();
+            foreach (Account account in accounts.byName.Values)
+            {
+                FullPlayerInfo player = account.players.Find(p => p.id_ == playerID);
+                if (player == null)
+                    continue;
+                foreach (var fight in player.servant_bag_data_.fight_servant_guid_)
+                {
+                    ServantItemData servant;
+                    if (player.servant_bag_data_.items_.TryGetValue(fight.Value.guid_, out servant))
+                        msg.body_.servants_[servant.guid_] = servant;
+                }
+            }
+            link.Send(msg);
         }
 
         /// <summary>

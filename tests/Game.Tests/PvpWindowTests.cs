@@ -186,36 +186,22 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void APvpRankRowsCheckAsksTheServerForThePlayersServants()
+        public void APvpRankRowsCheckShowsThePlayersServantsTheServerSends()
         {
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
                 StartOnline(log);
-                RankComponent.Rank_Pvp = new List<RankInfo> { Row(20002, "李四", 1500, 1101) };
+                RankComponent.Rank_Pvp = new List<RankInfo> { Row(30001, "李四", 1500, 1101) };
                 UIManager.Show<PvpRankListWindow>();
                 Assert.Equal("李四", Screens.Text("Window/PvpRankListWindow/List/Item0/playerName"));
                 Assert.Equal("1500", Screens.Text("Window/PvpRankListWindow/List/Item0/curPoint"));
+                // The row's check asks the server for that player's servants; their push opens the servant window.
                 Screens.Run("click Window/PvpRankListWindow/List/Item0/Check");
-                OnlineTests.RunUntil(() => log.ToString().Contains("GetRankServantByPlayerID"));
-            });
-        }
-
-        [Fact]
-        public void TheRankServantWindowShowsTheServantsSent()
-        {
-            Isolated.Run(() =>
-            {
-                WorldTests.StartInTown();
-                ServantItemData servant = new ServantItemData();
-                servant.class_id_ = 1101;
-                UIManager.Show<RankServantInfoWindow>(new object[] { new List<ServantItemData> { servant } });
-                Assert.Equal("1", Screens.Text("Popup/RankServantInfoWindow/Count"));
-                Assert.Equal("1101", Screens.Text("Popup/RankServantInfoWindow/Icons/Cell0/Name"));
-                Assert.Equal("", Screens.Text("Popup/RankServantInfoWindow/Icons/Cell1/Name"));
+                OnlineTests.RunUntil(() => UIManager.Window<RankServantInfoWindow>() != null && UIManager.Window<RankServantInfoWindow>().IsShow());
+                Assert.Equal("2", Screens.Text("Popup/RankServantInfoWindow/Count"));
                 Screens.Run("click Popup/RankServantInfoWindow/Close");
-                RankServantInfoWindow win = UIManager.Window<RankServantInfoWindow>();
-                Assert.True(win == null || !win.IsShow());
+                Assert.False(UIManager.Window<RankServantInfoWindow>() != null && UIManager.Window<RankServantInfoWindow>().IsShow());
             });
         }
     }
