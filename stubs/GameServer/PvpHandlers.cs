@@ -104,7 +104,51 @@ namespace GameServerStandIn
                     Log("no ranking of the kind " + kind);
                     return;
             }
+            SendRankList(link, (short)kind);
             SendRpc(link, "GetRankInfoRsp", tab);
+        }
+
+        /// <summary>
+        /// The ranking of a kind (MsgMiscRankListGC): every kept role with its fighting servants,
+        /// by its key: the arena's rank upward, the others downward.
+        /// </summary>
+        private void SendRankList(Link link, short kind)
+        {
+            MsgMiscRankListGC list = new MsgMiscRankListGC();
+            list.body_.rank_type_ = kind;
+            list.body_.update_time_ = ServerTime();
+            List<FullPlayerInfo> roles = new List<FullPlayerInfo>();
+            foreach (Account account in accounts.byName.Values)
+                roles.AddRange(account.players);
+            roles.Sort((a, b) => kind == 16 ? RankKey(a, kind).CompareTo(RankKey(b, kind)) : RankKey(b, kind).CompareTo(RankKey(a, kind)));
+            foreach (FullPlayerInfo role in roles)
+            {
+                RankInfo row = new RankInfo();
+                row.rank_keys_ = RankKey(role, kind);
+                row.player_ = new PlayerInfo(role);
+                foreach (var fight in role.servant_bag_data_.fight_servant_guid_)
+                {
+                    ServantItemData servant;
+                    if (role.servant_bag_data_.items_.TryGetValue(fight.Value.guid_, out servant))
+                        row.fight_servants_[fight.Key] = servant;
+                }
+                list.body_.rank_list_.Add(row);
+            }
+            link.Send(list);
+        }
+
+        /// <summary>A role's key in a ranking: fight point (24), arena rank (16), hegemony point (20), tower floors (0).</summary>
+        private static int RankKey(FullPlayerInfo role, short kind)
+        {
+            switch (kind)
+            {
+                case 24: return role.fight_point_;
+                case 16: return role.offline_pvp_.rank_;
+                case 20: return role.hegemony_data_.point_;
+                default:
+                    ActivityStatus tower;
+                    return role.activity_stats_.activity_info.TryGetValue(DEFEND_ACTIVITY, out tower) ? tower.done_count_ : 0;
+            }
         }
 
         /// <summary>The offline arena's scene in the shipped scene table.</summary>

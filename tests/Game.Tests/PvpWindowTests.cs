@@ -39,28 +39,23 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheRankWindowsTabsBindTheirRows()
+        public void TheRankWindowsTabsShowTheRankingsTheServerSends()
         {
             Isolated.Run(() =>
             {
-                WorldTests.StartInTown();
-                RankComponent.Rank_Fight = new List<RankInfo> { Row(1, "甲", 900, 1101), Row(2, "乙", 800, 1101) };
-                RankComponent.Rank_Tower = new List<RankInfo> { Row(3, "丙", 25, 1101) };
-
-                UIManager.Show<TotalRankWindow>(0);
+                StartOnline(new StringWriter());
+                // The HUD's rank button opens the power tab; its ranking comes as MsgMiscRankListGC.
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Rank");
                 TotalRankWindow win = UIManager.Window<TotalRankWindow>();
                 Assert.True(win.battlePart.gameObject.activeSelf);
-                // The ranking's reply sets the count (RpcHandlerPool.7's GetRankInfoRsp).
-                win.battlePart.listView.Count = RankComponent.Rank_Fight.Count;
-                Assert.Equal("乙", Screens.Text("Window/TotalRankWindow/Parts/Battle/List/Item1/playerName"));
-                Assert.Equal("800", Screens.Text("Window/TotalRankWindow/Parts/Battle/List/Item1/playerLayer"));
+                OnlineTests.RunUntil(() => win.transform.Find("Parts/Battle/List/Item1") != null);
+                Assert.Equal("张三", Screens.Text("Window/TotalRankWindow/Parts/Battle/List/Item0/playerName"));
+                Assert.Equal("500", Screens.Text("Window/TotalRankWindow/Parts/Battle/List/Item1/playerLayer"));
 
                 Screens.Run("click Window/TotalRankWindow/Tabs/Tower");
                 Assert.False(win.battlePart.gameObject.activeSelf);
-                Assert.True(win.dfPart.gameObject.activeSelf);
-                win.dfPart.listView.Count = RankComponent.Rank_Tower.Count;
-                Assert.Equal("丙", Screens.Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerName"));
-                Assert.Equal("25层", Screens.Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerLayer"));
+                OnlineTests.RunUntil(() => win.transform.Find("Parts/Tower/List/Item1") != null);
+                Assert.Equal("0层", Screens.Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerLayer"));
             });
         }
 
