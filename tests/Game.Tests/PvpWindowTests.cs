@@ -106,25 +106,20 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheArenaTabListsTheOpponentsHeldAndTheServersTopThree()
+        public void TheArenaTabListsTheOpponentsAndTheTopThreeTheServerSends()
         {
             Isolated.Run(() =>
             {
-                StringWriter log = new StringWriter();
-                StartOnline(log);
-                OfflinePvpRankData opponent = new OfflinePvpRankData();
-                opponent.player_id_ = 30001;
-                opponent.rank_ = 3;
-                opponent.level_ = 12;
-                opponent.player_name_ = "王五";
-                World.Instance.RealLocalPlayer.OfflinePvpComponent.SetPvPList(new List<OfflinePvpRankData> { opponent });
-
+                StartOnline(new StringWriter());
+                // The window asks for the opponents; the server's list (the kept role of rival) fills the tab.
                 UIManager.Show<PvpWindow>();
                 Assert.Equal(PvpWindow.PvpWindowTagType.ArenaTab, PvpWindow.CurTag);
-                Assert.Equal("王五", Screens.Text("Window/PvpWindow/Arena/List/Item0/Name"));
-                Assert.Equal("Lv.12", Screens.Text("Window/PvpWindow/Arena/List/Item0/Level"));
-                // The arena ranking's reply (GetRankInfoRsp) fills the top three, here all empty.
-                OnlineTests.RunUntil(() => !string.IsNullOrEmpty(Screens.Text("Window/PvpWindow/Arena/Heads/One/Name")));
+                OnlineTests.RunUntil(() => UIManager.Window<PvpWindow>().transform.Find("Arena/List/Item0") != null);
+                Assert.Equal("对手", Screens.Text("Window/PvpWindow/Arena/List/Item0/Name"));
+                Assert.Equal("Lv.10", Screens.Text("Window/PvpWindow/Arena/List/Item0/Level"));
+                // The arena's ranking (MsgMiscRankListGC, Command 2) fills the top three: no kept role
+                // holds ranks 1 to 3 (they are 5 and 8), so each head tells it has none.
+                OnlineTests.RunUntil(() => Screens.Text("Window/PvpWindow/Arena/Heads/One/Name") == "Pvp_Rank_Null_Data_Text");
             });
         }
 
