@@ -54,6 +54,7 @@ namespace GameServerStandIn
             rpcHandlers["LeaveRoom"] = OnLeaveRoom;
             rpcHandlers["MissionEnterStage"] = (link, session, parameters) => SendRpc(link, "MissionEnterStageRsp", System.Convert.ToInt32(parameters[0]), (short)RESULT_OK);
             rpcHandlers["CheckMissionComplete"] = OnCheckMissionComplete;
+            rpcHandlers["SendWorldChatMessage"] = OnChatMessage;
             RegisterShopHandlers();
             RegisterMailHandlers();
             RegisterPvpHandlers();
@@ -306,6 +307,31 @@ namespace GameServerStandIn
             else
             {
                 Log("no answer for the call " + call.func_name_);
+            }
+        }
+
+        /// <summary>
+        /// A chat message (channel, text): sent to every role in a scene, its sender's too, as
+        /// MsgMiscBroadCastChatMessageGC with the sender's name and level.
+        /// </summary>
+        private void OnChatMessage(Link link, Session session, object[] parameters)
+        {
+            if (session.player == null || parameters.Length < 2)
+            {
+                return;
+            }
+            MsgMiscBroadCastChatMessageGC msg = new MsgMiscBroadCastChatMessageGC();
+            msg.body_.chat_info_.channel_type_ = Convert.ToSByte(parameters[0]);
+            msg.body_.chat_info_.sender_name_ = session.player.name_;
+            msg.body_.chat_info_.sender_level_ = session.player.level_;
+            msg.body_.chat_info_.msg_content_ = Convert.ToString(parameters[1]);
+            msg.body_.chat_info_.send_time_ = ServerTime();
+            foreach (Session other in sessions.Values)
+            {
+                if (other.link != null && other.player != null)
+                {
+                    other.link.Send(msg);
+                }
             }
         }
 

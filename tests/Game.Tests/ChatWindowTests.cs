@@ -23,7 +23,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheConsoleSendsGmOrdersAndAnswersAMalformedCommandLocally()
+        public void AWorldMessageComesBackFromTheServerAndTheConsoleSendsGmOrdersAndAnswersAMalformedCommandLocally()
         {
             Isolated.Run(() =>
             {
@@ -33,6 +33,10 @@ namespace Game.Tests
                 {
                     OnlineTests.RunUntil(() => GameWorld.World.Instance != null && GameWorld.World.Instance.GameScene is GameWorld.Scene.SafeScene);
                     UIManager.Show<ChatWindow>();
+                    // A world message goes to the server and comes back to every role, its sender's too.
+                    Run("type Window/ChatWindow/Input 大家好", "click Window/ChatWindow/Send");
+                    OnlineTests.RunUntil(() => ChatWindow.word_ChatMessageList.Count > 0 && ChatWindow.word_ChatMessageList[ChatWindow.word_ChatMessageList.Count - 1].msg_content_ == "大家好");
+                    Assert.Equal("张三", ChatWindow.word_ChatMessageList[ChatWindow.word_ChatMessageList.Count - 1].sender_name_);
                     Run("type Window/ChatWindow/Input @gold(100)", "click Window/ChatWindow/Send", "type Window/ChatWindow/Input @gold", "click Window/ChatWindow/Send");
                     OnlineTests.RunUntil(() => log.ToString().Contains("GMOrderEvent"));
                     Assert.Contains("命令格式不正确", ChatWindow.word_ChatMessageList[ChatWindow.word_ChatMessageList.Count - 1].msg_content_);
