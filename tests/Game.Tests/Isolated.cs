@@ -42,6 +42,16 @@ namespace Game.Tests
             {
                 throw new Exception(e.ToString());
             }
+            finally
+            {
+                // The links' threads end before the domain goes: Mono can crash unloading a domain
+                // whose threads still wait on sockets.
+                if (OnlineTests.running != null)
+                {
+                    OnlineTests.running.Stop();
+                    System.Threading.Thread.Sleep(50);
+                }
+            }
         }
     }
 }

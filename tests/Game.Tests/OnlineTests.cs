@@ -19,6 +19,9 @@ namespace Game.Tests
     /// </summary>
     public class OnlineTests
     {
+        /// <summary>The stand-in this domain's test started, stopped when the test ends.</summary>
+        internal static StandInServer running;
+
         internal static StandInServer StartGame(string account, string password)
         {
             return StartGame(account, password, TextWriter.Null);
@@ -32,6 +35,7 @@ namespace Game.Tests
             options.accountsFile = Path.Combine(WorldTests.DataFolder(), "gameserver/accounts.json");
             StandInServer server = new StandInServer(options, log);
             server.Start();
+            running = server;
             Application.dataPath = WorldTests.DataFolder();
             World.ServerPort = (ushort)server.Port;
             World.AccountName = account;
