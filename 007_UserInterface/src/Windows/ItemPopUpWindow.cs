@@ -9,7 +9,7 @@ namespace UserInterface.Windows
     /// 物品弹窗: an item's name, tips and count; requestDataArray: the item (ItemDataBase) and where it is shown from (0 the bag, 2 a reward ...).
     /// </summary>
     [AddComponentMenu("SylaNo/UIWindows/ItemPopUpWindow")]
-    public sealed class ItemPopUpWindow : UIWindow
+    public class ItemPopUpWindow : UIWindow
     {
         [SerializeField]
         private UILabel nameLabel = null;
