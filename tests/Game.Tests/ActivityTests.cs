@@ -30,12 +30,6 @@ namespace Game.Tests
             return UIManager.Window<T>() != null && UIManager.Window<T>().IsShow();
         }
 
-        private static void StartOnline(StringWriter log)
-        {
-            OnlineTests.StartGame("test", "123456", TextWriter.Synchronized(log));
-            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-        }
-
         /// <summary>From the town's activity button to the tower's panel.</summary>
         private static void EnterTowerPanel()
         {
@@ -80,7 +74,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StartOnline(new StringWriter());
+                OnlineTests.StartInTown(TextWriter.Null);
                 Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/Activity");
                 OnlineTests.RunUntil(Shown<ActivityWindow>);
                 Assert.Equal("聚宝盆", Screens.Text("Popup/ActivityWindow/List/Item0/ActivityLabel"));
@@ -95,7 +89,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StartOnline(new StringWriter());
+                OnlineTests.StartInTown(TextWriter.Null);
                 EnterTowerPanel();
                 Assert.Equal("0", Screens.Text("Popup/DFActivityMainWindow/Panel/currentLayer"));
                 Assert.Equal("昨日最高[0eca01]0[-]层", Screens.Text("Popup/DFActivityMainWindow/Panel/yesterdayLayer"));
@@ -110,7 +104,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StartOnline(new StringWriter());
+                OnlineTests.StartInTown(TextWriter.Null);
                 EnterTower();
                 GameSceneBase tower = World.Instance.GameScene;
                 Assert.Equal(301, tower.GetSceneNo());
@@ -137,7 +131,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StartOnline(new StringWriter());
+                OnlineTests.StartInTown(TextWriter.Null);
                 EnterTower();
                 GameSceneBase tower = World.Instance.GameScene;
                 DieInTower();
@@ -162,7 +156,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StartOnline(new StringWriter());
+                OnlineTests.StartInTown(TextWriter.Null);
                 EnterTower();
                 DieInTower();
                 Screens.Run("click Popup/DFActivityDieWindow/TemExit");

@@ -23,18 +23,6 @@ namespace Game.Tests
     /// </summary>
     public class GrowthWindowTests
     {
-        private static StandInServer StartGame()
-        {
-            return StartGame(TextWriter.Null);
-        }
-
-        private static StandInServer StartGame(TextWriter log)
-        {
-            StandInServer server = OnlineTests.StartGame("test", "123456", log);
-            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-            return server;
-        }
-
         private static Transform Find(string path)
         {
             return GameObject.Find("UIRoot").transform.Find(path);
@@ -69,7 +57,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     ShowEquipGrowUp();
@@ -93,7 +81,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     ShowEquipGrowUp();
@@ -119,7 +107,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     // Sword 26 has two stars: its next one takes two stones, and the bag holds one.
@@ -143,7 +131,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     ShowEquipGrowUp();
@@ -169,7 +157,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     ShowEquipGrowUp();
@@ -207,7 +195,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     UIManager.Show<EnhanceWindow>((sbyte)0);
@@ -242,7 +230,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
@@ -272,7 +260,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
@@ -302,7 +290,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     FullPlayerInfo data = World.Instance.RealLocalPlayer.FullPlayerData;
@@ -330,7 +318,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     TaskInfo tasks = World.Instance.RealLocalPlayer.FullPlayerData.emperor_task_datas_;
@@ -360,7 +348,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     TaskInfo tasks = World.Instance.RealLocalPlayer.FullPlayerData.emperor_task_datas_;
@@ -390,7 +378,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
@@ -418,7 +406,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
@@ -448,7 +436,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
@@ -485,7 +473,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     UIManager.Show<TalentWindow>(new TalentWindowLevelUpData(1));

@@ -29,8 +29,7 @@ namespace Game.Tests
         /// </summary>
         private static StandInServer OpenHegemony()
         {
-            StandInServer server = OnlineTests.StartGame("test", "123456");
-            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+            StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
             Screens.Run("click HUD/SafeHUDWindow/Chat", "frames 2", "type Window/ChatWindow/Input @UpdateHegemonyData ()", "click Window/ChatWindow/Send");
             OnlineTests.RunUntil(() => Shown<HegemonyWindow>());
             return server;

@@ -46,6 +46,14 @@ namespace Game.Tests
             return server;
         }
 
+        /// <summary>Starts the game online as the account test (logging to log) and runs it to the town.</summary>
+        internal static StandInServer StartInTown(TextWriter log)
+        {
+            StandInServer server = StartGame("test", "123456", log);
+            RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+            return server;
+        }
+
         private static bool Connected()
         {
             return (bool)typeof(GameServer).GetMethod("IsConnected", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameServer.Instance, null);

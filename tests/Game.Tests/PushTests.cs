@@ -22,14 +22,6 @@ namespace Game.Tests
     /// </summary>
     public class PushTests
     {
-        private static StandInServer StartGame()
-        {
-            StandInServer server = OnlineTests.StartGame("test", "123456");
-            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is GameWorld.Scene.SafeScene
-                && World.Instance.GameScene.SceneStage == GameObj.Interfaces.SceneStageTypes.GAME);
-            return server;
-        }
-
         /// <summary>Hands the message to MiscMsgHandler's handler of that name as the link would.</summary>
         private static void Receive(string handler, MsgHeader msg)
         {
@@ -43,7 +35,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     LocalPlayer player = World.Instance.RealLocalPlayer;
@@ -72,7 +64,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     Map<long, ItemDataBase> items = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_;
@@ -97,7 +89,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     FullPlayerInfo data = World.Instance.RealLocalPlayer.FullPlayerData;
@@ -128,7 +120,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     LocalPlayer player = World.Instance.RealLocalPlayer;

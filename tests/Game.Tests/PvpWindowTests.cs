@@ -32,18 +32,12 @@ namespace Game.Tests
             return info;
         }
 
-        private static void StartOnline(StringWriter log)
-        {
-            OnlineTests.StartGame("test", "123456", TextWriter.Synchronized(log));
-            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-        }
-
         [Fact]
         public void TheRankWindowsTabsShowTheRankingsTheServerSends()
         {
             Isolated.Run(() =>
             {
-                StartOnline(new StringWriter());
+                OnlineTests.StartInTown(TextWriter.Null);
                 // The HUD's rank button opens the power tab; its ranking comes as MsgMiscRankListGC.
                 Screens.Run("click HUD/SafeHUDWindow/TopRight/Rank");
                 TotalRankWindow win = UIManager.Window<TotalRankWindow>();
@@ -65,7 +59,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StartOnline(log);
+                OnlineTests.StartInTown(TextWriter.Synchronized(log));
                 UIManager.Show<PvpWindow>();
                 Screens.Run("frames 5");
                 UIManager.Show<PvpPopUpWindow>(PRESSTYPE.ENTER_GOLD1, 100);
@@ -94,7 +88,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StartOnline(log);
+                OnlineTests.StartInTown(TextWriter.Synchronized(log));
                 UIManager.Show<PvpWindow>();
                 // The shelf asked for (2) is pushed by the stand-in, then its reply refreshes the shop.
                 Screens.Run("click Window/PvpWindow/Arena/Exchange", "frames 1");
@@ -110,7 +104,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StartOnline(new StringWriter());
+                OnlineTests.StartInTown(TextWriter.Null);
                 // The window asks for the opponents; the server's list (the kept role of rival) fills the tab.
                 UIManager.Show<PvpWindow>();
                 Assert.Equal(PvpWindow.PvpWindowTagType.ArenaTab, PvpWindow.CurTag);
@@ -129,7 +123,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StartOnline(log);
+                OnlineTests.StartInTown(TextWriter.Synchronized(log));
                 LocalPlayer player = World.Instance.RealLocalPlayer;
                 player.FullPlayerData.offline_pvp_.enter_count_ = 0;
                 player.OfflinePvpComponent.SetPvPList(new List<OfflinePvpRankData> { SceneTests.Opponent() });
@@ -155,7 +149,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StartOnline(new StringWriter());
+                OnlineTests.StartInTown(TextWriter.Null);
                 World.Instance.RealLocalPlayer.OfflinePvpComponent.SetPvPList(new List<OfflinePvpRankData> { SceneTests.Opponent() });
                 UIManager.Show<PvpWindow>();
                 Screens.Run("click Window/PvpWindow/Arena/List/Item0/Fight");
@@ -181,7 +175,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StartOnline(log);
+                OnlineTests.StartInTown(TextWriter.Synchronized(log));
                 RankComponent.Rank_Pvp = new List<RankInfo> { Row(30001, "李四", 1500, 1101) };
                 UIManager.Show<PvpRankListWindow>();
                 Assert.Equal("李四", Screens.Text("Window/PvpRankListWindow/List/Item0/playerName"));

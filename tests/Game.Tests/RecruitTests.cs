@@ -26,8 +26,7 @@ namespace Game.Tests
         /// <summary>Starts the game and opens the recruit window from the town HUD on its seek tab.</summary>
         private static StandInServer OpenRecruit()
         {
-            StandInServer server = OnlineTests.StartGame("test", "123456", TextWriter.Null);
-            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+            StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
             Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/Recruit");
             OnlineTests.RunUntil(() => UIManager.Window<RecruitWindow>() != null && UIManager.Window<RecruitWindow>().IsShow());
             Screens.Run("click Window/RecruitWindow/Tabs/Seek", "frames 1");
@@ -163,10 +162,9 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OnlineTests.StartGame("test", "123456", TextWriter.Null);
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
-                    OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
                     UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.MYSTERY_ENTER_SHOP, 0L);
                     OnlineTests.RunUntil(() => UIManager.Window<MysteryShopWindow>() != null && UIManager.Window<MysteryShopWindow>().IsShow());
                     Screens.Run("click Window/MysteryShopWindow/Tabs/Equip", "frames 1", "click Window/MysteryShopWindow/Equip/List/Item0", "frames 1");
@@ -189,10 +187,9 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OnlineTests.StartGame("test", "123456", TextWriter.Null);
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
-                    OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
                     UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.COVENANT_RECRUIT, (short)5);
                     OnlineTests.RunUntil(() => UIManager.Window<HandselWindow>() != null && UIManager.Window<HandselWindow>().IsShow());
                     Assert.Equal("5", UIManager.Window<HandselWindow>().transform.Find("Package").GetComponent<UILabel>().text);

@@ -18,24 +18,12 @@ namespace Game.Tests
     /// </summary>
     public class ShopWindowTests
     {
-        private static StandInServer StartGame()
-        {
-            return StartGame(TextWriter.Null);
-        }
-
-        private static StandInServer StartGame(TextWriter log)
-        {
-            StandInServer server = OnlineTests.StartGame("test", "123456", log);
-            OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-            return server;
-        }
-
         [Fact]
         public void AnItemOfTheBagIsUsedTwiceThroughTheMultipleUsePopUp()
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     UIManager.Show<StorePackWindow>();
@@ -65,7 +53,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame();
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 try
                 {
                     UIManager.Show<JianghuWindow>();
@@ -97,7 +85,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.MYSTERY_ENTER_SHOP, 0L);
@@ -128,7 +116,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     UIManager.Show<ShopWindow>((sbyte)1, 0);
@@ -163,7 +151,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     UIManager.Show<PayWindow>();
@@ -196,7 +184,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
+                StandInServer server = OnlineTests.StartInTown(log);
                 try
                 {
                     QuickBuyManager.Instance.ShowBuyPower();
