@@ -228,7 +228,7 @@ namespace GameServerStandIn
             {
                 account.lastUsedPlayerID = player.id_;
                 link.session.player = player;
-                player.login_time_ = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+                player.login_time_ = ServerTime();
                 link.session.sceneReady = false;
                 SendScene(link, player, player.scene_id_);
                 return;

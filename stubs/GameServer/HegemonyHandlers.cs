@@ -55,11 +55,6 @@ namespace GameServerStandIn
             rpcHandlers["CancelDefendServant"] = OnCancelDefendServant;
         }
 
-        private static long ServerTime()
-        {
-            return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
-        }
-
         /// <summary>The role's hegemony data pushed as it is now.</summary>
         private static void SendHegemonyChange(Link link, FullPlayerInfo player)
         {

@@ -59,7 +59,7 @@ namespace GameServerStandIn
         private void OnUpdateEmployLib(Link link, Session session, object[] parameters)
         {
             MsgMiscServantEmployLibUpdates lib = new MsgMiscServantEmployLibUpdates();
-            lib.body_.update_time_ = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+            lib.body_.update_time_ = ServerTime();
             Log("employ library sent");
             link.Send(lib);
         }

@@ -120,6 +120,12 @@ namespace GameServerStandIn
             }
         }
 
+        /// <summary>The server's clock: seconds since 1970, UTC.</summary>
+        private static long ServerTime()
+        {
+            return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+        }
+
         private void Log(string line)
         {
             lock (log)
