@@ -3,6 +3,7 @@
 // arena's match. They match and answer from the kept state; no game logic.
 using System;
 using System.Collections.Generic;
+using CoreSystem.Basis;
 using GameData.NetMsgDef;
 
 namespace GameServerStandIn
@@ -37,12 +38,8 @@ namespace GameServerStandIn
                 FullPlayerInfo player = account.players.Find(p => p.id_ == playerID);
                 if (player == null)
                     continue;
-                foreach (var fight in player.servant_bag_data_.fight_servant_guid_)
-                {
-                    ServantItemData servant;
-                    if (player.servant_bag_data_.items_.TryGetValue(fight.Value.guid_, out servant))
-                        msg.body_.servants_[servant.guid_] = servant;
-                }
+                foreach (ServantItemData servant in FightServants(player).Values)
+                    msg.body_.servants_[servant.guid_] = servant;
             }
             link.Send(msg);
         }
@@ -71,14 +68,7 @@ namespace GameServerStandIn
                     data.rank_ = other.offline_pvp_.rank_;
                     data.player_name_ = other.name_;
                     data.level_ = other.level_;
-                    foreach (var fight in other.servant_bag_data_.fight_servant_guid_)
-                    {
-                        ServantItemData servant;
-                        if (other.servant_bag_data_.items_.TryGetValue(fight.Value.guid_, out servant))
-                        {
-                            data.servants_.fight_servants_.Add(servant);
-                        }
-                    }
+                    data.servants_.fight_servants_.AddRange(FightServants(other).Values);
                     msg.body_.matchs_.Add(data);
                 }
             }
@@ -126,12 +116,7 @@ namespace GameServerStandIn
                 RankInfo row = new RankInfo();
                 row.rank_keys_ = RankKey(role, kind);
                 row.player_ = new PlayerInfo(role);
-                foreach (var fight in role.servant_bag_data_.fight_servant_guid_)
-                {
-                    ServantItemData servant;
-                    if (role.servant_bag_data_.items_.TryGetValue(fight.Value.guid_, out servant))
-                        row.fight_servants_[fight.Key] = servant;
-                }
+                row.fight_servants_ = FightServants(role);
                 list.body_.rank_list_.Add(row);
             }
             link.Send(list);
@@ -196,6 +181,19 @@ namespace GameServerStandIn
             }
             session.arenaDead = null;
             link.Send(reward);
+        }
+
+        /// <summary>A role's fighting servants that its bag holds, by their slot.</summary>
+        private static Map<sbyte, ServantItemData> FightServants(FullPlayerInfo role)
+        {
+            Map<sbyte, ServantItemData> servants = new Map<sbyte, ServantItemData>();
+            foreach (var fight in role.servant_bag_data_.fight_servant_guid_)
+            {
+                ServantItemData servant;
+                if (role.servant_bag_data_.items_.TryGetValue(fight.Value.guid_, out servant))
+                    servants[fight.Key] = servant;
+            }
+            return servants;
         }
 
         private static bool AllDead(FullPlayerInfo player, HashSet<long> dead)
