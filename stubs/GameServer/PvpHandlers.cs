@@ -33,11 +33,9 @@ namespace GameServerStandIn
         {
             long playerID = Convert.ToInt64(parameters[1]);
             MsgMiscRankServantDataGC msg = new MsgMiscRankServantDataGC();
-            foreach (Account account in accounts.byName.Values)
+            FullPlayerInfo player = FindRole(playerID);
+            if (player != null)
             {
-                FullPlayerInfo player = account.players.Find(p => p.id_ == playerID);
-                if (player == null)
-                    continue;
                 foreach (ServantItemData servant in FightServants(player).Values)
                     msg.body_.servants_[servant.guid_] = servant;
             }
@@ -147,9 +145,7 @@ namespace GameServerStandIn
         {
             long opponentID = Convert.ToInt64(parameters[1]);
             session.roomReturnScene = session.player.scene_id_;
-            session.arenaOpponent = null;
-            foreach (Account account in accounts.byName.Values)
-                session.arenaOpponent = session.arenaOpponent ?? account.players.Find(p => p.id_ == opponentID);
+            session.arenaOpponent = FindRole(opponentID);
             session.arenaDead = new HashSet<long>();
             SendScene(link, session.player, OFFLINE_PVP_SCENE);
             SendRpc(link, "OfflinePvpPlayerEnterScene", opponentID, Convert.ToInt32(parameters[0]));
@@ -181,6 +177,18 @@ namespace GameServerStandIn
             }
             session.arenaDead = null;
             link.Send(reward);
+        }
+
+        /// <summary>The kept role of that id, or null.</summary>
+        private FullPlayerInfo FindRole(long id)
+        {
+            foreach (Account account in accounts.byName.Values)
+            {
+                FullPlayerInfo role = account.players.Find(p => p.id_ == id);
+                if (role != null)
+                    return role;
+            }
+            return null;
         }
 
         /// <summary>A role's fighting servants that its bag holds, by their slot.</summary>
