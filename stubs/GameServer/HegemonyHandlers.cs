@@ -85,14 +85,12 @@ namespace GameServerStandIn
 
         /// <summary>
         /// A match: HegemonyMatchPlayerRsp, then the opponent found (MsgMiscHegemonyConfirmMatchGC):
-        /// the first other kept role, its camp guarded by its first fighting servant. With none the
-        /// code says so.
+        /// the first other kept role (FindRival), its camp guarded by its first fighting servant.
+        /// With none the code says so.
         /// </summary>
         private void OnHegemonyMatchPlayer(Link link, Session session, object[] parameters)
         {
-            FullPlayerInfo rival = null;
-            foreach (Account account in accounts.byName.Values)
-                rival = rival ?? account.players.Find(p => p.id_ != session.player.id_ && p.servant_bag_data_.fight_servant_guid_.Count > 0);
+            FullPlayerInfo rival = FindRival(session.player);
             if (rival == null)
             {
                 SendRpc(link, "HegemonyMatchPlayerRsp", (short)ErrorNoDefs.eEN_HegemonyOppNotExist);

@@ -8,8 +8,8 @@ namespace GameServerStandIn
     public static class Program
     {
         /// <summary>
-        /// Usage: GameServer [--port N] [--accounts FILE] [--reuse-seconds N] [--idle-seconds N].
-        /// Defaults: 9100, data/gameserver/accounts.json, 60, 30. Runs until killed.
+        /// Usage: GameServer [--port N] [--accounts FILE] [--reuse-seconds N] [--idle-seconds N]
+        /// [--pvp-fight-seconds N]. Defaults: 9100, data/gameserver/accounts.json, 60, 30, 60. Runs until killed.
         /// </summary>
         public static int Main(string[] args)
         {
@@ -22,6 +22,7 @@ namespace GameServerStandIn
                     case "--accounts": options.accountsFile = args[i + 1]; break;
                     case "--reuse-seconds": options.reuseSeconds = int.Parse(args[i + 1]); break;
                     case "--idle-seconds": options.idleSeconds = int.Parse(args[i + 1]); break;
+                    case "--pvp-fight-seconds": options.pvpFightSeconds = int.Parse(args[i + 1]); break;
                     default:
                         Console.Error.WriteLine("unknown option " + args[i]);
                         return 2;
@@ -46,5 +47,7 @@ namespace GameServerStandIn
         public int reuseSeconds = 60;
         /// <summary>How long a link may stay silent (no keep-alive) before it is dropped.</summary>
         public int idleSeconds = 30;
+        /// <summary>How long the bet arena's fight lasts before the stand-in ends it.</summary>
+        public int pvpFightSeconds = 60;
     }
 }

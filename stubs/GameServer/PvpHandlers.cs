@@ -1,6 +1,7 @@
 // Stand-in for the game server, written for this project; the game's server is not rebuilt.
 // The answers to the PvP calls: the offline arena's opponent list, the rankings and the bet
-// arena's match. They match and answer from the kept state; no game logic.
+// arena's match and fight. They match and answer from the kept state; no game logic: the bet
+// arena's fight ends on the stand-in's clock, won by the side of the higher fight point.
 using System;
 using System.Collections.Generic;
 using CoreSystem.Basis;
@@ -10,9 +11,18 @@ namespace GameServerStandIn
 {
     public partial class StandInServer
     {
-        /// <summary>The match state MatchInstanceRsp carries: 1 done (back to idle), 2 waiting for an opponent.</summary>
+        /// <summary>The match state MatchInstanceRsp carries: 1 done (back to idle), 2 waiting for an opponent, 3 the opponent found.</summary>
         public const byte MATCH_DONE = 1;
         public const byte MATCH_WAITING = 2;
+        public const byte MATCH_FOUND = 3;
+        /// <summary>How long the queue waits before the opponent is found.</summary>
+        private const int MATCH_DELAY_MS = 3000;
+        /// <summary>The bet arena's scene in the shipped scene table.</summary>
+        private const int PVP_SCENE = 401;
+        /// <summary>The PvP points a win gains; a loss gains none.</summary>
+        private const int PVP_WIN_POINTS = 1;
+        /// <summary>How long the fight's result shows before the roles go back (the client's clock).</summary>
+        private const int PVP_LEAVE_MS = 5000;
 
         private void RegisterPvpHandlers()
         {
@@ -20,6 +30,7 @@ namespace GameServerStandIn
             rpcHandlers["SendGetRankListReq"] = OnGetRankList;
             rpcHandlers["MatchInstance"] = OnMatchInstance;
             rpcHandlers["CancelMatchInstance"] = OnCancelMatchInstance;
+            rpcHandlers["ConfirmMatchInstance"] = OnConfirmMatchInstance;
             rpcHandlers["PlayerRequestPvPEnterRoom"] = OnRequestPvPEnterRoom;
             rpcHandlers["OfflinePvpOnServantDie"] = OnOfflinePvpServantDie;
             rpcHandlers["GetRankServantByPlayerID"] = OnGetRankServants;
@@ -214,21 +225,121 @@ namespace GameServerStandIn
             return true;
         }
 
+        /// <summary>The first other kept role with fighting servants, or null.</summary>
+        private FullPlayerInfo FindRival(FullPlayerInfo player)
+        {
+            FullPlayerInfo rival = null;
+            foreach (Account account in accounts.byName.Values)
+                rival = rival ?? account.players.Find(p => p.id_ != player.id_ && p.servant_bag_data_.fight_servant_guid_.Count > 0);
+            return rival;
+        }
+
         /// <summary>
         /// Joins the bet arena's queue (the bet kind): answers MatchInstanceRsp (scene, state,
-        /// result code, serial) waiting; no opponent ever comes.
+        /// result code, serial) waiting. A moment later, while still queued, the opponent is found
+        /// (FindRival): MsgScenePlayerMatchInstanceSuccessGC with both fight points, then the state
+        /// found. With no rival none ever comes.
         /// </summary>
         private void OnMatchInstance(Link link, Session session, object[] parameters)
         {
             Log("match queue joined, kind " + (parameters.Length > 0 ? parameters[0] : "?"));
+            session.pvpQueued = true;
             SendRpc(link, "MatchInstanceRsp", (short)0, MATCH_WAITING, (short)RESULT_OK, 0);
+            System.Threading.Tasks.Task.Delay(MATCH_DELAY_MS).ContinueWith(t =>
+            {
+                lock (state)
+                {
+                    if (!session.pvpQueued || session.link == null)
+                        return;
+                    FullPlayerInfo rival = FindRival(session.player);
+                    if (rival == null)
+                        return;
+                    session.pvpRival = rival;
+                    MsgScenePlayerMatchInstanceSuccessGC found = new MsgScenePlayerMatchInstanceSuccessGC();
+                    found.body_.self_battle_point_ = session.player.fight_point_;
+                    found.body_.other_battle_point_ = rival.fight_point_;
+                    session.link.Send(found);
+                    SendRpc(session.link, "MatchInstanceRsp", (short)0, MATCH_FOUND, (short)RESULT_OK, 0);
+                }
+            });
         }
 
         /// <summary>Leaves the queue: MatchInstanceRsp done.</summary>
         private void OnCancelMatchInstance(Link link, Session session, object[] parameters)
         {
             Log("match queue left");
+            session.pvpQueued = false;
+            session.pvpRival = null;
             SendRpc(link, "MatchInstanceRsp", (short)0, MATCH_DONE, (short)RESULT_OK, 0);
+        }
+
+        /// <summary>
+        /// The opponent found is confirmed: MatchInstanceRsp done, the role enters the bet arena's
+        /// scene, and a moment later the opponent comes (MsgPlayerEnterAoi) in the other camp with
+        /// its fighting servants. The fight ends options.pvpFightSeconds later (EndPvpFight).
+        /// With no opponent found the state is refused.
+        /// </summary>
+        private void OnConfirmMatchInstance(Link link, Session session, object[] parameters)
+        {
+            FullPlayerInfo rival = session.pvpRival;
+            if (rival == null)
+            {
+                SendRpc(link, "MatchInstanceRsp", (short)0, MATCH_DONE, (short)ErrorNoDefs.eEN_PlayerStateNowNotOP, 0);
+                return;
+            }
+            session.pvpQueued = false;
+            SendRpc(link, "MatchInstanceRsp", (short)PVP_SCENE, MATCH_DONE, (short)RESULT_OK, 0);
+            session.roomReturnScene = session.player.scene_id_;
+            SendScene(link, session.player, PVP_SCENE);
+            MsgPlayerEnterAoi enter = new MsgPlayerEnterAoi();
+            enter.body_.player_info_ = new PlayerInfo(rival);
+            enter.body_.player_info_.camp_ = (sbyte)(session.player.camp_ + 1);
+            enter.body_.fight_servants_ = FightServants(rival);
+            System.Threading.Tasks.Task.Delay(HEGEMONY_SCENE_DELAY_MS).ContinueWith(t =>
+            {
+                lock (state)
+                {
+                    if (session.link != null)
+                        session.link.Send(enter);
+                }
+            });
+            System.Threading.Tasks.Task.Delay(HEGEMONY_SCENE_DELAY_MS + options.pvpFightSeconds * 1000).ContinueWith(t => EndPvpFight(session, rival));
+        }
+
+        /// <summary>
+        /// The bet arena's fight ends: MsgScenePvpOverGC names the winner, the side of the higher
+        /// fight point (the role's on a tie), and each side's points gained, which its kept
+        /// pvp_point_ adds; after the result's clock the role goes back to the scene it came from.
+        /// </summary>
+        private void EndPvpFight(Session session, FullPlayerInfo rival)
+        {
+            lock (state)
+            {
+                if (session.link == null || session.pvpRival != rival)
+                    return;
+                session.pvpRival = null;
+                FullPlayerInfo winner = session.player.fight_point_ >= rival.fight_point_ ? session.player : rival;
+                MsgScenePvpOverGC over = new MsgScenePvpOverGC();
+                over.body_.winner_id_ = winner.id_;
+                foreach (FullPlayerInfo side in new FullPlayerInfo[] { session.player, rival })
+                {
+                    PvpPlayerRewardInfo reward = new PvpPlayerRewardInfo();
+                    reward.player_id_ = side.id_;
+                    reward.name_ = side.name_;
+                    reward.pvp_point_ = side == winner ? PVP_WIN_POINTS : 0;
+                    side.pvp_point_ += reward.pvp_point_;
+                    over.body_.rewards_[side.id_] = reward;
+                }
+                session.link.Send(over);
+            }
+            System.Threading.Tasks.Task.Delay(PVP_LEAVE_MS).ContinueWith(t =>
+            {
+                lock (state)
+                {
+                    if (session.link != null)
+                        SendScene(session.link, session.player, session.roomReturnScene);
+                }
+            });
         }
     }
 }

@@ -32,6 +32,9 @@ namespace GameServerStandIn
         /// <summary>The offline arena's opponent (a kept role) and the servants dead in its fight.</summary>
         public FullPlayerInfo arenaOpponent;
         public HashSet<long> arenaDead;
+        /// <summary>In the bet arena's queue; the opponent found there (a kept role) until its fight ends.</summary>
+        public bool pvpQueued;
+        public FullPlayerInfo pvpRival;
     }
 
     /// <summary>One client connection.</summary>
@@ -72,7 +75,7 @@ namespace GameServerStandIn
         /// <summary>Handles a message: the buffer holds its opcode and body, as MsgHeader.GetMsg reads it.</summary>
         public delegate void MessageHandler(Link link, TMemoryBufferEx buf);
 
-        private readonly ServerOptions options;
+        public readonly ServerOptions options;
         private readonly TextWriter log;
         private readonly object state = new object();
         private readonly Dictionary<ulong, Session> sessions = new Dictionary<ulong, Session>();

@@ -59,7 +59,7 @@ namespace Game.Tests
             return (bool)typeof(GameServer).GetMethod("IsConnected", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameServer.Instance, null);
         }
 
-        private static bool Shown(string text)
+        internal static bool Shown(string text)
         {
             foreach (UnityEngine.Object label in UnityEngine.Object.FindObjectsOfType(typeof(UILabel)))
             {

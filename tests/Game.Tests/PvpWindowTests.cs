@@ -83,6 +83,37 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheBetArenasMatchIsConfirmedFoughtAgainstTheOpponentsServantsAndEnded()
+        {
+            Isolated.Run(() =>
+            {
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
+                server.options.pvpFightSeconds = 1;
+                UIManager.Show<PvpWindow>();
+                Screens.Run("frames 5");
+                UIManager.Show<PvpPopUpWindow>(PRESSTYPE.ENTER_GOLD1, 100);
+                Screens.Run("click Popup/PvpPopUpWindow/BeginMatch");
+                // The opponent found (MsgScenePlayerMatchInstanceSuccessGC, then state 3): 710 against 500, within the 500 that counts as equal.
+                OnlineTests.RunUntil(() => BetBucketTabElement.curStatus == PVP_STATUS.BATTLE);
+                Assert.Equal("您匹配到 [00ffff]实力相当[-] 的对手!!!", Screens.Text("Popup/PvpPopUpBattleWindow/Status"));
+                Screens.Run("click Popup/PvpPopUpBattleWindow/Enter");
+
+                // The PvP scene; the opponent comes (MsgPlayerEnterAoi) with its servants in the other camp.
+                OnlineTests.RunUntil(() => World.Instance.GameScene is PvpScene && World.Instance.GameScene.GetOtherServant(101) != null);
+                GameSceneBase arena = World.Instance.GameScene;
+                Assert.True(arena.GetActivedServant().IsEnemy(arena.GetOtherServant(101)));
+                arena.GetOtherServant(101).Kill(arena.GetActivedServant().CreatureData);
+                OnlineTests.RunUntil(() => arena.GetOtherServant(102).Active);
+
+                // The stand-in's clock ends the fight (MsgScenePvpOverGC): the win, its point and the 5 s clock.
+                OnlineTests.RunUntil(() => arena.SceneStage == SceneStageTypes.EXITING);
+                Assert.Equal("00:05", Screens.Text("HUD/UnsafeHUDWindow/CountDown"));
+                OnlineTests.RunUntil(() => OnlineTests.Shown("You Win!!! 小伙发挥得不错!你获得了1点积分！"));
+                OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+            });
+        }
+
+        [Fact]
         public void TheArenasExchangeListsTheHonourShelfAndBuysItsGoodsWithGold()
         {
             Isolated.Run(() =>

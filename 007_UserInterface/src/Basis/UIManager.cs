@@ -41,8 +41,9 @@ namespace UserInterface.Basis
 
 		/// <summary>
 		/// Shows the window, loading its view first when none is live. The arguments come to the
-		/// window as requestDataArray; a WindowAsynHandler among them is not one of them but is
-		/// called with the window once it is shown.
+		/// window as requestDataArray (a window already shown keeps its own when none are given); a
+		/// WindowAsynHandler among them is not one of them but is called with the window once it
+		/// is shown.
 		/// </summary>
 		public static void Show<T>(WindowAsynHandler handler, params object[] args) where T : UIWindow
 		{
@@ -244,7 +245,7 @@ namespace UserInterface.Basis
 		{
 			if (win.IsShow())
 			{
-				RefreshWindow(win, args);
+				RefreshWindow(win, args.Length > 0 ? args : win.requestDataArray);
 				return true;
 			}
 			ms_Rollback.RemoveAll(item => item.Key == win);

@@ -503,8 +503,14 @@ public class ScenePlayerSceneInitComplete : TBase
     }
 }
 
+/// <summary>
+/// Another player comes into sight in the scene: the player and its fighting servants by slot.
+/// </summary>
 public class PlayerEnterAoi : TBase
 {
+    public PlayerInfo player_info_ = new PlayerInfo();
+    public Map<sbyte, ServantItemData> fight_servants_ = new Map<sbyte, ServantItemData>(0);
+
     public PlayerEnterAoi()
     {
     }
@@ -516,6 +522,16 @@ public class PlayerEnterAoi : TBase
 
     public void Clone(PlayerEnterAoi src)
     {
+        player_info_.Clone(src.player_info_);
+        fight_servants_ = new Map<sbyte, ServantItemData>(0);
+        Map<sbyte, ServantItemData>.Enumerator __pos_1 = src.fight_servants_.GetEnumerator();
+        while(__pos_1.MoveNext())
+        {
+            ServantItemData __value_1;
+            __value_1 = new ServantItemData();
+            __value_1.Clone(__pos_1.Current.Value);
+            fight_servants_[__pos_1.Current.Key] = __value_1;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -531,6 +547,32 @@ public class PlayerEnterAoi : TBase
             }
             switch (field.ID)
             {
+                case 1:
+                    if (field.Type == TType.Struct) {
+                        player_info_.Read(iprot);
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        fight_servants_ = new Map<sbyte, ServantItemData>(0);
+                        TMap _map_2 = iprot.ReadMapBegin();
+                        fight_servants_.Reset(_map_2.Count);
+                        for(int _i_2 = 0; _i_2 < _map_2.Count; _i_2++)
+                        {
+                            sbyte _key_2;
+                            ServantItemData _val_2;
+                            _key_2 = iprot.ReadByte();
+                            _val_2 = new ServantItemData();
+                            _val_2.Read(iprot);
+                            fight_servants_[_key_2] = _val_2;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -544,6 +586,30 @@ public class PlayerEnterAoi : TBase
     {
         TStruct struc = new TStruct("PlayerEnterAoi");
         oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        if (player_info_ != null) {
+            field.Name = "player_info_";
+            field.Type = TType.Struct;
+            field.ID = 1;
+            oprot.WriteFieldBegin(field);
+            player_info_.Write(oprot);
+            oprot.WriteFieldEnd();
+        }
+        if (fight_servants_ != null) {
+            field.Name = "fight_servants_";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, fight_servants_.Count));
+            Map<sbyte, ServantItemData>.Enumerator __pos_3 = fight_servants_.GetEnumerator();
+            while(__pos_3.MoveNext())
+            {
+                oprot.WriteByte(__pos_3.Current.Key);
+                __pos_3.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -843,8 +909,14 @@ public class SceneRpcCallGC : TBase
     }
 }
 
+/// <summary>
+/// The PvP fight's end: the winner's id and each player's reward (name, PvP points gained) by id.
+/// </summary>
 public class ScenePvpOver : TBase
 {
+    public long winner_id_ = 0L;
+    public Map<long, PvpPlayerRewardInfo> rewards_ = new Map<long, PvpPlayerRewardInfo>(0);
+
     public ScenePvpOver()
     {
     }
@@ -856,6 +928,16 @@ public class ScenePvpOver : TBase
 
     public void Clone(ScenePvpOver src)
     {
+        winner_id_ = src.winner_id_;
+        rewards_ = new Map<long, PvpPlayerRewardInfo>(0);
+        Map<long, PvpPlayerRewardInfo>.Enumerator __pos_4 = src.rewards_.GetEnumerator();
+        while(__pos_4.MoveNext())
+        {
+            PvpPlayerRewardInfo __value_4;
+            __value_4 = new PvpPlayerRewardInfo();
+            __value_4.Clone(__pos_4.Current.Value);
+            rewards_[__pos_4.Current.Key] = __value_4;
+        }
     }
 
     public virtual void Read(TProtocol iprot)
@@ -871,6 +953,32 @@ public class ScenePvpOver : TBase
             }
             switch (field.ID)
             {
+                case 1:
+                    if (field.Type == TType.I64) {
+                        winner_id_ = iprot.ReadI64();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        rewards_ = new Map<long, PvpPlayerRewardInfo>(0);
+                        TMap _map_5 = iprot.ReadMapBegin();
+                        rewards_.Reset(_map_5.Count);
+                        for(int _i_5 = 0; _i_5 < _map_5.Count; _i_5++)
+                        {
+                            long _key_5;
+                            PvpPlayerRewardInfo _val_5;
+                            _key_5 = iprot.ReadI64();
+                            _val_5 = new PvpPlayerRewardInfo();
+                            _val_5.Read(iprot);
+                            rewards_[_key_5] = _val_5;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -884,6 +992,28 @@ public class ScenePvpOver : TBase
     {
         TStruct struc = new TStruct("ScenePvpOver");
         oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "winner_id_";
+        field.Type = TType.I64;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(winner_id_);
+        oprot.WriteFieldEnd();
+        if (rewards_ != null) {
+            field.Name = "rewards_";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, rewards_.Count));
+            Map<long, PvpPlayerRewardInfo>.Enumerator __pos_6 = rewards_.GetEnumerator();
+            while(__pos_6.MoveNext())
+            {
+                oprot.WriteI64(__pos_6.Current.Key);
+                __pos_6.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
@@ -1145,8 +1275,14 @@ public class MissionScoreInfo : TBase
     }
 }
 
+/// <summary>
+/// The bet arena's opponent is found: the battle points of the player's side and of the opponent's.
+/// </summary>
 public class ScenePlayerMatchInstanceSuccess : TBase
 {
+    public int self_battle_point_ = 0;
+    public int other_battle_point_ = 0;
+
     public ScenePlayerMatchInstanceSuccess()
     {
     }
@@ -1158,6 +1294,8 @@ public class ScenePlayerMatchInstanceSuccess : TBase
 
     public void Clone(ScenePlayerMatchInstanceSuccess src)
     {
+        self_battle_point_ = src.self_battle_point_;
+        other_battle_point_ = src.other_battle_point_;
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1173,6 +1311,20 @@ public class ScenePlayerMatchInstanceSuccess : TBase
             }
             switch (field.ID)
             {
+                case 1:
+                    if (field.Type == TType.I32) {
+                        self_battle_point_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 2:
+                    if (field.Type == TType.I32) {
+                        other_battle_point_ = iprot.ReadI32();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -1186,6 +1338,19 @@ public class ScenePlayerMatchInstanceSuccess : TBase
     {
         TStruct struc = new TStruct("ScenePlayerMatchInstanceSuccess");
         oprot.WriteStructBegin(struc);
+        TField field = new TField();
+        field.Name = "self_battle_point_";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(self_battle_point_);
+        oprot.WriteFieldEnd();
+        field.Name = "other_battle_point_";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(other_battle_point_);
+        oprot.WriteFieldEnd();
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
     }
