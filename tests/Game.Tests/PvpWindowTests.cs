@@ -114,6 +114,46 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheBattlePopUpsCountdownCancelsTheMatchWhenItRunsOut()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                OnlineTests.StartInTown(TextWriter.Synchronized(log));
+                GameServer.Instance.SendRpcCall("MatchInstance", (sbyte)1);
+                OnlineTests.RunUntil(() => BetBucketTabElement.curStatus == PVP_STATUS.BATTLE);
+                // PvpDataCfg's left_time (10 s) runs out unconfirmed: the match is cancelled.
+                OnlineTests.RunUntil(() => BetBucketTabElement.curStatus == PVP_STATUS.IDLE);
+                Assert.Contains("match queue left", log.ToString());
+                Assert.True(UIManager.Window<PvpPopUpBattleWindow>() == null || !UIManager.Window<PvpPopUpBattleWindow>().IsShow());
+            });
+        }
+
+        [Fact]
+        public void InThePvpSceneTheLocalServantsFallInTurnUntilNoneIsLeft()
+        {
+            Isolated.Run(() =>
+            {
+                OnlineTests.StartInTown(TextWriter.Null);
+                GameServer.Instance.SendRpcCall("MatchInstance", (sbyte)1);
+                OnlineTests.RunUntil(() => BetBucketTabElement.curStatus == PVP_STATUS.BATTLE);
+                GameServer.Instance.SendRpcCall("ConfirmMatchInstance");
+                OnlineTests.RunUntil(() => World.Instance.GameScene is PvpScene && World.Instance.GameScene.GetOtherServant(101) != null);
+                GameSceneBase arena = World.Instance.GameScene;
+                Assert.False(arena.GetActivedServant().IsEnemy(arena.GetLocalServant(2)));
+
+                // A death switches in the next living servant at once, a switch just made
+                // notwithstanding; the last death leaves the player with none.
+                BaseObjectInfo killer = arena.GetOtherServant(101).CreatureData;
+                arena.GetRealLocalPlayer().StartSwitchCD();
+                arena.GetActivedServant().Kill(killer);
+                OnlineTests.RunUntil(() => arena.GetActivedServant().CreatureData.id_ == 2);
+                arena.GetActivedServant().Kill(killer);
+                Assert.True(arena.GetRealLocalPlayer().IsAllServantDie);
+            });
+        }
+
+        [Fact]
         public void TheArenasExchangeListsTheHonourShelfAndBuysItsGoodsWithGold()
         {
             Isolated.Run(() =>
