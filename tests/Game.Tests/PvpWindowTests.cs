@@ -176,8 +176,9 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 OnlineTests.StartInTown(TextWriter.Null);
-                // The window asks for the opponents; the server's list (the kept role of rival) fills the tab.
-                UIManager.Show<PvpWindow>();
+                // The HUD's button opens the window, which asks for the opponents; the server's list
+                // (the kept role of rival) fills the tab.
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Pvp");
                 Assert.Equal(PvpWindow.PvpWindowTagType.ArenaTab, PvpWindow.CurTag);
                 OnlineTests.RunUntil(() => UIManager.Window<PvpWindow>().transform.Find("Arena/List/Item0") != null);
                 Assert.Equal("对手", Screens.Text("Window/PvpWindow/Arena/List/Item0/Name"));
