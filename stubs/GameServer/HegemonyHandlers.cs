@@ -20,11 +20,11 @@ namespace GameServerStandIn
         private const short HEGEMONY_SOLDIER = 1001;
 
         /// <summary>
-        /// How long after the role enters the hegemony scene the opponent follows: the client
-        /// says nothing when the scene's level has loaded, and the scene takes the opponent only
-        /// after that.
+        /// How long after the role enters a fight's scene (hegemony, the bet arena) the opponent
+        /// follows: the client says nothing when the scene's level has loaded, and the scene takes
+        /// the opponent only after that.
         /// </summary>
-        private const int HEGEMONY_SCENE_DELAY_MS = 1000;
+        private const int OPPONENT_DELAY_MS = 1000;
 
         /// <summary>The hegemony table the buildings' rules come from.</summary>
         private readonly HegemonyCfg hegemonyCfg = new HegemonyCfg();
@@ -149,7 +149,7 @@ namespace GameServerStandIn
             SendRpc(link, "ComfirmHegemonyMatchRsp", (short)ErrorNoDefs.eEN_NoError);
             session.roomReturnScene = session.player.scene_id_;
             SendScene(link, session.player, HEGEMONY_SCENE);
-            System.Threading.Tasks.Task.Delay(HEGEMONY_SCENE_DELAY_MS).ContinueWith(t =>
+            System.Threading.Tasks.Task.Delay(OPPONENT_DELAY_MS).ContinueWith(t =>
             {
                 lock (state)
                 {

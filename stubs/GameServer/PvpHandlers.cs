@@ -295,7 +295,7 @@ namespace GameServerStandIn
             enter.body_.player_info_ = new PlayerInfo(rival);
             enter.body_.player_info_.camp_ = (sbyte)(session.player.camp_ + 1);
             enter.body_.fight_servants_ = FightServants(rival);
-            System.Threading.Tasks.Task.Delay(HEGEMONY_SCENE_DELAY_MS).ContinueWith(t =>
+            System.Threading.Tasks.Task.Delay(OPPONENT_DELAY_MS).ContinueWith(t =>
             {
                 lock (state)
                 {
@@ -303,7 +303,7 @@ namespace GameServerStandIn
                         session.link.Send(enter);
                 }
             });
-            System.Threading.Tasks.Task.Delay(HEGEMONY_SCENE_DELAY_MS + options.pvpFightSeconds * 1000).ContinueWith(t => EndPvpFight(session, rival));
+            System.Threading.Tasks.Task.Delay(OPPONENT_DELAY_MS + options.pvpFightSeconds * 1000).ContinueWith(t => EndPvpFight(session, rival));
         }
 
         /// <summary>
