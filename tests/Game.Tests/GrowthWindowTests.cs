@@ -57,21 +57,14 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    ShowEquipGrowUp();
-                    Assert.True(Find("Window/EquipGrowUpWindow/Strengthen").gameObject.activeSelf);
-                    Assert.Equal("[ffffff]铁剑", Find("Window/EquipGrowUpWindow/Info/Name").GetComponent<UILabel>().text);
-                    Screens.Run("click Window/EquipGrowUpWindow/Strengthen/Button");
-                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 strengthened to 1"); });
-                    // The pushed sword shows its new level.
-                    OnlineTests.RunUntil(() => Find("Window/EquipGrowUpWindow/Info/Name").GetComponent<UILabel>().text == "[ffffff]铁剑 + 1");
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                ShowEquipGrowUp();
+                Assert.True(Find("Window/EquipGrowUpWindow/Strengthen").gameObject.activeSelf);
+                Assert.Equal("[ffffff]铁剑", Find("Window/EquipGrowUpWindow/Info/Name").GetComponent<UILabel>().text);
+                Screens.Run("click Window/EquipGrowUpWindow/Strengthen/Button");
+                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 strengthened to 1"); });
+                // The pushed sword shows its new level.
+                OnlineTests.RunUntil(() => Find("Window/EquipGrowUpWindow/Info/Name").GetComponent<UILabel>().text == "[ffffff]铁剑 + 1");
             });
         }
 
@@ -81,23 +74,16 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    ShowEquipGrowUp();
-                    Screens.Run("click Window/EquipGrowUpWindow/Tabs/StarUp");
-                    Assert.True(Find("Window/EquipGrowUpWindow/StarUp").gameObject.activeSelf);
-                    // Star 0 costs one star-up stone of the one in the bag and one iron sword.
-                    Assert.Equal("1/1", Find("Window/EquipGrowUpWindow/StarUp/Cost/Item").GetComponent<UILabel>().text);
-                    Screens.Run("click Window/EquipGrowUpWindow/StarUp/Button");
-                    Assert.DoesNotContain("used up", log.ToString());
-                    Screens.Run("click Window/EquipGrowUpWindow/StarUp/List/Item0", "click Window/EquipGrowUpWindow/StarUp/Button");
-                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 used up 20, extra attribute 1 now 1"); });
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                ShowEquipGrowUp();
+                Screens.Run("click Window/EquipGrowUpWindow/Tabs/StarUp");
+                Assert.True(Find("Window/EquipGrowUpWindow/StarUp").gameObject.activeSelf);
+                // Star 0 costs one star-up stone of the one in the bag and one iron sword.
+                Assert.Equal("1/1", Find("Window/EquipGrowUpWindow/StarUp/Cost/Item").GetComponent<UILabel>().text);
+                Screens.Run("click Window/EquipGrowUpWindow/StarUp/Button");
+                Assert.DoesNotContain("used up", log.ToString());
+                Screens.Run("click Window/EquipGrowUpWindow/StarUp/List/Item0", "click Window/EquipGrowUpWindow/StarUp/Button");
+                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 used up 20, extra attribute 1 now 1"); });
             });
         }
 
@@ -107,21 +93,14 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    // Sword 26 has two stars: its next one takes two stones, and the bag holds one.
-                    ShowEquipGrowUp(26L);
-                    Screens.Run("click Window/EquipGrowUpWindow/Tabs/StarUp", "click Window/EquipGrowUpWindow/StarUp/List/Item0");
-                    Assert.Equal("[FF3333]2/1", Find("Window/EquipGrowUpWindow/StarUp/Cost/Item").GetComponent<UILabel>().text);
-                    Screens.Run("click Window/EquipGrowUpWindow/StarUp/Button");
-                    OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() != null && UIManager.Window<ShopPopUpWindow>().IsShow());
-                    Assert.DoesNotContain("used up", log.ToString());
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                // Sword 26 has two stars: its next one takes two stones, and the bag holds one.
+                ShowEquipGrowUp(26L);
+                Screens.Run("click Window/EquipGrowUpWindow/Tabs/StarUp", "click Window/EquipGrowUpWindow/StarUp/List/Item0");
+                Assert.Equal("[FF3333]2/1", Find("Window/EquipGrowUpWindow/StarUp/Cost/Item").GetComponent<UILabel>().text);
+                Screens.Run("click Window/EquipGrowUpWindow/StarUp/Button");
+                OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() != null && UIManager.Window<ShopPopUpWindow>().IsShow());
+                Assert.DoesNotContain("used up", log.ToString());
             });
         }
 
@@ -131,24 +110,17 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    ShowEquipGrowUp();
-                    Screens.Run("click Window/EquipGrowUpWindow/Tabs/Fusion");
-                    Assert.True(Find("Window/EquipGrowUpWindow/Fusion").gameObject.activeSelf);
-                    // Four chosen are too few: nothing is asked.
-                    Screens.Run("click Window/EquipGrowUpWindow/Fusion/List/Item0", "click Window/EquipGrowUpWindow/Fusion/List/Item1",
-                          "click Window/EquipGrowUpWindow/Fusion/List/Item2", "click Window/EquipGrowUpWindow/Fusion/List/Item3",
-                          "click Window/EquipGrowUpWindow/Fusion/Button");
-                    Assert.DoesNotContain("used up", log.ToString());
-                    Screens.Run("click Window/EquipGrowUpWindow/Fusion/List/Item4", "click Window/EquipGrowUpWindow/Fusion/Button");
-                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 used up 20,21,22,23,24, extra attribute 2 now 3"); });
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                ShowEquipGrowUp();
+                Screens.Run("click Window/EquipGrowUpWindow/Tabs/Fusion");
+                Assert.True(Find("Window/EquipGrowUpWindow/Fusion").gameObject.activeSelf);
+                // Four chosen are too few: nothing is asked.
+                Screens.Run("click Window/EquipGrowUpWindow/Fusion/List/Item0", "click Window/EquipGrowUpWindow/Fusion/List/Item1",
+                      "click Window/EquipGrowUpWindow/Fusion/List/Item2", "click Window/EquipGrowUpWindow/Fusion/List/Item3",
+                      "click Window/EquipGrowUpWindow/Fusion/Button");
+                Assert.DoesNotContain("used up", log.ToString());
+                Screens.Run("click Window/EquipGrowUpWindow/Fusion/List/Item4", "click Window/EquipGrowUpWindow/Fusion/Button");
+                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 used up 20,21,22,23,24, extra attribute 2 now 3"); });
             });
         }
 
@@ -157,36 +129,29 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
-                try
-                {
-                    ShowEquipGrowUp();
-                    Screens.Run("click Window/EquipGrowUpWindow/GoAtlas");
-                    OnlineTests.RunUntil(() => UIManager.Window<AtlasPopUpWindow>() != null && UIManager.Window<AtlasPopUpWindow>().IsShow());
-                    // The equipment tab lists the iron sword and its entry pops up.
-                    Assert.True(Find("Window/AtlasHandBookWindow/Items/Item0").gameObject.activeSelf);
-                    Assert.Equal("[ffffff]铁剑", Find("Popup/AtlasPopUpWindow/Name").GetComponent<UILabel>().text);
-                    Assert.True(Find("Popup/AtlasPopUpWindow/Equip").gameObject.activeSelf);
-                    // Its base attribute in its own quality, and its growth by a strengthen level.
-                    Assert.Equal("PlayProperyName0：30.00", Find("Popup/AtlasPopUpWindow/Equip/Begin").GetComponent<UILabel>().text);
-                    Assert.Equal("成长：3.00", Find("Popup/AtlasPopUpWindow/Equip/GrowUp").GetComponent<UILabel>().text);
-                    // Its mission (scene 101, of a battle the player has entered) is open and sorts first;
-                    // the secret shop is not open to the player.
-                    Assert.False(Find("Popup/AtlasPopUpWindow/Targets/Item0/Lock").gameObject.activeSelf);
-                    Assert.True(Find("Popup/AtlasPopUpWindow/Targets/Item1/Lock").gameObject.activeSelf);
-                    Assert.True(Find("Popup/AtlasPopUpWindow/Fates/Item1").gameObject.activeSelf);
-                    // The servant tab: Zhao Yun's hero shop way is always open and jumps to the shop.
-                    Screens.Run("click Popup/AtlasPopUpWindow/Close", "click Window/AtlasHandBookWindow/Tabs/Servant", "click Window/AtlasHandBookWindow/Items/Item0");
-                    Assert.Equal("[ffffff]赵云", Find("Popup/AtlasPopUpWindow/Name").GetComponent<UILabel>().text);
-                    Assert.False(Find("Popup/AtlasPopUpWindow/Targets/Item0/Lock").gameObject.activeSelf);
-                    Screens.Run("click Popup/AtlasPopUpWindow/Targets/Item0");
-                    OnlineTests.RunUntil(() => UIManager.Window<HeroShopWindow>() != null && UIManager.Window<HeroShopWindow>().IsShow());
-                    Assert.True(UIManager.Window<AtlasPopUpWindow>() == null || !UIManager.Window<AtlasPopUpWindow>().IsShow());
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(TextWriter.Null);
+                ShowEquipGrowUp();
+                Screens.Run("click Window/EquipGrowUpWindow/GoAtlas");
+                OnlineTests.RunUntil(() => UIManager.Window<AtlasPopUpWindow>() != null && UIManager.Window<AtlasPopUpWindow>().IsShow());
+                // The equipment tab lists the iron sword and its entry pops up.
+                Assert.True(Find("Window/AtlasHandBookWindow/Items/Item0").gameObject.activeSelf);
+                Assert.Equal("[ffffff]铁剑", Find("Popup/AtlasPopUpWindow/Name").GetComponent<UILabel>().text);
+                Assert.True(Find("Popup/AtlasPopUpWindow/Equip").gameObject.activeSelf);
+                // Its base attribute in its own quality, and its growth by a strengthen level.
+                Assert.Equal("PlayProperyName0：30.00", Find("Popup/AtlasPopUpWindow/Equip/Begin").GetComponent<UILabel>().text);
+                Assert.Equal("成长：3.00", Find("Popup/AtlasPopUpWindow/Equip/GrowUp").GetComponent<UILabel>().text);
+                // Its mission (scene 101, of a battle the player has entered) is open and sorts first;
+                // the secret shop is not open to the player.
+                Assert.False(Find("Popup/AtlasPopUpWindow/Targets/Item0/Lock").gameObject.activeSelf);
+                Assert.True(Find("Popup/AtlasPopUpWindow/Targets/Item1/Lock").gameObject.activeSelf);
+                Assert.True(Find("Popup/AtlasPopUpWindow/Fates/Item1").gameObject.activeSelf);
+                // The servant tab: Zhao Yun's hero shop way is always open and jumps to the shop.
+                Screens.Run("click Popup/AtlasPopUpWindow/Close", "click Window/AtlasHandBookWindow/Tabs/Servant", "click Window/AtlasHandBookWindow/Items/Item0");
+                Assert.Equal("[ffffff]赵云", Find("Popup/AtlasPopUpWindow/Name").GetComponent<UILabel>().text);
+                Assert.False(Find("Popup/AtlasPopUpWindow/Targets/Item0/Lock").gameObject.activeSelf);
+                Screens.Run("click Popup/AtlasPopUpWindow/Targets/Item0");
+                OnlineTests.RunUntil(() => UIManager.Window<HeroShopWindow>() != null && UIManager.Window<HeroShopWindow>().IsShow());
+                Assert.True(UIManager.Window<AtlasPopUpWindow>() == null || !UIManager.Window<AtlasPopUpWindow>().IsShow());
             });
         }
 
@@ -195,32 +160,25 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
-                try
-                {
-                    UIManager.Show<EnhanceWindow>((sbyte)0);
-                    OnlineTests.RunUntil(() => UIManager.Window<EnhanceWindow>() != null && UIManager.Window<EnhanceWindow>().IsShow());
-                    PlayerLoop.RunFrame(0.1f);
-                    // The overview: a level 10 player has two fight slots, holding servants 1 and 2;
-                    // the third opens at level 20.
-                    Assert.Equal("装备", Find("Window/EnhanceWindow/Tabs/Item1/Name").GetComponent<UILabel>().text);
-                    Assert.Equal("提升战斗力", Find("Window/EnhanceWindow/FirstPage/MeterName").GetComponent<UILabel>().text);
-                    Assert.Equal("[ffffff]赵云", Find("Window/EnhanceWindow/FirstPage/Part0/Info/Name").GetComponent<UILabel>().text);
-                    Assert.Equal("等级：10", Find("Window/EnhanceWindow/FirstPage/Part1/Info/Level").GetComponent<UILabel>().text);
-                    Assert.True(Find("Window/EnhanceWindow/FirstPage/Part2/Mask").gameObject.activeSelf);
-                    Assert.Equal("EnhanceMask_NotOpen", Find("Window/EnhanceWindow/FirstPage/Part2/MaskLabel").GetComponent<UILabel>().text);
-                    // The equipment tab's atlas tip opens the atlas on its equipment tab.
-                    Screens.Run("click Window/EnhanceWindow/Tabs/Item1");
-                    Assert.False(Find("Window/EnhanceWindow/FirstPage").gameObject.activeSelf);
-                    Assert.Equal("装备图鉴", Find("Window/EnhanceWindow/Items/Item1/Title").GetComponent<UILabel>().text);
-                    Screens.Run("click Window/EnhanceWindow/Items/Item1");
-                    OnlineTests.RunUntil(() => UIManager.Window<AtlasHandBookWindow>() != null && UIManager.Window<AtlasHandBookWindow>().IsShow());
-                    Assert.True(Find("Window/AtlasHandBookWindow/Tabs/Equip").GetComponent<UserInterface.Controls.UITabItem>().value);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(TextWriter.Null);
+                UIManager.Show<EnhanceWindow>((sbyte)0);
+                OnlineTests.RunUntil(() => UIManager.Window<EnhanceWindow>() != null && UIManager.Window<EnhanceWindow>().IsShow());
+                PlayerLoop.RunFrame(0.1f);
+                // The overview: a level 10 player has two fight slots, holding servants 1 and 2;
+                // the third opens at level 20.
+                Assert.Equal("装备", Find("Window/EnhanceWindow/Tabs/Item1/Name").GetComponent<UILabel>().text);
+                Assert.Equal("提升战斗力", Find("Window/EnhanceWindow/FirstPage/MeterName").GetComponent<UILabel>().text);
+                Assert.Equal("[ffffff]赵云", Find("Window/EnhanceWindow/FirstPage/Part0/Info/Name").GetComponent<UILabel>().text);
+                Assert.Equal("等级：10", Find("Window/EnhanceWindow/FirstPage/Part1/Info/Level").GetComponent<UILabel>().text);
+                Assert.True(Find("Window/EnhanceWindow/FirstPage/Part2/Mask").gameObject.activeSelf);
+                Assert.Equal("EnhanceMask_NotOpen", Find("Window/EnhanceWindow/FirstPage/Part2/MaskLabel").GetComponent<UILabel>().text);
+                // The equipment tab's atlas tip opens the atlas on its equipment tab.
+                Screens.Run("click Window/EnhanceWindow/Tabs/Item1");
+                Assert.False(Find("Window/EnhanceWindow/FirstPage").gameObject.activeSelf);
+                Assert.Equal("装备图鉴", Find("Window/EnhanceWindow/Items/Item1/Title").GetComponent<UILabel>().text);
+                Screens.Run("click Window/EnhanceWindow/Items/Item1");
+                OnlineTests.RunUntil(() => UIManager.Window<AtlasHandBookWindow>() != null && UIManager.Window<AtlasHandBookWindow>().IsShow());
+                Assert.True(Find("Window/AtlasHandBookWindow/Tabs/Equip").GetComponent<UserInterface.Controls.UITabItem>().value);
             });
         }
 
@@ -230,27 +188,20 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
-                    UIManager.Show<ServantInfoWindow>(servant, 4, 0);
-                    OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
-                    Assert.True(Find("Window/ServantInfoWindow/Promote").gameObject.activeSelf);
-                    // Grade 1 to 2 takes 1.5^1 x 10 souls (rounded) of the 30 held and 100 x 2^2 silver.
-                    Assert.Equal("x 15/30", Find("Window/ServantInfoWindow/Promote/Covenant").GetComponent<UILabel>().text);
-                    Assert.Equal("x 400/5000", Find("Window/ServantInfoWindow/Promote/Money").GetComponent<UILabel>().text);
-                    // Its first skill evolves into the next one at grade 2.
-                    Assert.Equal("[ffffff]旋风刃", Find("Window/ServantInfoWindow/Promote/Skills/Next/Name").GetComponent<UILabel>().text);
-                    Screens.Run("click Window/ServantInfoWindow/Promote/Button");
-                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("servant 1 promoted to grade 2"); });
-                    // The pushed servant's next grade costs 1.5^2 x 10 souls.
-                    OnlineTests.RunUntil(() => Find("Window/ServantInfoWindow/Promote/Covenant").GetComponent<UILabel>().text == "x 23/30");
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
+                UIManager.Show<ServantInfoWindow>(servant, 4, 0);
+                OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
+                Assert.True(Find("Window/ServantInfoWindow/Promote").gameObject.activeSelf);
+                // Grade 1 to 2 takes 1.5^1 x 10 souls (rounded) of the 30 held and 100 x 2^2 silver.
+                Assert.Equal("x 15/30", Find("Window/ServantInfoWindow/Promote/Covenant").GetComponent<UILabel>().text);
+                Assert.Equal("x 400/5000", Find("Window/ServantInfoWindow/Promote/Money").GetComponent<UILabel>().text);
+                // Its first skill evolves into the next one at grade 2.
+                Assert.Equal("[ffffff]旋风刃", Find("Window/ServantInfoWindow/Promote/Skills/Next/Name").GetComponent<UILabel>().text);
+                Screens.Run("click Window/ServantInfoWindow/Promote/Button");
+                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("servant 1 promoted to grade 2"); });
+                // The pushed servant's next grade costs 1.5^2 x 10 souls.
+                OnlineTests.RunUntil(() => Find("Window/ServantInfoWindow/Promote/Covenant").GetComponent<UILabel>().text == "x 23/30");
             });
         }
 
@@ -260,28 +211,21 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
-                    UIManager.Show<ServantInfoWindow>(servant, 5, 0);
-                    OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
-                    // Only servant 4 rests: the others fight or are sent out.
-                    Assert.True(Find("Window/ServantInfoWindow/TransEnergy/List/Item0").gameObject.activeSelf);
-                    Assert.Null(Find("Window/ServantInfoWindow/TransEnergy/List/Item1"));
-                    Assert.Equal("传功丹 1/1", Find("Window/ServantInfoWindow/TransEnergy/Types/Type0/Count").GetComponent<UILabel>().text);
-                    // Without a source the transfer is refused on the spot.
-                    Screens.Run("click Window/ServantInfoWindow/TransEnergy/Button");
-                    Assert.DoesNotContain("energy transfer", log.ToString());
-                    Screens.Run("click Window/ServantInfoWindow/TransEnergy/List/Item0");
-                    Assert.Equal("[ffffff]关羽 +0", Find("Window/ServantInfoWindow/TransEnergy/Source/Name").GetComponent<UILabel>().text);
-                    Screens.Run("click Window/ServantInfoWindow/TransEnergy/Button");
-                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("energy transfer 0 from servant 4 to 1"); });
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
+                UIManager.Show<ServantInfoWindow>(servant, 5, 0);
+                OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
+                // Only servant 4 rests: the others fight or are sent out.
+                Assert.True(Find("Window/ServantInfoWindow/TransEnergy/List/Item0").gameObject.activeSelf);
+                Assert.Null(Find("Window/ServantInfoWindow/TransEnergy/List/Item1"));
+                Assert.Equal("传功丹 1/1", Find("Window/ServantInfoWindow/TransEnergy/Types/Type0/Count").GetComponent<UILabel>().text);
+                // Without a source the transfer is refused on the spot.
+                Screens.Run("click Window/ServantInfoWindow/TransEnergy/Button");
+                Assert.DoesNotContain("energy transfer", log.ToString());
+                Screens.Run("click Window/ServantInfoWindow/TransEnergy/List/Item0");
+                Assert.Equal("[ffffff]关羽 +0", Find("Window/ServantInfoWindow/TransEnergy/Source/Name").GetComponent<UILabel>().text);
+                Screens.Run("click Window/ServantInfoWindow/TransEnergy/Button");
+                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("energy transfer 0 from servant 4 to 1"); });
             });
         }
 
@@ -291,25 +235,18 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
-                try
-                {
-                    FullPlayerInfo data = World.Instance.RealLocalPlayer.FullPlayerData;
-                    int bit = 1 << (int)SkillOpTypes.ULT_SKILL;
-                    Push(server, "OnEnableSkillOp", (sbyte)SkillOpTypes.ULT_SKILL, true);
-                    OnlineTests.RunUntil(() => (data.skills_switch_ & bit) != 0);
-                    // Skill op 5's training is scene 101 in the config, when the servant has a
-                    // skill for it.
-                    if (World.Instance.RealLocalPlayer.CurrServant.GetSkillByOpType((sbyte)SkillOpTypes.ULT_SKILL) != 0)
-                        OnlineTests.RunUntil(() => World.Instance.GameScene.GetSceneNo() == 101);
-                    Push(server, "OnSkillTrainComplete", (sbyte)SkillOpTypes.ULT_SKILL);
-                    OnlineTests.RunUntil(() => (data.skills_train_flag_ & bit) != 0);
-                    Push(server, "OnEnableSkillOp", (sbyte)SkillOpTypes.ULT_SKILL, false);
-                    OnlineTests.RunUntil(() => (data.skills_switch_ & bit) == 0);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                FullPlayerInfo data = World.Instance.RealLocalPlayer.FullPlayerData;
+                int bit = 1 << (int)SkillOpTypes.ULT_SKILL;
+                Push(server, "OnEnableSkillOp", (sbyte)SkillOpTypes.ULT_SKILL, true);
+                OnlineTests.RunUntil(() => (data.skills_switch_ & bit) != 0);
+                // Skill op 5's training is scene 101 in the config, when the servant has a
+                // skill for it.
+                if (World.Instance.RealLocalPlayer.CurrServant.GetSkillByOpType((sbyte)SkillOpTypes.ULT_SKILL) != 0)
+                    OnlineTests.RunUntil(() => World.Instance.GameScene.GetSceneNo() == 101);
+                Push(server, "OnSkillTrainComplete", (sbyte)SkillOpTypes.ULT_SKILL);
+                OnlineTests.RunUntil(() => (data.skills_train_flag_ & bit) != 0);
+                Push(server, "OnEnableSkillOp", (sbyte)SkillOpTypes.ULT_SKILL, false);
+                OnlineTests.RunUntil(() => (data.skills_switch_ & bit) == 0);
             });
         }
 
@@ -319,27 +256,20 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
-                try
-                {
-                    TaskInfo tasks = World.Instance.RealLocalPlayer.FullPlayerData.emperor_task_datas_;
-                    Assert.Equal((sbyte)1, tasks.task_states_[1].state_);
-                    UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.SUBIMIT_EMPEROR_TASK, 1);
-                    OnlineTests.RunUntil(() => tasks.delivered_.Contains(1));
-                    Assert.False(tasks.task_states_.ContainsKey(1));
-                    // Task 2 is still going: the stand-in doesn't deliver it.
-                    UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.SUBIMIT_EMPEROR_TASK, 2);
-                    Push(server, "SetEmperorTaskTrackData", 7L, 3);
-                    OnlineTests.RunUntil(() => tasks.track_datas_.ContainsKey(7L));
-                    Assert.Equal(3, tasks.track_datas_[7L]);
-                    Assert.True(tasks.task_states_.ContainsKey(2));
-                    Assert.DoesNotContain((short)2, tasks.delivered_);
-                    Push(server, "UpdateEmperorTaskTrackData", 7L, 2);
-                    OnlineTests.RunUntil(() => tasks.track_datas_[7L] == 5);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                TaskInfo tasks = World.Instance.RealLocalPlayer.FullPlayerData.emperor_task_datas_;
+                Assert.Equal((sbyte)1, tasks.task_states_[1].state_);
+                UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.SUBIMIT_EMPEROR_TASK, 1);
+                OnlineTests.RunUntil(() => tasks.delivered_.Contains(1));
+                Assert.False(tasks.task_states_.ContainsKey(1));
+                // Task 2 is still going: the stand-in doesn't deliver it.
+                UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.SUBIMIT_EMPEROR_TASK, 2);
+                Push(server, "SetEmperorTaskTrackData", 7L, 3);
+                OnlineTests.RunUntil(() => tasks.track_datas_.ContainsKey(7L));
+                Assert.Equal(3, tasks.track_datas_[7L]);
+                Assert.True(tasks.task_states_.ContainsKey(2));
+                Assert.DoesNotContain((short)2, tasks.delivered_);
+                Push(server, "UpdateEmperorTaskTrackData", 7L, 2);
+                OnlineTests.RunUntil(() => tasks.track_datas_[7L] == 5);
             });
         }
 
@@ -348,27 +278,20 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
-                try
-                {
-                    TaskInfo tasks = World.Instance.RealLocalPlayer.FullPlayerData.emperor_task_datas_;
-                    // No task to scroll to: the list shows from the top.
-                    UIManager.Show<EmperorTaskWindow>((object)null);
-                    OnlineTests.RunUntil(() => UIManager.Window<EmperorTaskWindow>() != null && UIManager.Window<EmperorTaskWindow>().IsShow());
-                    // The finished task sorts first, ready to take; the going one offers the way
-                    // to its mission.
-                    Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item0/Receive").gameObject.activeSelf);
-                    Assert.Equal("x2", Find("Window/EmperorTaskWindow/Tasks/Item0/RewardCount").GetComponent<UILabel>().text);
-                    Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item1/Move").gameObject.activeSelf);
-                    Screens.Run("click Window/EmperorTaskWindow/Tasks/Item0/Receive");
-                    OnlineTests.RunUntil(() => tasks.delivered_.Contains(1));
-                    OnlineTests.RunUntil(() => Find("Window/EmperorTaskWindow/Tasks/Item1/Already").gameObject.activeSelf);
-                    Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item0/Move").gameObject.activeSelf);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(TextWriter.Null);
+                TaskInfo tasks = World.Instance.RealLocalPlayer.FullPlayerData.emperor_task_datas_;
+                // No task to scroll to: the list shows from the top.
+                UIManager.Show<EmperorTaskWindow>((object)null);
+                OnlineTests.RunUntil(() => UIManager.Window<EmperorTaskWindow>() != null && UIManager.Window<EmperorTaskWindow>().IsShow());
+                // The finished task sorts first, ready to take; the going one offers the way
+                // to its mission.
+                Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item0/Receive").gameObject.activeSelf);
+                Assert.Equal("x2", Find("Window/EmperorTaskWindow/Tasks/Item0/RewardCount").GetComponent<UILabel>().text);
+                Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item1/Move").gameObject.activeSelf);
+                Screens.Run("click Window/EmperorTaskWindow/Tasks/Item0/Receive");
+                OnlineTests.RunUntil(() => tasks.delivered_.Contains(1));
+                OnlineTests.RunUntil(() => Find("Window/EmperorTaskWindow/Tasks/Item1/Already").gameObject.activeSelf);
+                Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item0/Move").gameObject.activeSelf);
             });
         }
 
@@ -378,26 +301,19 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
-                    // The skill page, as the enhance window's skill button opens it.
-                    UIManager.Show<ServantInfoWindow>(servant, 1, 0);
-                    OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
-                    Assert.True(Find("Window/ServantInfoWindow/Skills").gameObject.activeSelf);
-                    Assert.False(Find("Window/ServantInfoWindow/Info").gameObject.activeSelf);
-                    Screens.Run("click Window/ServantInfoWindow/Skills/List/Skill0");
-                    OnlineTests.RunUntil(() => UIManager.Window<SkillPopUpWindow>() != null && UIManager.Window<SkillPopUpWindow>().IsShow());
-                    Assert.Equal("破军斩", Find("Popup/SkillPopUpWindow/Name").GetComponent<UILabel>().text);
-                    Assert.Equal("Lv.1", Find("Popup/SkillPopUpWindow/Level").GetComponent<UILabel>().text);
-                    Screens.Run("click Popup/SkillPopUpWindow/LevelUp");
-                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("skill level-up of servant 1"); });
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
+                // The skill page, as the enhance window's skill button opens it.
+                UIManager.Show<ServantInfoWindow>(servant, 1, 0);
+                OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
+                Assert.True(Find("Window/ServantInfoWindow/Skills").gameObject.activeSelf);
+                Assert.False(Find("Window/ServantInfoWindow/Info").gameObject.activeSelf);
+                Screens.Run("click Window/ServantInfoWindow/Skills/List/Skill0");
+                OnlineTests.RunUntil(() => UIManager.Window<SkillPopUpWindow>() != null && UIManager.Window<SkillPopUpWindow>().IsShow());
+                Assert.Equal("破军斩", Find("Popup/SkillPopUpWindow/Name").GetComponent<UILabel>().text);
+                Assert.Equal("Lv.1", Find("Popup/SkillPopUpWindow/Level").GetComponent<UILabel>().text);
+                Screens.Run("click Popup/SkillPopUpWindow/LevelUp");
+                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("skill level-up of servant 1"); });
             });
         }
 
@@ -406,27 +322,20 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
-                try
-                {
-                    ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
-                    UIManager.Show<ServantInfoWindow>(servant, 2, 0);
-                    OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
-                    Assert.True(Find("Window/ServantInfoWindow/Fates").gameObject.activeSelf);
-                    // Both partners of the first fate are in the bag; the second needs a sword the
-                    // servant doesn't wear.
-                    Assert.Equal("[33FF33]同袍之义", Find("Window/ServantInfoWindow/Fates/List/Fate0/Name").GetComponent<UILabel>().text);
-                    Assert.Equal("[808080]神兵之缘", Find("Window/ServantInfoWindow/Fates/List/Fate1/Name").GetComponent<UILabel>().text);
-                    Assert.False(Find("Window/ServantInfoWindow/Fates/List/Fate2").gameObject.activeSelf);
-                    Assert.Equal("常山赵子龙，一身是胆。", Find("Window/ServantInfoWindow/Fates/Desc").GetComponent<UILabel>().text);
-                    Screens.Run("click Window/ServantInfoWindow/Fates/List/Fate1");
-                    OnlineTests.RunUntil(() => UIManager.Window<FateIntroductionPopUpWindow>() != null && UIManager.Window<FateIntroductionPopUpWindow>().IsShow());
-                    Assert.Equal((short)2, UIManager.Window<FateIntroductionPopUpWindow>().requestDataArray[0]);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(TextWriter.Null);
+                ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
+                UIManager.Show<ServantInfoWindow>(servant, 2, 0);
+                OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
+                Assert.True(Find("Window/ServantInfoWindow/Fates").gameObject.activeSelf);
+                // Both partners of the first fate are in the bag; the second needs a sword the
+                // servant doesn't wear.
+                Assert.Equal("[33FF33]同袍之义", Find("Window/ServantInfoWindow/Fates/List/Fate0/Name").GetComponent<UILabel>().text);
+                Assert.Equal("[808080]神兵之缘", Find("Window/ServantInfoWindow/Fates/List/Fate1/Name").GetComponent<UILabel>().text);
+                Assert.False(Find("Window/ServantInfoWindow/Fates/List/Fate2").gameObject.activeSelf);
+                Assert.Equal("常山赵子龙，一身是胆。", Find("Window/ServantInfoWindow/Fates/Desc").GetComponent<UILabel>().text);
+                Screens.Run("click Window/ServantInfoWindow/Fates/List/Fate1");
+                OnlineTests.RunUntil(() => UIManager.Window<FateIntroductionPopUpWindow>() != null && UIManager.Window<FateIntroductionPopUpWindow>().IsShow());
+                Assert.Equal((short)2, UIManager.Window<FateIntroductionPopUpWindow>().requestDataArray[0]);
             });
         }
 
@@ -436,34 +345,27 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
-                    UIManager.Show<ServantInfoWindow>(servant, 3, 0);
-                    OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
-                    // Attack: 3 ordinary and 1 strengthened point of the level's 10; one train
-                    // item of the 3 in the bag.
-                    Assert.Equal("4/10", Find("Window/ServantInfoWindow/Train/Attack/Count").GetComponent<UILabel>().text);
-                    Assert.Equal("2", Find("Window/ServantInfoWindow/Train/Attack/Effect").GetComponent<UILabel>().text);
-                    Assert.Equal("1/3", Find("Window/ServantInfoWindow/Train/Attack/Cost").GetComponent<UILabel>().text);
-                    Assert.Equal("0/10", Find("Window/ServantInfoWindow/Train/HP/Count").GetComponent<UILabel>().text);
-                    Screens.Run("click Window/ServantInfoWindow/Train/Attack/Train");
-                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("train 0 of servant 1"); });
-                    Screens.Run("click Window/ServantInfoWindow/Train/Attack/Reset");
-                    OnlineTests.RunUntil(() => UIManager.Window<TrainConfirmWindow>() != null && UIManager.Window<TrainConfirmWindow>().IsShow());
-                    // No reset item in the bag: the buy panel shows; the reset gives back the
-                    // strengthened point's 10 gold and 4 train items.
-                    Assert.True(Find("Popup/TrainConfirmWindow/BuyTrainItem").gameObject.activeSelf);
-                    Assert.Equal("元宝x10", Find("Popup/TrainConfirmWindow/ResetTrain/ReturnMoney").GetComponent<UILabel>().text);
-                    Assert.Equal("训练符x4", Find("Popup/TrainConfirmWindow/ResetTrain/ReturnItemCount").GetComponent<UILabel>().text);
-                    Screens.Run("click Popup/TrainConfirmWindow/BuyTrainItem/Buy");
-                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("training reset 0 of servant 1"); });
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
+                UIManager.Show<ServantInfoWindow>(servant, 3, 0);
+                OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
+                // Attack: 3 ordinary and 1 strengthened point of the level's 10; one train
+                // item of the 3 in the bag.
+                Assert.Equal("4/10", Find("Window/ServantInfoWindow/Train/Attack/Count").GetComponent<UILabel>().text);
+                Assert.Equal("2", Find("Window/ServantInfoWindow/Train/Attack/Effect").GetComponent<UILabel>().text);
+                Assert.Equal("1/3", Find("Window/ServantInfoWindow/Train/Attack/Cost").GetComponent<UILabel>().text);
+                Assert.Equal("0/10", Find("Window/ServantInfoWindow/Train/HP/Count").GetComponent<UILabel>().text);
+                Screens.Run("click Window/ServantInfoWindow/Train/Attack/Train");
+                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("train 0 of servant 1"); });
+                Screens.Run("click Window/ServantInfoWindow/Train/Attack/Reset");
+                OnlineTests.RunUntil(() => UIManager.Window<TrainConfirmWindow>() != null && UIManager.Window<TrainConfirmWindow>().IsShow());
+                // No reset item in the bag: the buy panel shows; the reset gives back the
+                // strengthened point's 10 gold and 4 train items.
+                Assert.True(Find("Popup/TrainConfirmWindow/BuyTrainItem").gameObject.activeSelf);
+                Assert.Equal("元宝x10", Find("Popup/TrainConfirmWindow/ResetTrain/ReturnMoney").GetComponent<UILabel>().text);
+                Assert.Equal("训练符x4", Find("Popup/TrainConfirmWindow/ResetTrain/ReturnItemCount").GetComponent<UILabel>().text);
+                Screens.Run("click Popup/TrainConfirmWindow/BuyTrainItem/Buy");
+                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("training reset 0 of servant 1"); });
             });
         }
 
@@ -473,30 +375,23 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
+                OnlineTests.StartInTown(log);
+                UIManager.Show<TalentWindow>(new TalentWindowLevelUpData(1));
+                OnlineTests.RunUntil(() => UIManager.Window<TalentWindow>() != null && UIManager.Window<TalentWindow>().IsShow());
+                // The talent servant 1 learned.
+                Assert.Equal("鹰眼", Find("Window/TalentWindow/Talents/Item0/Name").GetComponent<UILabel>().text);
+                Assert.Equal("已装备", Find("Window/TalentWindow/Talents/Item0/State").GetComponent<UILabel>().text);
+                Screens.Run("click Window/TalentWindow/Talents/Item0");
+                Assert.Equal("鹰眼", Find("Window/TalentWindow/Selected").GetComponent<UILabel>().text);
+                Screens.Run("click Window/TalentWindow/LevelUp");
+                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("talent level-up of 101 eating 0"); });
+                // The reply tips the success.
+                OnlineTests.RunUntil(() =>
                 {
-                    UIManager.Show<TalentWindow>(new TalentWindowLevelUpData(1));
-                    OnlineTests.RunUntil(() => UIManager.Window<TalentWindow>() != null && UIManager.Window<TalentWindow>().IsShow());
-                    // The talent servant 1 learned.
-                    Assert.Equal("鹰眼", Find("Window/TalentWindow/Talents/Item0/Name").GetComponent<UILabel>().text);
-                    Assert.Equal("已装备", Find("Window/TalentWindow/Talents/Item0/State").GetComponent<UILabel>().text);
-                    Screens.Run("click Window/TalentWindow/Talents/Item0");
-                    Assert.Equal("鹰眼", Find("Window/TalentWindow/Selected").GetComponent<UILabel>().text);
-                    Screens.Run("click Window/TalentWindow/LevelUp");
-                    OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("talent level-up of 101 eating 0"); });
-                    // The reply tips the success.
-                    OnlineTests.RunUntil(() =>
-                    {
-                        FlyTipsWindow tips = UIManager.Window<FlyTipsWindow>();
-                        Transform tip = tips != null ? tips.transform.Find("Tips/Tip0/Label") : null;
-                        return tip != null && tip.GetComponent<UILabel>().text == "天赋升级成功";
-                    });
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                    FlyTipsWindow tips = UIManager.Window<FlyTipsWindow>();
+                    Transform tip = tips != null ? tips.transform.Find("Tips/Tip0/Label") : null;
+                    return tip != null && tip.GetComponent<UILabel>().text == "天赋升级成功";
+                });
             });
         }
     }

@@ -40,32 +40,25 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenHegemony();
-                try
-                {
-                    HegemonyWindow win = UIManager.Window<HegemonyWindow>();
-                    Assert.True(win.departPart.gameObject.activeSelf);
-                    Assert.Equal("准备出征", Screens.Text(DEPART + "Status"));
+                OpenHegemony();
+                HegemonyWindow win = UIManager.Window<HegemonyWindow>();
+                Assert.True(win.departPart.gameObject.activeSelf);
+                Assert.Equal("准备出征", Screens.Text(DEPART + "Status"));
 
-                    Screens.Run("click Window/HegemonyWindow/Tabs/Camp");
-                    Assert.False(win.departPart.gameObject.activeSelf);
-                    Assert.Equal("1级", Screens.Text(CAMP + "BuildingLevel"));
-                    Assert.Equal("150", Screens.Text(CAMP + "HaveWood"));
-                    Assert.Equal("50/300", Screens.Text(CAMP + "MyPoint"));
+                Screens.Run("click Window/HegemonyWindow/Tabs/Camp");
+                Assert.False(win.departPart.gameObject.activeSelf);
+                Assert.Equal("1级", Screens.Text(CAMP + "BuildingLevel"));
+                Assert.Equal("150", Screens.Text(CAMP + "HaveWood"));
+                Assert.Equal("50/300", Screens.Text(CAMP + "MyPoint"));
 
-                    Screens.Run("click Window/HegemonyWindow/Tabs/Record");
-                    Assert.Contains("你抢夺了[00ff00]李四", Screens.Text("Window/HegemonyWindow/Mask/Record/List/Item0/Desc"));
-                    Screens.Run("click Window/HegemonyWindow/Mask/Record/BattleInfo");
-                    Assert.Equal("30", Screens.Text("Popup/HegemonyRecordInfoWindow/Labels/Spoils2"));
-                    Screens.Run("click Popup/HegemonyRecordInfoWindow/Close");
+                Screens.Run("click Window/HegemonyWindow/Tabs/Record");
+                Assert.Contains("你抢夺了[00ff00]李四", Screens.Text("Window/HegemonyWindow/Mask/Record/List/Item0/Desc"));
+                Screens.Run("click Window/HegemonyWindow/Mask/Record/BattleInfo");
+                Assert.Equal("30", Screens.Text("Popup/HegemonyRecordInfoWindow/Labels/Spoils2"));
+                Screens.Run("click Popup/HegemonyRecordInfoWindow/Close");
 
-                    Screens.Run("click Window/HegemonyWindow/Tabs/Defend");
-                    Assert.Equal("[fffeac]守将：[-]1/8", Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                Screens.Run("click Window/HegemonyWindow/Tabs/Defend");
+                Assert.Equal("[fffeac]守将：[-]1/8", Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
             });
         }
 
@@ -74,30 +67,23 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenHegemony();
-                try
-                {
-                    Screens.Run("click Window/HegemonyWindow/Tabs/Camp", "click " + CAMP + "LevelUp");
-                    // The stand-in raises the camp and pushes the data (HegeMonyChange), which flushes the camp.
-                    OnlineTests.RunUntil(() => Screens.Text(CAMP + "BuildingLevel") == "2级");
-                    Assert.Equal("200", Screens.Text(CAMP + "LevelUpCost"));
-                    Assert.Equal("+ 15", Screens.Text(CAMP + "Buff"));
+                OpenHegemony();
+                Screens.Run("click Window/HegemonyWindow/Tabs/Camp", "click " + CAMP + "LevelUp");
+                // The stand-in raises the camp and pushes the data (HegeMonyChange), which flushes the camp.
+                OnlineTests.RunUntil(() => Screens.Text(CAMP + "BuildingLevel") == "2级");
+                Assert.Equal("200", Screens.Text(CAMP + "LevelUpCost"));
+                Assert.Equal("+ 15", Screens.Text(CAMP + "Buff"));
 
-                    // Under attack (lock_) the tax isn't asked for.
-                    World.Instance.RealLocalPlayer.GetHegemonyComponent().hegemony_data.lock_ = 1;
-                    Screens.Run("click " + CAMP + "Tax", "frames 10");
-                    Assert.Equal("300/次", Screens.Text(CAMP + "ResSilver"));
+                // Under attack (lock_) the tax isn't asked for.
+                World.Instance.RealLocalPlayer.GetHegemonyComponent().hegemony_data.lock_ = 1;
+                Screens.Run("click " + CAMP + "Tax", "frames 10");
+                Assert.Equal("300/次", Screens.Text(CAMP + "ResSilver"));
 
-                    World.Instance.RealLocalPlayer.GetHegemonyComponent().hegemony_data.lock_ = 0;
-                    Screens.Run("click " + CAMP + "Tax");
-                    OnlineTests.RunUntil(() => Screens.Text(CAMP + "ResSilver") == "0/次");
-                    // The cooldown (gain_cd_limit_, 8 h) starts.
-                    Assert.Matches("^0(8:00:00|7:59:5[0-9])$", Screens.Text(CAMP + "CdTax"));
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                World.Instance.RealLocalPlayer.GetHegemonyComponent().hegemony_data.lock_ = 0;
+                Screens.Run("click " + CAMP + "Tax");
+                OnlineTests.RunUntil(() => Screens.Text(CAMP + "ResSilver") == "0/次");
+                // The cooldown (gain_cd_limit_, 8 h) starts.
+                Assert.Matches("^0(8:00:00|7:59:5[0-9])$", Screens.Text(CAMP + "CdTax"));
             });
         }
 
@@ -106,29 +92,22 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenHegemony();
-                try
-                {
-                    Screens.Run("click Window/HegemonyWindow/Tabs/ShuaiYin", "click Window/HegemonyWindow/Mask/ShuaiYin/Buildings/EnterXiaoChang", "frames 2");
-                    string panel = "Window/HegemonySliderWindow/List/Item0/BHegemonyXiaoChangTemplate/";
-                    Assert.Equal("200[ffc823]/1000[-]", Screens.Text(panel + "InMoney"));
-                    Assert.Equal("X5", Screens.Text(panel + "ExeNum"));
+                OpenHegemony();
+                Screens.Run("click Window/HegemonyWindow/Tabs/ShuaiYin", "click Window/HegemonyWindow/Mask/ShuaiYin/Buildings/EnterXiaoChang", "frames 2");
+                string panel = "Window/HegemonySliderWindow/List/Item0/BHegemonyXiaoChangTemplate/";
+                Assert.Equal("200[ffc823]/1000[-]", Screens.Text(panel + "InMoney"));
+                Assert.Equal("X5", Screens.Text(panel + "ExeNum"));
 
-                    Screens.Run("click " + panel + "GainRoot/Gain", "frames 2");
-                    Assert.Equal("200", Screens.Text("Popup/HegemonyRewardGainWindow/Silver"));
-                    Screens.Run("click Popup/HegemonyRewardGainWindow/Gain");
-                    // The data pushed after the gain closes the pop-up and refreshes the panel.
-                    OnlineTests.RunUntil(() => !Shown<HegemonyRewardGainWindow>());
-                    Assert.Equal("0[ffc823]/1000[-]", Screens.Text(panel + "InMoney"));
+                Screens.Run("click " + panel + "GainRoot/Gain", "frames 2");
+                Assert.Equal("200", Screens.Text("Popup/HegemonyRewardGainWindow/Silver"));
+                Screens.Run("click Popup/HegemonyRewardGainWindow/Gain");
+                // The data pushed after the gain closes the pop-up and refreshes the panel.
+                OnlineTests.RunUntil(() => !Shown<HegemonyRewardGainWindow>());
+                Assert.Equal("0[ffc823]/1000[-]", Screens.Text(panel + "InMoney"));
 
-                    // Cooling down, the gain opens nothing.
-                    Screens.Run("click " + panel + "GainRoot/Gain", "frames 2");
-                    Assert.False(Shown<HegemonyRewardGainWindow>());
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                // Cooling down, the gain opens nothing.
+                Screens.Run("click " + panel + "GainRoot/Gain", "frames 2");
+                Assert.False(Shown<HegemonyRewardGainWindow>());
             });
         }
 
@@ -137,21 +116,14 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenHegemony();
-                try
-                {
-                    Screens.Run("click Window/HegemonyWindow/Tabs/Defend");
-                    Assert.Equal("[fffeac]守将：[-]1/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
-                    // The drag of the camp's first defender ends (NGUI's message), then the box is confirmed.
-                    GameObject.Find("UIRoot").transform.Find("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/Heroes/Slot0").gameObject.SendMessage("OnDragEnd", SendMessageOptions.RequireReceiver);
-                    Screens.Run("click MsgBox/MsgBoxWindow/Box/Ok");
-                    OnlineTests.RunUntil(() => Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel") == "[fffeac]守将：[-]0/8");
-                    Assert.Equal("[fffeac]守将：[-]0/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OpenHegemony();
+                Screens.Run("click Window/HegemonyWindow/Tabs/Defend");
+                Assert.Equal("[fffeac]守将：[-]1/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
+                // The drag of the camp's first defender ends (NGUI's message), then the box is confirmed.
+                GameObject.Find("UIRoot").transform.Find("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/Heroes/Slot0").gameObject.SendMessage("OnDragEnd", SendMessageOptions.RequireReceiver);
+                Screens.Run("click MsgBox/MsgBoxWindow/Box/Ok");
+                OnlineTests.RunUntil(() => Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel") == "[fffeac]守将：[-]0/8");
+                Assert.Equal("[fffeac]守将：[-]0/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
             });
         }
 
@@ -160,22 +132,15 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenHegemony();
-                try
-                {
-                    Screens.Run("click Window/HegemonyWindow/Tabs/Defend", "click Window/HegemonyWindow/Mask/Defend/Buildings/Building2/Heroes/Slot1", "frames 1");
-                    Assert.True(Shown<ServantPackWindow>());
-                    Screens.Run("click Window/ServantPackWindow/List/Item0", "frames 1");
-                    // The hegemony push that follows closes the pack; the defence tab shows the new guard.
-                    OnlineTests.RunUntil(() => !Shown<ServantPackWindow>());
-                    Screens.Run("click Window/HegemonyWindow/Tabs/Defend", "frames 1");
-                    Assert.Equal("[fffeac]守将：[-]2/8", Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
-                    Assert.Equal("[fffeac]守将：[-]1/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building2/DefendHero"));
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OpenHegemony();
+                Screens.Run("click Window/HegemonyWindow/Tabs/Defend", "click Window/HegemonyWindow/Mask/Defend/Buildings/Building2/Heroes/Slot1", "frames 1");
+                Assert.True(Shown<ServantPackWindow>());
+                Screens.Run("click Window/ServantPackWindow/List/Item0", "frames 1");
+                // The hegemony push that follows closes the pack; the defence tab shows the new guard.
+                OnlineTests.RunUntil(() => !Shown<ServantPackWindow>());
+                Screens.Run("click Window/HegemonyWindow/Tabs/Defend", "frames 1");
+                Assert.Equal("[fffeac]守将：[-]2/8", Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
+                Assert.Equal("[fffeac]守将：[-]1/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building2/DefendHero"));
             });
         }
 
@@ -184,27 +149,20 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenHegemony();
-                try
-                {
-                    HegemonyWindow win = UIManager.Window<HegemonyWindow>();
-                    Screens.Run("click " + DEPART + "Match");
-                    // The stand-in finds the kept role "rival" (MsgMiscHegemonyConfirmMatchGC).
-                    OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
-                    Assert.Equal("已找到对手", Screens.Text(DEPART + "Status"));
-                    Assert.False(win.tabControl.GetComponentsInChildren<BoxCollider>(true)[1].enabled);
-                    Screens.Run("click Window/HegemonyWindow/Tabs/Camp");
-                    Assert.True(win.departPart.gameObject.activeSelf);
+                OpenHegemony();
+                HegemonyWindow win = UIManager.Window<HegemonyWindow>();
+                Screens.Run("click " + DEPART + "Match");
+                // The stand-in finds the kept role "rival" (MsgMiscHegemonyConfirmMatchGC).
+                OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
+                Assert.Equal("已找到对手", Screens.Text(DEPART + "Status"));
+                Assert.False(win.tabControl.GetComponentsInChildren<BoxCollider>(true)[1].enabled);
+                Screens.Run("click Window/HegemonyWindow/Tabs/Camp");
+                Assert.True(win.departPart.gameObject.activeSelf);
 
-                    Screens.Run("click " + DEPART + "Cancel");
-                    OnlineTests.RunUntil(() => HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_BEFORE);
-                    Assert.Equal(string.Empty, Screens.Text(DEPART + "Opponent"));
-                    Assert.True(win.tabControl.GetComponentsInChildren<BoxCollider>(true)[1].enabled);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                Screens.Run("click " + DEPART + "Cancel");
+                OnlineTests.RunUntil(() => HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_BEFORE);
+                Assert.Equal(string.Empty, Screens.Text(DEPART + "Opponent"));
+                Assert.True(win.tabControl.GetComponentsInChildren<BoxCollider>(true)[1].enabled);
             });
         }
 
@@ -213,30 +171,23 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenHegemony();
-                try
-                {
-                    Screens.Run("click " + DEPART + "Match");
-                    OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
-                    Screens.Run("click " + DEPART + "Confirm");
-                    // The scene entered, the opponent's camp comes (MsgMiscHegemonyEnterSceneGC) and is built.
-                    OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-                    HegemonyScene scene = (HegemonyScene)World.Instance.GameScene;
-                    Assert.Equal(1, scene.GetGenPos());
-                    Assert.Single(scene.GetNpcs(1003));
-                    Assert.Equal(2, scene.GetNpcs(1001).Count);
-                    Assert.Equal("对手", scene.GetOtherServant(101).CreatureData.name_);
+                OpenHegemony();
+                Screens.Run("click " + DEPART + "Match");
+                OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
+                Screens.Run("click " + DEPART + "Confirm");
+                // The scene entered, the opponent's camp comes (MsgMiscHegemonyEnterSceneGC) and is built.
+                OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                HegemonyScene scene = (HegemonyScene)World.Instance.GameScene;
+                Assert.Equal(1, scene.GetGenPos());
+                Assert.Single(scene.GetNpcs(1003));
+                Assert.Equal(2, scene.GetNpcs(1001).Count);
+                Assert.Equal("对手", scene.GetOtherServant(101).CreatureData.name_);
 
-                    // The end is reported (CheckMissionComplete), the reward comes back, and leaving goes home.
-                    scene.SetMissionCompleted(true);
-                    OnlineTests.RunUntil(() => Shown<HegemonyRewardWindow>());
-                    Screens.Run("click HUD/UnsafeHUDWindow/Pause", "click HUD/UnsafeHUDWindow/PausePanel/Leave");
-                    OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                // The end is reported (CheckMissionComplete), the reward comes back, and leaving goes home.
+                scene.SetMissionCompleted(true);
+                OnlineTests.RunUntil(() => Shown<HegemonyRewardWindow>());
+                Screens.Run("click HUD/UnsafeHUDWindow/Pause", "click HUD/UnsafeHUDWindow/PausePanel/Leave");
+                OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
             });
         }
 
@@ -245,27 +196,20 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenHegemony();
-                try
-                {
-                    Screens.Run("click " + DEPART + "Match");
-                    OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
-                    Screens.Run("click " + DEPART + "Confirm");
-                    OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-                    HegemonyScene scene = (HegemonyScene)World.Instance.GameScene;
-                    CreatureInfo guard = scene.GetOtherServant(101).CreatureData;
+                OpenHegemony();
+                Screens.Run("click " + DEPART + "Match");
+                OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
+                Screens.Run("click " + DEPART + "Confirm");
+                OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                HegemonyScene scene = (HegemonyScene)World.Instance.GameScene;
+                CreatureInfo guard = scene.GetOtherServant(101).CreatureData;
 
-                    scene.GetActivedServant().Kill(guard);
-                    // The next fighting servant is switched in.
-                    OnlineTests.RunUntil(() => scene.GetActivedServant().CreatureData.id_ == 2);
-                    Assert.False(Shown<HegemonyRewardWindow>());
-                    scene.GetActivedServant().Kill(guard);
-                    OnlineTests.RunUntil(() => Shown<HegemonyRewardWindow>());
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                scene.GetActivedServant().Kill(guard);
+                // The next fighting servant is switched in.
+                OnlineTests.RunUntil(() => scene.GetActivedServant().CreatureData.id_ == 2);
+                Assert.False(Shown<HegemonyRewardWindow>());
+                scene.GetActivedServant().Kill(guard);
+                OnlineTests.RunUntil(() => Shown<HegemonyRewardWindow>());
             });
         }
     }

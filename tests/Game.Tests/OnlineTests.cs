@@ -91,24 +91,17 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame("test", "123456");
-                try
-                {
-                    RunToTown();
-                    LocalPlayer player = World.Instance.RealLocalPlayer;
-                    Assert.Equal(20001L, player.PlayerData.id_);
-                    Assert.Equal(1L, World.Instance.GameScene.GetActivedServant().CreatureData.id_);
+                StartGame("test", "123456");
+                RunToTown();
+                LocalPlayer player = World.Instance.RealLocalPlayer;
+                Assert.Equal(20001L, player.PlayerData.id_);
+                Assert.Equal(1L, World.Instance.GameScene.GetActivedServant().CreatureData.id_);
 
-                    typeof(GameServer).GetMethod("TestDisconnect", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameServer.Instance, null);
-                    RunUntil(() => !Connected());
-                    RunUntil(Connected);
-                    Assert.Same(player, World.Instance.RealLocalPlayer);
-                    Assert.True(GameServer.Instance.SendRpcCall("GetShopInfo", (sbyte)1));
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                typeof(GameServer).GetMethod("TestDisconnect", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameServer.Instance, null);
+                RunUntil(() => !Connected());
+                RunUntil(Connected);
+                Assert.Same(player, World.Instance.RealLocalPlayer);
+                Assert.True(GameServer.Instance.SendRpcCall("GetShopInfo", (sbyte)1));
             });
         }
 
@@ -117,24 +110,17 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame("test", "123456");
-                try
-                {
-                    RunToTown();
-                    ((SafeScene)World.Instance.GameScene).EnterRoom(201);
-                    RunUntil(() => World.Instance.GameScene is MissionScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-                    Assert.Equal(201, World.Instance.GameScene.GetSceneNo());
-                    ((MissionScene)World.Instance.GameScene).SetMissionCompleted(true);
-                    RunUntil(() => UIManager.Window<MissionRewardWindow>() != null && UIManager.Window<MissionRewardWindow>().IsShow());
+                StartGame("test", "123456");
+                RunToTown();
+                ((SafeScene)World.Instance.GameScene).EnterRoom(201);
+                RunUntil(() => World.Instance.GameScene is MissionScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                Assert.Equal(201, World.Instance.GameScene.GetSceneNo());
+                ((MissionScene)World.Instance.GameScene).SetMissionCompleted(true);
+                RunUntil(() => UIManager.Window<MissionRewardWindow>() != null && UIManager.Window<MissionRewardWindow>().IsShow());
 
-                    ((MissionScene)World.Instance.GameScene).ReturnTown();
-                    RunToTown();
-                    Assert.Equal(101, World.Instance.GameScene.GetSceneNo());
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                ((MissionScene)World.Instance.GameScene).ReturnTown();
+                RunToTown();
+                Assert.Equal(101, World.Instance.GameScene.GetSceneNo());
             });
         }
 
@@ -143,29 +129,15 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame("newbie", "abc");
-                try
-                {
-                    RunToTown();
-                    Assert.Equal(1, World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.fight_servant_guid_.Count);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                StartGame("newbie", "abc");
+                RunToTown();
+                Assert.Equal(1, World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.fight_servant_guid_.Count);
             });
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame("test", "wrong");
-                try
-                {
-                    RunUntil(() => Shown("密码错误"));
-                    Assert.Null(World.Instance.RealLocalPlayer);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                StartGame("test", "wrong");
+                RunUntil(() => Shown("密码错误"));
+                Assert.Null(World.Instance.RealLocalPlayer);
             });
         }
     }

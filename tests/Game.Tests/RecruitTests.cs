@@ -48,20 +48,13 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenRecruit();
-                try
-                {
-                    RecruitWindow window = UIManager.Window<RecruitWindow>();
-                    Screens.Run("click Window/RecruitWindow/Seek/Single");
-                    OnlineTests.RunUntil(() => window.gray_mask.activeSelf);
-                    Assert.Equal("赵云", Label(window, "Seek/Show/Name"));
-                    Assert.False(window.newTemplatePart.isRun);
-                    OnlineTests.RunUntil(() => Tokens() == 11);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OpenRecruit();
+                RecruitWindow window = UIManager.Window<RecruitWindow>();
+                Screens.Run("click Window/RecruitWindow/Seek/Single");
+                OnlineTests.RunUntil(() => window.gray_mask.activeSelf);
+                Assert.Equal("赵云", Label(window, "Seek/Show/Name"));
+                Assert.False(window.newTemplatePart.isRun);
+                OnlineTests.RunUntil(() => Tokens() == 11);
             });
         }
 
@@ -70,23 +63,16 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenRecruit();
-                try
-                {
-                    RecruitWindow window = UIManager.Window<RecruitWindow>();
-                    Screens.Run("click Window/RecruitWindow/Seek/Ten");
-                    OnlineTests.RunUntil(() => window.newTenTemplates.show_object.activeSelf);
-                    Assert.Equal(2, window.newShowTemplate.targetListView.Count);
-                    Assert.True(window.newTemplatePart._btn_ctrl_2.Disabled);
-                    OnlineTests.RunUntil(() => Tokens() == 2);
-                    Screens.Run("click Window/RecruitWindow/Seek/TenResult/Panel/Leave", "frames 1");
-                    Assert.False(window.gray_mask.activeSelf);
-                    Assert.False(window.newTemplatePart._btn_ctrl_2.Disabled);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OpenRecruit();
+                RecruitWindow window = UIManager.Window<RecruitWindow>();
+                Screens.Run("click Window/RecruitWindow/Seek/Ten");
+                OnlineTests.RunUntil(() => window.newTenTemplates.show_object.activeSelf);
+                Assert.Equal(2, window.newShowTemplate.targetListView.Count);
+                Assert.True(window.newTemplatePart._btn_ctrl_2.Disabled);
+                OnlineTests.RunUntil(() => Tokens() == 2);
+                Screens.Run("click Window/RecruitWindow/Seek/TenResult/Panel/Leave", "frames 1");
+                Assert.False(window.gray_mask.activeSelf);
+                Assert.False(window.newTemplatePart._btn_ctrl_2.Disabled);
             });
         }
 
@@ -95,20 +81,13 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenRecruit();
-                try
-                {
-                    RecruitWindow window = UIManager.Window<RecruitWindow>();
-                    Screens.Run("click Window/RecruitWindow/Seek/Ten");
-                    OnlineTests.RunUntil(() => window.newTenTemplates.show_object.activeSelf && Tokens() == 2);
-                    Screens.Run("click Window/RecruitWindow/Seek/TenResult/Panel/Leave", "click Window/RecruitWindow/Seek/Ten", "frames 5");
-                    Assert.False(window.newTemplatePart._btn_ctrl_2.Disabled);
-                    Assert.Equal(2, Tokens());
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OpenRecruit();
+                RecruitWindow window = UIManager.Window<RecruitWindow>();
+                Screens.Run("click Window/RecruitWindow/Seek/Ten");
+                OnlineTests.RunUntil(() => window.newTenTemplates.show_object.activeSelf && Tokens() == 2);
+                Screens.Run("click Window/RecruitWindow/Seek/TenResult/Panel/Leave", "click Window/RecruitWindow/Seek/Ten", "frames 5");
+                Assert.False(window.newTemplatePart._btn_ctrl_2.Disabled);
+                Assert.Equal(2, Tokens());
             });
         }
 
@@ -117,20 +96,13 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenRecruit();
-                try
-                {
-                    RecruitWindow window = UIManager.Window<RecruitWindow>();
-                    Screens.Run("click Window/RecruitWindow/Seek/Right", "frames 1");
-                    Assert.Equal("[ff0000]200[-]", Label(window, "Seek/GoldCostSingle"));
-                    Screens.Run("click Window/RecruitWindow/Seek/Single", "frames 5");
-                    Assert.False(window.newTemplatePart._btn_ctrl_1.Disabled);
-                    Assert.Equal(12, Tokens());
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OpenRecruit();
+                RecruitWindow window = UIManager.Window<RecruitWindow>();
+                Screens.Run("click Window/RecruitWindow/Seek/Right", "frames 1");
+                Assert.Equal("[ff0000]200[-]", Label(window, "Seek/GoldCostSingle"));
+                Screens.Run("click Window/RecruitWindow/Seek/Single", "frames 5");
+                Assert.False(window.newTemplatePart._btn_ctrl_1.Disabled);
+                Assert.Equal(12, Tokens());
             });
         }
 
@@ -139,21 +111,14 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OpenRecruit();
-                try
-                {
-                    RecruitWindow window = UIManager.Window<RecruitWindow>();
-                    Screens.Run("click Window/RecruitWindow/Seek/Op", "frames 1", "click Window/ServantPackWindow/List/Item1", "frames 1");
-                    OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.seek_hero_column_.ContainsKey(11));
-                    OnlineTests.RunUntil(() => window.IsShow());
-                    Assert.True(UIManager.Window<ServantPackWindow>() == null || !UIManager.Window<ServantPackWindow>().IsShow());
-                    Assert.Equal((short)1102, World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.seek_hero_column_[11]);
-                    Assert.EndsWith("关羽", Label(window, "Seek/Slots/Slot11/Lock"));
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OpenRecruit();
+                RecruitWindow window = UIManager.Window<RecruitWindow>();
+                Screens.Run("click Window/RecruitWindow/Seek/Op", "frames 1", "click Window/ServantPackWindow/List/Item1", "frames 1");
+                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.seek_hero_column_.ContainsKey(11));
+                OnlineTests.RunUntil(() => window.IsShow());
+                Assert.True(UIManager.Window<ServantPackWindow>() == null || !UIManager.Window<ServantPackWindow>().IsShow());
+                Assert.Equal((short)1102, World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.seek_hero_column_[11]);
+                Assert.EndsWith("关羽", Label(window, "Seek/Slots/Slot11/Lock"));
             });
         }
 
@@ -162,23 +127,16 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
-                try
-                {
-                    UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.MYSTERY_ENTER_SHOP, 0L);
-                    OnlineTests.RunUntil(() => UIManager.Window<MysteryShopWindow>() != null && UIManager.Window<MysteryShopWindow>().IsShow());
-                    Screens.Run("click Window/MysteryShopWindow/Tabs/Equip", "frames 1", "click Window/MysteryShopWindow/Equip/List/Item0", "frames 1");
-                    MysteryShopWindow window = UIManager.Window<MysteryShopWindow>();
-                    Assert.Equal("40", window.transform.Find("Equip/Preview").GetComponent<UILabel>().text);
-                    int swords = World.Instance.RealLocalPlayer.GetItemCount(2001);
-                    Screens.Run("click Window/MysteryShopWindow/Equip/Eat");
-                    OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.soul_num_ == 540);
-                    OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.GetItemCount(2001) == swords - 1);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(TextWriter.Null);
+                UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.MYSTERY_ENTER_SHOP, 0L);
+                OnlineTests.RunUntil(() => UIManager.Window<MysteryShopWindow>() != null && UIManager.Window<MysteryShopWindow>().IsShow());
+                Screens.Run("click Window/MysteryShopWindow/Tabs/Equip", "frames 1", "click Window/MysteryShopWindow/Equip/List/Item0", "frames 1");
+                MysteryShopWindow window = UIManager.Window<MysteryShopWindow>();
+                Assert.Equal("40", window.transform.Find("Equip/Preview").GetComponent<UILabel>().text);
+                int swords = World.Instance.RealLocalPlayer.GetItemCount(2001);
+                Screens.Run("click Window/MysteryShopWindow/Equip/Eat");
+                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.soul_num_ == 540);
+                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.GetItemCount(2001) == swords - 1);
             });
         }
 
@@ -187,19 +145,12 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
-                try
-                {
-                    UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.COVENANT_RECRUIT, (short)5);
-                    OnlineTests.RunUntil(() => UIManager.Window<HandselWindow>() != null && UIManager.Window<HandselWindow>().IsShow());
-                    Assert.Equal("5", UIManager.Window<HandselWindow>().transform.Find("Package").GetComponent<UILabel>().text);
-                    Screens.Run("click Popup/HandselWindow/Choice1");
-                    OnlineTests.RunUntil(() => UIManager.Window<HandselWindow>() == null || !UIManager.Window<HandselWindow>().IsShow());
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(TextWriter.Null);
+                UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.COVENANT_RECRUIT, (short)5);
+                OnlineTests.RunUntil(() => UIManager.Window<HandselWindow>() != null && UIManager.Window<HandselWindow>().IsShow());
+                Assert.Equal("5", UIManager.Window<HandselWindow>().transform.Find("Package").GetComponent<UILabel>().text);
+                Screens.Run("click Popup/HandselWindow/Choice1");
+                OnlineTests.RunUntil(() => UIManager.Window<HandselWindow>() == null || !UIManager.Window<HandselWindow>().IsShow());
             });
         }
     }

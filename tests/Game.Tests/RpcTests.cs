@@ -53,20 +53,13 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = StartGame(TextWriter.Null);
-                try
-                {
-                    Map<int, short> uses = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_use_count_;
-                    Assert.True(GameServer.Instance.SendRpcCall("UseItem", 1101L, 2));
-                    RunUntil(() => uses.ContainsKey(1101));
-                    Assert.Equal((short)2, uses[1101]);
-                    Assert.True(GameServer.Instance.SendRpcCall("UseItem", 1101L, 1));
-                    RunUntil(() => uses[1101] == 3);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                StartGame(TextWriter.Null);
+                Map<int, short> uses = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_use_count_;
+                Assert.True(GameServer.Instance.SendRpcCall("UseItem", 1101L, 2));
+                RunUntil(() => uses.ContainsKey(1101));
+                Assert.Equal((short)2, uses[1101]);
+                Assert.True(GameServer.Instance.SendRpcCall("UseItem", 1101L, 1));
+                RunUntil(() => uses[1101] == 3);
             });
         }
 
@@ -76,20 +69,13 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
-                try
-                {
-                    Assert.Null(AppInstance.sdkProxy);
-                    long gold = World.Instance.RealLocalPlayer.FullPlayerData.gold_money_;
-                    Assert.True(GameServer.Instance.SendRpcCall("RequestOrder", (short)60));
-                    RunUntil(() => Text(log).Contains("purchase refused"));
-                    RunFrames(5);
-                    Assert.Equal(gold, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                StartGame(log);
+                Assert.Null(AppInstance.sdkProxy);
+                long gold = World.Instance.RealLocalPlayer.FullPlayerData.gold_money_;
+                Assert.True(GameServer.Instance.SendRpcCall("RequestOrder", (short)60));
+                RunUntil(() => Text(log).Contains("purchase refused"));
+                RunFrames(5);
+                Assert.Equal(gold, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
             });
         }
 
@@ -105,23 +91,16 @@ namespace Game.Tests
             {
                 StringWriter log = new StringWriter();
                 Application.platform = RuntimePlatform.Android;
-                StandInServer server = StartGame(log);
-                try
-                {
-                    Assert.NotNull(AppInstance.sdkProxy);
-                    long gold = World.Instance.RealLocalPlayer.FullPlayerData.gold_money_;
-                    FieldInfo payCallback = AppInstance.sdkProxy.GetType().GetField("m_PayCallback", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Assert.True(GameServer.Instance.SendRpcCall("RequestOrder", (short)60));
-                    RunUntil(() => payCallback.GetValue(AppInstance.sdkProxy) != null);
-                    RunFrames(5);
-                    Assert.Contains("order 1 made for 60 gold, unpaid", Text(log));
-                    Assert.DoesNotContain("purchase refused", Text(log));
-                    Assert.Equal(gold, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                StartGame(log);
+                Assert.NotNull(AppInstance.sdkProxy);
+                long gold = World.Instance.RealLocalPlayer.FullPlayerData.gold_money_;
+                FieldInfo payCallback = AppInstance.sdkProxy.GetType().GetField("m_PayCallback", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.True(GameServer.Instance.SendRpcCall("RequestOrder", (short)60));
+                RunUntil(() => payCallback.GetValue(AppInstance.sdkProxy) != null);
+                RunFrames(5);
+                Assert.Contains("order 1 made for 60 gold, unpaid", Text(log));
+                Assert.DoesNotContain("purchase refused", Text(log));
+                Assert.Equal(gold, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
             });
         }
 
@@ -150,16 +129,9 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = StartGame(log);
-                try
-                {
-                    typeof(GameServer).GetMethod("ReLogin", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameServer.Instance, null);
-                    RunUntil(() => Text(log).Contains("login test (relogin): 0"));
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                StartGame(log);
+                typeof(GameServer).GetMethod("ReLogin", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameServer.Instance, null);
+                RunUntil(() => Text(log).Contains("login test (relogin): 0"));
             });
         }
 

@@ -23,28 +23,21 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
-                try
-                {
-                    UIManager.Show<StorePackWindow>();
-                    Screens.Run("frames 1", "show");
-                    Assert.Equal("5", Screens.Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
-                    Screens.Run("click Window/StorePackWindow/List/Item0/Filled/Use", "frames 1", "show",
-                        "click Popup/MultipleUsePopupWindow/Add", "click Popup/MultipleUsePopupWindow/Ok", "frames 1");
-                    CoreSystem.Basis.Map<int, short> uses = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_use_count_;
-                    OnlineTests.RunUntil(() => uses.ContainsKey(3001));
-                    Assert.Equal((short)2, uses[3001]);
-                    // The item's icon opens its pop-up.
-                    Screens.Run("click Window/StorePackWindow/List/Item0/Filled/Icon/IconCell0", "frames 1");
-                    Assert.Equal("[ffffff]金创药", Screens.Text(UIManager.Window<ItemPopUpWindow>(), "Name"));
-                    // A gift's icon opens the gift's pop-up instead.
-                    Screens.Run("click Popup/ItemPopUpWindow/Close", "click Window/StorePackWindow/List/Item2/Filled/Icon/IconCell0", "frames 1");
-                    Assert.True(UIManager.Window<GiftPopUpWindow>().IsShow());
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(TextWriter.Null);
+                UIManager.Show<StorePackWindow>();
+                Screens.Run("frames 1", "show");
+                Assert.Equal("5", Screens.Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
+                Screens.Run("click Window/StorePackWindow/List/Item0/Filled/Use", "frames 1", "show",
+                    "click Popup/MultipleUsePopupWindow/Add", "click Popup/MultipleUsePopupWindow/Ok", "frames 1");
+                CoreSystem.Basis.Map<int, short> uses = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_use_count_;
+                OnlineTests.RunUntil(() => uses.ContainsKey(3001));
+                Assert.Equal((short)2, uses[3001]);
+                // The item's icon opens its pop-up.
+                Screens.Run("click Window/StorePackWindow/List/Item0/Filled/Icon/IconCell0", "frames 1");
+                Assert.Equal("[ffffff]金创药", Screens.Text(UIManager.Window<ItemPopUpWindow>(), "Name"));
+                // A gift's icon opens the gift's pop-up instead.
+                Screens.Run("click Popup/ItemPopUpWindow/Close", "click Window/StorePackWindow/List/Item2/Filled/Icon/IconCell0", "frames 1");
+                Assert.True(UIManager.Window<GiftPopUpWindow>().IsShow());
             });
         }
 
@@ -53,23 +46,16 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
-                try
-                {
-                    UIManager.Show<JianghuWindow>();
-                    Screens.Run("frames 1", "show");
-                    JianghuWindow window = UIManager.Window<JianghuWindow>();
-                    Assert.Equal("欢迎来到江湖", Screens.Text(window, "Email/List/Item0/Title"));
-                    Assert.Equal("系统公告", Screens.Text(window, "Email/List/Item1/Title"));
-                    Assert.True(UserInterface.Windows.Common.EmailManager.CheckTag());
-                    Assert.True(GameServer.Instance.SendRpcCall("GetEmailAttachment", 1));
-                    EmailInfo mail = World.Instance.RealLocalPlayer.FullPlayerData.email_datas_.Find(e => e.email_id_ == 1);
-                    OnlineTests.RunUntil(() => mail.get_attachment_ == 1);
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(TextWriter.Null);
+                UIManager.Show<JianghuWindow>();
+                Screens.Run("frames 1", "show");
+                JianghuWindow window = UIManager.Window<JianghuWindow>();
+                Assert.Equal("欢迎来到江湖", Screens.Text(window, "Email/List/Item0/Title"));
+                Assert.Equal("系统公告", Screens.Text(window, "Email/List/Item1/Title"));
+                Assert.True(UserInterface.Windows.Common.EmailManager.CheckTag());
+                Assert.True(GameServer.Instance.SendRpcCall("GetEmailAttachment", 1));
+                EmailInfo mail = World.Instance.RealLocalPlayer.FullPlayerData.email_datas_.Find(e => e.email_id_ == 1);
+                OnlineTests.RunUntil(() => mail.get_attachment_ == 1);
             });
         }
 
@@ -85,28 +71,21 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.MYSTERY_ENTER_SHOP, 0L);
-                    OnlineTests.RunUntil(() => UIManager.Window<MysteryShopWindow>() != null && UIManager.Window<MysteryShopWindow>().IsShow());
-                    Screens.Run("frames 1", "show");
-                    MysteryShopWindow window = UIManager.Window<MysteryShopWindow>();
-                    Assert.Contains("金创药", Screens.Text(window, "Shop/Cells/Cell0/Name"));
-                    Assert.Equal("100", Screens.Text(window, "Shop/Cells/Cell0/Cost"));
-                    Assert.Equal("500", Screens.Text(window, "Shop/Res1"));
-                    Screens.Run("click Window/MysteryShopWindow/Shop/Cells/Cell0/Buy");
-                    OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.commodity_datas_[0].buy_times_limit_ == 0);
-                    Screens.Run("frames 1");
-                    Assert.True(window.transform.Find("Shop/Cells/Cell0/BuyOut").gameObject.activeSelf);
-                    Assert.Contains("bought mystery goods 0 (3001) for 100 soul, 400 left", Logged(log));
-                    Screens.Run("click Window/MysteryShopWindow/Shop/Refresh");
-                    OnlineTests.RunUntil(() => Logged(log).Contains("mystery shop refreshed for 20 gold, 80 left"));
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.MYSTERY_ENTER_SHOP, 0L);
+                OnlineTests.RunUntil(() => UIManager.Window<MysteryShopWindow>() != null && UIManager.Window<MysteryShopWindow>().IsShow());
+                Screens.Run("frames 1", "show");
+                MysteryShopWindow window = UIManager.Window<MysteryShopWindow>();
+                Assert.Contains("金创药", Screens.Text(window, "Shop/Cells/Cell0/Name"));
+                Assert.Equal("100", Screens.Text(window, "Shop/Cells/Cell0/Cost"));
+                Assert.Equal("500", Screens.Text(window, "Shop/Res1"));
+                Screens.Run("click Window/MysteryShopWindow/Shop/Cells/Cell0/Buy");
+                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.commodity_datas_[0].buy_times_limit_ == 0);
+                Screens.Run("frames 1");
+                Assert.True(window.transform.Find("Shop/Cells/Cell0/BuyOut").gameObject.activeSelf);
+                Assert.Contains("bought mystery goods 0 (3001) for 100 soul, 400 left", Logged(log));
+                Screens.Run("click Window/MysteryShopWindow/Shop/Refresh");
+                OnlineTests.RunUntil(() => Logged(log).Contains("mystery shop refreshed for 20 gold, 80 left"));
             });
         }
 
@@ -116,32 +95,25 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    UIManager.Show<ShopWindow>((sbyte)1, 0);
-                    OnlineTests.RunUntil(() => UIManager.Window<ShopWindow>().transform.Find("Goods/Item0") != null);
-                    Assert.Equal("100", Screens.Text(UIManager.Window<ShopWindow>(), "Goods/Item0/Price"));
-                    Assert.Equal("5000 / 100", Screens.Text(UIManager.Window<ShopWindow>(), "Money"));
-                    // The star-up stone short: its price asked as the star-up does, its reply opens the pop-up.
-                    UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.QUERY_SHOP_ITEM_PRICE, (sbyte)ShopType.ST_NORMAL, 5001);
-                    OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() != null && UIManager.Window<ShopPopUpWindow>().IsShow());
-                    Assert.Equal("100", Screens.Text(UIManager.Window<ShopPopUpWindow>(), "Price"));
-                    Screens.Run("frames 1", "click Popup/ShopPopUpWindow/Add", "frames 1");
-                    Assert.Equal("200", Screens.Text(UIManager.Window<ShopPopUpWindow>(), "Cost"));
-                    Screens.Run("click Popup/ShopPopUpWindow/Buy");
-                    OnlineTests.RunUntil(() => Logged(log).Contains("bought 2 of 5001 for 200 Silver, silver 4800, gold 100"));
-                    OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() == null || !UIManager.Window<ShopPopUpWindow>().IsShow());
-                    Assert.True(GameServer.Instance.SendRpcCall("Recharge", 1L, 0, 0));
-                    Assert.True(GameServer.Instance.SendRpcCall("VipTestRechargeGold", (short)1000));
-                    OnlineTests.RunUntil(() => Logged(log).Split(new string[] { "purchase refused" }, StringSplitOptions.None).Length == 3);
-                    UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.MYSTERY_FLUSH_SHOP);
-                    OnlineTests.RunUntil(() => Logged(log).Contains("mystery shop refreshed for 20 gold, 80 left"));
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                UIManager.Show<ShopWindow>((sbyte)1, 0);
+                OnlineTests.RunUntil(() => UIManager.Window<ShopWindow>().transform.Find("Goods/Item0") != null);
+                Assert.Equal("100", Screens.Text(UIManager.Window<ShopWindow>(), "Goods/Item0/Price"));
+                Assert.Equal("5000 / 100", Screens.Text(UIManager.Window<ShopWindow>(), "Money"));
+                // The star-up stone short: its price asked as the star-up does, its reply opens the pop-up.
+                UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.QUERY_SHOP_ITEM_PRICE, (sbyte)ShopType.ST_NORMAL, 5001);
+                OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() != null && UIManager.Window<ShopPopUpWindow>().IsShow());
+                Assert.Equal("100", Screens.Text(UIManager.Window<ShopPopUpWindow>(), "Price"));
+                Screens.Run("frames 1", "click Popup/ShopPopUpWindow/Add", "frames 1");
+                Assert.Equal("200", Screens.Text(UIManager.Window<ShopPopUpWindow>(), "Cost"));
+                Screens.Run("click Popup/ShopPopUpWindow/Buy");
+                OnlineTests.RunUntil(() => Logged(log).Contains("bought 2 of 5001 for 200 Silver, silver 4800, gold 100"));
+                OnlineTests.RunUntil(() => UIManager.Window<ShopPopUpWindow>() == null || !UIManager.Window<ShopPopUpWindow>().IsShow());
+                Assert.True(GameServer.Instance.SendRpcCall("Recharge", 1L, 0, 0));
+                Assert.True(GameServer.Instance.SendRpcCall("VipTestRechargeGold", (short)1000));
+                OnlineTests.RunUntil(() => Logged(log).Split(new string[] { "purchase refused" }, StringSplitOptions.None).Length == 3);
+                UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.MYSTERY_FLUSH_SHOP);
+                OnlineTests.RunUntil(() => Logged(log).Contains("mystery shop refreshed for 20 gold, 80 left"));
             });
         }
 
@@ -151,30 +123,23 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    UIManager.Show<PayWindow>();
-                    Screens.Run("frames 1", "show");
-                    PayWindow pay = UIManager.Window<PayWindow>();
-                    Assert.Equal("VIP1", Screens.Text(pay, "Vip/CurLevel"));
-                    Assert.Equal("40", Screens.Text(pay, "Vip/CurExp"));
-                    Assert.Equal("300", Screens.Text(pay, "Vip/NextExp"));
-                    Assert.Equal("30元月卡", Screens.Text(pay, "List/Item0/Card/Name"));
-                    Assert.Equal("60", Screens.Text(pay, "List/Item1/Gold/Gold"));
-                    Screens.Run("click Window/PayWindow/Vip/Info", "frames 1", "show");
-                    VipWindow vip = UIManager.Window<VipWindow>();
-                    Assert.True(vip.IsShow());
-                    Assert.Equal("40/300", Screens.Text(vip, "Progress"));
-                    Assert.Equal("VIP1", Screens.Text(vip, "Pages/Item0/Level"));
-                    Screens.Run("click Window/VipWindow/Pages/Item0/GetBox");
-                    OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.IsVipLevelGiftGotted(1));
-                    Assert.Contains("VIP 1 gift bought for 20 gold, 80 left", Logged(log));
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                UIManager.Show<PayWindow>();
+                Screens.Run("frames 1", "show");
+                PayWindow pay = UIManager.Window<PayWindow>();
+                Assert.Equal("VIP1", Screens.Text(pay, "Vip/CurLevel"));
+                Assert.Equal("40", Screens.Text(pay, "Vip/CurExp"));
+                Assert.Equal("300", Screens.Text(pay, "Vip/NextExp"));
+                Assert.Equal("30元月卡", Screens.Text(pay, "List/Item0/Card/Name"));
+                Assert.Equal("60", Screens.Text(pay, "List/Item1/Gold/Gold"));
+                Screens.Run("click Window/PayWindow/Vip/Info", "frames 1", "show");
+                VipWindow vip = UIManager.Window<VipWindow>();
+                Assert.True(vip.IsShow());
+                Assert.Equal("40/300", Screens.Text(vip, "Progress"));
+                Assert.Equal("VIP1", Screens.Text(vip, "Pages/Item0/Level"));
+                Screens.Run("click Window/VipWindow/Pages/Item0/GetBox");
+                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.IsVipLevelGiftGotted(1));
+                Assert.Contains("VIP 1 gift bought for 20 gold, 80 left", Logged(log));
             });
         }
 
@@ -184,22 +149,15 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
-                StandInServer server = OnlineTests.StartInTown(log);
-                try
-                {
-                    QuickBuyManager.Instance.ShowBuyPower();
-                    QuickBuyWindow window = null;
-                    OnlineTests.RunUntil(() => (window = UIManager.Window<QuickBuyWindow>()) != null
-                        && Screens.Text(window, "Elements/BuyMissionInfo/Power/Money/Price") == "20");
-                    Screens.Run("click Popup/QuickBuyWindow/Elements/BuyMissionInfo/Power/Add", "frames 1");
-                    Assert.Equal("40", Screens.Text(window, "Elements/BuyMissionInfo/Power/Money/Price"));
-                    Screens.Run("click Popup/QuickBuyWindow/Elements/BuyMissionInfo/Power/Buy");
-                    OnlineTests.RunUntil(() => Logged(log).Contains("recovery 1 bought 2 times for 40 gold, 60 left"));
-                }
-                finally
-                {
-                    server.Stop();
-                }
+                OnlineTests.StartInTown(log);
+                QuickBuyManager.Instance.ShowBuyPower();
+                QuickBuyWindow window = null;
+                OnlineTests.RunUntil(() => (window = UIManager.Window<QuickBuyWindow>()) != null
+                    && Screens.Text(window, "Elements/BuyMissionInfo/Power/Money/Price") == "20");
+                Screens.Run("click Popup/QuickBuyWindow/Elements/BuyMissionInfo/Power/Add", "frames 1");
+                Assert.Equal("40", Screens.Text(window, "Elements/BuyMissionInfo/Power/Money/Price"));
+                Screens.Run("click Popup/QuickBuyWindow/Elements/BuyMissionInfo/Power/Buy");
+                OnlineTests.RunUntil(() => Logged(log).Contains("recovery 1 bought 2 times for 40 gold, 60 left"));
             });
         }
     }
