@@ -166,18 +166,24 @@ namespace Game.Tests
             });
         }
 
+        /// <summary>Opens the hegemony window, matches an opponent and attacks it: the scene once it is playing.</summary>
+        private static HegemonyScene AttackTheMatchedCamp()
+        {
+            OpenHegemony();
+            Screens.Run("click " + DEPART + "Match");
+            OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
+            Screens.Run("click " + DEPART + "Confirm");
+            OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+            return (HegemonyScene)World.Instance.GameScene;
+        }
+
         [Fact]
         public void AMatchedOpponentsCampIsAttackedAndTheEndReported()
         {
             Isolated.Run(() =>
             {
-                OpenHegemony();
-                Screens.Run("click " + DEPART + "Match");
-                OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
-                Screens.Run("click " + DEPART + "Confirm");
                 // The scene entered, the opponent's camp comes (MsgMiscHegemonyEnterSceneGC) and is built.
-                OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-                HegemonyScene scene = (HegemonyScene)World.Instance.GameScene;
+                HegemonyScene scene = AttackTheMatchedCamp();
                 Assert.Equal(1, scene.GetGenPos());
                 Assert.Single(scene.GetNpcs(1003));
                 Assert.Equal(2, scene.GetNpcs(1001).Count);
@@ -196,12 +202,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                OpenHegemony();
-                Screens.Run("click " + DEPART + "Match");
-                OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
-                Screens.Run("click " + DEPART + "Confirm");
-                OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-                HegemonyScene scene = (HegemonyScene)World.Instance.GameScene;
+                HegemonyScene scene = AttackTheMatchedCamp();
                 CreatureInfo guard = scene.GetOtherServant(101).CreatureData;
 
                 scene.GetActivedServant().Kill(guard);

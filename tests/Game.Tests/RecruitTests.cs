@@ -38,11 +38,6 @@ namespace Game.Tests
             return World.Instance.RealLocalPlayer.GetItemCount(Token);
         }
 
-        private static string Label(RecruitWindow window, string path)
-        {
-            return window.transform.Find(path).GetComponent<UILabel>().text;
-        }
-
         [Fact]
         public void ASingleSeekStopsOnTheHeroDrawnAndTakesAToken()
         {
@@ -52,7 +47,7 @@ namespace Game.Tests
                 RecruitWindow window = UIManager.Window<RecruitWindow>();
                 Screens.Run("click Window/RecruitWindow/Seek/Single");
                 OnlineTests.RunUntil(() => window.gray_mask.activeSelf);
-                Assert.Equal("赵云", Label(window, "Seek/Show/Name"));
+                Assert.Equal("赵云", Screens.Text(window, "Seek/Show/Name"));
                 Assert.False(window.newTemplatePart.isRun);
                 OnlineTests.RunUntil(() => Tokens() == 11);
             });
@@ -99,7 +94,7 @@ namespace Game.Tests
                 OpenRecruit();
                 RecruitWindow window = UIManager.Window<RecruitWindow>();
                 Screens.Run("click Window/RecruitWindow/Seek/Right", "frames 1");
-                Assert.Equal("[ff0000]200[-]", Label(window, "Seek/GoldCostSingle"));
+                Assert.Equal("[ff0000]200[-]", Screens.Text(window, "Seek/GoldCostSingle"));
                 Screens.Run("click Window/RecruitWindow/Seek/Single", "frames 5");
                 Assert.False(window.newTemplatePart._btn_ctrl_1.Disabled);
                 Assert.Equal(12, Tokens());
@@ -118,7 +113,7 @@ namespace Game.Tests
                 OnlineTests.RunUntil(() => window.IsShow());
                 Assert.True(UIManager.Window<ServantPackWindow>() == null || !UIManager.Window<ServantPackWindow>().IsShow());
                 Assert.Equal((short)1102, World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.seek_hero_column_[11]);
-                Assert.EndsWith("关羽", Label(window, "Seek/Slots/Slot11/Lock"));
+                Assert.EndsWith("关羽", Screens.Text(window, "Seek/Slots/Slot11/Lock"));
             });
         }
 
