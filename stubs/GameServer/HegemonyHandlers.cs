@@ -149,14 +149,7 @@ namespace GameServerStandIn
             SendRpc(link, "ComfirmHegemonyMatchRsp", (short)ErrorNoDefs.eEN_NoError);
             session.roomReturnScene = session.player.scene_id_;
             SendScene(link, session.player, HEGEMONY_SCENE);
-            System.Threading.Tasks.Task.Delay(OPPONENT_DELAY_MS).ContinueWith(t =>
-            {
-                lock (state)
-                {
-                    if (session.link != null)
-                        session.link.Send(attack);
-                }
-            });
+            Later(session, OPPONENT_DELAY_MS, later => later.Send(attack));
         }
 
         private void OnCancelHegemonyMatch(Link link, Session session, object[] parameters)

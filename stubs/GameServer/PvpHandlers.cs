@@ -245,22 +245,19 @@ namespace GameServerStandIn
             Log("match queue joined, kind " + (parameters.Length > 0 ? parameters[0] : "?"));
             session.pvpQueued = true;
             SendRpc(link, "MatchInstanceRsp", (short)0, MATCH_WAITING, (short)RESULT_OK, 0);
-            System.Threading.Tasks.Task.Delay(MATCH_DELAY_MS).ContinueWith(t =>
+            Later(session, MATCH_DELAY_MS, later =>
             {
-                lock (state)
-                {
-                    if (!session.pvpQueued || session.link == null)
-                        return;
-                    FullPlayerInfo rival = FindRival(session.player);
-                    if (rival == null)
-                        return;
-                    session.pvpRival = rival;
-                    MsgScenePlayerMatchInstanceSuccessGC found = new MsgScenePlayerMatchInstanceSuccessGC();
-                    found.body_.self_battle_point_ = session.player.fight_point_;
-                    found.body_.other_battle_point_ = rival.fight_point_;
-                    session.link.Send(found);
-                    SendRpc(session.link, "MatchInstanceRsp", (short)0, MATCH_FOUND, (short)RESULT_OK, 0);
-                }
+                if (!session.pvpQueued)
+                    return;
+                FullPlayerInfo rival = FindRival(session.player);
+                if (rival == null)
+                    return;
+                session.pvpRival = rival;
+                MsgScenePlayerMatchInstanceSuccessGC found = new MsgScenePlayerMatchInstanceSuccessGC();
+                found.body_.self_battle_point_ = session.player.fight_point_;
+                found.body_.other_battle_point_ = rival.fight_point_;
+                later.Send(found);
+                SendRpc(later, "MatchInstanceRsp", (short)0, MATCH_FOUND, (short)RESULT_OK, 0);
             });
         }
 
@@ -295,15 +292,8 @@ namespace GameServerStandIn
             enter.body_.player_info_ = new PlayerInfo(rival);
             enter.body_.player_info_.camp_ = (sbyte)(session.player.camp_ + 1);
             enter.body_.fight_servants_ = FightServants(rival);
-            System.Threading.Tasks.Task.Delay(OPPONENT_DELAY_MS).ContinueWith(t =>
-            {
-                lock (state)
-                {
-                    if (session.link != null)
-                        session.link.Send(enter);
-                }
-            });
-            System.Threading.Tasks.Task.Delay(OPPONENT_DELAY_MS + options.pvpFightSeconds * 1000).ContinueWith(t => EndPvpFight(session, rival));
+            Later(session, OPPONENT_DELAY_MS, later => later.Send(enter));
+            Later(session, OPPONENT_DELAY_MS + options.pvpFightSeconds * 1000, later => EndPvpFight(later, session, rival));
         }
 
         /// <summary>
@@ -311,35 +301,25 @@ namespace GameServerStandIn
         /// fight point (the role's on a tie), and each side's points gained, which its kept
         /// pvp_point_ adds; after the result's clock the role goes back to the scene it came from.
         /// </summary>
-        private void EndPvpFight(Session session, FullPlayerInfo rival)
+        private void EndPvpFight(Link link, Session session, FullPlayerInfo rival)
         {
-            lock (state)
+            if (session.pvpRival != rival)
+                return;
+            session.pvpRival = null;
+            FullPlayerInfo winner = session.player.fight_point_ >= rival.fight_point_ ? session.player : rival;
+            MsgScenePvpOverGC over = new MsgScenePvpOverGC();
+            over.body_.winner_id_ = winner.id_;
+            foreach (FullPlayerInfo side in new FullPlayerInfo[] { session.player, rival })
             {
-                if (session.link == null || session.pvpRival != rival)
-                    return;
-                session.pvpRival = null;
-                FullPlayerInfo winner = session.player.fight_point_ >= rival.fight_point_ ? session.player : rival;
-                MsgScenePvpOverGC over = new MsgScenePvpOverGC();
-                over.body_.winner_id_ = winner.id_;
-                foreach (FullPlayerInfo side in new FullPlayerInfo[] { session.player, rival })
-                {
-                    PvpPlayerRewardInfo reward = new PvpPlayerRewardInfo();
-                    reward.player_id_ = side.id_;
-                    reward.name_ = side.name_;
-                    reward.pvp_point_ = side == winner ? PVP_WIN_POINTS : 0;
-                    side.pvp_point_ += reward.pvp_point_;
-                    over.body_.rewards_[side.id_] = reward;
-                }
-                session.link.Send(over);
+                PvpPlayerRewardInfo reward = new PvpPlayerRewardInfo();
+                reward.player_id_ = side.id_;
+                reward.name_ = side.name_;
+                reward.pvp_point_ = side == winner ? PVP_WIN_POINTS : 0;
+                side.pvp_point_ += reward.pvp_point_;
+                over.body_.rewards_[side.id_] = reward;
             }
-            System.Threading.Tasks.Task.Delay(PVP_LEAVE_MS).ContinueWith(t =>
-            {
-                lock (state)
-                {
-                    if (session.link != null)
-                        SendScene(session.link, session.player, session.roomReturnScene);
-                }
-            });
+            link.Send(over);
+            Later(session, PVP_LEAVE_MS, later => SendScene(later, session.player, session.roomReturnScene));
         }
     }
 }

@@ -129,6 +129,22 @@ namespace GameServerStandIn
             return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
         }
 
+        /// <summary>
+        /// Runs the action delayMs later, under the server's lock, on the session's link if it
+        /// still has one.
+        /// </summary>
+        private void Later(Session session, int delayMs, Action<Link> action)
+        {
+            System.Threading.Tasks.Task.Delay(delayMs).ContinueWith(t =>
+            {
+                lock (state)
+                {
+                    if (session.link != null)
+                        action(session.link);
+                }
+            });
+        }
+
         private void Log(string line)
         {
             lock (log)
