@@ -12,7 +12,9 @@ using GameWorld.RpcHandler;
 using GameWorld.Scene;
 using GameWorld.UiEvents;
 using UnityEngine;
+using UserInterface.Basis;
 using UserInterface.Data;
+using UserInterface.Windows;
 
 namespace GameWorld
 {
@@ -37,6 +39,9 @@ namespace GameWorld
         private static World instance;
         private IScene currentScene;
         private LocalPlayer realLocalPlayer;
+        private bool sceneUpdating = false;
+        private int pendingSceneNo = -1;
+        private int pendingLineNo = 0;
 
         public World()
         {
@@ -101,7 +106,23 @@ namespace GameWorld
             TimerManager.Instance.Update();
             GameServer.Instance.Update();
             if (currentScene != null)
-                currentScene.Update();
+            {
+                sceneUpdating = true;
+                try
+                {
+                    currentScene.Update();
+                }
+                finally
+                {
+                    sceneUpdating = false;
+                }
+            }
+            if (pendingSceneNo >= 0)
+            {
+                int sceneNo = pendingSceneNo;
+                pendingSceneNo = -1;
+                ChangeScene(sceneNo, pendingLineNo);
+            }
         }
 
         public void ChangeScene(int sceneNo)
@@ -110,11 +131,19 @@ namespace GameWorld
         }
 
         /// <summary>
-        /// Leaves the current scene for the scene sceneNo names (on line lineNo): the old scene
-        /// hands its reusable objects (the local player) to the new one, which then initializes.
+        /// Leaves the current scene for the scene sceneNo names (on line lineNo): the windows and
+        /// waits of the scene left are closed, the old scene hands its reusable objects (the local
+        /// player) to the new one, which then initializes. Asked for while the scene runs its
+        /// frame (a trap, a trigger), the change comes once that frame is over.
         /// </summary>
         public void ChangeScene(int sceneNo, int lineNo)
         {
+            if (sceneUpdating)
+            {
+                pendingSceneNo = sceneNo;
+                pendingLineNo = lineNo;
+                return;
+            }
             short no = SceneIDPolicy.GetSceneNo(sceneNo);
             SceneCfgDataHelper cfg = SceneCfgHelper.Instance.Get(no);
             if (cfg == null)
@@ -123,15 +152,33 @@ namespace GameWorld
                 return;
             }
             GameSceneBase scene = CreateScene(SceneIDPolicy.GenID((short)lineNo, no), cfg);
+            CloseSceneWindows();
             IScene old = currentScene;
             currentScene = scene;
             DataProvider.SceneObjProvider = scene;
             if (old != null)
                 old.Uninitialize(scene.OnPrevSceneHasPrepareingObjs, scene.GetSceneNo());
-            if (realLocalPlayer != null)
+            if (realLocalPlayer != null && scene.GetRealLocalPlayer() != realLocalPlayer)
                 scene.AddPreparingOjbect(realLocalPlayer);
             DebugHelper.Log("World: enter scene " + no + " " + cfg.data.name_ + " (" + scene.GetType().Name + ")");
             scene.Initialize();
+        }
+
+        /// <summary>
+        /// The windows of the scene left go (its kept ones too) and no wait goes on spinning; the
+        /// HUDs are the scenes' own, each hiding its HUD as it is left.
+        /// </summary>
+        private static void CloseSceneWindows()
+        {
+            UIManager.ClearRollback();
+            UIManager.ShutdownGroup(UIWindowGroup.Popup);
+            UIManager.ShutdownGroup(UIWindowGroup.Window);
+            WaitingWindow waiting = UIManager.Window<WaitingWindow>();
+            if (waiting != null)
+            {
+                waiting.StopAll();
+                waiting.Hide();
+            }
         }
 
         /// <summary>

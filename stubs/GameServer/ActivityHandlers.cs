@@ -1,8 +1,5 @@
 // Stand-in for the game server's activity calls, written for this project; not the server's code.
 using System.Collections.Generic;
-using System.IO;
-using System.Web.Script.Serialization;
-using ConfigWriter;
 using GameData.NetMsgDef;
 
 namespace GameServerStandIn
@@ -33,15 +30,8 @@ namespace GameServerStandIn
         /// </summary>
         private void RegisterActivityHandlers()
         {
-            string tables = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(options.accountsFile)), "../DataConfig.json");
-            if (File.Exists(tables))
-            {
-                JavaScriptSerializer serializer = new JavaScriptSerializer();
-                serializer.MaxJsonLength = int.MaxValue;
-                Dictionary<string, object> root = (Dictionary<string, object>)serializer.DeserializeObject(File.ReadAllText(tables));
-                TableWriter.Fill(towerCfg, (Dictionary<string, object>)((Dictionary<string, object>)root["DataConfig/ActivityDefendCfg"])["data"]);
-                TableWriter.Fill(activityCfg, (Dictionary<string, object>)((Dictionary<string, object>)root["DataConfig/ActivityCfg"])["data"]);
-            }
+            LoadTable(towerCfg, "DataConfig/ActivityDefendCfg");
+            LoadTable(activityCfg, "DataConfig/ActivityCfg");
             rpcHandlers["UpdateActivity"] = (link, session, parameters) => SendRpc(link, "ShowActivityPanelRsp");
             rpcHandlers["EnterActivity"] = OnEnterActivity;
             rpcHandlers["DragonTowerMoveForward"] = OnDragonTowerMoveForward;

@@ -3,6 +3,9 @@
 // client's handler reads, built from the request and the account's kept state; no game logic.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Web.Script.Serialization;
+using ConfigWriter;
 using CoreSystem.Basis;
 using GameCommon.Net;
 using GameCommon.Serialize;
@@ -34,6 +37,27 @@ namespace GameServerStandIn
         /// <summary>The id of the last order made; orders are never paid.</summary>
         private long lastOrderID = 0;
 
+        /// <summary>The rows of the game's tables (data/DataConfig.json, beside the accounts' folder), read once.</summary>
+        private Dictionary<string, object> tableRows;
+
+        /// <summary>The game's constants, the revive's price among them.</summary>
+        private readonly GlobalConstCfg globalCfg = new GlobalConstCfg();
+
+        /// <summary>Fills a table's root struct from its rows, as the game's tables hold them; left empty without the file.</summary>
+        private void LoadTable(object table, string path)
+        {
+            if (tableRows == null)
+            {
+                string file = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(options.accountsFile)), "../DataConfig.json");
+                tableRows = File.Exists(file) ? (Dictionary<string, object>)new JavaScriptSerializer { MaxJsonLength = int.MaxValue }.DeserializeObject(File.ReadAllText(file)) : new Dictionary<string, object>();
+            }
+            object rows;
+            if (tableRows.TryGetValue(path, out rows))
+            {
+                TableWriter.Fill(table, (Dictionary<string, object>)((Dictionary<string, object>)rows)["data"]);
+            }
+        }
+
         private void RegisterHandlers()
         {
             handlers[MsgVersionCheckRequest.opCode] = OnVersionCheck;
@@ -54,6 +78,11 @@ namespace GameServerStandIn
             rpcHandlers["LeaveRoom"] = OnLeaveRoom;
             rpcHandlers["MissionEnterStage"] = (link, session, parameters) => SendRpc(link, "MissionEnterStageRsp", System.Convert.ToInt32(parameters[0]), (short)RESULT_OK);
             rpcHandlers["CheckMissionComplete"] = OnCheckMissionComplete;
+            rpcHandlers["RespawnReq"] = OnRespawn;
+            rpcHandlers["MissionFailed"] = OnMissionFailed;
+            rpcHandlers["SelectMissionReward"] = (link, session, parameters) => SendRpc(link, "SelectMissionRewardRsp", (short)RESULT_OK);
+            rpcHandlers["SelectMissionRewardGold"] = (link, session, parameters) => SendRpc(link, "SelectMissionRewardGoldRsp", (short)RESULT_OK);
+            LoadTable(globalCfg, "DataConfig/GlobalConstCfg");
             rpcHandlers["SendWorldChatMessage"] = OnChatMessage;
             RegisterShopHandlers();
             RegisterMailHandlers();
@@ -245,6 +274,7 @@ namespace GameServerStandIn
             short sceneNo = System.Convert.ToInt16(parameters[0]);
             SendRpc(link, "EnterRoomRsp", sceneNo, (short)RESULT_OK);
             session.roomReturnScene = session.player.scene_id_;
+            session.roomRespawns = 0;
             SendScene(link, session.player, sceneNo);
         }
 
@@ -263,6 +293,55 @@ namespace GameServerStandIn
             SendRpc(link, "MissionCompletedRsp", (short)RESULT_OK);
             MsgSceneMissionRewardGC reward = new MsgSceneMissionRewardGC();
             reward.body_.is_passed_ = System.Convert.ToBoolean(parameters[0]);
+            link.Send(reward);
+        }
+
+        /// <summary>
+        /// A revive in a room (revive type, recovery type), paid in the revive item as
+        /// GlobalConstCfg prices it, the price rising with each revive of the room: RespawnRsp
+        /// (revive type, recovery type, result code); refused when the bag holds too few.
+        /// </summary>
+        private void OnRespawn(Link link, Session session, object[] parameters)
+        {
+            short reviveType = Convert.ToInt16(parameters[0]);
+            short recoveryType = Convert.ToInt16(parameters[1]);
+            int price = globalCfg.respawn_item_count_ + globalCfg.respawn_item_increase_count_ * session.roomRespawns;
+            List<ItemDataBase> held = new List<ItemDataBase>();
+            int count = 0;
+            foreach (ItemDataBase item in session.player.bag_data_.items_.Values)
+            {
+                if (item.class_id_ == globalCfg.respawn_item_id_)
+                {
+                    held.Add(item);
+                    count += item.count_;
+                }
+            }
+            if (count < price)
+            {
+                Log("revive refused: " + count + " of item " + globalCfg.respawn_item_id_ + " held, " + price + " asked");
+                SendRpc(link, "RespawnRsp", reviveType, recoveryType, (short)ErrorNoDefs.eEN_ItemCntNotEnough);
+                return;
+            }
+            foreach (ItemDataBase item in held)
+            {
+                int taken = Math.Min(price, item.count_);
+                item.count_ -= taken;
+                price -= taken;
+                if (item.count_ == 0)
+                {
+                    session.player.bag_data_.items_.Remove(item.guid_);
+                }
+            }
+            session.roomRespawns += 1;
+            SendRpc(link, "RespawnRsp", reviveType, recoveryType, (short)RESULT_OK);
+        }
+
+        /// <summary>A mission given up: MissionFailedRsp, then the mission's reward message, not passed.</summary>
+        private void OnMissionFailed(Link link, Session session, object[] parameters)
+        {
+            SendRpc(link, "MissionFailedRsp", (short)RESULT_OK);
+            MsgSceneMissionRewardGC reward = new MsgSceneMissionRewardGC();
+            reward.body_.is_passed_ = false;
             link.Send(reward);
         }
 

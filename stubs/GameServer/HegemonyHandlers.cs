@@ -4,10 +4,7 @@
 // soldiers stand.
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Web.Script.Serialization;
 using GameData.NetMsgDef;
-using ConfigWriter;
 
 namespace GameServerStandIn
 {
@@ -39,12 +36,7 @@ namespace GameServerStandIn
         /// </summary>
         private void RegisterHegemonyHandlers()
         {
-            string file = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(options.accountsFile)), "../DataConfig.json");
-            if (File.Exists(file))
-            {
-                Dictionary<string, object> root = (Dictionary<string, object>)new JavaScriptSerializer { MaxJsonLength = int.MaxValue }.DeserializeObject(File.ReadAllText(file));
-                TableWriter.Fill(hegemonyCfg, (Dictionary<string, object>)((Dictionary<string, object>)root["DataConfig/HegemonyCfg"])["data"]);
-            }
+            LoadTable(hegemonyCfg, "DataConfig/HegemonyCfg");
             rpcHandlers["UpdateHegemonyData"] = (link, session, parameters) => SendRpc(link, "UpdateHegemonyDataRsp");
             rpcHandlers["HegemonyMatchPlayer"] = OnHegemonyMatchPlayer;
             rpcHandlers["ComfirmHegemonyMatch"] = OnComfirmHegemonyMatch;

@@ -7,13 +7,10 @@
 // and its equipment table (ItemCfg).
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Web.Script.Serialization;
 using CoreSystem.Basis;
 using GameCommon.Serialize;
 using GameData.NetMsgDef;
 using GameObj.Configs;
-using ConfigWriter;
 
 namespace GameServerStandIn
 {
@@ -35,15 +32,10 @@ namespace GameServerStandIn
 
         private void RegisterRecruitHandlers()
         {
-            string file = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(options.accountsFile)), "../DataConfig.json");
-            if (File.Exists(file))
-            {
-                Dictionary<string, object> root = (Dictionary<string, object>)new JavaScriptSerializer { MaxJsonLength = int.MaxValue }.DeserializeObject(File.ReadAllText(file));
-                TableWriter.Fill(servantCfg, (Dictionary<string, object>)((Dictionary<string, object>)root["DataConfig/ServantCfg"])["data"]);
-                TableWriter.Fill(itemCfg, (Dictionary<string, object>)((Dictionary<string, object>)root["DataConfig/ItemCfg"])["data"]);
-                TableWriter.Fill(splitRuleCfg, (Dictionary<string, object>)((Dictionary<string, object>)root["DataConfig/SplitRuleCfg"])["data"]);
-                TableWriter.Fill(splitDoublePoolCfg, (Dictionary<string, object>)((Dictionary<string, object>)root["DataConfig/SplitDoublePoolCfg"])["data"]);
-            }
+            LoadTable(servantCfg, "DataConfig/ServantCfg");
+            LoadTable(itemCfg, "DataConfig/ItemCfg");
+            LoadTable(splitRuleCfg, "DataConfig/SplitRuleCfg");
+            LoadTable(splitDoublePoolCfg, "DataConfig/SplitDoublePoolCfg");
             rpcHandlers["UpdateEmployLib"] = OnUpdateEmployLib;
             rpcHandlers["SeekHero"] = OnSeekHero;
             rpcHandlers["SeekHeroSetColumn"] = OnSeekHeroSetColumn;

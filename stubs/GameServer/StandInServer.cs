@@ -29,6 +29,8 @@ namespace GameServerStandIn
         public bool sceneReady;
         /// <summary>The scene a room's role goes back to when it leaves the room.</summary>
         public int roomReturnScene;
+        /// <summary>The revives paid in the room the role is in.</summary>
+        public int roomRespawns;
         /// <summary>The offline arena's opponent (a kept role) and the servants dead in its fight.</summary>
         public FullPlayerInfo arenaOpponent;
         public HashSet<long> arenaDead;

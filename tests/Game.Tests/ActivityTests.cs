@@ -25,18 +25,13 @@ namespace Game.Tests
             return GameObject.Find("UIRoot").transform.Find(path);
         }
 
-        private static bool Shown<T>() where T : UIWindow
-        {
-            return UIManager.Window<T>() != null && UIManager.Window<T>().IsShow();
-        }
-
         /// <summary>From the town's activity button to the tower's panel.</summary>
         private static void EnterTowerPanel()
         {
             Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/Activity");
-            OnlineTests.RunUntil(Shown<ActivityWindow>);
+            OnlineTests.RunUntil(Screens.Shown<ActivityWindow>);
             Screens.Run("click Popup/ActivityWindow/List/Item1");
-            OnlineTests.RunUntil(Shown<DFActivityMainWindow>);
+            OnlineTests.RunUntil(Screens.Shown<DFActivityMainWindow>);
         }
 
         /// <summary>From the town into the tower's first floor.</summary>
@@ -65,7 +60,7 @@ namespace Game.Tests
                 LocalServant servant = tower.GetActivedServant();
                 if (servant != null && servant.IsAlive())
                     servant.Kill(tower.GetNpcs(1001)[0].CreatureData);
-                return Shown<DFActivityDieWindow>();
+                return Screens.Shown<DFActivityDieWindow>();
             });
         }
 
@@ -76,7 +71,7 @@ namespace Game.Tests
             {
                 OnlineTests.StartInTown(TextWriter.Null);
                 Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/Activity");
-                OnlineTests.RunUntil(Shown<ActivityWindow>);
+                OnlineTests.RunUntil(Screens.Shown<ActivityWindow>);
                 Assert.Equal("聚宝盆", Screens.Text("Popup/ActivityWindow/List/Item0/ActivityLabel"));
                 Assert.Equal("兵临城下", Screens.Text("Popup/ActivityWindow/List/Item1/ActivityLabel"));
                 Assert.True(Find("Popup/ActivityWindow/List/Item1/tagPopup").gameObject.activeSelf);
@@ -94,7 +89,7 @@ namespace Game.Tests
                 Assert.Equal("0", Screens.Text("Popup/DFActivityMainWindow/Panel/currentLayer"));
                 Assert.Equal("昨日最高[0eca01]0[-]层", Screens.Text("Popup/DFActivityMainWindow/Panel/yesterdayLayer"));
                 Screens.Run("click Popup/DFActivityMainWindow/Panel/Rank");
-                OnlineTests.RunUntil(Shown<TotalRankWindow>);
+                OnlineTests.RunUntil(Screens.Shown<TotalRankWindow>);
                 Assert.True(UIManager.Window<TotalRankWindow>().dfPart.gameObject.activeSelf);
             });
         }
@@ -112,12 +107,12 @@ namespace Game.Tests
                 OnlineTests.RunUntil(() => tower.GetNpcs(1001) != null && tower.GetNpcs(1001).Count == 2);
 
                 ((MissionScene)tower).SetMissionCompleted(true);
-                OnlineTests.RunUntil(Shown<DFActivityMarchWindow>);
+                OnlineTests.RunUntil(Screens.Shown<DFActivityMarchWindow>);
                 Assert.Equal("第 1层", Screens.Text("Popup/DFActivityMarchWindow/Tiles/Item0/layer"));
                 // The tiles' tweens march to the floor passed; two seconds on, the floor's reward.
-                OnlineTests.RunUntil(Shown<HegemonyMatchRewardWindow>);
+                OnlineTests.RunUntil(Screens.Shown<HegemonyMatchRewardWindow>);
                 Assert.Equal((short)1, UIManager.Window<HegemonyMatchRewardWindow>().requestData);
-                Assert.False(Shown<DFActivityMarchWindow>());
+                Assert.False(Screens.Shown<DFActivityMarchWindow>());
 
                 // The floor's reward goes on (DF_ACTIVITY_MATCH): the stand-in counts the floor and the tower's scene begins again.
                 UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.DF_ACTIVITY_MATCH);
@@ -135,7 +130,7 @@ namespace Game.Tests
                 EnterTower();
                 GameSceneBase tower = World.Instance.GameScene;
                 DieInTower();
-                Assert.False(Shown<ReliveWindow>());
+                Assert.False(Screens.Shown<ReliveWindow>());
                 Assert.Equal("当前 0 层", Screens.Text("Popup/DFActivityDieWindow/currentLayer"));
                 Assert.Equal("0/3", Screens.Text("Popup/DFActivityDieWindow/recoverNum"));
                 Assert.Equal("X1000", Screens.Text("Popup/DFActivityDieWindow/recoverCost"));
@@ -166,7 +161,7 @@ namespace Game.Tests
                 // Back at the tower's panel, entering shows the death panel again, here safe.
                 EnterTowerPanel();
                 Screens.Run("click Popup/DFActivityMainWindow/Panel/Enter");
-                OnlineTests.RunUntil(Shown<DFActivityDieWindow>);
+                OnlineTests.RunUntil(Screens.Shown<DFActivityDieWindow>);
                 Assert.True(DFActivityDieWindow.isSafe);
                 Screens.Run("click Popup/DFActivityDieWindow/Exit");
                 OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.activity_stats_.defend_data_.state_ == (sbyte)ActivityState.TIMES_OVER);
@@ -189,17 +184,17 @@ namespace Game.Tests
                 player.gold_money_ = 10;
                 DFActivityDieWindow.isSafe = true;
                 UIManager.Show<DFActivityDieWindow>();
-                WorldTests.RunUntil(Shown<DFActivityDieWindow>, 10);
+                WorldTests.RunUntil(Screens.Shown<DFActivityDieWindow>, 10);
                 // The second revive costs 20 gold.
                 Assert.Equal("X20", Screens.Text("Popup/DFActivityDieWindow/recoverCost"));
                 Screens.Run("click Popup/DFActivityDieWindow/Recover");
                 WorldTests.RunUntil(() => Tipped("元宝不足"), 10);
-                Assert.True(Shown<DFActivityDieWindow>());
+                Assert.True(Screens.Shown<DFActivityDieWindow>());
 
                 player.activity_stats_.defend_data_.respawn_count_ = 3;
                 Screens.Run("click Popup/DFActivityDieWindow/Recover");
                 WorldTests.RunUntil(() => Tipped("复活次数已达上限"), 10);
-                Assert.True(Shown<DFActivityDieWindow>());
+                Assert.True(Screens.Shown<DFActivityDieWindow>());
             });
         }
 
@@ -213,7 +208,7 @@ namespace Game.Tests
                 Assert.False(DFActivityManager.CheckTag());
                 Assert.True(JBPActivityManager.CheckTag());
                 UIManager.Show<DFActivityMainWindow>();
-                WorldTests.RunUntil(Shown<DFActivityMainWindow>, 10);
+                WorldTests.RunUntil(Screens.Shown<DFActivityMainWindow>, 10);
                 Screens.Run("click Popup/DFActivityMainWindow/Panel/Enter");
                 WorldTests.RunUntil(() => Tipped("君主等级8级开启"), 10);
                 Assert.IsType<SafeScene>(World.Instance.GameScene);
@@ -243,8 +238,8 @@ namespace Game.Tests
                 Assert.False(Find("Popup/DFActivityAniWindow/Gain/Items/Cell1").gameObject.activeSelf);
 
                 Screens.Run("click Popup/DFActivityAniWindow/Continue");
-                WorldTests.RunUntil(Shown<HegemonyMatchRewardWindow>, 10);
-                Assert.False(Shown<DFActivityAniWindow>());
+                WorldTests.RunUntil(Screens.Shown<HegemonyMatchRewardWindow>, 10);
+                Assert.False(Screens.Shown<DFActivityAniWindow>());
             });
         }
     }

@@ -18,11 +18,6 @@ namespace Game.Tests
         private const string DEPART = "Window/HegemonyWindow/Mask/Depart/";
         private const string CAMP = "Window/HegemonyWindow/Mask/Camp/";
 
-        private static bool Shown<T>() where T : UIWindow
-        {
-            return UIManager.Window<T>() != null && UIManager.Window<T>().IsShow();
-        }
-
         /// <summary>
         /// Online in the town, the hegemony data asked for (UpdateHegemonyData, through the chat's
         /// console) and the window its reply shows.
@@ -31,7 +26,7 @@ namespace Game.Tests
         {
             StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
             Screens.Run("click HUD/SafeHUDWindow/Chat", "frames 2", "type Window/ChatWindow/Input @UpdateHegemonyData ()", "click Window/ChatWindow/Send");
-            OnlineTests.RunUntil(() => Shown<HegemonyWindow>());
+            OnlineTests.RunUntil(() => Screens.Shown<HegemonyWindow>());
             return server;
         }
 
@@ -102,12 +97,12 @@ namespace Game.Tests
                 Assert.Equal("200", Screens.Text("Popup/HegemonyRewardGainWindow/Silver"));
                 Screens.Run("click Popup/HegemonyRewardGainWindow/Gain");
                 // The data pushed after the gain closes the pop-up and refreshes the panel.
-                OnlineTests.RunUntil(() => !Shown<HegemonyRewardGainWindow>());
+                OnlineTests.RunUntil(() => !Screens.Shown<HegemonyRewardGainWindow>());
                 Assert.Equal("0[ffc823]/1000[-]", Screens.Text(panel + "InMoney"));
 
                 // Cooling down, the gain opens nothing.
                 Screens.Run("click " + panel + "GainRoot/Gain", "frames 2");
-                Assert.False(Shown<HegemonyRewardGainWindow>());
+                Assert.False(Screens.Shown<HegemonyRewardGainWindow>());
             });
         }
 
@@ -134,10 +129,10 @@ namespace Game.Tests
             {
                 OpenHegemony();
                 Screens.Run("click Window/HegemonyWindow/Tabs/Defend", "click Window/HegemonyWindow/Mask/Defend/Buildings/Building2/Heroes/Slot1", "frames 1");
-                Assert.True(Shown<ServantPackWindow>());
+                Assert.True(Screens.Shown<ServantPackWindow>());
                 Screens.Run("click Window/ServantPackWindow/List/Item0", "frames 1");
                 // The hegemony push that follows closes the pack; the defence tab shows the new guard.
-                OnlineTests.RunUntil(() => !Shown<ServantPackWindow>());
+                OnlineTests.RunUntil(() => !Screens.Shown<ServantPackWindow>());
                 Screens.Run("click Window/HegemonyWindow/Tabs/Defend", "frames 1");
                 Assert.Equal("[fffeac]守将：[-]2/8", Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
                 Assert.Equal("[fffeac]守将：[-]1/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building2/DefendHero"));
@@ -191,7 +186,7 @@ namespace Game.Tests
 
                 // The end is reported (CheckMissionComplete), the reward comes back, and leaving goes home.
                 scene.SetMissionCompleted(true);
-                OnlineTests.RunUntil(() => Shown<HegemonyRewardWindow>());
+                OnlineTests.RunUntil(() => Screens.Shown<HegemonyRewardWindow>());
                 Screens.Run("click HUD/UnsafeHUDWindow/Pause", "click HUD/UnsafeHUDWindow/PausePanel/Leave");
                 OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
             });
@@ -208,9 +203,9 @@ namespace Game.Tests
                 scene.GetActivedServant().Kill(guard);
                 // The next fighting servant is switched in.
                 OnlineTests.RunUntil(() => scene.GetActivedServant().CreatureData.id_ == 2);
-                Assert.False(Shown<HegemonyRewardWindow>());
+                Assert.False(Screens.Shown<HegemonyRewardWindow>());
                 scene.GetActivedServant().Kill(guard);
-                OnlineTests.RunUntil(() => Shown<HegemonyRewardWindow>());
+                OnlineTests.RunUntil(() => Screens.Shown<HegemonyRewardWindow>());
             });
         }
     }

@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using GameObj;
+using GameObj.Interfaces;
 using GameWorld;
 using GameWorld.Scene;
 using Host;
@@ -7,7 +11,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The mission entry windows from the town's HUD, clicked as the player's touches come.</summary>
+    /// <summary>The missions from the town's HUD, clicked as the player's touches come, and the way back.</summary>
     public class MissionEntryTests
     {
         [Fact]
@@ -27,6 +31,84 @@ namespace Game.Tests
                 BattleSelectWindow battles = UIManager.Window<BattleSelectWindow>();
                 Assert.True(battles == null || !battles.IsShow());
                 Assert.False(UIManager.Window<SafeHUDWindow>().IsShow());
+            });
+        }
+
+        /// <summary>From the town's HUD into the battle list's second mission, whose boss beats the servants, up to the revive.</summary>
+        private static MissionScene BeatenInTheBossMission()
+        {
+            Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/BattleSelect", "click Window/BattleSelectWindow/Missions/Item1", "click Popup/MissionSelectPopUpWindow/Enter");
+            OnlineTests.RunUntil(() => World.Instance.GameScene is MissionScene && Screens.Shown<ReliveWindow>());
+            Assert.Equal(202, World.Instance.GameScene.GetSceneNo());
+            return (MissionScene)World.Instance.GameScene;
+        }
+
+        /// <summary>Runs until the town is entered, then checks that nothing of the mission is left on the screen.</summary>
+        private static void BackInTownWithNothingLeft()
+        {
+            OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+            Assert.False(Screens.Shown<ReliveWindow>() || Screens.Shown<MissionRewardWindow>() || Screens.Shown<WaitingWindow>() || Screens.Shown<UnsafeHUDWindow>());
+            Assert.True(Screens.Shown<SafeHUDWindow>());
+        }
+
+        [Fact]
+        public void GiveUpLeavesABeatenMissionForTheTownAndBuyLifeRevivesTheServantOfTheNext()
+        {
+            Isolated.Run(() =>
+            {
+                WorldTests.StartInTown();
+                BeatenInTheBossMission();
+                Screens.Run("click Popup/ReliveWindow/GiveUp");
+                BackInTownWithNothingLeft();
+
+                MissionScene mission = BeatenInTheBossMission();
+                LocalServant servant = mission.GetActivedServant();
+                Assert.True(servant.IsDead);
+                Screens.Run("click Popup/ReliveWindow/BuyLife");
+                Assert.True(servant.IsAlive() && servant.Active && servant.IsShow);
+                Assert.Equal(servant.CreatureData.max_hp_, servant.CreatureData.hp_);
+                Assert.False(mission.GetServant(servant.CreatureData.id_ == 1 ? 2 : 1).Active);
+                Assert.False(Screens.Shown<ReliveWindow>());
+            });
+        }
+
+        [Fact]
+        public void OnlineAMissionGivenUpShowsItsFailureAndARevivePaidInItsItemLeadsToThePass()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                OnlineTests.StartInTown(log);
+                BeatenInTheBossMission();
+                Screens.Run("click Popup/ReliveWindow/GiveUp");
+                OnlineTests.RunUntil(Screens.Shown<MissionRewardWindow>);
+                Assert.True(UIManager.Window<MissionRewardWindow>().transform.Find("Failed").gameObject.activeSelf);
+                Screens.Run("click Popup/MissionRewardWindow/Failed/Return");
+                BackInTownWithNothingLeft();
+
+                MissionScene mission = BeatenInTheBossMission();
+                Screens.Run("click Popup/ReliveWindow/BuyLife");
+                OnlineTests.RunUntil(() => mission.GetActivedServant().IsAlive());
+                Assert.Equal(4, World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_[1].count_);
+                OnlineTests.RunUntil(Screens.Shown<MissionRewardWindow>);
+                Screens.Run("click Popup/MissionRewardWindow/Passed/Silver");
+                BackInTownWithNothingLeft();
+                Assert.DoesNotContain("no answer", log.ToString());
+            });
+        }
+
+        [Fact]
+        public void TheFindWayWalksTheServantOntoTheTownsTeleporterIntoTheMainTasksMission()
+        {
+            Isolated.Run(() =>
+            {
+                WorldTests.StartInTown();
+                StringWriter errors = new StringWriter();
+                Console.SetError(errors);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Points");
+                OnlineTests.RunUntil(() => World.Instance.GameScene is MissionScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                Assert.Equal(201, World.Instance.GameScene.GetSceneNo());
+                Assert.Equal("", errors.ToString());
             });
         }
     }

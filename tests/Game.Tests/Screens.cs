@@ -18,6 +18,12 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>Whether the window of the type is live and shown.</summary>
+        internal static bool Shown<T>() where T : UIWindow
+        {
+            return UIManager.Window<T>() != null && UIManager.Window<T>().IsShow();
+        }
+
         /// <summary>The text of the label at that path under the UI root.</summary>
         internal static string Text(string path)
         {

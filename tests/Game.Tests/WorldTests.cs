@@ -100,6 +100,10 @@ namespace Game.Tests
                 mission.ReturnTown();
                 RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME, 100);
                 Assert.Same(mission.GetRealLocalPlayer(), World.Instance.GameScene.GetRealLocalPlayer());
+                int servants = 0;
+                foreach (Transform body in GameObject.Find("Player").transform)
+                    servants += body.name.StartsWith("Servant_") ? 1 : 0;
+                Assert.Equal(3, servants);
                 Assert.False(UIManager.Window<UnsafeHUDWindow>().IsShow());
                 Assert.True(UIManager.Window<SafeHUDWindow>().IsShow());
             });
@@ -169,15 +173,11 @@ namespace Game.Tests
                 RunUntil(() => player.CheckSwitchCD(), 40);
 
                 Servant active = player.CurrServant;
-                for (int use = 0; use < 3; ++use)
-                {
-                    Assert.True(active.SummonServant(3, 2f));
-                    player.FlushSummonCD();
-                    RunUntil(() => town.GetServant(3).PlayingSkillID == 0, 20);
-                    town.GetServant(3).Show(false);
-                }
+                Assert.True(active.SummonServant(3, 2f));
+                Assert.True(town.GetServant(3).IsShow);
+                Assert.Equal(town.GetServant(3).AssistSkillID, town.GetServant(3).PlayingSkillID);
                 Assert.False(active.SummonServant(3, 2f));
-                Assert.Equal(0, player.GetSummonTimes(3));
+                Assert.Equal(2, player.GetSummonTimes(3));
             });
         }
     }

@@ -852,8 +852,22 @@ namespace GameWorld.Scene
                 OnCreatureRespawn(creature, respawnType, recoveryType);
         }
 
+        /// <summary>
+        /// A dead creature is revived: it comes back where the respawn type says with the HP its
+        /// recovery type gives; a servant that isn't its owner's current one stays out of sight,
+        /// as before it died. A creature already back (its own time ran out) is left as it is.
+        /// </summary>
         public virtual void OnCreatureRespawn(Creature creature, RespawnTypes respawnType, RespawnRecoveryTypes recoveryType)
         {
+            if (!creature.IsDead)
+                return;
+            bool active = creature.Active;
+            creature.DoDieTimeOut(respawnType, recoveryType);
+            if (creature is Servant && !active)
+            {
+                creature.Active = false;
+                creature.Show(false);
+            }
         }
 
         /// <summary>
