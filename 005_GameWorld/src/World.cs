@@ -95,6 +95,15 @@ namespace GameWorld
             SceneMsgHandler.Init();
             MiscMsgHandler.Init();
             RpcManager.Instance.Init();
+            Login();
+        }
+
+        /// <summary>
+        /// The login: the login scene (0), and the game server connected, whose version check
+        /// logs in with the account of the settings.
+        /// </summary>
+        public void Login()
+        {
             ChangeScene(0);
             GameServer.Instance.Connect(ServerIP, ServerPort);
         }
@@ -157,11 +166,24 @@ namespace GameWorld
             currentScene = scene;
             DataProvider.SceneObjProvider = scene;
             if (old != null)
-                old.Uninitialize(scene.OnPrevSceneHasPrepareingObjs, scene.GetSceneNo());
+                old.Uninitialize(realLocalPlayer != null ? scene.OnPrevSceneHasPrepareingObjs : new PrevScenePrepareingObjsHandler(DestroyObjects), scene.GetSceneNo());
             if (realLocalPlayer != null && scene.GetRealLocalPlayer() != realLocalPlayer)
                 scene.AddPreparingOjbect(realLocalPlayer);
             DebugHelper.Log("World: enter scene " + no + " " + cfg.data.name_ + " (" + scene.GetType().Name + ")");
             scene.Initialize();
+        }
+
+        /// <summary>
+        /// The objects a scene left hands on when the world keeps no local player (back to the
+        /// login): they go with it.
+        /// </summary>
+        private static void DestroyObjects(List<BaseObject> objs)
+        {
+            for (int i = 0; i < objs.Count; ++i)
+            {
+                if (objs[i] is Creature)
+                    ((Creature)objs[i]).Destroy();
+            }
         }
 
         /// <summary>

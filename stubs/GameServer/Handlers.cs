@@ -34,6 +34,12 @@ namespace GameServerStandIn
         /// <summary>The calls by name the stand-in answers: the function name the client sends, its handler.</summary>
         private readonly Dictionary<string, RpcHandler> rpcHandlers = new Dictionary<string, RpcHandler>();
 
+        /// <summary>
+        /// The answers that refuse a call whose handler can't read its parameters, for the calls
+        /// whose reply carries a result code; the others are refused unanswered.
+        /// </summary>
+        private readonly Dictionary<string, RpcHandler> refusals = new Dictionary<string, RpcHandler>();
+
         /// <summary>The id of the last order made; orders are never paid.</summary>
         private long lastOrderID = 0;
 
@@ -74,6 +80,9 @@ namespace GameServerStandIn
             handlers[MsgSceneRpcCallCG.opCode] = OnRpcCall;
 
             rpcHandlers["UseItem"] = OnUseItem;
+            rpcHandlers["UpdateDaily"] = (link, session, parameters) => UpdateDaily();
+            refusals["UseItem"] = (link, session, parameters) => SendRpc(link, "ItemOperationRsp", (short)ErrorNoDefs.eEN_ItemCntNotEnough, 0, 0);
+            refusals["RequestOrder"] = (link, session, parameters) => SendRpc(link, "RequestOrderRsp", 0L, (short)0, 0, 0, (short)0, (short)ErrorNoDefs.eEN_CommodityNotFound);
             rpcHandlers["EnterRoom"] = OnEnterRoom;
             rpcHandlers["LeaveRoom"] = OnLeaveRoom;
             rpcHandlers["MissionEnterStage"] = (link, session, parameters) => SendRpc(link, "MissionEnterStageRsp", System.Convert.ToInt32(parameters[0]), (short)RESULT_OK);
@@ -373,19 +382,33 @@ namespace GameServerStandIn
             Log("first pass of scene " + info.scene_no_ + " by account " + info.account_id_);
         }
 
-        /// <summary>Hands a call by name to its handler in rpcHandlers; one without a handler is only logged.</summary>
+        /// <summary>
+        /// Hands a call by name to its handler in rpcHandlers; one without a handler is only
+        /// logged. A call whose handler can't read its parameters is refused (its refusal sent,
+        /// where it has one) and the link kept.
+        /// </summary>
         private void OnRpcCall(Link link, TMemoryBufferEx buf)
         {
             SceneRpcCallCG call = Get<MsgSceneRpcCallCG>(buf).body_;
             object[] parameters = VarParam.ReadArray(new TBinaryProtocol(call.parameters_data_));
             RpcHandler handler;
-            if (rpcHandlers.TryGetValue(call.func_name_, out handler))
-            {
-                handler(link, link.session, parameters);
-            }
-            else
+            if (!rpcHandlers.TryGetValue(call.func_name_, out handler))
             {
                 Log("no answer for the call " + call.func_name_);
+                return;
+            }
+            try
+            {
+                handler(link, link.session, parameters);
+                Log("call " + call.func_name_ + " answered");
+            }
+            catch (Exception e)
+            {
+                Log("call " + call.func_name_ + " refused: " + e.GetType().Name + ": " + e.Message);
+                if (refusals.TryGetValue(call.func_name_, out handler))
+                {
+                    handler(link, link.session, parameters);
+                }
             }
         }
 
@@ -415,9 +438,9 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// Uses an item (guid, count): counts the uses in the kept bag and answers
-        /// ItemOperationRsp (result code, item id, count). An item of the kept bag is taken out by
-        /// the count and answered by its class id; a guid the bag doesn't hold stands for the id.
+        /// Uses an item of the kept bag (guid, count): takes it out by the count, counts the uses
+        /// of its class id and answers ItemOperationRsp (result code, item id, count). A guid the
+        /// bag doesn't hold, a count below one or above the one held is refused.
         /// </summary>
         private void OnUseItem(Link link, Session session, object[] parameters)
         {
@@ -426,17 +449,19 @@ namespace GameServerStandIn
                 return;
             }
             long guid = Convert.ToInt64(parameters[0]);
-            int itemID = (int)guid;
             int count = parameters.Length > 1 ? Convert.ToInt32(parameters[1]) : 1;
             ItemDataBase item;
-            if (session.player.bag_data_.items_.TryGetValue(guid, out item))
+            if (!session.player.bag_data_.items_.TryGetValue(guid, out item) || count < 1 || count > item.count_)
             {
-                itemID = item.class_id_;
-                item.count_ -= count;
-                if (item.count_ <= 0)
-                {
-                    session.player.bag_data_.items_.Remove(guid);
-                }
+                Log("item use refused: " + count + " of " + guid);
+                refusals["UseItem"](link, session, parameters);
+                return;
+            }
+            int itemID = item.class_id_;
+            item.count_ -= count;
+            if (item.count_ == 0)
+            {
+                session.player.bag_data_.items_.Remove(guid);
             }
             Map<int, short> uses = session.player.bag_data_.items_use_count_;
             short used;

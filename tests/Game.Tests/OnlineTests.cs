@@ -133,11 +133,39 @@ namespace Game.Tests
                 RunToTown();
                 Assert.Equal(1, World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.fight_servant_guid_.Count);
             });
+            Isolated.Run(() => RefusedLogin("test", "wrong", "密码错误"));
+            Isolated.Run(() => RefusedLogin("nobody", "123456", "账号不存在"));
+        }
+
+        /// <summary>A login the server refuses: its message shows, no role enters and no wait goes on.</summary>
+        private static void RefusedLogin(string account, string password, string message)
+        {
+            StartGame(account, password);
+            RunUntil(() => Shown(message));
+            for (int i = 0; i < 20; ++i)
+                PlayerLoop.RunFrame(0.1f);
+            Assert.Null(World.Instance.RealLocalPlayer);
+            Assert.Null(Screens.Text(UIManager.Window<WaitingWindow>(), "Wait/Note"));
+        }
+
+        [Fact]
+        public void ASessionTheRestartedServerWontReuseGoesBackToTheLoginAndInAgain()
+        {
             Isolated.Run(() =>
             {
-                StartGame("test", "wrong");
-                RunUntil(() => Shown("密码错误"));
-                Assert.Null(World.Instance.RealLocalPlayer);
+                StringWriter log = new StringWriter();
+                StandInServer server = StartInTown(log);
+                LocalPlayer player = World.Instance.RealLocalPlayer;
+                server.Stop();
+                ServerOptions options = new ServerOptions();
+                options.port = server.Port;
+                options.accountsFile = server.options.accountsFile;
+                running = new StandInServer(options, log);
+                running.Start();
+                RunUntil(() => World.Instance.RealLocalPlayer != null && World.Instance.RealLocalPlayer != player && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                Assert.Contains("session reuse refused", log.ToString());
+                Assert.Equal(2, log.ToString().Split(new string[] { "login test: 0" }, StringSplitOptions.None).Length - 1);
+                Assert.Null(player.Transform);
             });
         }
     }

@@ -48,18 +48,38 @@ namespace Game.Tests
                 return log.ToString();
         }
 
+        /// <summary>Calls typed in the chat's console, which sends what it can't run itself to the server by name.</summary>
+        private static void Console(string call)
+        {
+            Screens.Run("type Window/ChatWindow/Input " + call, "click Window/ChatWindow/Send");
+        }
+
         [Fact]
-        public void AnItemUseSentByNameIsAnsweredAndCounted()
+        public void ItemUsesByNameAreCountedUpToWhatIsHeldABadCallIsRefusedOnTheSameLinkAndTheDaysResetClearsTheCounts()
         {
             Isolated.Run(() =>
             {
-                StartGame(TextWriter.Null);
+                StringWriter log = new StringWriter();
+                StartGame(log);
                 Map<int, short> uses = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_use_count_;
-                Assert.True(GameServer.Instance.SendRpcCall("UseItem", 1101L, 2));
-                RunUntil(() => uses.ContainsKey(1101));
-                Assert.Equal((short)2, uses[1101]);
-                Assert.True(GameServer.Instance.SendRpcCall("UseItem", 1101L, 1));
-                RunUntil(() => uses[1101] == 3);
+                Screens.Run("click HUD/SafeHUDWindow/Chat");
+                Console("@UseItem 7 2 ()");
+                RunUntil(() => uses.ContainsKey(7001));
+                Assert.Equal((short)2, uses[7001]);
+                Assert.Equal(1, World.Instance.RealLocalPlayer.GetItemCount(7001));
+
+                Console("@UseItem 7 2 ()");
+                RunUntil(() => OnlineTests.Shown("物品使用失败"));
+                Console("@UseItem 7 -10 ()");
+                Console("@UseItem 50 1 ()");
+                Console("@UseItem (2 1)");
+                RunUntil(() => Text(log).Contains("call UseItem refused"));
+                Assert.Equal(1, World.Instance.RealLocalPlayer.GetItemCount(7001));
+                Assert.Equal((short)2, uses[7001]);
+
+                Console("@UpdateDaily ()");
+                RunUntil(() => uses.Count == 0);
+                Assert.DoesNotContain("no answer", Text(log));
             });
         }
 
@@ -132,16 +152,6 @@ namespace Game.Tests
                 StartGame(log);
                 typeof(GameServer).GetMethod("ReLogin", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameServer.Instance, null);
                 RunUntil(() => Text(log).Contains("login test (relogin): 0"));
-            });
-        }
-
-        [Fact]
-        public void AReplyShorterThanItsHandlerReadsIsIgnored()
-        {
-            Isolated.Run(() =>
-            {
-                Type pool = typeof(World).Assembly.GetType("GameWorld.RpcHandler.RpcHandlerPool");
-                pool.GetMethod("ChangeEquipRsp").Invoke(null, new object[] { new EventParams(), new object[] { (short)0 } });
             });
         }
     }

@@ -45,8 +45,8 @@ namespace GameWorld.NetMsgHandler
         }
 
         /// <summary>
-        /// A refused login shows the server's error message; an account with no role asks for a
-        /// name to create one with, else its last role enters the game.
+        /// A refused login stops the wait and shows the server's error message; an account with no
+        /// role asks for a name to create one with, else its last role enters the game.
         /// </summary>
         private static void OnLogin(UInt64 linkID, TMemoryBufferEx packetBuff)
         {
@@ -58,6 +58,7 @@ namespace GameWorld.NetMsgHandler
             if (msg.body_.result_ != 0)
             {
                 DebugHelper.Log("Login refused: " + msg.body_.result_);
+                World.Instance.CurrentScene.ShowWaitRspPanel(false);
                 FlyTipsWindow.ShowErrorMessage(msg.body_.result_);
                 return;
             }

@@ -230,8 +230,9 @@ namespace GameWorld.Scene
         }
 
         /// <summary>
-        /// Back to the start: the session is closed and, in local mode, the local scene is entered
-        /// again.
+        /// Back to the start: in local mode the local scene is entered again; online the session
+        /// is closed, the local player goes with the scene left and the login begins anew, as at
+        /// the start.
         /// </summary>
         public virtual void ReturnLogin()
         {
@@ -241,6 +242,8 @@ namespace GameWorld.Scene
                 return;
             }
             GameServer.Instance.Close();
+            World.Instance.RealLocalPlayer = null;
+            World.Instance.Login();
         }
 
         public virtual void OnPrevSceneHasPrepareingObjs(List<BaseObject> objs)
