@@ -682,6 +682,42 @@ namespace UserInterface.Windows
             Basis.UIManager.Show<ChatWindow>();
         }
 
+        /// <summary>
+        /// 我要变强界面
+        /// </summary>
+        /// <param name="sender"></param>
+        void OnEnhanceButtonClick(Controls.UIEventDispatcher sender)
+        {
+            Basis.UIManager.Show<EnhanceWindow>((sbyte)0);
+        }
+
+        /// <summary>
+        /// 背包界面
+        /// </summary>
+        /// <param name="sender"></param>
+        void OnStorePackButtonClick(Controls.UIEventDispatcher sender)
+        {
+            Basis.UIManager.Show<StorePackWindow>();
+        }
+
+        /// <summary>
+        /// 设置界面
+        /// </summary>
+        /// <param name="sender"></param>
+        void OnSettingButtonClick(Controls.UIEventDispatcher sender)
+        {
+            Basis.UIManager.Show<SettingConfigWindow>();
+        }
+
+        /// <summary>
+        /// 江湖(邮件)界面
+        /// </summary>
+        /// <param name="sender"></param>
+        void OnJianghuButtonClick(Controls.UIEventDispatcher sender)
+        {
+            Basis.UIManager.Show<JianghuWindow>();
+        }
+
         public string chatReviewMessage = string.Empty;
 
         [SerializeField]

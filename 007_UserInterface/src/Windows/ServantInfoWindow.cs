@@ -108,6 +108,15 @@ namespace UserInterface.Windows
         }
 
         /// <summary>
+        /// A page's tab: shows the servant's page its button names.
+        /// </summary>
+        private void OnSelectPage(UIEventDispatcher sender, string page)
+        {
+            m_Page = int.Parse(page);
+            RefreshData();
+        }
+
+        /// <summary>
         /// 训练: trains the attribute its button names (0 attack, 1 defence, 2 HP).
         /// </summary>
         private void OnTrain(UIEventDispatcher sender, string type)

@@ -9,7 +9,8 @@ namespace UserInterface.Windows.Common
 {
     /// <summary>
     /// 副将背包: the local player's servants, one to pick for the job of its opener. It is shown
-    /// with (MESSAGE_TYPE, slot, index, EXE_TYPE); a pick for the recruit panel
+    /// with (MESSAGE_TYPE, slot, index, EXE_TYPE); a pick with no job (NONE) shows the servant's
+    /// information (ServantInfoWindow); a pick for the recruit panel
     /// (RECRUIT_SOUL_WINDOW) places the servant in the seek column named by slot; one for the
     /// hegemony's defence (HEGEMONEY_DEFEND_WINDOW) sets it to defend the building and its slot.
     /// </summary>
@@ -47,7 +48,11 @@ namespace UserInterface.Windows.Common
         private void OnSelectServant(GameObject go, int index)
         {
             MESSAGE_TYPE type = (MESSAGE_TYPE)requestDataArray[0];
-            if (type == MESSAGE_TYPE.RECRUIT_SOUL_WINDOW)
+            if (type == MESSAGE_TYPE.NONE)
+            {
+                UIManager.Show<ServantInfoWindow>(m_Servants[index], 0, 0);
+            }
+            else if (type == MESSAGE_TYPE.RECRUIT_SOUL_WINDOW)
             {
                 UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.RECRUIT_SOUL_SET_POS, (sbyte)(int)requestDataArray[1], m_Servants[index].guid_);
             }
