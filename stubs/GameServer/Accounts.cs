@@ -1,7 +1,9 @@
 // Stand-in for the game server, written for this project; the game's server is not rebuilt.
 // The accounts it knows, read from a JSON data file (data/gameserver/accounts.json):
 //   { "accounts": [ { "name": "...", "password": "...", "account_id": N,
-//                     "players": [ { FullPlayerInfo's name_ fields ... } ] } ],
+//                     "players": [ { FullPlayerInfo's name_ fields ... } ],
+//                     "email_bodies": [ { GetEmailInfoBodyDataRsp's fields: the text and
+//                                         attachments of a mail of its roles } ] } ],
 //     "new_player": { the FullPlayerInfo fields a created role starts with },
 //     "rand_names": [ "...", ... ] }
 // The roles are filled as ConfigWriter fills a table's struct. Changes stay in memory.
@@ -21,6 +23,8 @@ namespace GameServerStandIn
         public long accountID;
         public List<FullPlayerInfo> players = new List<FullPlayerInfo>();
         public long lastUsedPlayerID;
+        /// <summary>The text and attachments of its roles' mails, by the mail's id.</summary>
+        public Dictionary<int, GetEmailInfoBodyDataRsp> mailBodies = new Dictionary<int, GetEmailInfoBodyDataRsp>();
     }
 
     /// <summary>The accounts, the start of a created role and the random names, from the data file.</summary>
@@ -51,6 +55,15 @@ namespace GameServerStandIn
                     account.players.Add(player);
                     store.lastPlayerID = System.Math.Max(store.lastPlayerID, player.id_);
                     account.lastUsedPlayerID = player.id_;
+                }
+                if (a.ContainsKey("email_bodies"))
+                {
+                    foreach (object b in (IEnumerable)a["email_bodies"])
+                    {
+                        GetEmailInfoBodyDataRsp body = new GetEmailInfoBodyDataRsp();
+                        TableWriter.Fill(body, (Dictionary<string, object>)b);
+                        account.mailBodies[body.email_id_] = body;
+                    }
                 }
                 store.byName[account.name] = account;
             }

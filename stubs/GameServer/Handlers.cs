@@ -247,7 +247,10 @@ namespace GameServerStandIn
             link.Send(reply);
         }
 
-        /// <summary>Answers the role's whole kept record; the session holds the role from now on.</summary>
+        /// <summary>
+        /// Answers the role's whole kept record, then its mails (MsgMiscReceiveEmailListGC); the
+        /// session holds the role from now on.
+        /// </summary>
         private void OnEnterScene(Link link, TMemoryBufferEx buf)
         {
             ScenePlayerEnterSceneRequest request = Get<MsgScenePlayerEnterSceneRequest>(buf).body_;
@@ -269,6 +272,9 @@ namespace GameServerStandIn
                 player.login_time_ = ServerTime();
                 link.session.sceneReady = false;
                 SendScene(link, player, player.scene_id_);
+                MsgMiscReceiveEmailListGC mails = new MsgMiscReceiveEmailListGC();
+                mails.body_.email_datas_.AddRange(player.email_datas_);
+                link.Send(mails);
                 return;
             }
             link.Send(reply);

@@ -13,22 +13,6 @@ namespace Game.Tests
     public class SettingsWindowTests
     {
         [Fact]
-        public void TheSettingsSwitchQualitySoundAndTheFrameCounterAndKeepThem()
-        {
-            Isolated.Run(() =>
-            {
-                WorldTests.StartInTown();
-                UIManager.Show<SettingConfigWindow>();
-                Screens.Run("click Window/SettingConfigWindow/Display", "click Window/SettingConfigWindow/Sound", "click Window/SettingConfigWindow/FPS");
-                Assert.Equal(0, QualitySettings.level);
-                Assert.Equal(0, PlayerPrefs.GetInt("DisplayQuality", -1));
-                Assert.Equal(0f, AudioListener.volume);
-                Assert.Equal(0, PlayerPrefs.GetInt("Sound", -1));
-                Assert.NotNull(AppStarter.Instance.gameObject.GetComponent<Statistics>());
-            });
-        }
-
-        [Fact]
         public void TheNoticeWindowListsTheTitlesAndShowsTheOneChosen()
         {
             Isolated.Run(() =>

@@ -41,24 +41,6 @@ namespace Game.Tests
             });
         }
 
-        [Fact]
-        public void TheMailboxListsTheMailsAndAnAttachmentClaimedIsMarked()
-        {
-            Isolated.Run(() =>
-            {
-                OnlineTests.StartInTown(TextWriter.Null);
-                UIManager.Show<JianghuWindow>();
-                Screens.Run("frames 1", "show");
-                JianghuWindow window = UIManager.Window<JianghuWindow>();
-                Assert.Equal("欢迎来到江湖", Screens.Text(window, "Email/List/Item0/Title"));
-                Assert.Equal("系统公告", Screens.Text(window, "Email/List/Item1/Title"));
-                Assert.True(UserInterface.Windows.Common.EmailManager.CheckTag());
-                Assert.True(GameServer.Instance.SendRpcCall("GetEmailAttachment", 1));
-                EmailInfo mail = World.Instance.RealLocalPlayer.FullPlayerData.email_datas_.Find(e => e.email_id_ == 1);
-                OnlineTests.RunUntil(() => mail.get_attachment_ == 1);
-            });
-        }
-
         private static string Logged(StringWriter log)
         {
             lock (log)

@@ -10,7 +10,8 @@ namespace UserInterface.Windows
     /// <summary>
     /// 活动界面: the activity panel, shown with the activity type to open on. Its list shows the
     /// configured activities (ActivityEventDataProvider rows with their badges); the defend
-    /// activity's row opens its panel.
+    /// activity's row opens its panel. Shown with an activity of the list, it opens on it as a
+    /// click on its row would.
     /// </summary>
     [AddComponentMenu("SylaNo/UIWindows/ActivityWindow")]
     public sealed class ActivityWindow : UIWindow
@@ -52,6 +53,12 @@ namespace UserInterface.Windows
                 activityList.Add(item);
             }
             listView.Count = activityList.Count;
+            if (requestData is short)
+            {
+                int index = activityList.FindIndex(item => item.activityData.activity_id_ == (short)requestData);
+                if (index >= 0)
+                    listView.SelectIndex = index;
+            }
             base.OnRefresh();
         }
 

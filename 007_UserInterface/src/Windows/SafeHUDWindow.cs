@@ -59,6 +59,8 @@ namespace UserInterface.Windows
             public GameObject recruitTag = null;
 
             public GameObject shopTag = null;
+
+            public GameObject emailTag = null;
         }
 
         [SerializeField]
@@ -475,6 +477,13 @@ namespace UserInterface.Windows
                 if (topRightElement.shopTag.activeSelf)
                 {
                     topRightElement.shopTag.SetActive(false);
+                }
+            }
+            if (topRightElement.emailTag != null)
+            {
+                if (topRightElement.emailTag.activeSelf != Data.DataProvider.UsableDataMgr.tagEmail)
+                {
+                    topRightElement.emailTag.SetActive(Data.DataProvider.UsableDataMgr.tagEmail);
                 }
             }
         }
