@@ -165,6 +165,10 @@ namespace Game.Tests
                 Screens.Run("click Window/PvpWindow/Arena/Exchange", "frames 1");
                 OnlineTests.RunUntil(() => Screens.Text("Window/PvpShopWindow/List/Item0/Full/Name") == "[ffffff]金创药[-]");
                 Assert.Equal("30", Screens.Text("Window/PvpShopWindow/List/Item0/Full/Price/Label"));
+                // Seven goods, six a page.
+                Assert.Equal("1/2", Screens.Text("Window/PvpShopWindow/Page"));
+                Assert.NotNull(Screens.Text(UIManager.Window<PvpShopWindow>(), "List/Item5/Full/Name"));
+                Assert.Null(UIManager.Window<PvpShopWindow>().transform.Find("List/Item6"));
                 Screens.Run("click Window/PvpShopWindow/List/Item0/Full/Buy", "frames 1", "click Popup/ShopPopUpWindow/Buy");
                 OnlineTests.RunUntil(() => log.ToString().Contains("bought 1 of 3001 for 30 Gold"));
             });
