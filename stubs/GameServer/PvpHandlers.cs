@@ -34,6 +34,28 @@ namespace GameServerStandIn
             rpcHandlers["PlayerRequestPvPEnterRoom"] = OnRequestPvPEnterRoom;
             rpcHandlers["OfflinePvpOnServantDie"] = OnOfflinePvpServantDie;
             rpcHandlers["GetRankServantByPlayerID"] = OnGetRankServants;
+            LoadTable(offlinePvpCfg, "DataConfig/OfflinePvPCfg");
+            RpcHandler useItem = rpcHandlers["UseItem"];
+            rpcHandlers["UseItem"] = (link, session, parameters) => OnUseRecoveryItem(useItem, link, session, parameters);
+        }
+
+        /// <summary>
+        /// An item use (the UseItem handler given) that takes one of the arena's recovery item
+        /// (OfflinePvPCfg's recovery_item_id_) out of the kept bag gives the fights back up to the
+        /// day's count (daily_enter_count_), told with OnAddOfflinePvpEenterCountRsp (fights added).
+        /// </summary>
+        private void OnUseRecoveryItem(RpcHandler useItem, Link link, Session session, object[] parameters)
+        {
+            FullPlayerInfo player = session.player;
+            int recoveryItem = offlinePvpCfg.misc_data_.recovery_item_id_;
+            int held = player == null ? 0 : ItemCount(player, recoveryItem);
+            useItem(link, session, parameters);
+            if (player == null || ItemCount(player, recoveryItem) >= held)
+                return;
+            short added = (short)(offlinePvpCfg.misc_data_.daily_enter_count_ - player.offline_pvp_.enter_count_);
+            player.offline_pvp_.enter_count_ += added;
+            Log("arena fights back to " + player.offline_pvp_.enter_count_);
+            SendRpc(link, "OnAddOfflinePvpEenterCountRsp", added);
         }
 
         /// <summary>
@@ -77,6 +99,7 @@ namespace GameServerStandIn
                     data.rank_ = other.offline_pvp_.rank_;
                     data.player_name_ = other.name_;
                     data.level_ = other.level_;
+                    data.fight_point_ = other.fight_point_;
                     data.servants_.fight_servants_.AddRange(FightServants(other).Values);
                     msg.body_.matchs_.Add(data);
                 }
@@ -148,13 +171,26 @@ namespace GameServerStandIn
         /// <summary>The offline arena's scene in the shipped scene table.</summary>
         private const int OFFLINE_PVP_SCENE = 501;
 
+        /// <summary>The offline arena's table: the day's fights and the item that gives them back.</summary>
+        private readonly OfflinePvPCfg offlinePvpCfg = new OfflinePvPCfg();
+
         /// <summary>
-        /// Fights an offline arena opponent (rank, player id): the role enters the arena's scene and
-        /// OfflinePvpPlayerEnterScene names the opponent there.
+        /// Fights an offline arena opponent (rank, player id): one of the role's fights is taken
+        /// (OnAddOfflinePvpEenterCountRsp -1), the role enters the arena's scene and
+        /// OfflinePvpPlayerEnterScene names the opponent there. With no fight left it is refused
+        /// (PlayerEnterOfflinePvpFaildRsp).
         /// </summary>
         private void OnRequestPvPEnterRoom(Link link, Session session, object[] parameters)
         {
             long opponentID = Convert.ToInt64(parameters[1]);
+            if (session.player.offline_pvp_.enter_count_ <= 0)
+            {
+                Log("no arena fight left");
+                SendRpc(link, "PlayerEnterOfflinePvpFaildRsp", (short)ErrorNoDefs.eEN_PlayerStateNowNotOP);
+                return;
+            }
+            session.player.offline_pvp_.enter_count_--;
+            SendRpc(link, "OnAddOfflinePvpEenterCountRsp", (short)-1);
             session.roomReturnScene = session.player.scene_id_;
             session.arenaOpponent = FindRole(opponentID);
             session.arenaDead = new HashSet<long>();
@@ -165,8 +201,10 @@ namespace GameServerStandIn
         /// <summary>
         /// A servant died in the offline arena (its id, the killer's): when all the fighting
         /// servants of one side are dead, the fight's reward follows, passed when the opponent's
-        /// fell. A win over a better-ranked opponent swaps the two kept ranks; the reward carries
-        /// the old rank in gold_ and the new one in silver_, as the results window reads them.
+        /// fell. A win over a better-ranked opponent swaps the two kept ranks and tells the new one
+        /// (PlayerChangeRankRsp) and the opponents' new list; the reward carries the old rank in
+        /// gold_ and the new one in silver_, 0 when it didn't change, as the results window reads
+        /// them.
         /// </summary>
         private void OnOfflinePvpServantDie(Link link, Session session, object[] parameters)
         {
@@ -180,11 +218,12 @@ namespace GameServerStandIn
             reward.body_.is_passed_ = won;
             int rank = session.player.offline_pvp_.rank_;
             reward.body_.rewards_.gold_ = rank;
-            reward.body_.rewards_.silver_ = rank;
             if (won && session.arenaOpponent.offline_pvp_.rank_ < rank)
             {
                 reward.body_.rewards_.silver_ = session.player.offline_pvp_.rank_ = session.arenaOpponent.offline_pvp_.rank_;
                 session.arenaOpponent.offline_pvp_.rank_ = rank;
+                SendRpc(link, "PlayerChangeRankRsp", session.player.offline_pvp_.rank_);
+                OnRequestPvPList(link, session, parameters);
             }
             session.arenaDead = null;
             link.Send(reward);

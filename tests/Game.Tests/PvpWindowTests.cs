@@ -32,8 +32,18 @@ namespace Game.Tests
             return info;
         }
 
+        /// <summary>Clicks a rank row's check and reads the count of servants the server sent for it.</summary>
+        private static string CheckedServants(string check)
+        {
+            Screens.Run("click " + check);
+            OnlineTests.RunUntil(Screens.Shown<RankServantInfoWindow>);
+            string count = Screens.Text("Popup/RankServantInfoWindow/Count");
+            Screens.Run("click Popup/RankServantInfoWindow/Close");
+            return count;
+        }
+
         [Fact]
-        public void TheRankWindowsTabsShowTheRankingsTheServerSends()
+        public void TheRankWindowsFourTabsShowTheRankingsTheServerSendsAndEachRowsServants()
         {
             Isolated.Run(() =>
             {
@@ -42,14 +52,33 @@ namespace Game.Tests
                 Screens.Run("click HUD/SafeHUDWindow/TopRight/Rank");
                 TotalRankWindow win = UIManager.Window<TotalRankWindow>();
                 Assert.True(win.battlePart.gameObject.activeSelf);
-                OnlineTests.RunUntil(() => win.transform.Find("Parts/Battle/List/Item1") != null);
-                Assert.Equal("张三", Screens.Text("Window/TotalRankWindow/Parts/Battle/List/Item0/playerName"));
-                Assert.Equal("500", Screens.Text("Window/TotalRankWindow/Parts/Battle/List/Item1/playerLayer"));
+                OnlineTests.RunUntil(() => win.transform.Find("Parts/Battle/List/Item2") != null);
+                Assert.Equal("擂主", Screens.Text("Window/TotalRankWindow/Parts/Battle/List/Item0/playerName"));
+                Assert.Equal("710", Screens.Text("Window/TotalRankWindow/Parts/Battle/List/Item1/playerLayer"));
+                Assert.Equal("3", CheckedServants("Window/TotalRankWindow/Parts/Battle/List/Item0/Check"));
+
+                // The arena's 100 ranks: the kept roles at theirs (1, 5, 8), OfflinePvPCfg's robot at the others.
+                Screens.Run("click Window/TotalRankWindow/Tabs/Arena");
+                OnlineTests.RunUntil(() => win.transform.Find("Parts/Arena/List/Item9") != null);
+                Assert.Equal("擂主", Screens.Text("Window/TotalRankWindow/Parts/Arena/List/Item0/playerName"));
+                Assert.Equal("对手", Screens.Text("Window/TotalRankWindow/Parts/Arena/List/Item4/playerName"));
+                Assert.Equal("张三", Screens.Text("Window/TotalRankWindow/Parts/Arena/List/Item7/playerName"));
+                Assert.Equal("神秘人", Screens.Text("Window/TotalRankWindow/Parts/Arena/List/Item1/playerName"));
+                Assert.Equal("Lv.8", Screens.Text("Window/TotalRankWindow/Parts/Arena/List/Item1/playerLevel"));
+                Assert.Equal("470", Screens.Text("Window/TotalRankWindow/Parts/Arena/List/Item1/playerLayer"));
+                Assert.False(win.transform.Find("Parts/Arena/List/Item1/preview_enable").gameObject.activeSelf);
+                Assert.Equal("2", CheckedServants("Window/TotalRankWindow/Parts/Arena/List/Item4/preview_enable/Check"));
+
+                Screens.Run("click Window/TotalRankWindow/Tabs/Hegemony");
+                OnlineTests.RunUntil(() => win.transform.Find("Parts/Hegemony/List/Item2") != null);
+                Assert.Equal("50", Screens.Text("Window/TotalRankWindow/Parts/Hegemony/List/Item0/curPoint"));
+                Assert.Equal("2", CheckedServants("Window/TotalRankWindow/Parts/Hegemony/List/Item0/Check"));
 
                 Screens.Run("click Window/TotalRankWindow/Tabs/Tower");
                 Assert.False(win.battlePart.gameObject.activeSelf);
-                OnlineTests.RunUntil(() => win.transform.Find("Parts/Tower/List/Item1") != null);
+                OnlineTests.RunUntil(() => win.transform.Find("Parts/Tower/List/Item2") != null);
                 Assert.Equal("0层", Screens.Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerLayer"));
+                Assert.Equal("3", CheckedServants("Window/TotalRankWindow/Parts/Tower/List/Item2/Check"));
             });
         }
 
@@ -187,61 +216,107 @@ namespace Game.Tests
                 OnlineTests.RunUntil(() => UIManager.Window<PvpWindow>().transform.Find("Arena/List/Item0") != null);
                 Assert.Equal("对手", Screens.Text("Window/PvpWindow/Arena/List/Item0/Name"));
                 Assert.Equal("Lv.10", Screens.Text("Window/PvpWindow/Arena/List/Item0/Level"));
-                // The arena's ranking (MsgMiscRankListGC, Command 2) fills the top three: no kept role
-                // holds ranks 1 to 3 (they are 5 and 8), so each head tells it has none.
-                OnlineTests.RunUntil(() => Screens.Text("Window/PvpWindow/Arena/Heads/One/Name") == "Pvp_Rank_Null_Data_Text");
+                Assert.Equal("FightPower：500", Screens.Text("Window/PvpWindow/Arena/List/Item0/FightPoint"));
+                Assert.Equal("FightPower：950", Screens.Text("Window/PvpWindow/Arena/List/Item1/FightPoint"));
+                // The arena's ranking (MsgMiscRankListGC, Command 2) fills the top three: the kept
+                // role of rank 1; no kept role holds ranks 2 and 3, so their heads tell they have none.
+                OnlineTests.RunUntil(() => Screens.Text("Window/PvpWindow/Arena/Heads/One/Name") == "擂主");
+                Assert.Equal("Pvp_Rank_Null_Data_Text", Screens.Text("Window/PvpWindow/Arena/Heads/Two/Name"));
+            });
+        }
+
+        /// <summary>
+        /// Opens the arena's window from the HUD and fights the row's opponent by that button: the
+        /// servants fight by AI until the results window shows.
+        /// </summary>
+        private static void Fight(string button)
+        {
+            Screens.Run("click HUD/SafeHUDWindow/TopRight/Pvp");
+            OnlineTests.RunUntil(() => UIManager.Window<PvpWindow>().transform.Find("Arena/List/Item1") != null);
+            Screens.Run("click Window/PvpWindow/Arena/List/" + button);
+            OnlineTests.RunUntil(() => World.Instance.GameScene is OfflinePvPScene);
+            OnlineTests.RunUntil(Screens.Shown<OfflinePvpResultsWindow>);
+        }
+
+        /// <summary>The results window's Enter: back in the town, with nothing of the arena or the fight left.</summary>
+        private static void BackInTown()
+        {
+            Screens.Run("click Popup/OfflinePvpResultsWindow/Enter");
+            OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+            Assert.False(Screens.Shown<PvpWindow>() || Screens.Shown<OfflinePvpResultsWindow>() || Screens.Shown<WaitingWindow>());
+        }
+
+        [Fact]
+        public void TwoArenaFightsInARowShowTheNewRankAndOneFightFewerEach()
+        {
+            Isolated.Run(() =>
+            {
+                OnlineTests.StartInTown(TextWriter.Null);
+                // The win over the rival of rank 5 swaps the two ranks.
+                Fight("Item0/Fight");
+                Assert.Equal("8 -> 5", Screens.Text("Popup/OfflinePvpResultsWindow/Win/Label2"));
+                BackInTown();
+
+                // The new rank (PlayerChangeRankRsp), a fight fewer; the rival ranks behind now,
+                // offered by the second button. Its win changes no rank.
+                Fight("Item0/Fight2");
+                Assert.Equal("当前排名无变化", Screens.Text("Popup/OfflinePvpResultsWindow/Win/Label1"));
+                Assert.Equal("", Screens.Text("Popup/OfflinePvpResultsWindow/Win/Label2"));
+                BackInTown();
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Pvp");
+                Assert.Equal("5", Screens.Text("Window/PvpWindow/Arena/Info/Rank"));
+                Assert.Equal("[ffffff]3/5[-]", Screens.Text("Window/PvpWindow/Arena/Info/Count"));
             });
         }
 
         [Fact]
-        public void AFightWithNoCountLeftBuysTheRecoveryItemAndThenOffersToUseIt()
+        public void AFightLostToTheChampionKeepsTheRankAndTakesAFight()
+        {
+            Isolated.Run(() =>
+            {
+                OnlineTests.StartInTown(TextWriter.Null);
+                Fight("Item1/Fight");
+                Assert.Equal("挑战失败", Screens.Text("Popup/OfflinePvpResultsWindow/Lost/Label"));
+                BackInTown();
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Pvp");
+                Assert.Equal("8", Screens.Text("Window/PvpWindow/Arena/Info/Rank"));
+                Assert.Equal("[ffffff]4/5[-]", Screens.Text("Window/PvpWindow/Arena/Info/Count"));
+            });
+        }
+
+        [Fact]
+        public void TheFightsTakenDownToNoneAreBoughtBackWithTheRecoveryItemAndItsUse()
         {
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
                 OnlineTests.StartInTown(TextWriter.Synchronized(log));
                 LocalPlayer player = World.Instance.RealLocalPlayer;
-                player.FullPlayerData.offline_pvp_.enter_count_ = 0;
-                player.OfflinePvpComponent.SetPvPList(new List<OfflinePvpRankData> { SceneTests.Opponent() });
-                UIManager.Show<PvpWindow>();
-                // No recovery item held: its price is asked of the arena's shelf (5) and shown.
-                Screens.Run("click Window/PvpWindow/Arena/List/Item0/Fight");
+                for (int i = 0; i < 5; ++i)
+                {
+                    Fight("Item1/Fight");
+                    BackInTown();
+                }
+                // None left: the server refuses a fight asked for all the same.
+                GameServer.Instance.SendRpcCall("PlayerRequestPvPEnterRoom", 1, 40001L);
+                OnlineTests.RunUntil(() => log.ToString().Contains("no arena fight left"));
+
+                // No recovery item held: the fight button offers to buy one at the arena shelf's (5) price.
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Pvp");
+                Assert.Equal("[ff0000]0/5[-]", Screens.Text("Window/PvpWindow/Arena/Info/Count"));
+                Screens.Run("click Window/PvpWindow/Arena/List/Item1/Fight");
                 OnlineTests.RunUntil(() => Screens.Text("Popup/OfflinePvpBuyCountPopUpWindow/Price") == "10");
                 Screens.Run("click Popup/OfflinePvpBuyCountPopUpWindow/Buy");
                 OnlineTests.RunUntil(() => player.GetItemCount(30001) == 1);
-                Assert.Contains("bought 1 of 30001 for 10 Gold", log.ToString());
+                Assert.Equal(90, player.FullPlayerData.gold_money_);
 
-                // Held now: the fight offers to use it, and the use takes it from the bag.
-                Screens.Run("click Popup/OfflinePvpBuyCountPopUpWindow/Close", "click Window/PvpWindow/Arena/List/Item0/Fight");
-                Assert.True(UIManager.Window<OfflinePvpUseCountPopUpWindow>().IsShow());
+                // Held now: the fight button offers to use it, which gives the day's fights back.
+                Screens.Run("click Popup/OfflinePvpBuyCountPopUpWindow/Close", "click Window/PvpWindow/Arena/List/Item1/Fight");
+                Assert.True(Screens.Shown<OfflinePvpUseCountPopUpWindow>());
                 Screens.Run("click Popup/OfflinePvpUseCountPopUpWindow/Use");
                 OnlineTests.RunUntil(() => player.GetItemCount(30001) == 0);
+                OnlineTests.RunUntil(() => Screens.Text("Window/PvpWindow/Arena/Info/Count") == "[ffffff]5/5[-]");
                 Assert.Equal(1, player.FullPlayerData.bag_data_.items_use_count_[30001]);
-            });
-        }
-
-        [Fact]
-        public void AnArenaRowsFightIsWonAgainstThatOpponentAndLeavesForTheTown()
-        {
-            Isolated.Run(() =>
-            {
-                OnlineTests.StartInTown(TextWriter.Null);
-                World.Instance.RealLocalPlayer.OfflinePvpComponent.SetPvPList(new List<OfflinePvpRankData> { SceneTests.Opponent() });
-                UIManager.Show<PvpWindow>();
-                Screens.Run("click Window/PvpWindow/Arena/List/Item0/Fight");
-                // The stand-in enters the arena's scene, then names the opponent (OfflinePvpPlayerEnterScene).
-                OnlineTests.RunUntil(() => World.Instance.GameScene is OfflinePvPScene && World.Instance.GameScene.GetOtherServant(101) != null);
-                Assert.Equal(30001, World.Instance.RealLocalPlayer.OfflinePvpComponent.GetMatch().player_id_);
-
-                // Both of the opponent's servants fall: the stand-in's reward is a win, rank 8 to 5.
-                GameSceneBase arena = World.Instance.GameScene;
-                arena.GetOtherServant(101).Kill(arena.GetActivedServant().CreatureData);
-                OnlineTests.RunUntil(() => arena.GetOtherServant(102).Active);
-                arena.GetOtherServant(102).Kill(arena.GetActivedServant().CreatureData);
-                OnlineTests.RunUntil(() => UIManager.Window<OfflinePvpResultsWindow>() != null && UIManager.Window<OfflinePvpResultsWindow>().IsShow());
-                Assert.Equal("8 -> 5", Screens.Text("Popup/OfflinePvpResultsWindow/Win/Label2"));
-                Screens.Run("click Popup/OfflinePvpResultsWindow/Enter");
-                OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
             });
         }
 
