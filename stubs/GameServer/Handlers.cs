@@ -405,13 +405,16 @@ namespace GameServerStandIn
             msg.body_.chat_info_.sender_level_ = session.player.level_;
             msg.body_.chat_info_.msg_content_ = Convert.ToString(parameters[1]);
             msg.body_.chat_info_.send_time_ = ServerTime();
+            int sent = 0;
             foreach (Session other in sessions.Values)
             {
                 if (other.link != null && other.player != null)
                 {
                     other.link.Send(msg);
+                    ++sent;
                 }
             }
+            Log("world chat from " + session.player.name_ + " sent to " + sent + " role(s)");
         }
 
         /// <summary>

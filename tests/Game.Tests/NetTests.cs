@@ -15,7 +15,7 @@ namespace Game.Tests
     public class NetTests
     {
         /// <summary>Writes down what a link's owner hears, one line a call.</summary>
-        private class Listener : IServerListenner
+        internal class Listener : IServerListenner
         {
             public readonly List<string> heard = new List<string>();
             public Action<ulong> connected;
@@ -53,7 +53,7 @@ namespace Game.Tests
         }
 
         /// <summary>Runs the frame pump until done, at most 5 s.</summary>
-        private static void Pump(NetManager net, Func<bool> done)
+        internal static void Pump(NetManager net, Func<bool> done)
         {
             DateTime end = DateTime.UtcNow.AddSeconds(5);
             while (!done() && DateTime.UtcNow < end)
@@ -65,7 +65,7 @@ namespace Game.Tests
         }
 
         /// <summary>Registers a handler that keeps the last message of T's opcode.</summary>
-        private static Func<T> Keep<T>(NetManager net, int opCode) where T : MsgHeader, new()
+        internal static Func<T> Keep<T>(NetManager net, int opCode) where T : MsgHeader, new()
         {
             T last = null;
             net.RegMsgHandler(opCode, (linkID, buf) =>
@@ -77,14 +77,14 @@ namespace Game.Tests
             return () => last;
         }
 
-        private static NetServer Connect(NetManager net, StandInServer server, Listener listener)
+        internal static NetServer Connect(NetManager net, StandInServer server, Listener listener)
         {
             NetServer link = net.ConnectEx("127.0.0.1", (ushort)server.Port, listener, true, true);
             Pump(net, () => listener.heard.Contains("connected " + link.LinkID + " True"));
             return link;
         }
 
-        private static MsgLoginRequest Login(string name, string password)
+        internal static MsgLoginRequest Login(string name, string password)
         {
             MsgLoginRequest msg = new MsgLoginRequest();
             msg.body_.account_name_ = name;
