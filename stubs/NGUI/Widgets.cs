@@ -93,15 +93,6 @@ public class UIEventListener : MonoBehaviour
     }
 }
 
-/// <summary>Localized texts by key; no language is loaded here, so a key reads as itself.</summary>
-public static class Localization
-{
-    public static string Get(string key)
-    {
-        return key;
-    }
-}
-
 /// <summary>Plays the tweens of its target on a trigger; nothing moves here, so playing changes nothing.</summary>
 public class UIPlayTween : MonoBehaviour
 {

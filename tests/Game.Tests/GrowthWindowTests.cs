@@ -138,7 +138,7 @@ namespace Game.Tests
                 Assert.Equal("[ffffff]铁剑", Find("Popup/AtlasPopUpWindow/Name").GetComponent<UILabel>().text);
                 Assert.True(Find("Popup/AtlasPopUpWindow/Equip").gameObject.activeSelf);
                 // Its base attribute in its own quality, and its growth by a strengthen level.
-                Assert.Equal("PlayProperyName0：30.00", Find("Popup/AtlasPopUpWindow/Equip/Begin").GetComponent<UILabel>().text);
+                Assert.Equal("攻击：30.00", Find("Popup/AtlasPopUpWindow/Equip/Begin").GetComponent<UILabel>().text);
                 Assert.Equal("成长：3.00", Find("Popup/AtlasPopUpWindow/Equip/GrowUp").GetComponent<UILabel>().text);
                 // Its mission (scene 101, of a battle the player has entered) is open and sorts first;
                 // the secret shop is not open to the player.
@@ -171,7 +171,7 @@ namespace Game.Tests
                 Assert.Equal("[ffffff]赵云", Find("Window/EnhanceWindow/FirstPage/Part0/Info/Name").GetComponent<UILabel>().text);
                 Assert.Equal("等级：10", Find("Window/EnhanceWindow/FirstPage/Part1/Info/Level").GetComponent<UILabel>().text);
                 Assert.True(Find("Window/EnhanceWindow/FirstPage/Part2/Mask").gameObject.activeSelf);
-                Assert.Equal("EnhanceMask_NotOpen", Find("Window/EnhanceWindow/FirstPage/Part2/MaskLabel").GetComponent<UILabel>().text);
+                Assert.Equal("20级开启", Find("Window/EnhanceWindow/FirstPage/Part2/MaskLabel").GetComponent<UILabel>().text);
                 // The equipment tab's atlas tip opens the atlas on its equipment tab.
                 Screens.Run("click Window/EnhanceWindow/Tabs/Item1");
                 Assert.False(Find("Window/EnhanceWindow/FirstPage").gameObject.activeSelf);

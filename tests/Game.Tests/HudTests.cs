@@ -182,7 +182,7 @@ namespace Game.Tests
                 Assert.True(UIManager.Window<UserInterface.Windows.Window.TotalRankWindow>().IsShow());
                 // The local player's recruit isn't open: a tip of its level limit, no recruit window.
                 Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/Recruit", "frames 2");
-                Assert.Equal("Level_Limit_Text1", Screens.Text("Topmost/FlyTipsWindow/Tips/Tip0/Label"));
+                Assert.Equal("角色等级达到15级开启", Screens.Text("Topmost/FlyTipsWindow/Tips/Tip0/Label"));
                 Assert.Null(UIManager.Window<RecruitWindow>());
             });
         }

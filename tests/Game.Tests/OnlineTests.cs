@@ -125,6 +125,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ALinkDroppedAfterAPassedMissionAsksInWordsToConnectAgain()
+        {
+            Isolated.Run(() =>
+            {
+                StartInTown(TextWriter.Null);
+                // The servants pass the first mission by themselves; then the server goes.
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/BattleSelect", "click Window/BattleSelectWindow/Missions/Item0", "click Popup/MissionSelectPopUpWindow/Enter");
+                RunUntil(Screens.Shown<MissionRewardWindow>);
+                running.Stop();
+                RunUntil(() => Screens.Text(UIManager.Window<WaitingWindow>(), "Dialog/Message") == "与服务器的连接已断开，是否重新连接？");
+            });
+        }
+
+        [Fact]
         public void ANewAccountCreatesItsRoleAndAWrongPasswordIsToldSo()
         {
             Isolated.Run(() =>

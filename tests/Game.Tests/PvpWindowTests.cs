@@ -185,7 +185,7 @@ namespace Game.Tests
                 Assert.Equal("Lv.10", Screens.Text("Window/PvpWindow/Arena/List/Item0/Level"));
                 // The arena's ranking (MsgMiscRankListGC, Command 2) fills the top three: no kept role
                 // holds ranks 1 to 3 (they are 5 and 8), so each head tells it has none.
-                OnlineTests.RunUntil(() => Screens.Text("Window/PvpWindow/Arena/Heads/One/Name") == "Pvp_Rank_Null_Data_Text");
+                OnlineTests.RunUntil(() => Screens.Text("Window/PvpWindow/Arena/Heads/One/Name") == "虚位以待");
             });
         }
 
