@@ -2,9 +2,9 @@
 // The seek-hero (求贤) rules are the game's servant table (ServantCfg of data/DataConfig.json,
 // beside the accounts file's folder): the modes' gold cost and token item, and the slots. A draw
 // takes its tokens and gold from the kept role and gives the heroes of the slots in turn: a
-// placed slot its placed hero, a quality slot the classes of that quality in turn. The mystery
-// shop's equipment splitting follows the game's split tables (SplitRuleCfg, SplitDoublePoolCfg)
-// and its equipment table (ItemCfg).
+// placed slot its placed hero, a quality slot the classes of that quality in turn; each hero drawn
+// joins the servant bag. The mystery shop's equipment splitting follows the game's split tables
+// (SplitRuleCfg, SplitDoublePoolCfg) and its equipment table (ItemCfg).
 using System;
 using System.Collections.Generic;
 using CoreSystem.Basis;
@@ -57,7 +57,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A draw (mode, count): takes count tokens and count times the mode's gold, then pushes
+        /// A draw (mode, count): takes count tokens and count times the mode's gold, adds a servant
+        /// of each hero drawn to the servant bag and pushes them (MsgMiscServantDataChangeGC), then
         /// MsgMiscServantSeekHeroRspGC (0, the heroes drawn with their counts); without tokens or
         /// gold the result code says which and no hero comes.
         /// </summary>
@@ -71,6 +72,7 @@ namespace GameServerStandIn
             short mode = Convert.ToInt16(parameters[0]);
             int count = Convert.ToInt32(parameters[1]);
             MsgMiscServantSeekHeroRspGC reply = new MsgMiscServantSeekHeroRspGC();
+            MsgMiscServantDataChangeGC gained = new MsgMiscServantDataChangeGC();
             ServantSeekHeroType type;
             if (!servantCfg.servant_seek_hero_cfg_.servant_seek_type_.TryGetValue(mode, out type) || count <= 0)
             {
@@ -94,10 +96,30 @@ namespace GameServerStandIn
                     short got;
                     reply.body_.classid_.TryGetValue(classID, out got);
                     reply.body_.classid_[classID] = (short)(got + 1);
+                    ServantItemData servant = NewServant(player, classID);
+                    gained.body_.changes_[servant.guid_] = new ServantItemData(servant);
                 }
+                link.Send(gained);
             }
-            Log("seek " + mode + " x" + count + ": code " + reply.body_.ret_code_ + ", " + reply.body_.classid_.Count + " hero class(es)");
+            Log("seek " + mode + " x" + count + ": code " + reply.body_.ret_code_ + ", " + reply.body_.classid_.Count + " hero class(es), " + gained.body_.changes_.Count + " servant(s) added");
             link.Send(reply);
+        }
+
+        /// <summary>A free servant of the class, level 1, added to the kept servant bag under a new guid.</summary>
+        private static ServantItemData NewServant(FullPlayerInfo player, short classID)
+        {
+            ServantItemData servant = new ServantItemData();
+            foreach (long guid in player.servant_bag_data_.items_.Keys)
+            {
+                servant.guid_ = Math.Max(servant.guid_, guid);
+            }
+            ++servant.guid_;
+            servant.class_id_ = classID;
+            servant.status_ = (sbyte)GameCommon.ServantStatus.SERVANT_FREE;
+            servant.grade_ = 1;
+            servant.level_ = 1;
+            player.servant_bag_data_.items_[servant.guid_] = servant;
+            return servant;
         }
 
         /// <summary>The hero of the next slot that gives one.</summary>

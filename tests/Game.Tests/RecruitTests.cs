@@ -72,6 +72,47 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ATenSeekAndASingleSeekAddTheirHeroesToTheServantPackUnderTheirNames()
+        {
+            Isolated.Run(() =>
+            {
+                OpenRecruit();
+                RecruitWindow window = UIManager.Window<RecruitWindow>();
+                Screens.Run("click Window/RecruitWindow/Seek/Ten");
+                OnlineTests.RunUntil(() => window.newTenTemplates.show_object.activeSelf && Tokens() == 2);
+                Screens.Run("click Window/RecruitWindow/Seek/TenResult/Panel/Leave", "click Window/RecruitWindow/Seek/Single");
+                OnlineTests.RunUntil(() => window.gray_mask.activeSelf && Tokens() == 1);
+                // The four servants held, the ten drawn and the single one, each by its name.
+                Screens.Run("click Window/RecruitWindow/Seek/Op", "frames 1");
+                ServantPackWindow pack = UIManager.Window<ServantPackWindow>();
+                for (int i = 0; i < 15; ++i)
+                    Assert.Contains(Screens.Text(pack, "List/Item" + i + "/Name"), new[] { "赵云", "关羽" });
+                Assert.Null(Screens.Text(pack, "List/Item15/Name"));
+            });
+        }
+
+        [Fact]
+        public void DrawsAfterSwitchingModesAreChargedAsTheLabelsSay()
+        {
+            Isolated.Run(() =>
+            {
+                OpenRecruit();
+                RecruitWindow window = UIManager.Window<RecruitWindow>();
+                // The dearest mode chosen and left again: no mode, at no gold.
+                Screens.Run("click Window/RecruitWindow/Seek/Right", "click Window/RecruitWindow/Seek/Right", "frames 1");
+                Assert.Equal("0", Screens.Text(window, "Seek/GoldCostTen"));
+                Screens.Run("click Window/RecruitWindow/Seek/Ten");
+                OnlineTests.RunUntil(() => window.newTenTemplates.show_object.activeSelf && Tokens() == 2);
+                Assert.Equal(100, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
+                // From the cheapest mode to the middle one, whose 100 gold a single draw takes.
+                Screens.Run("click Window/RecruitWindow/Seek/TenResult/Panel/Leave", "click Window/RecruitWindow/Seek/Left", "click Window/RecruitWindow/Seek/Middle", "frames 1");
+                Assert.Equal("100", Screens.Text(window, "Seek/GoldCostSingle"));
+                Screens.Run("click Window/RecruitWindow/Seek/Single");
+                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.gold_money_ == 0 && Tokens() == 1);
+            });
+        }
+
+        [Fact]
         public void ATenSeekWithFewerThanTenTokensIsNotSent()
         {
             Isolated.Run(() =>

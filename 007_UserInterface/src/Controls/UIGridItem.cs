@@ -67,7 +67,7 @@ namespace UserInterface.Controls
 			get { return m_Window; }
 		}
 
-		/// <summary>A servant's head and name; null empties the cell.</summary>
+		/// <summary>A servant's head and its name in ServantCfg; null empties the cell.</summary>
 		public void ShowServantInfo(ServantItemData data, int flag)
 		{
 			if (data == null)
@@ -76,8 +76,9 @@ namespace UserInterface.Controls
 				return;
 			}
 			ClassId = data.class_id_;
+			ServantAttrCfg cfg = ServantCfgHelper.Instance.GetAttrCfg(data.class_id_);
 			SetIcon("Head_" + data.class_id_);
-			SetName(data.class_id_.ToString());
+			SetName(cfg != null ? cfg.name_ : data.class_id_.ToString());
 		}
 
 		/// <summary>An item of the config by its class id and quality.</summary>

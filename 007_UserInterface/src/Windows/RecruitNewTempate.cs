@@ -208,7 +208,7 @@ namespace UserInterface.Windows
 
 		/// <summary>
 		/// Shows the selected paid mode and caches its cost in single_cost and double_cost. With no
-		/// mode selected both labels show 0 and the cached costs keep their last values.
+		/// mode selected both labels and both costs are 0.
 		/// </summary>
 		private void SetCheckBoxStatus()
 		{
@@ -221,6 +221,8 @@ namespace UserInterface.Windows
 			right_no.SetActive(true);
 			employ_gold_cost_single.text = "0";
 			employ_gold_cost_ten.text = "0";
+			single_cost = 0;
+			double_cost = 0;
 			CoreSystem.Basis.Map<short, GameObj.Configs.ServantSeekHeroType> map = GameObj.Configs.ServantCfgHelper.Instance.servant_seek_hero_cfg_.servant_seek_type_;
 			if(is_left_select && !is_middle_select && !is_right_select)
 			{
