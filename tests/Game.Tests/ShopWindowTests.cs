@@ -144,6 +144,30 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheVipWindowOfTheArenaShopPagesThroughTheLevelsAndBuysTheGiftOfThePageShown()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                OnlineTests.StartInTown(TextWriter.Synchronized(log));
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Pvp", "frames 1", "click Window/PvpWindow/Arena/Exchange", "frames 1", "click Window/PvpShopWindow/Vip", "frames 1");
+                VipWindow vip = UIManager.Window<VipWindow>();
+                Assert.Equal("VIP1", Screens.Text(vip, "Pages/Item0/Level"));
+                Screens.Run("click Window/VipWindow/Next");
+                Assert.Equal("VIP2", Screens.Text(vip, "Pages/Item0/Level"));
+                Screens.Run("click Window/VipWindow/Next", "click Window/VipWindow/Next");
+                Assert.Equal("VIP3", Screens.Text(vip, "Pages/Item0/Level"));
+                Assert.Equal("100", Screens.Text(vip, "Pages/Item0/Price"));
+                // Back past the player's level 1 to VIP0, whose gift is the one bought.
+                Screens.Run("click Window/VipWindow/Back", "click Window/VipWindow/Back", "click Window/VipWindow/Back", "click Window/VipWindow/Pages/Item0/GetBox");
+                Assert.Equal("VIP0", Screens.Text(vip, "Pages/Item0/Level"));
+                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.IsVipLevelGiftGotted(0));
+                Assert.False(World.Instance.RealLocalPlayer.IsVipLevelGiftGotted(1));
+                Assert.Contains("VIP 0 gift bought for 0 gold, 100 left", Logged(log));
+            });
+        }
+
+        [Fact]
         public void TheQuickBuyWindowShowsTheEnergyPriceTheServerAnswersAndBuysWithGold()
         {
             Isolated.Run(() =>

@@ -63,7 +63,8 @@ namespace UserInterface.Controls
 		}
 
 		/// <summary>
-		/// The selected item; setting it raises selectItemEvent.
+		/// The selected item; setting it brings the item's row into view (the list scrolls or
+		/// pages to it) and raises selectItemEvent.
 		/// </summary>
 		public int SelectIndex
 		{
@@ -71,6 +72,9 @@ namespace UserInterface.Controls
 			set
 			{
 				m_SelectIndex = value;
+				int slots = Mathf.Max(1, rows * cols);
+				if (value >= 0 && value < m_Count && (value < m_BeginIndex || value >= m_BeginIndex + slots))
+					Refresh(value < m_BeginIndex ? value : value - slots + 1, m_Count);
 				if (selectItemEvent != null)
 					selectItemEvent(GetItem(value), value);
 			}

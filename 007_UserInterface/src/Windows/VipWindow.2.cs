@@ -9,7 +9,7 @@ namespace UserInterface.Windows
 		/// <summary>
 		/// Shows the level, the experience toward the next level (the gold still needed) and one
 		/// page per VIP level up to the cap; keepPage stays on the page shown, otherwise the
-		/// player's level is shown.
+		/// player's level is shown. The page shown is the one selected, which Next and Back move.
 		/// </summary>
 		private void FlushAllData(bool keepPage)
 		{
@@ -24,6 +24,7 @@ namespace UserInterface.Windows
 			sliderObject.value = nextExp > 0 ? Mathf.Clamp01((float)curExp / nextExp) : 1f;
 			int pages = GlobalConstCfgHelper.Instance.player_vip_level_limit_ + 1;
 			listView.Refresh(keepPage && listView.BeginIndex >= 0 ? listView.BeginIndex : level, pages);
+			listView.SelectIndex = listView.BeginIndex;
 		}
 	}
 }
