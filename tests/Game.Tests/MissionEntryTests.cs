@@ -34,6 +34,21 @@ namespace Game.Tests
             });
         }
 
+        [Fact]
+        public void TheHeroMissionListLeadsThroughTheMissionPopUpIntoTheHeroMission()
+        {
+            Isolated.Run(() =>
+            {
+                WorldTests.StartInTown();
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/HeroMission", "frames 1");
+                Assert.Equal("单骑救主", Screens.Text(UIManager.Window<HeroMissionSelectWindow>(), "Missions/Item0/Name"));
+                Screens.Run("click Window/HeroMissionSelectWindow/Missions/Item0", "frames 1", "click Popup/MissionSelectPopUpWindow/Enter");
+                WorldTests.RunUntil(() => World.Instance.GameScene is MissionScene, 30);
+                Assert.Equal(201, World.Instance.GameScene.GetSceneNo());
+                Assert.False(Screens.Shown<HeroMissionSelectWindow>());
+            });
+        }
+
         /// <summary>From the town's HUD into the battle list's second mission, whose boss beats the servants, up to the revive.</summary>
         private static MissionScene BeatenInTheBossMission()
         {
