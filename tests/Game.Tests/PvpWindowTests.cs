@@ -221,7 +221,7 @@ namespace Game.Tests
                 // The arena's ranking (MsgMiscRankListGC, Command 2) fills the top three: the kept
                 // role of rank 1; no kept role holds ranks 2 and 3, so their heads tell they have none.
                 OnlineTests.RunUntil(() => Screens.Text("Window/PvpWindow/Arena/Heads/One/Name") == "擂主");
-                Assert.Equal("Pvp_Rank_Null_Data_Text", Screens.Text("Window/PvpWindow/Arena/Heads/Two/Name"));
+                Assert.Equal("虚位以待", Screens.Text("Window/PvpWindow/Arena/Heads/Two/Name"));
             });
         }
 
