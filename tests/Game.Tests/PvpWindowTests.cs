@@ -216,8 +216,8 @@ namespace Game.Tests
                 OnlineTests.RunUntil(() => UIManager.Window<PvpWindow>().transform.Find("Arena/List/Item0") != null);
                 Assert.Equal("对手", Screens.Text("Window/PvpWindow/Arena/List/Item0/Name"));
                 Assert.Equal("Lv.10", Screens.Text("Window/PvpWindow/Arena/List/Item0/Level"));
-                Assert.Equal("FightPower：500", Screens.Text("Window/PvpWindow/Arena/List/Item0/FightPoint"));
-                Assert.Equal("FightPower：950", Screens.Text("Window/PvpWindow/Arena/List/Item1/FightPoint"));
+                Assert.Equal("战斗力：500", Screens.Text("Window/PvpWindow/Arena/List/Item0/FightPoint"));
+                Assert.Equal("战斗力：950", Screens.Text("Window/PvpWindow/Arena/List/Item1/FightPoint"));
                 // The arena's ranking (MsgMiscRankListGC, Command 2) fills the top three: the kept
                 // role of rank 1; no kept role holds ranks 2 and 3, so their heads tell they have none.
                 OnlineTests.RunUntil(() => Screens.Text("Window/PvpWindow/Arena/Heads/One/Name") == "擂主");
