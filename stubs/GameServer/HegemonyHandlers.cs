@@ -1,7 +1,7 @@
 // Stand-in for the game server's hegemony calls, written for this project; not the server's code.
 // The buildings' rules are the game's hegemony table (HegemonyCfg of data/DataConfig.json, beside
-// the accounts file's folder): a building's gain cooldown, its highest level and where its guards'
-// soldiers stand.
+// the accounts file's folder): a building's gain cooldown, its highest level and the wood a level
+// costs, the items its store holds and where its guards' soldiers stand.
 using System;
 using System.Collections.Generic;
 using GameData.NetMsgDef;
@@ -92,7 +92,7 @@ namespace GameServerStandIn
             opponent.player_id_ = rival.id_;
             opponent.player_name_ = rival.name_;
             opponent.ai_type_ = -1;
-            opponent.team_fight_point_ = rival.atk_ + rival.def_;
+            opponent.team_fight_point_ = rival.fight_point_;
             HegemonyBuildData camp = new HegemonyBuildData();
             camp.level_ = 1;
             camp.defend_servants_[0] = Guard(rival.servant_bag_data_.items_[rival.servant_bag_data_.fight_servant_guid_[0].guid_]);
@@ -151,8 +151,9 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A building's resources gained (its type): the silver stored goes to the role, the store
-        /// empties and the cooldown starts; a building not held or still cooling says so.
+        /// A building's resources gained (its type): the silver stored goes to the role and the
+        /// rest to its bag as the table's produced items (wood ...), the store empties and the
+        /// cooldown starts; a building not held or still cooling says so.
         /// </summary>
         private void OnHegemonyGainResource(Link link, Session session, object[] parameters)
         {
@@ -165,9 +166,13 @@ namespace GameServerStandIn
                 result = ErrorNoDefs.eEN_ResourcesInCDNotGain;
             else
             {
-                int silver;
-                if (building.resources_warehouse_.TryGetValue((sbyte)GameCommon.HegemonyProduceType.SILVER, out silver))
-                    session.player.silver_money_ += silver;
+                foreach (KeyValuePair<sbyte, int> stored in building.resources_warehouse_)
+                {
+                    if (stored.Key == (sbyte)GameCommon.HegemonyProduceType.SILVER)
+                        session.player.silver_money_ += stored.Value;
+                    else
+                        AddToBag(session.player, hegemonyCfg.misc_data_.produce_item_class_id_[stored.Key], stored.Value);
+                }
                 building.resources_warehouse_.Clear();
                 building.last_gain_time_ = ServerTime();
             }
@@ -176,7 +181,10 @@ namespace GameServerStandIn
                 SendHegemonyChange(link, session.player);
         }
 
-        /// <summary>A building raised a level (its type), up to the table's highest.</summary>
+        /// <summary>
+        /// A building raised a level (its type), up to the table's highest, paid in the wood its
+        /// level's table asks; without the wood it is refused.
+        /// </summary>
         private void OnHegemonyBuildLevelUp(Link link, Session session, object[] parameters)
         {
             HegemonyBuildData building = Building(session.player, parameters[0]);
@@ -187,7 +195,19 @@ namespace GameServerStandIn
             else if (building.level_ >= cfg.max_level_)
                 result = ErrorNoDefs.eEN_HegemonyStateError;
             else
-                ++building.level_;
+            {
+                int wood = hegemonyCfg.misc_data_.produce_item_class_id_[(sbyte)GameCommon.HegemonyProduceType.WOOD];
+                int cost = cfg.level_data_[building.level_].level_up_expend_[(sbyte)GameCommon.HegemonyLevelExpendType.WOOD];
+                if (ItemCount(session.player, wood) < cost)
+                    result = ErrorNoDefs.eEN_ItemCntNotEnough;
+                else
+                {
+                    TakeFromBag(session.player, wood, cost);
+                    ++building.level_;
+                }
+            }
+            if (result != ErrorNoDefs.eEN_NoError)
+                Log("level-up of building " + parameters[0] + " refused: " + result);
             SendRpc(link, "HegemonyBuildLevelUpRsp", (short)result);
             if (result == ErrorNoDefs.eEN_NoError)
                 SendHegemonyChange(link, session.player);
@@ -195,7 +215,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// A guard set (from building and slot, -1 for none; the servant; to building and slot):
-        /// the servant leaves its old slot and guards the new one.
+        /// the servant leaves the slot it guarded, wherever that is, and guards the new one.
         /// </summary>
         private void OnSetDefendServant(Link link, Session session, object[] parameters)
         {
@@ -206,9 +226,14 @@ namespace GameServerStandIn
                 SendRpc(link, "SetDefendServantRsp", (short)ErrorNoDefs.eEN_HegemonyBuildNotOpened);
                 return;
             }
-            HegemonyBuildData from = Building(session.player, parameters[0]);
-            if (from != null)
-                from.defend_servants_.Remove(Convert.ToSByte(parameters[1]));
+            foreach (HegemonyBuildData from in session.player.hegemony_data_.builds_.Values)
+            {
+                foreach (KeyValuePair<sbyte, ServantGuardData> slot in new List<KeyValuePair<sbyte, ServantGuardData>>(from.defend_servants_))
+                {
+                    if (slot.Value.guid_ == servant.guid_)
+                        from.defend_servants_.Remove(slot.Key);
+                }
+            }
             to.defend_servants_[Convert.ToSByte(parameters[4])] = Guard(servant);
             SendRpc(link, "SetDefendServantRsp", (short)ErrorNoDefs.eEN_NoError);
             SendHegemonyChange(link, session.player);

@@ -1,4 +1,5 @@
 using System.IO;
+using GameObj;
 using GameObj.Interfaces;
 using GameServerStandIn;
 using GameWorld;
@@ -17,6 +18,7 @@ namespace Game.Tests
     {
         private const string DEPART = "Window/HegemonyWindow/Mask/Depart/";
         private const string CAMP = "Window/HegemonyWindow/Mask/Camp/";
+        private const string BUILDINGS = "Window/HegemonyWindow/Mask/ShuaiYin/Buildings/";
 
         /// <summary>
         /// Online in the town, the hegemony data asked for (UpdateHegemonyData, through the chat's
@@ -43,17 +45,55 @@ namespace Game.Tests
                 Screens.Run("click Window/HegemonyWindow/Tabs/Camp");
                 Assert.False(win.departPart.gameObject.activeSelf);
                 Assert.Equal("1级", Screens.Text(CAMP + "BuildingLevel"));
-                Assert.Equal("150", Screens.Text(CAMP + "HaveWood"));
+                Assert.Equal("300", Screens.Text(CAMP + "HaveWood"));
                 Assert.Equal("50/300", Screens.Text(CAMP + "MyPoint"));
 
+                // The buildings' cards, filled from the table and the role's buildings.
+                Screens.Run("click Window/HegemonyWindow/Tabs/ShuaiYin");
+                Assert.Equal("校场", Screens.Text(BUILDINGS + "Card1/Name"));
+                Assert.Equal("1", Screens.Text(BUILDINGS + "Card1/Level"));
+                Assert.Equal("100", Screens.Text(BUILDINGS + "Card1/LevelUpCost"));
+                Assert.Equal("300", Screens.Text(BUILDINGS + "WoodNum"));
+
                 Screens.Run("click Window/HegemonyWindow/Tabs/Record");
-                Assert.Contains("你抢夺了[00ff00]李四", Screens.Text("Window/HegemonyWindow/Mask/Record/List/Item0/Desc"));
+                Assert.Contains("你抢夺了[00ff00]对手", Screens.Text("Window/HegemonyWindow/Mask/Record/List/Item0/Desc"));
                 Screens.Run("click Window/HegemonyWindow/Mask/Record/BattleInfo");
                 Assert.Equal("30", Screens.Text("Popup/HegemonyRecordInfoWindow/Labels/Spoils2"));
                 Screens.Run("click Popup/HegemonyRecordInfoWindow/Close");
 
                 Screens.Run("click Window/HegemonyWindow/Tabs/Defend");
                 Assert.Equal("[fffeac]守将：[-]1/8", Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
+            });
+        }
+
+        [Fact]
+        public void ARecordsCheckShowsTheOpponentsServants()
+        {
+            Isolated.Run(() =>
+            {
+                OpenHegemony();
+                Screens.Run("click Window/HegemonyWindow/Tabs/Record", "click Window/HegemonyWindow/Mask/Record/List/Item0/Check");
+                // The row's opponent (the kept role "rival") and its fighting servants (GetRankServantByPlayerID).
+                OnlineTests.RunUntil(Screens.Shown<RankServantInfoWindow>);
+                Assert.Equal("2", Screens.Text("Popup/RankServantInfoWindow/Count"));
+            });
+        }
+
+        [Fact]
+        public void ABuildingsLevelUpIsPaidInWoodAndRefusedAtTheTop()
+        {
+            Isolated.Run(() =>
+            {
+                OpenHegemony();
+                Screens.Run("click Window/HegemonyWindow/Tabs/ShuaiYin", "click " + BUILDINGS + "LevelUpXiaoChang");
+                OnlineTests.RunUntil(() => Screens.Text(BUILDINGS + "Card1/Level") == "2");
+                Assert.Equal("200", Screens.Text(BUILDINGS + "WoodNum"));
+
+                // At its highest level the 校场 is refused and keeps the wood; the camp's level-up after it is paid.
+                Screens.Run("click " + BUILDINGS + "LevelUpXiaoChang", "click " + BUILDINGS + "LevelUpShuaiYin");
+                OnlineTests.RunUntil(() => Screens.Text(BUILDINGS + "Card0/Level") == "2");
+                Assert.Equal("2", Screens.Text(BUILDINGS + "Card1/Level"));
+                Assert.Equal(100, World.Instance.RealLocalPlayer.GetItemCount(8001));
             });
         }
 
@@ -88,7 +128,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 OpenHegemony();
-                Screens.Run("click Window/HegemonyWindow/Tabs/ShuaiYin", "click Window/HegemonyWindow/Mask/ShuaiYin/Buildings/EnterXiaoChang", "frames 2");
+                Screens.Run("click Window/HegemonyWindow/Tabs/ShuaiYin", "click " + BUILDINGS + "EnterXiaoChang", "frames 2");
                 string panel = "Window/HegemonySliderWindow/List/Item0/BHegemonyXiaoChangTemplate/";
                 Assert.Equal("200[ffc823]/1000[-]", Screens.Text(panel + "InMoney"));
                 Assert.Equal("X5", Screens.Text(panel + "ExeNum"));
@@ -99,6 +139,11 @@ namespace Game.Tests
                 // The data pushed after the gain closes the pop-up and refreshes the panel.
                 OnlineTests.RunUntil(() => !Screens.Shown<HegemonyRewardGainWindow>());
                 Assert.Equal("0[ffc823]/1000[-]", Screens.Text(panel + "InMoney"));
+                // The store went to the role: the silver, the wood and the 校场's item (8002).
+                LocalPlayer player = World.Instance.RealLocalPlayer;
+                Assert.Equal(5200, player.FullPlayerData.silver_money_);
+                Assert.Equal(380, player.GetItemCount(8001));
+                Assert.Equal(5, player.GetItemCount(8002));
 
                 // Cooling down, the gain opens nothing.
                 Screens.Run("click " + panel + "GainRoot/Gain", "frames 2");
@@ -123,18 +168,20 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AServantPickedFromThePackDefendsTheEmptySlotClicked()
+        public void TheCampsGuardPickedFromThePackMovesToTheEmptySlotClicked()
         {
             Isolated.Run(() =>
             {
                 OpenHegemony();
                 Screens.Run("click Window/HegemonyWindow/Tabs/Defend", "click Window/HegemonyWindow/Mask/Defend/Buildings/Building2/Heroes/Slot1", "frames 1");
                 Assert.True(Screens.Shown<ServantPackWindow>());
-                Screens.Run("click Window/ServantPackWindow/List/Item0", "frames 1");
-                // The hegemony push that follows closes the pack; the defence tab shows the new guard.
+                // The third servant (guid 3) guards the camp.
+                Screens.Run("click Window/ServantPackWindow/List/Item2", "frames 1");
+                // The hegemony push that follows closes the pack; the defence tab shows the guard moved.
                 OnlineTests.RunUntil(() => !Screens.Shown<ServantPackWindow>());
                 Screens.Run("click Window/HegemonyWindow/Tabs/Defend", "frames 1");
-                Assert.Equal("[fffeac]守将：[-]2/8", Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
+                Assert.Equal("[fffeac]守将：[-]1/8", Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel"));
+                Assert.Equal("[fffeac]守将：[-]0/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
                 Assert.Equal("[fffeac]守将：[-]1/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building2/DefendHero"));
             });
         }
@@ -150,6 +197,8 @@ namespace Game.Tests
                 // The stand-in finds the kept role "rival" (MsgMiscHegemonyConfirmMatchGC).
                 OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
                 Assert.Equal("已找到对手", Screens.Text(DEPART + "Status"));
+                // The opponent's point is the role's fight point.
+                Assert.Equal("500", Screens.Text(DEPART + "OpponentPoint"));
                 Assert.False(win.tabControl.GetComponentsInChildren<BoxCollider>(true)[1].enabled);
                 Screens.Run("click Window/HegemonyWindow/Tabs/Camp");
                 Assert.True(win.departPart.gameObject.activeSelf);
@@ -158,6 +207,25 @@ namespace Game.Tests
                 OnlineTests.RunUntil(() => HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_BEFORE);
                 Assert.Equal(string.Empty, Screens.Text(DEPART + "Opponent"));
                 Assert.True(win.tabControl.GetComponentsInChildren<BoxCollider>(true)[1].enabled);
+            });
+        }
+
+        [Fact]
+        public void AMatchCancelledWithAutoSearchOnIsFoundAgainAndConfirmed()
+        {
+            Isolated.Run(() =>
+            {
+                OpenHegemony();
+                Screens.Run("click " + DEPART + "AutoSearch", "click " + DEPART + "Match");
+                OnlineTests.RunUntil(() => Screens.Text(DEPART + "Opponent") != string.Empty);
+                // The cancel answered turns auto-search off and searches again (a click on the match);
+                // the opponent found is kept.
+                Screens.Run("click " + DEPART + "Cancel");
+                OnlineTests.RunUntil(() => !HegemonyDepartTemplate.isAutoSearch && HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_AFTER);
+                Assert.Equal("已找到对手", Screens.Text(DEPART + "Status"));
+                Assert.Equal("对手", Screens.Text(DEPART + "Opponent"));
+                Screens.Run("click " + DEPART + "Confirm");
+                OnlineTests.RunUntil(() => World.Instance.GameScene is HegemonyScene);
             });
         }
 

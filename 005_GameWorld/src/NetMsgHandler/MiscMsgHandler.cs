@@ -538,7 +538,7 @@ namespace GameWorld.NetMsgHandler
             else if (UIManager.Window<HegemonyWindow>() != null && UIManager.Window<HegemonyWindow>().IsShow())
             {
                 // Only the active part of the main hegemony window is flushed, checked in the
-                // order depart, camp, defend.
+                // order depart, camp, defend, buildings.
                 if (UIManager.Window<HegemonyWindow>().departPart.gameObject.activeSelf)
                 {
                     UIManager.Window<HegemonyWindow>().departPart.Flush();
@@ -550,6 +550,10 @@ namespace GameWorld.NetMsgHandler
                 else if (UIManager.Window<HegemonyWindow>().defendPart.gameObject.activeSelf)
                 {
                     UIManager.Window<HegemonyWindow>().defendPart.Flush();
+                }
+                else if (UIManager.Window<HegemonyWindow>().shuaiYinPart.gameObject.activeSelf)
+                {
+                    UIManager.Window<HegemonyWindow>().shuaiYinPart.FlushData();
                 }
             }
             // Runs only on the fall-through path; the early-return branches refresh the slider

@@ -224,9 +224,9 @@ namespace GameWorld.RpcHandler
             {
                 UserInterface.Windows.Common.HegemonyDepartTemplate.curStatus = UserInterface.Windows.Common.DEPART_STATUS.MATCH_BEFORE;
                 UserInterface.Windows.Common.HegemonyDepartTemplate.isAutoSearch = false;
-                // Raising the depart-click event restarts the search after the cancel when
+                // A click on the depart's match restarts the search after the cancel when
                 // auto-search was on.
-                UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.HEGEMONY_DEPART_MATCH);
+                UIManager.Window<HegemonyWindow>().departPart.OnMatch(null);
             }
         }
 

@@ -118,7 +118,7 @@ namespace UserInterface.Windows.Common
             clockLabel.text = left > 0 ? string.Format("{0}:{1:D2}:{2:D2}", left / 3600, left / 60 % 60, left % 60) : string.Empty;
         }
 
-        private void OnMatch(UIEventDispatcher sender)
+        public void OnMatch(UIEventDispatcher sender)
         {
             if (curStatus != DEPART_STATUS.MATCH_BEFORE)
             {

@@ -7,12 +7,13 @@ namespace UserInterface.Windows.Common
 {
     /// <summary>
     /// 帅印: the training part of the hegemony window, how many of the player's servants are in
-    /// training.
+    /// training, with the buildings' cards where the part holds them (the window's tab).
     /// </summary>
     [AddComponentMenu("SylaNo/UIElement/HegemonyShuaiYinTemplate")]
     public class HegemonyShuaiYinTemplate : UIDataSource
     {
         public UILabel practiceNum = null;
+        public HegemonyBuildingTemplate buildings = null;
 
         public void Init()
         {
@@ -28,6 +29,10 @@ namespace UserInterface.Windows.Common
 
         public void FlushData()
         {
+            if (buildings != null)
+            {
+                buildings.Flush();
+            }
             LocalPlayer player = DataProvider.SceneObjProvider.GetRealLocalPlayer();
             if (player == null || practiceNum == null)
             {
