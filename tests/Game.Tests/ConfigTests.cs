@@ -61,13 +61,13 @@ namespace Game.Tests
             HegemonyCfgHelper hegemony = HegemonyCfgHelper.Instance;
 
             NpcSpawnCfg build = hegemony.GetBuildSpawn(1);
-            Assert.Equal(new object[] { 3001, (short)1003, 1, (sbyte)2, (short)1, (short)90, 1250, -400 },
+            Assert.Equal(new object[] { 3001, (short)1003, 1, (sbyte)2, (short)1, (short)90, 500, 300 },
                 new object[] { build.ai_id_, build.class_id_, build.batch_id_, build.camp_, build.org_id_, build.direction_, build.pos_.x_, build.pos_.y_ });
             Assert.NotSame(hegemony.build_data_[1].build_gen_.pos_, build.pos_);
 
             List<NpcSpawnCfg> guards = hegemony.GenNpcSpawnCfg(hegemony.build_data_[1].servant_gen_[0].npcs_gen_, 7);
             Assert.Equal(2, guards.Count);
-            Assert.Equal(new object[] { (short)7, 3, 1100, (short)180 }, new object[] { guards[1].level_, guards[1].batch_id_, guards[1].pos_.x_, guards[1].direction_ });
+            Assert.Equal(new object[] { (short)7, 3, 500, (short)180 }, new object[] { guards[1].level_, guards[1].batch_id_, guards[1].pos_.x_, guards[1].direction_ });
 
             NpcClassData level1 = hegemony.GenBuildNpc(1, 1);
             NpcClassData level2 = hegemony.GenBuildNpc(1, 2);

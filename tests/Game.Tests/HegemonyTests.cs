@@ -241,7 +241,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AMatchedOpponentsCampIsAttackedAndTheEndReported()
+        public void AMatchedOpponentsCampIsAttackedToItsFallAndTheRewardClosedHome()
         {
             Isolated.Run(() =>
             {
@@ -252,11 +252,13 @@ namespace Game.Tests
                 Assert.Equal(2, scene.GetNpcs(1001).Count);
                 Assert.Equal("对手", scene.GetOtherServant(101).CreatureData.name_);
 
-                // The end is reported (CheckMissionComplete), the reward comes back, and leaving goes home.
-                scene.SetMissionCompleted(true);
+                // The servants' AI fights to the camp's fall (the scene's stage: MissionCompleted), the end is
+                // reported (CheckMissionComplete) and the reward comes back; its close goes home.
                 OnlineTests.RunUntil(() => Screens.Shown<HegemonyRewardWindow>());
-                Screens.Run("click HUD/UnsafeHUDWindow/Pause", "click HUD/UnsafeHUDWindow/PausePanel/Leave");
+                Assert.Equal("MissionTarget_DESTROY_BUILDING 1/1", Screens.Text("HUD/UnsafeHUDWindow/Target"));
+                Screens.Run("click Popup/HegemonyRewardWindow/Close");
                 OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                Assert.False(Screens.Shown<HegemonyRewardWindow>());
             });
         }
 
