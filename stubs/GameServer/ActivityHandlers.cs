@@ -18,20 +18,29 @@ namespace GameServerStandIn
         /// <summary>The activity whose scene a session is loading; told (ActivityNotifyInit) once it is loaded.</summary>
         private readonly Dictionary<Session, short> activityToInit = new Dictionary<Session, short>();
 
-        /// <summary>The tower's config (its revives) and the activities' (the tower's scene), as the game's tables hold them.</summary>
+        /// <summary>The NPC tactics pool the tower's waves come from (ActivityDefend.TacticsPoolID).</summary>
+        private const short TOWER_TACTICS_POOL = 1;
+
+        /// <summary>
+        /// The tower's config (its floors' rewards, its revives), the activities' (the tower's
+        /// scene) and the NPC tactics (the floors' waves), as the game's tables hold them.
+        /// </summary>
         private readonly ActivityDefendData towerCfg = new ActivityDefendData();
         private readonly ActivityCfg activityCfg = new ActivityCfg();
+        private readonly NpcGeneratorTacticsCfg tacticsCfg = new NpcGeneratorTacticsCfg();
 
         /// <summary>
         /// The activity calls. The panel's call (UpdateActivity) is answered ShowActivityPanelRsp.
         /// The dragon tower keeps its floor (activity_info's cur_count_), its revives and stones
-        /// in the kept role's defend data; each floor is the tower's scene entered again with the
-        /// wave of NPC tactics pool 1, and each change is pushed (MsgMiscActivityChangeGC).
+        /// in the kept role's defend data; each floor is the tower's scene entered again with its
+        /// wave from the NPC tactics pool, a floor passed credits the floor's reward, and each
+        /// change is pushed (MsgMiscActivityChangeGC).
         /// </summary>
         private void RegisterActivityHandlers()
         {
             LoadTable(towerCfg, "DataConfig/ActivityDefendCfg");
             LoadTable(activityCfg, "DataConfig/ActivityCfg");
+            LoadTable(tacticsCfg, "DataConfig/NpcGenTacticsCfg");
             rpcHandlers["UpdateActivity"] = (link, session, parameters) => SendRpc(link, "ShowActivityPanelRsp");
             rpcHandlers["EnterActivity"] = OnEnterActivity;
             rpcHandlers["DragonTowerMoveForward"] = OnDragonTowerMoveForward;
@@ -68,14 +77,30 @@ namespace GameServerStandIn
             EnterTowerFloor(link, session);
         }
 
-        /// <summary>The floor passed: the next one begins.</summary>
+        /// <summary>
+        /// The floor passed: its reward (the tower table's gold, silver, stones and items) is
+        /// credited and the next floor begins.
+        /// </summary>
         private void OnDragonTowerMoveForward(Link link, Session session, object[] parameters)
         {
             if (!towerScenes.ContainsKey(session))
             {
                 return;
             }
-            session.player.activity_stats_.activity_info[DEFEND_ACTIVITY].cur_count_ += 1;
+            FullPlayerInfo player = session.player;
+            ActivityStatus status = player.activity_stats_.activity_info[DEFEND_ACTIVITY];
+            status.cur_count_ += 1;
+            DragonTowerData floor;
+            if (towerCfg.tower_datas_.TryGetValue((short)status.cur_count_, out floor))
+            {
+                player.gold_money_ += floor.gold_;
+                player.silver_money_ += floor.silver_;
+                player.activity_stats_.defend_data_.stone_ += floor.stone_;
+                foreach (TaskRewardItem item in floor.items_)
+                {
+                    AddToBag(player, item.class_id_, item.count_);
+                }
+            }
             EnterTowerFloor(link, session);
         }
 
@@ -118,14 +143,22 @@ namespace GameServerStandIn
             }
         }
 
-        /// <summary>The tower's floor: its wave is set in the defend data, pushed, and the scene entered.</summary>
+        /// <summary>
+        /// The tower's floor (the one after the floors passed): its wave, the pool's tactics taken
+        /// in turn by floor with the NPCs each names, is set in the defend data, pushed, and the
+        /// scene entered.
+        /// </summary>
         private void EnterTowerFloor(Link link, Session session)
         {
             DefendActivityData defend = session.player.activity_stats_.defend_data_;
+            List<short> tactics = new List<short>(tacticsCfg.npc_tactics_[TOWER_TACTICS_POOL].npcspawns_.Keys);
+            tactics.Sort();
             NpcGenTacticData tactic = new NpcGenTacticData();
-            tactic.tactic_id_ = 1;
-            tactic.class_id_.Add(1001);
-            tactic.class_id_.Add(1001);
+            tactic.tactic_id_ = tactics[session.player.activity_stats_.activity_info[DEFEND_ACTIVITY].cur_count_ % tactics.Count];
+            foreach (TacticsNpcSpawnNpc npc in tacticsCfg.npc_tactics_[TOWER_TACTICS_POOL].npcspawns_[tactic.tactic_id_].npcs_)
+            {
+                tactic.class_id_.Add(npc.class_id_);
+            }
             defend.gen_npc_.tactics_.Clear();
             defend.gen_npc_.tactics_.Add(tactic);
             PushActivity(link, session.player);

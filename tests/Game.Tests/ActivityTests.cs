@@ -95,29 +95,59 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheTowersFloorBringsItsWaveAndAPassedFloorMarchesOnToTheNext()
+        public void TheTowerIsClimbedFloorByFloorEachWithItsWaveAndItsReward()
         {
             Isolated.Run(() =>
             {
                 OnlineTests.StartInTown(TextWriter.Null);
                 EnterTower();
-                GameSceneBase tower = World.Instance.GameScene;
-                Assert.Equal(301, tower.GetSceneNo());
-                // The wave of the defend data the stand-in pushed: tactic 1's two NPCs.
-                OnlineTests.RunUntil(() => tower.GetNpcs(1001) != null && tower.GetNpcs(1001).Count == 2);
+                Assert.Equal(301, World.Instance.GameScene.GetSceneNo());
+                // Each floor's wave is its tactic of the tactics pool (NpcGenTacticsCfg): 1001 twice, 1001 and 1002, 1002 twice.
+                short[][] waves = { new short[] { 1001, 1001 }, new short[] { 1001, 1002 }, new short[] { 1002, 1002 } };
+                for (int floor = 1; floor <= 3; ++floor)
+                {
+                    GameSceneBase tower = World.Instance.GameScene;
+                    short[] wave = waves[floor - 1];
+                    OnlineTests.RunUntil(() => tower.GetNpcs(wave[0]) != null && tower.GetNpcs(wave[1]) != null
+                        && tower.GetNpcs(wave[0]).Count + (wave[0] != wave[1] ? tower.GetNpcs(wave[1]).Count : 0) == 2);
 
-                ((MissionScene)tower).SetMissionCompleted(true);
-                OnlineTests.RunUntil(Screens.Shown<DFActivityMarchWindow>);
-                Assert.Equal("第 1层", Screens.Text("Popup/DFActivityMarchWindow/Tiles/Item0/layer"));
-                // The tiles' tweens march to the floor passed; two seconds on, the floor's reward.
-                OnlineTests.RunUntil(Screens.Shown<HegemonyMatchRewardWindow>);
-                Assert.Equal((short)1, UIManager.Window<HegemonyMatchRewardWindow>().requestData);
-                Assert.False(Screens.Shown<DFActivityMarchWindow>());
+                    // The servants' AI beats the wave; the floor marches to its reward.
+                    OnlineTests.RunUntil(Screens.Shown<DFActivityMarchWindow>);
+                    Assert.Equal("第 1层", Screens.Text("Popup/DFActivityMarchWindow/Tiles/Item0/layer"));
+                    OnlineTests.RunUntil(Screens.Shown<HegemonyMatchRewardWindow>);
+                    Assert.False(Screens.Shown<DFActivityMarchWindow>());
+                    Assert.Equal("第 " + floor + "层", Screens.Text("Popup/HegemonyMatchRewardWindow/layer"));
+                    Assert.Equal("X" + (100 * floor), Screens.Text("Popup/HegemonyMatchRewardWindow/silver"));
 
-                // The floor's reward goes on (DF_ACTIVITY_MATCH): the stand-in counts the floor and the tower's scene begins again.
-                UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.DF_ACTIVITY_MATCH);
-                OnlineTests.RunUntil(() => World.Instance.GameScene != tower && World.Instance.GameScene is ActivityScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-                Assert.Equal(1, World.Instance.RealLocalPlayer.FullPlayerData.activity_stats_.activity_info[1].cur_count_);
+                    // Its OK goes on (DF_ACTIVITY_MATCH): the stand-in credits the floor and the tower's scene begins again.
+                    Screens.Run("click Popup/HegemonyMatchRewardWindow/Ok");
+                    OnlineTests.RunUntil(() => World.Instance.GameScene != tower && World.Instance.GameScene is ActivityScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                }
+                FullPlayerInfo player = World.Instance.RealLocalPlayer.FullPlayerData;
+                Assert.Equal(3, player.activity_stats_.activity_info[1].cur_count_);
+                // Floors 1 to 3: 100 + 200 + 300 silver, 1 + 2 + 3 stones.
+                Assert.Equal(5600, player.silver_money_);
+                Assert.Equal(6, player.activity_stats_.defend_data_.stone_);
+            });
+        }
+
+        [Fact]
+        public void ARoleWithoutTheSilverBeatenInTheTowerIsRefusedItsRevive()
+        {
+            Isolated.Run(() =>
+            {
+                // The account rival has passed three floors and holds no silver; floor 4's bosses beat its servants.
+                OnlineTests.StartGame("rival", "rival");
+                OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                EnterTower();
+                OnlineTests.RunUntil(Screens.Shown<DFActivityDieWindow>);
+                Assert.Equal("当前 3 层", Screens.Text("Popup/DFActivityDieWindow/currentLayer"));
+                Assert.Equal("X1000", Screens.Text("Popup/DFActivityDieWindow/recoverCost"));
+
+                Screens.Run("click Popup/DFActivityDieWindow/Recover");
+                OnlineTests.RunUntil(() => Tipped("银币不足"));
+                Assert.True(Screens.Shown<DFActivityDieWindow>());
+                Assert.Equal(0, World.Instance.RealLocalPlayer.FullPlayerData.activity_stats_.defend_data_.respawn_count_);
             });
         }
 
