@@ -255,7 +255,7 @@ namespace Game.Tests
                 // The servants' AI fights to the camp's fall (the scene's stage: MissionCompleted), the end is
                 // reported (CheckMissionComplete) and the reward comes back; its close goes home.
                 OnlineTests.RunUntil(() => Screens.Shown<HegemonyRewardWindow>());
-                Assert.Equal("MissionTarget_DESTROY_BUILDING 1/1", Screens.Text("HUD/UnsafeHUDWindow/Target"));
+                Assert.Equal("摧毁建筑 1/1", Screens.Text("HUD/UnsafeHUDWindow/Target"));
                 Screens.Run("click Popup/HegemonyRewardWindow/Close");
                 OnlineTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
                 Assert.False(Screens.Shown<HegemonyRewardWindow>());
