@@ -151,7 +151,8 @@ namespace GameObj
 
         /// <summary>
         /// Servants of the bag changed on the server (by guid): each is put in the bag, or taken
-        /// out when its status is SERVANT_DELETE; the servants are then marked changed.
+        /// out when its status is SERVANT_DELETE, and the covenant sent replaces the one held of
+        /// its class; the servants are then marked changed.
         /// </summary>
         public void ApplyServantChanges(ServantDataChanges changes)
         {
@@ -162,6 +163,8 @@ namespace GameObj
                 else
                     fullPlayerData.servant_bag_data_.items_[change.Key] = change.Value;
             }
+            foreach (KeyValuePair<short, int> covenant in changes.covenant_)
+                fullPlayerData.servant_bag_data_.covenant_[covenant.Key] = covenant.Value;
             playerDataComponent.ServantDataDirty = true;
         }
 

@@ -93,9 +93,12 @@ namespace UserInterface.Windows
 
         protected override void OnUpdate()
         {
-            // A change of the bag's servants (a skill level-up ...) shows the servant again.
+            // A change of the bag's servants (a skill level-up ...) shows the servant again, once.
             if (m_Servant != null && DataProvider.LocalPlayerDataMgr != null && DataProvider.LocalPlayerDataMgr.ServantDataDirty)
+            {
+                DataProvider.LocalPlayerDataMgr.ServantDataDirty = false;
                 RefreshData();
+            }
             // A promotion the server made plays its effect.
             if (DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.SERVANTPROMOTE])
             {

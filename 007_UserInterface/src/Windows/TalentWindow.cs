@@ -25,8 +25,9 @@ namespace UserInterface.Windows
 
     /// <summary>
     /// 天赋: the player's talents (those of the bag and those the servants learned), one row each.
-    /// A row click selects the talent; its feed button marks a bag talent to be eaten. Level-up
-    /// raises LEVEL_UP_TALENT (the talent, the eaten ones); opened for a servant's slot
+    /// A row click selects the talent, shown with its level (its count_); its feed button marks a
+    /// bag talent to be eaten. Level-up raises LEVEL_UP_TALENT (the talent, the eaten ones), and
+    /// the talent the server pushed back shows at once; opened for a servant's slot
     /// (TalentWindowEquipData), replace raises REPLACE_TALENT (the slot, the talent).
     /// </summary>
     [AddComponentMenu("SylaNo/UIWindows/TalentWindow")]
@@ -38,6 +39,10 @@ namespace UserInterface.Windows
         [SerializeField]
         [HideInInspector]
         protected string selectedName = string.Empty;
+
+        [SerializeField]
+        [HideInInspector]
+        protected string selectedLevel = string.Empty;
 
         [SerializeField]
         [HideInInspector]
@@ -67,6 +72,24 @@ namespace UserInterface.Windows
             talentList.Refresh(0, m_Talents.Count);
             ShowSelection();
             base.OnRefresh();
+        }
+
+        protected override void OnUpdate()
+        {
+            // A pushed record of the selected talent (a level-up) takes the place of the one shown.
+            if (m_Selected != null)
+            {
+                CollectTalents();
+                ItemDataBase current = m_Talents.Find(talent => talent.guid_ == m_Selected.guid_);
+                if (current != m_Selected)
+                {
+                    m_Selected = current;
+                    m_Feeds.RemoveAll(feed => !m_Talents.Contains(feed));
+                    talentList.Refresh(0, m_Talents.Count);
+                    ShowSelection();
+                }
+            }
+            base.OnUpdate();
         }
 
         /// <summary>
@@ -126,6 +149,7 @@ namespace UserInterface.Windows
         private void ShowSelection()
         {
             selectedName = m_Selected != null ? TalentName(m_Selected) : string.Empty;
+            selectedLevel = m_Selected != null ? "Lv." + m_Selected.count_ : string.Empty;
             feedCount = m_Feeds.Count.ToString();
             RefreshDataBinders();
         }

@@ -564,11 +564,13 @@ public class BagDataChanges : TBase
 }
 
 /// <summary>
-/// Servants of the bag that changed, by guid (one of status SERVANT_DELETE left the bag).
+/// Servants of the bag that changed, by guid (one of status SERVANT_DELETE left the bag), and the
+/// covenant (souls by servant class) that changed with them.
 /// </summary>
 public class ServantDataChanges : TBase
 {
     public Map<long, ServantItemData> changes_ = new Map<long, ServantItemData>(0);
+    public Map<short, int> covenant_ = new Map<short, int>(0);
 
     public ServantDataChanges()
     {
@@ -589,6 +591,12 @@ public class ServantDataChanges : TBase
             __value_10 = new ServantItemData();
             __value_10.Clone(__pos_10.Current.Value);
             changes_[__pos_10.Current.Key] = __value_10;
+        }
+        covenant_ = new Map<short, int>(0);
+        Map<short, int>.Enumerator __pos_11 = src.covenant_.GetEnumerator();
+        while(__pos_11.MoveNext())
+        {
+            covenant_[__pos_11.Current.Key] = __pos_11.Current.Value;
         }
     }
 
@@ -624,6 +632,24 @@ public class ServantDataChanges : TBase
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
                     break;
+                case 2:
+                    if (field.Type == TType.Map) {
+                        covenant_ = new Map<short, int>(0);
+                        TMap _map_13 = iprot.ReadMapBegin();
+                        covenant_.Reset(_map_13.Count);
+                        for(int _i_13 = 0; _i_13 < _map_13.Count; _i_13++)
+                        {
+                            short _key_13;
+                            int _val_13;
+                            _key_13 = iprot.ReadI16();
+                            _val_13 = iprot.ReadI32();
+                            covenant_[_key_13] = _val_13;
+                        }
+                        iprot.ReadMapEnd();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
                 default:
                     TProtocolUtil.Skip(iprot, field.Type);
                     break;
@@ -649,6 +675,21 @@ public class ServantDataChanges : TBase
             {
                 oprot.WriteI64(__pos_12.Current.Key);
                 __pos_12.Current.Value.Write(oprot);
+            }
+            oprot.WriteMapEnd();
+            oprot.WriteFieldEnd();
+        }
+        if (covenant_ != null) {
+            field.Name = "covenant_";
+            field.Type = TType.Map;
+            field.ID = 2;
+            oprot.WriteFieldBegin(field);
+            oprot.WriteMapBegin(new TMap(TType.I16, TType.I32, covenant_.Count));
+            Map<short, int>.Enumerator __pos_14 = covenant_.GetEnumerator();
+            while(__pos_14.MoveNext())
+            {
+                oprot.WriteI16(__pos_14.Current.Key);
+                oprot.WriteI32(__pos_14.Current.Value);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
