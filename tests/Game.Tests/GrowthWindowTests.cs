@@ -52,19 +52,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AnEquipmentIsStrengthenedThroughTheServer()
+        public void AnEquipmentChosenFromTheForgeIsStrengthenedForTheSilverItsWindowShows()
         {
             Isolated.Run(() =>
             {
-                StringWriter log = new StringWriter();
-                OnlineTests.StartInTown(log);
-                ShowEquipGrowUp();
-                Assert.True(Find("Window/EquipGrowUpWindow/Strengthen").gameObject.activeSelf);
-                Assert.Equal("[ffffff]铁剑", Find("Window/EquipGrowUpWindow/Info/Name").GetComponent<UILabel>().text);
+                OnlineTests.StartInTown(TextWriter.Null);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Forge", "click Popup/BackPackWindow/Equips/Item0");
+                // Level 1 of a blue sword: 10 x 1^2 x 2^((0.4 + 0.4 - 0.4) / 0.2) silver of the 5000 held.
+                Assert.Equal("40", Screens.Text("Window/EquipGrowUpWindow/Strengthen/Preview/Cost"));
                 Screens.Run("click Window/EquipGrowUpWindow/Strengthen/Button");
-                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 strengthened to 1"); });
-                // The pushed sword shows its new level.
-                OnlineTests.RunUntil(() => Find("Window/EquipGrowUpWindow/Info/Name").GetComponent<UILabel>().text == "[ffffff]铁剑 + 1");
+                OnlineTests.RunUntil(() => Screens.Text("Window/EquipGrowUpWindow/Info/Name") == "[ffffff]铁剑 + 1");
+                Assert.Equal("4960", Screens.Text("Window/EquipGrowUpWindow/Money"));
+                Assert.Equal("160", Screens.Text("Window/EquipGrowUpWindow/Strengthen/Preview/Cost"));
             });
         }
 
@@ -183,49 +182,40 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AServantIsPromotedThroughTheServerWhenItsSoulsAndSilverSuffice()
+        public void AServantIsPromotedForTheSoulsAndSilverItsPageShowsAndTheNextGradeIsOutOfReach()
         {
             Isolated.Run(() =>
             {
-                StringWriter log = new StringWriter();
-                OnlineTests.StartInTown(log);
-                ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
-                UIManager.Show<ServantInfoWindow>(servant, 4, 0);
-                OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
-                Assert.True(Find("Window/ServantInfoWindow/Promote").gameObject.activeSelf);
+                OnlineTests.StartInTown(TextWriter.Null);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Servant", "click Window/ServantInfoWindow/Tabs/Page4");
                 // Grade 1 to 2 takes 1.5^1 x 10 souls (rounded) of the 30 held and 100 x 2^2 silver.
-                Assert.Equal("x 15/30", Find("Window/ServantInfoWindow/Promote/Covenant").GetComponent<UILabel>().text);
-                Assert.Equal("x 400/5000", Find("Window/ServantInfoWindow/Promote/Money").GetComponent<UILabel>().text);
-                // Its first skill evolves into the next one at grade 2.
-                Assert.Equal("[ffffff]旋风刃", Find("Window/ServantInfoWindow/Promote/Skills/Next/Name").GetComponent<UILabel>().text);
+                Assert.Equal("x 15/30", Screens.Text("Window/ServantInfoWindow/Promote/Covenant"));
+                Assert.Equal("x 400/5000", Screens.Text("Window/ServantInfoWindow/Promote/Money"));
                 Screens.Run("click Window/ServantInfoWindow/Promote/Button");
-                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("servant 1 promoted to grade 2"); });
-                // The pushed servant's next grade costs 1.5^2 x 10 souls.
-                OnlineTests.RunUntil(() => Find("Window/ServantInfoWindow/Promote/Covenant").GetComponent<UILabel>().text == "x 23/30");
+                // The next grade's 23 souls are more than the 15 left: no button to press.
+                OnlineTests.RunUntil(() => Screens.Text("Window/ServantInfoWindow/Promote/Covenant") == "x [FF3333]23[-]/15");
+                Assert.Equal("x 900/4600", Screens.Text("Window/ServantInfoWindow/Promote/Money"));
+                Assert.False(Find("Window/ServantInfoWindow/Promote/Button").gameObject.activeSelf);
             });
         }
 
         [Fact]
-        public void ARestingServantsEnergyIsTransferredToTheShownOne()
+        public void ARestingServantsEnergyIsTransferredToTheShownOneForATransferPill()
         {
             Isolated.Run(() =>
             {
-                StringWriter log = new StringWriter();
-                OnlineTests.StartInTown(log);
-                ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
-                UIManager.Show<ServantInfoWindow>(servant, 5, 0);
-                OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
+                OnlineTests.StartInTown(TextWriter.Null);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Servant", "click Window/ServantInfoWindow/Tabs/Page5");
                 // Only servant 4 rests: the others fight or are sent out.
-                Assert.True(Find("Window/ServantInfoWindow/TransEnergy/List/Item0").gameObject.activeSelf);
-                Assert.Null(Find("Window/ServantInfoWindow/TransEnergy/List/Item1"));
-                Assert.Equal("传功丹 1/1", Find("Window/ServantInfoWindow/TransEnergy/Types/Type0/Count").GetComponent<UILabel>().text);
-                // Without a source the transfer is refused on the spot.
-                Screens.Run("click Window/ServantInfoWindow/TransEnergy/Button");
-                Assert.DoesNotContain("energy transfer", log.ToString());
+                Assert.Equal("传功丹 1/1", Screens.Text("Window/ServantInfoWindow/TransEnergy/Types/Type0/Count"));
                 Screens.Run("click Window/ServantInfoWindow/TransEnergy/List/Item0");
-                Assert.Equal("[ffffff]关羽 +0", Find("Window/ServantInfoWindow/TransEnergy/Source/Name").GetComponent<UILabel>().text);
+                // Half of a level 8 servant's 80 x (1 + ... + 7) experience.
+                Assert.Equal("+1120", Screens.Text("Window/ServantInfoWindow/TransEnergy/Result/Exp"));
                 Screens.Run("click Window/ServantInfoWindow/TransEnergy/Button");
-                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("energy transfer 0 from servant 4 to 1"); });
+                // The pill is spent and the source, back at level 1 with nothing to give, leaves the list.
+                OnlineTests.RunUntil(() => Screens.Text("Window/ServantInfoWindow/TransEnergy/Types/Type0/Count") == "传功丹[FF3333] 1/0");
+                Assert.False(Find("Window/ServantInfoWindow/TransEnergy/List/Item0").gameObject.activeSelf);
+                Assert.Equal(1120, World.Instance.RealLocalPlayer.GetServantData(1).level_expr_);
             });
         }
 
@@ -274,46 +264,38 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheEmperorTaskWindowSubmitsAFinishedTaskAndShowsItTaken()
+        public void AFinishedEmperorTaskReachedThroughTheAtlasIsTakenWithItsRewardIntoTheBag()
         {
             Isolated.Run(() =>
             {
                 OnlineTests.StartInTown(TextWriter.Null);
-                TaskInfo tasks = World.Instance.RealLocalPlayer.FullPlayerData.emperor_task_datas_;
-                // No task to scroll to: the list shows from the top.
-                UIManager.Show<EmperorTaskWindow>((object)null);
-                OnlineTests.RunUntil(() => UIManager.Window<EmperorTaskWindow>() != null && UIManager.Window<EmperorTaskWindow>().IsShow());
-                // The finished task sorts first, ready to take; the going one offers the way
-                // to its mission.
-                Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item0/Receive").gameObject.activeSelf);
-                Assert.Equal("x2", Find("Window/EmperorTaskWindow/Tasks/Item0/RewardCount").GetComponent<UILabel>().text);
-                Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item1/Move").gameObject.activeSelf);
+                // Zhao Yun's second way in the atlas is the emperor's tasks.
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Tabs/Item1", "click Window/EnhanceWindow/Items/Item1",
+                    "click Window/AtlasHandBookWindow/Tabs/Servant", "click Window/AtlasHandBookWindow/Items/Item0", "click Popup/AtlasPopUpWindow/Targets/Item1");
+                // The finished task sorts first, its reward two of the five wound salves held.
+                Assert.Equal("[ffffff]金创药", Screens.Text("Window/EmperorTaskWindow/Tasks/Item0/RewardName"));
+                Assert.Equal("x2", Screens.Text("Window/EmperorTaskWindow/Tasks/Item0/RewardCount"));
                 Screens.Run("click Window/EmperorTaskWindow/Tasks/Item0/Receive");
-                OnlineTests.RunUntil(() => tasks.delivered_.Contains(1));
                 OnlineTests.RunUntil(() => Find("Window/EmperorTaskWindow/Tasks/Item1/Already").gameObject.activeSelf);
-                Assert.True(Find("Window/EmperorTaskWindow/Tasks/Item0/Move").gameObject.activeSelf);
+                Assert.Equal(7, World.Instance.RealLocalPlayer.GetItemCount(3001));
             });
         }
 
         [Fact]
-        public void AServantsSkillOpenedFromItsPageAsksTheServerToLevelItUp()
+        public void AServantsSkillsAreLeveledUpForTheTrainItemsTheSkillPopUpShows()
         {
             Isolated.Run(() =>
             {
-                StringWriter log = new StringWriter();
-                OnlineTests.StartInTown(log);
-                ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
-                // The skill page, as the enhance window's skill button opens it.
-                UIManager.Show<ServantInfoWindow>(servant, 1, 0);
-                OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
-                Assert.True(Find("Window/ServantInfoWindow/Skills").gameObject.activeSelf);
-                Assert.False(Find("Window/ServantInfoWindow/Info").gameObject.activeSelf);
-                Screens.Run("click Window/ServantInfoWindow/Skills/List/Skill0");
-                OnlineTests.RunUntil(() => UIManager.Window<SkillPopUpWindow>() != null && UIManager.Window<SkillPopUpWindow>().IsShow());
-                Assert.Equal("破军斩", Find("Popup/SkillPopUpWindow/Name").GetComponent<UILabel>().text);
-                Assert.Equal("Lv.1", Find("Popup/SkillPopUpWindow/Level").GetComponent<UILabel>().text);
+                OnlineTests.StartInTown(TextWriter.Null);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Skill", "click Window/ServantInfoWindow/Skills/List/Skill0");
+                // Both skills at level 1, one train item a level each, of the 3 held.
+                Assert.Equal("破军斩", Screens.Text("Popup/SkillPopUpWindow/Name"));
+                Assert.Equal("Lv.1", Screens.Text("Popup/SkillPopUpWindow/Level"));
+                Assert.Equal("训练符 2/3", Screens.Text("Popup/SkillPopUpWindow/Cost"));
                 Screens.Run("click Popup/SkillPopUpWindow/LevelUp");
-                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("skill level-up of servant 1"); });
+                OnlineTests.RunUntil(() => Screens.Text("Popup/SkillPopUpWindow/Level") == "Lv.2");
+                Assert.Equal("训练符 [FF3333]4/1", Screens.Text("Popup/SkillPopUpWindow/Cost"));
+                Assert.Equal("Lv.2", Screens.Text("Window/ServantInfoWindow/Skills/List/Skill1/Icon0/Num"));
             });
         }
 
@@ -340,59 +322,67 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AServantsTrainingShowsItsPointsTrainsAndConfirmsAReset()
+        public void AServantsAttackIsTrainedForATrainItemAndItsResetGivesBackWhatItsConfirmShows()
         {
             Isolated.Run(() =>
             {
-                StringWriter log = new StringWriter();
-                OnlineTests.StartInTown(log);
-                ServantItemData servant = World.Instance.RealLocalPlayer.GetServantData(1);
-                UIManager.Show<ServantInfoWindow>(servant, 3, 0);
-                OnlineTests.RunUntil(() => UIManager.Window<ServantInfoWindow>() != null && UIManager.Window<ServantInfoWindow>().IsShow());
-                // Attack: 3 ordinary and 1 strengthened point of the level's 10; one train
-                // item of the 3 in the bag.
-                Assert.Equal("4/10", Find("Window/ServantInfoWindow/Train/Attack/Count").GetComponent<UILabel>().text);
-                Assert.Equal("2", Find("Window/ServantInfoWindow/Train/Attack/Effect").GetComponent<UILabel>().text);
-                Assert.Equal("1/3", Find("Window/ServantInfoWindow/Train/Attack/Cost").GetComponent<UILabel>().text);
-                Assert.Equal("0/10", Find("Window/ServantInfoWindow/Train/HP/Count").GetComponent<UILabel>().text);
+                OnlineTests.StartInTown(TextWriter.Null);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Servant", "click Window/ServantInfoWindow/Tabs/Page3");
+                // Attack: 3 ordinary and 1 strengthened point of the level's 10; one train item of the 3 held.
+                Assert.Equal("4/10", Screens.Text("Window/ServantInfoWindow/Train/Attack/Count"));
+                Assert.Equal("1/3", Screens.Text("Window/ServantInfoWindow/Train/Attack/Cost"));
                 Screens.Run("click Window/ServantInfoWindow/Train/Attack/Train");
-                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("train 0 of servant 1"); });
+                OnlineTests.RunUntil(() => Screens.Text("Window/ServantInfoWindow/Train/Attack/Count") == "5/10");
+                Assert.Equal("1/2", Screens.Text("Window/ServantInfoWindow/Train/Attack/Cost"));
+                // The reset item held: the reset gives back the strengthened point's 10 gold and a train item a point.
                 Screens.Run("click Window/ServantInfoWindow/Train/Attack/Reset");
-                OnlineTests.RunUntil(() => UIManager.Window<TrainConfirmWindow>() != null && UIManager.Window<TrainConfirmWindow>().IsShow());
-                // No reset item in the bag: the buy panel shows; the reset gives back the
-                // strengthened point's 10 gold and 4 train items.
-                Assert.True(Find("Popup/TrainConfirmWindow/BuyTrainItem").gameObject.activeSelf);
-                Assert.Equal("元宝x10", Find("Popup/TrainConfirmWindow/ResetTrain/ReturnMoney").GetComponent<UILabel>().text);
-                Assert.Equal("训练符x4", Find("Popup/TrainConfirmWindow/ResetTrain/ReturnItemCount").GetComponent<UILabel>().text);
-                Screens.Run("click Popup/TrainConfirmWindow/BuyTrainItem/Buy");
-                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("training reset 0 of servant 1"); });
+                Assert.Equal("元宝x10", Screens.Text("Popup/TrainConfirmWindow/ResetTrain/ReturnMoney"));
+                Assert.Equal("训练符x5", Screens.Text("Popup/TrainConfirmWindow/ResetTrain/ReturnItemCount"));
+                Screens.Run("click Popup/TrainConfirmWindow/ResetTrain/Reset");
+                OnlineTests.RunUntil(() => Screens.Text("Window/ServantInfoWindow/Train/Attack/Count") == "0/10");
+                Assert.Equal("1/7", Screens.Text("Window/ServantInfoWindow/Train/Attack/Cost"));
+                Assert.Equal(110, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
+                Assert.Equal(0, World.Instance.RealLocalPlayer.GetItemCount(7002));
             });
         }
 
         [Fact]
-        public void ATalentSelectedInTheTalentWindowIsLeveledUpThroughTheServer()
+        public void ATalentFromTheHubsTalentTabEatsABagTalentAndGainsALevel()
+        {
+            Isolated.Run(() =>
+            {
+                OnlineTests.StartInTown(TextWriter.Null);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Tabs/Item2", "click Window/EnhanceWindow/Items/Item1");
+                // The bag's talent, then the one servant 1 learned.
+                Assert.Equal("铁壁", Screens.Text("Window/TalentWindow/Talents/Item0/Name"));
+                Assert.Equal("鹰眼", Screens.Text("Window/TalentWindow/Talents/Item1/Name"));
+                Screens.Run("click Window/TalentWindow/Talents/Item1", "click Window/TalentWindow/Talents/Item0/Feed");
+                Assert.Equal("Lv.1", Screens.Text("Window/TalentWindow/Level"));
+                Assert.Equal("1", Screens.Text("Window/TalentWindow/FeedCount"));
+                Screens.Run("click Window/TalentWindow/LevelUp");
+                OnlineTests.RunUntil(() => Screens.Text("Window/TalentWindow/Level") == "Lv.2");
+                // The eaten talent left the bag.
+                Assert.Equal("鹰眼", Screens.Text("Window/TalentWindow/Talents/Item0/Name"));
+                Assert.False(Find("Window/TalentWindow/Talents/Item1").gameObject.activeSelf);
+            });
+        }
+
+        [Fact]
+        public void ATalentLevelUpEatingNothingIsRefusedAndShown()
         {
             Isolated.Run(() =>
             {
                 StringWriter log = new StringWriter();
                 OnlineTests.StartInTown(log);
-                UIManager.Show<TalentWindow>(new TalentWindowLevelUpData(1));
-                OnlineTests.RunUntil(() => UIManager.Window<TalentWindow>() != null && UIManager.Window<TalentWindow>().IsShow());
-                // The talent servant 1 learned.
-                Assert.Equal("鹰眼", Find("Window/TalentWindow/Talents/Item0/Name").GetComponent<UILabel>().text);
-                Assert.Equal("已装备", Find("Window/TalentWindow/Talents/Item0/State").GetComponent<UILabel>().text);
-                Screens.Run("click Window/TalentWindow/Talents/Item0");
-                Assert.Equal("鹰眼", Find("Window/TalentWindow/Selected").GetComponent<UILabel>().text);
-                Screens.Run("click Window/TalentWindow/LevelUp");
-                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("talent level-up of 101 eating 0"); });
-                // The reply tips the success.
-                OnlineTests.RunUntil(() =>
-                {
-                    FlyTipsWindow tips = UIManager.Window<FlyTipsWindow>();
-                    Transform tip = tips != null ? tips.transform.Find("Tips/Tip0/Label") : null;
-                    return tip != null && tip.GetComponent<UILabel>().text == "天赋升级成功";
-                });
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Tabs/Item2", "click Window/EnhanceWindow/Items/Item1",
+                    "click Window/TalentWindow/Talents/Item1", "click Window/TalentWindow/LevelUp");
+                OnlineTests.RunUntil(() => OnlineTests.Shown("天赋升级失败：ErrorCode = " + (int)ErrorNoDefs.eEN_ItemCntNotEnough));
+                Assert.Equal("Lv.1", Screens.Text("Window/TalentWindow/Level"));
+                Assert.Equal("铁壁", Screens.Text("Window/TalentWindow/Talents/Item0/Name"));
+                lock (log)
+                    Assert.Contains("talent level-up of 101 eating 0 refused", log.ToString());
             });
         }
+
     }
 }
