@@ -160,9 +160,7 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 OnlineTests.StartInTown(TextWriter.Null);
-                UIManager.Show<EnhanceWindow>((sbyte)0);
-                OnlineTests.RunUntil(() => UIManager.Window<EnhanceWindow>() != null && UIManager.Window<EnhanceWindow>().IsShow());
-                PlayerLoop.RunFrame(0.1f);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance");
                 // The overview: a level 10 player has two fight slots, holding servants 1 and 2;
                 // the third opens at level 20.
                 Assert.Equal("装备", Find("Window/EnhanceWindow/Tabs/Item1/Name").GetComponent<UILabel>().text);

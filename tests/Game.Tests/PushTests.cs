@@ -37,8 +37,7 @@ namespace Game.Tests
             {
                 OnlineTests.StartInTown(TextWriter.Null);
                 LocalPlayer player = World.Instance.RealLocalPlayer;
-                UIManager.Show<StorePackWindow>();
-                Screens.Run("frames 1");
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/StorePack");
                 Assert.Equal("5", Screens.Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
                 Assert.False(player.PlayerDataComponent.ItemBagDataDirty || player.PlayerDataComponent.MoneyDataDirty);
                 // A pack of five of the bag's first item (金创药, 40 gold) bought as the shop pop-up's Buy raises it.

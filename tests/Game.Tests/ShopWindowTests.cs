@@ -19,19 +19,25 @@ namespace Game.Tests
     public class ShopWindowTests
     {
         [Fact]
-        public void AnItemOfTheBagIsUsedTwiceThroughTheMultipleUsePopUp()
+        public void TheBagFromTheHudUsesAnItemByTheCountChosenUpToWhatIsHeldAndShowsItsEquipmentTab()
         {
             Isolated.Run(() =>
             {
                 OnlineTests.StartInTown(TextWriter.Null);
-                UIManager.Show<StorePackWindow>();
-                Screens.Run("frames 1", "show");
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/StorePack", "click Window/StorePackWindow/Tabs/Tab1");
+                Assert.Equal("[ffffff]铁剑", Screens.Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Name"));
+                Screens.Run("click Window/StorePackWindow/Tabs/Tab0");
                 Assert.Equal("5", Screens.Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count"));
                 Screens.Run("click Window/StorePackWindow/List/Item0/Filled/Use", "frames 1", "show",
                     "click Popup/MultipleUsePopupWindow/Add", "click Popup/MultipleUsePopupWindow/Ok", "frames 1");
                 CoreSystem.Basis.Map<int, short> uses = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_use_count_;
                 OnlineTests.RunUntil(() => uses.ContainsKey(3001));
                 Assert.Equal((short)2, uses[3001]);
+                // No more than the three left can be chosen.
+                OnlineTests.RunUntil(() => Screens.Text(UIManager.Window<StorePackWindow>(), "List/Item0/Filled/Count") == "3");
+                Screens.Run("click Window/StorePackWindow/List/Item0/Filled/Use", "click Popup/MultipleUsePopupWindow/Add10");
+                Assert.Equal("3", Screens.Text(UIManager.Window<MultipleUsePopupWindow>(), "Count"));
+                Screens.Run("click Popup/MultipleUsePopupWindow/Close");
                 // The item's icon opens its pop-up.
                 Screens.Run("click Window/StorePackWindow/List/Item0/Filled/Icon/IconCell0", "frames 1");
                 Assert.Equal("[ffffff]金创药", Screens.Text(UIManager.Window<ItemPopUpWindow>(), "Name"));

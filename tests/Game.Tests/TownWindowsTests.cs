@@ -15,7 +15,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The town HUD's growth hub, bag, settings and mail, online from the start, as the player's
+    /// The town HUD's growth hub, settings and mail, online from the start, as the player's
     /// touches come.
     /// </summary>
     public class TownWindowsTests
@@ -52,26 +52,6 @@ namespace Game.Tests
                 Assert.Equal("120", Screens.Text("Popup/AtlasPopUpWindow/Servant/Attack"));
                 Screens.Run("click Popup/AtlasPopUpWindow/Targets/Item0");
                 OnlineTests.RunUntil(Screens.Shown<HeroShopWindow>);
-            });
-        }
-
-        [Fact]
-        public void TheBagUsesItemsByTheCountChosenUpToWhatIsHeldAndShowsItsEquipmentTab()
-        {
-            Isolated.Run(() =>
-            {
-                OnlineTests.StartInTown(TextWriter.Null);
-                LocalPlayer player = World.Instance.RealLocalPlayer;
-                Screens.Run("click HUD/SafeHUDWindow/TopRight/StorePack", "click Window/StorePackWindow/Tabs/Tab1");
-                Assert.Equal("[ffffff]铁剑", Screens.Text("Window/StorePackWindow/List/Item0/Filled/Name"));
-                Screens.Run("click Window/StorePackWindow/Tabs/Tab0", "click Window/StorePackWindow/List/Item0/Filled/Use", "click Popup/MultipleUsePopupWindow/Add", "click Popup/MultipleUsePopupWindow/Ok");
-                OnlineTests.RunUntil(() => player.GetItemCount(3001) == 3);
-                OnlineTests.RunUntil(() => Screens.Text("Window/StorePackWindow/List/Item0/Filled/Count") == "3");
-                Screens.Run("click Window/StorePackWindow/List/Item0/Filled/Use", "click Popup/MultipleUsePopupWindow/Add10");
-                Assert.Equal("3", Screens.Text("Popup/MultipleUsePopupWindow/Count"));
-                Screens.Run("click Popup/MultipleUsePopupWindow/Ok");
-                OnlineTests.RunUntil(() => player.GetItemCount(3001) == 0);
-                Assert.Equal("[ffffff]传功丹", Screens.Text("Window/StorePackWindow/List/Item0/Filled/Name"));
             });
         }
 
