@@ -680,16 +680,7 @@ namespace GameServerStandIn
                 }
                 for (int i = 0; i < item.count_; ++i)
                 {
-                    ItemDataBase equip = new ItemDataBase();
-                    foreach (long guid in player.bag_data_.items_.Keys)
-                    {
-                        equip.guid_ = Math.Max(equip.guid_, guid);
-                    }
-                    equip.guid_++;
-                    equip.class_id_ = item.class_id_;
-                    equip.count_ = 1;
-                    equip.ex_attrs_[EX_QUALITY] = item.quality_;
-                    player.bag_data_.items_[equip.guid_] = equip;
+                    NewBagItem(player, item.class_id_, 1).ex_attrs_[EX_QUALITY] = item.quality_;
                 }
             }
             Log("task " + taskID + " rewarded " + reward.gold_ + " gold, " + reward.silver_ + " silver, " + reward.soul_ + " soul and " + reward.items_.Count + " kind(s) of item");

@@ -272,9 +272,7 @@ namespace GameServerStandIn
                 player.login_time_ = ServerTime();
                 link.session.sceneReady = false;
                 SendScene(link, player, player.scene_id_);
-                MsgMiscReceiveEmailListGC mails = new MsgMiscReceiveEmailListGC();
-                mails.body_.email_datas_.AddRange(player.email_datas_);
-                link.Send(mails);
+                SendMails(link, player);
                 return;
             }
             link.Send(reply);
@@ -306,8 +304,14 @@ namespace GameServerStandIn
         private void OnCheckMissionComplete(Link link, Session session, object[] parameters)
         {
             SendRpc(link, "MissionCompletedRsp", (short)RESULT_OK);
+            SendMissionReward(link, System.Convert.ToBoolean(parameters[0]));
+        }
+
+        /// <summary>A mission's reward message, passed or not, with no rewards kept here.</summary>
+        private static void SendMissionReward(Link link, bool passed)
+        {
             MsgSceneMissionRewardGC reward = new MsgSceneMissionRewardGC();
-            reward.body_.is_passed_ = System.Convert.ToBoolean(parameters[0]);
+            reward.body_.is_passed_ = passed;
             link.Send(reward);
         }
 
@@ -321,32 +325,14 @@ namespace GameServerStandIn
             short reviveType = Convert.ToInt16(parameters[0]);
             short recoveryType = Convert.ToInt16(parameters[1]);
             int price = globalCfg.respawn_item_count_ + globalCfg.respawn_item_increase_count_ * session.roomRespawns;
-            List<ItemDataBase> held = new List<ItemDataBase>();
-            int count = 0;
-            foreach (ItemDataBase item in session.player.bag_data_.items_.Values)
-            {
-                if (item.class_id_ == globalCfg.respawn_item_id_)
-                {
-                    held.Add(item);
-                    count += item.count_;
-                }
-            }
+            int count = ItemCount(session.player, globalCfg.respawn_item_id_);
             if (count < price)
             {
                 Log("revive refused: " + count + " of item " + globalCfg.respawn_item_id_ + " held, " + price + " asked");
                 SendRpc(link, "RespawnRsp", reviveType, recoveryType, (short)ErrorNoDefs.eEN_ItemCntNotEnough);
                 return;
             }
-            foreach (ItemDataBase item in held)
-            {
-                int taken = Math.Min(price, item.count_);
-                item.count_ -= taken;
-                price -= taken;
-                if (item.count_ == 0)
-                {
-                    session.player.bag_data_.items_.Remove(item.guid_);
-                }
-            }
+            TakeFromBag(session.player, globalCfg.respawn_item_id_, price);
             session.roomRespawns += 1;
             SendRpc(link, "RespawnRsp", reviveType, recoveryType, (short)RESULT_OK);
         }
@@ -355,9 +341,7 @@ namespace GameServerStandIn
         private void OnMissionFailed(Link link, Session session, object[] parameters)
         {
             SendRpc(link, "MissionFailedRsp", (short)RESULT_OK);
-            MsgSceneMissionRewardGC reward = new MsgSceneMissionRewardGC();
-            reward.body_.is_passed_ = false;
-            link.Send(reward);
+            SendMissionReward(link, false);
         }
 
         private static void SendScene(Link link, FullPlayerInfo player, int sceneNo)

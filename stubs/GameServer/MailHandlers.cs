@@ -82,8 +82,14 @@ namespace GameServerStandIn
             }
             int deleted = session.player.email_datas_.RemoveAll(e => e.be_read_ != 0 && (e.contain_attachment_ == 0 || e.get_attachment_ != 0));
             Log(deleted + " read mail(s) deleted");
+            SendMails(link, session.player);
+        }
+
+        /// <summary>Sends the kept role's mails (MsgMiscReceiveEmailListGC).</summary>
+        private static void SendMails(Link link, FullPlayerInfo player)
+        {
             MsgMiscReceiveEmailListGC msg = new MsgMiscReceiveEmailListGC();
-            msg.body_.email_datas_.AddRange(session.player.email_datas_);
+            msg.body_.email_datas_.AddRange(player.email_datas_);
             link.Send(msg);
         }
     }

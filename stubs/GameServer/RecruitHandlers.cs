@@ -72,7 +72,7 @@ namespace GameServerStandIn
             short mode = Convert.ToInt16(parameters[0]);
             int count = Convert.ToInt32(parameters[1]);
             MsgMiscServantSeekHeroRspGC reply = new MsgMiscServantSeekHeroRspGC();
-            MsgMiscServantDataChangeGC gained = new MsgMiscServantDataChangeGC();
+            List<ServantItemData> gained = new List<ServantItemData>();
             ServantSeekHeroType type;
             if (!servantCfg.servant_seek_hero_cfg_.servant_seek_type_.TryGetValue(mode, out type) || count <= 0)
             {
@@ -96,12 +96,11 @@ namespace GameServerStandIn
                     short got;
                     reply.body_.classid_.TryGetValue(classID, out got);
                     reply.body_.classid_[classID] = (short)(got + 1);
-                    ServantItemData servant = NewServant(player, classID);
-                    gained.body_.changes_[servant.guid_] = new ServantItemData(servant);
+                    gained.Add(NewServant(player, classID));
                 }
-                link.Send(gained);
+                PushServant(link, player, gained.ToArray());
             }
-            Log("seek " + mode + " x" + count + ": code " + reply.body_.ret_code_ + ", " + reply.body_.classid_.Count + " hero class(es), " + gained.body_.changes_.Count + " servant(s) added");
+            Log("seek " + mode + " x" + count + ": code " + reply.body_.ret_code_ + ", " + reply.body_.classid_.Count + " hero class(es), " + gained.Count + " servant(s) added");
             link.Send(reply);
         }
 

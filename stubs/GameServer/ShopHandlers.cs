@@ -334,21 +334,30 @@ namespace GameServerStandIn
         /// <summary>Adds items of a class to the kept bag: to its stack, or as a new item.</summary>
         private static void AddToBag(FullPlayerInfo player, int classID, int count)
         {
-            long lastGuid = 0;
-            foreach (KeyValuePair<long, ItemDataBase> item in player.bag_data_.items_)
+            foreach (ItemDataBase item in player.bag_data_.items_.Values)
             {
-                if (item.Value.class_id_ == classID)
+                if (item.class_id_ == classID)
                 {
-                    item.Value.count_ += count;
+                    item.count_ += count;
                     return;
                 }
-                lastGuid = Math.Max(lastGuid, item.Key);
             }
+            NewBagItem(player, classID, count);
+        }
+
+        /// <summary>A new item of the class in the kept bag, under the guid after the bag's highest.</summary>
+        private static ItemDataBase NewBagItem(FullPlayerInfo player, int classID, int count)
+        {
             ItemDataBase added = new ItemDataBase();
-            added.guid_ = lastGuid + 1;
+            foreach (long guid in player.bag_data_.items_.Keys)
+            {
+                added.guid_ = Math.Max(added.guid_, guid);
+            }
+            added.guid_++;
             added.class_id_ = classID;
             added.count_ = count;
             player.bag_data_.items_[added.guid_] = added;
+            return added;
         }
     }
 }
