@@ -235,6 +235,14 @@ namespace GameObj
 
             EnableLeftWeaponTail(false);
             EnableRightWeaponTail(false);
+
+            // The assist servant leaves when its assist skill ends, as a failed assist does.
+            if (cfgData.data.id_ == AssistSkillID && this != owner.CurrServant)
+            {
+                isSwitching = false;
+                Active = false;
+                Show(false);
+            }
         }
 
         protected void InitRoleCfg()

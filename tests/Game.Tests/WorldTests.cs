@@ -178,6 +178,11 @@ namespace Game.Tests
                 Assert.Equal(town.GetServant(3).AssistSkillID, town.GetServant(3).PlayingSkillID);
                 Assert.False(active.SummonServant(3, 2f));
                 Assert.Equal(2, player.GetSummonTimes(3));
+
+                RunUntil(() => player.CheckSummonCD(), 110);
+                Assert.True(active.SummonServant(3, 2f));
+                Assert.Equal(town.GetServant(3).AssistSkillID, town.GetServant(3).PlayingSkillID);
+                Assert.Equal(1, player.GetSummonTimes(3));
             });
         }
     }
