@@ -139,6 +139,7 @@ namespace Game.Tests
                 // Its base attribute in its own quality, and its growth by a strengthen level.
                 Assert.Equal("攻击：30.00", Find("Popup/AtlasPopUpWindow/Equip/Begin").GetComponent<UILabel>().text);
                 Assert.Equal("成长：3.00", Find("Popup/AtlasPopUpWindow/Equip/GrowUp").GetComponent<UILabel>().text);
+                Assert.Equal("普通关卡：第1章竹林之战第1关掉落", Screens.Text("Popup/AtlasPopUpWindow/Targets/Item0/Desc"));
                 // Its mission (scene 101, of a battle the player has entered) is open and sorts first;
                 // the secret shop is not open to the player.
                 Assert.False(Find("Popup/AtlasPopUpWindow/Targets/Item0/Lock").gameObject.activeSelf);
@@ -193,6 +194,8 @@ namespace Game.Tests
                 // The next grade's 23 souls are more than the 15 left: no button to press.
                 OnlineTests.RunUntil(() => Screens.Text("Window/ServantInfoWindow/Promote/Covenant") == "x [FF3333]23[-]/15");
                 Assert.Equal("x 900/4600", Screens.Text("Window/ServantInfoWindow/Promote/Money"));
+                // Grade 3 raises the trail skill, 旋风刃, which stays itself.
+                Assert.Equal("[ffffff]旋风刃", Screens.Text("Window/ServantInfoWindow/Promote/Skills/Next/Name"));
                 Assert.False(Find("Window/ServantInfoWindow/Promote/Button").gameObject.activeSelf);
             });
         }

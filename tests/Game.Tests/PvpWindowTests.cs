@@ -285,6 +285,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheChampionLogsInToTheTownAndBeatsTestInTheArena()
+        {
+            Isolated.Run(() =>
+            {
+                // The champion's role (job 2) enters the town; test, of rank 8, is its list's first row.
+                OnlineTests.StartGame("champion", "champion");
+                OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+                Fight("Item0/Fight2");
+                Assert.Equal("当前排名无变化", Screens.Text("Popup/OfflinePvpResultsWindow/Win/Label1"));
+                BackInTown();
+            });
+        }
+
+        [Fact]
         public void TheFightsTakenDownToNoneAreBoughtBackWithTheRecoveryItemAndItsUse()
         {
             Isolated.Run(() =>
