@@ -2,6 +2,7 @@
 //   show              prints each shown window: its path, its labels' texts, its buttons' paths
 //   click PATH        the NGUI click on that object (its UIEventDispatcher, UIEventListener, OnClick)
 //   type PATH TEXT    sets the UIInput's value there and submits it (the keyboard's Enter)
+//   drag PATH N       N NGUI drags of that object upward (negative: downward), e.g. of a list
 //   frames N          runs N frames before the next command
 // Paths are those the screen printer prints (from under the UI root, e.g. HUD/safehudwindow/...).
 // Empty lines and lines starting with '#' are skipped.
@@ -84,6 +85,12 @@ namespace Host
                 }
                 input.value = parts.Length > 2 ? parts[2] : string.Empty;
                 input.Submit();
+                break;
+            case "drag":
+                GameObject dragged = Find(parts.Length > 1 ? parts[1] : string.Empty);
+                int drags = parts.Length > 2 ? int.Parse(parts[2]) : 1;
+                for (int i = 0; dragged != null && i < Math.Abs(drags); ++i)
+                    dragged.SendMessage("OnDrag", new Vector2(0f, Math.Sign(drags)), SendMessageOptions.DontRequireReceiver);
                 break;
             default:
                 Console.WriteLine("unknown command " + parts[0]);

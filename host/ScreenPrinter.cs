@@ -1,6 +1,7 @@
 // Prints what the screen shows as it changes: the splash image and its fade, every visible label
-// and progress bar, and the app once AppStarter has created and initialized it; with Watch, also
-// each asset the asset manager loads, and the objects of a loaded scene.
+// and progress bar, the boxes and labels OnGUI draws, and the app once AppStarter has created and
+// initialized it; with Watch, also each asset the asset manager loads, and the objects of a
+// loaded scene.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -70,6 +71,8 @@ namespace Host
                 shown[Path(label.transform)] = label.text;
             foreach (UISlider slider in UnityEngine.Object.FindObjectsOfType<UISlider>())
                 shown[Path(slider.transform)] = slider.value.ToString("0.00");
+            for (int i = 0; i < GUI.drawn.Count; ++i)
+                shown["OnGUI " + i] = GUI.drawn[i].Value;
             if (AppInstance.sdkProxy != null)
                 shown["SDK"] = "channel " + AppInstance.sdkProxy.GetChannel() + ", package " + AppInstance.sdkProxy.GetPackage();
             if (AppInstance.app != null)

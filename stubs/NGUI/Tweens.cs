@@ -3,6 +3,17 @@
 // sends callWhenFinished to eventReceiver.
 using UnityEngine;
 
+namespace AnimationOrTween
+{
+    /// <summary>When UIPlayTween turns its target off: after the tweens played in reverse, never, or after they played forward.</summary>
+    public enum DisableCondition
+    {
+        DisableAfterReverse = -1,
+        DoNotDisable = 0,
+        DisableAfterForward = 1,
+    }
+}
+
 public abstract class UITweener : MonoBehaviour
 {
     public float delay = 0f;

@@ -93,20 +93,24 @@ public class UIEventListener : MonoBehaviour
     }
 }
 
-/// <summary>Plays the tweens of its target on a trigger; nothing moves here, so playing changes nothing.</summary>
+/// <summary>Plays the tweens of its target on a trigger, and may turn the target off once they end.</summary>
 public class UIPlayTween : MonoBehaviour
 {
     public GameObject tweenTarget;
     /// <summary>Told callWhenFinished once every tween played has ended.</summary>
     public GameObject eventReceiver = null;
     public string callWhenFinished = string.Empty;
+    /// <summary>Turns tweenTarget off once its tweens played in that direction have ended.</summary>
+    public AnimationOrTween.DisableCondition disableWhenFinished = AnimationOrTween.DisableCondition.DoNotDisable;
 
     private UITweener[] m_Playing = null;
+    private bool m_Forward = true;
 
     /// <summary>Plays the tweens of tweenTarget (this object when none is set).</summary>
     public void Play(bool forward)
     {
         GameObject target = tweenTarget != null ? tweenTarget : gameObject;
+        m_Forward = forward;
         m_Playing = target.GetComponents<UITweener>();
         for (int i = 0; i < m_Playing.Length; ++i)
             m_Playing[i].Play(forward);
@@ -122,6 +126,8 @@ public class UIPlayTween : MonoBehaviour
                 return;
         }
         m_Playing = null;
+        if ((int)disableWhenFinished == (m_Forward ? 1 : -1))
+            (tweenTarget != null ? tweenTarget : gameObject).SetActive(false);
         if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
             eventReceiver.SendMessage(callWhenFinished, SendMessageOptions.DontRequireReceiver);
     }

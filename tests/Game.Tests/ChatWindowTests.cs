@@ -49,7 +49,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void NineWorldMessagesSentBySendAndByEnterReachASecondClientAndTheSeventhTakesTheSeventhRow()
+        public void NineWorldMessagesSentBySendAndByEnterReachASecondClientAndAreAllReadInTheWindowByDraggingIt()
         {
             Isolated.Run(() =>
             {
@@ -95,6 +95,10 @@ namespace Game.Tests
                 }
                 Assert.Equal(sent, heard);
                 Assert.Equal("第7条", Screens.Text(window, "Messages/Item6/Text"));
+                // The eighth and ninth are read by dragging the list two rows on.
+                Screens.Run("drag Window/ChatWindow/Messages 2");
+                Assert.Equal("第3条", Screens.Text(window, "Messages/Item0/Text"));
+                Assert.Equal("第9条", Screens.Text(window, "Messages/Item6/Text"));
             });
         }
 

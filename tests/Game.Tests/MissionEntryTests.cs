@@ -35,6 +35,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheMissionsTipFliesOffWithinSecondsAndIsNotInTheTown()
+        {
+            Isolated.Run(() =>
+            {
+                WorldTests.StartInTown();
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Grid/BattleSelect", "click Window/BattleSelectWindow/Missions/Item0", "click Popup/MissionSelectPopUpWindow/Enter");
+                WorldTests.RunUntil(() => OnlineTests.Shown("头目出现"), 300);
+                Screens.Run("frames 20");
+                Assert.False(OnlineTests.Shown("头目出现"));
+                Screens.Run("click HUD/UnsafeHUDWindow/Pause", "click HUD/UnsafeHUDWindow/PausePanel/Leave");
+                WorldTests.RunUntil(() => World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME, 300);
+                Assert.False(OnlineTests.Shown("头目出现"));
+            });
+        }
+
+        [Fact]
         public void TheHeroMissionListLeadsThroughTheMissionPopUpIntoTheHeroMission()
         {
             Isolated.Run(() =>

@@ -1,6 +1,11 @@
 using System.Collections.Generic;
+using System.IO;
 using CoreSystem.App;
 using EngineCommon.Debugger;
+using GameObj;
+using GameObj.Interfaces;
+using GameWorld;
+using GameWorld.Scene;
 using Host;
 using UnityEngine;
 using UserInterface.Basis;
@@ -30,6 +35,36 @@ namespace Game.Tests
                 Screens.Run("click Window/NoticeWindow/Titles/Item1");
                 Assert.Equal("今晚维护", view.Find("Info").GetComponent<UILabel>().text);
                 Assert.Equal("维护", view.Find("Titles/Item1/Label").GetComponent<UILabel>().text);
+            });
+        }
+
+        [Fact]
+        public void TheSettingsOpenAgainAfterTheWayBackIsCancelledAndTheWayBackThenGoesToTheLoginAndIn()
+        {
+            Isolated.Run(() =>
+            {
+                OnlineTests.StartInTown(TextWriter.Null);
+                LocalPlayer player = World.Instance.RealLocalPlayer;
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Setting", "click Window/SettingConfigWindow/BackToSelect", "click MsgBox/MsgBoxWindow/Box/Cancel", "click HUD/SafeHUDWindow/TopRight/Setting");
+                Assert.True(UIManager.Window<SettingConfigWindow>().gameObject.activeSelf);
+                Screens.Run("click Window/SettingConfigWindow/BackToSelect", "click MsgBox/MsgBoxWindow/Box/Ok");
+                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer != null && World.Instance.RealLocalPlayer != player && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
+            });
+        }
+
+        [Fact]
+        public void TheFpsSwitchShowsTheFrameRateLineOnTheScreenAndHidesIt()
+        {
+            Isolated.Run(() =>
+            {
+                WorldTests.StartInTown();
+                ScreenPrinter printer = new ScreenPrinter();
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Setting", "click Window/SettingConfigWindow/FPS", "frames 6");
+                printer.Print();
+                Assert.Contains(printer.lines, line => line.EndsWith("OnGUI 1: Current FPS: 10"));
+                Screens.Run("click Window/SettingConfigWindow/FPS", "frames 1");
+                printer.Print();
+                Assert.Contains(printer.lines, line => line.EndsWith("OnGUI 1: (hidden)"));
             });
         }
     }

@@ -47,6 +47,26 @@ namespace Game.Tests
             });
         }
 
+        [Fact]
+        public void TheBagsSecondPageAndTheHonourShopsSeventhGoodAreReachedByDraggingAndTheBagsItemThereUsed()
+        {
+            Isolated.Run(() =>
+            {
+                OnlineTests.StartInTown(TextWriter.Null);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/StorePack", "drag Window/StorePackWindow/List 1");
+                StorePackWindow bag = UIManager.Window<StorePackWindow>();
+                Assert.Equal("2/2", Screens.Text(bag, "Page"));
+                Assert.Equal("[ffffff]耐力丹", Screens.Text(bag, "List/Item2/Filled/Name"));
+                Screens.Run("click Window/StorePackWindow/List/Item2/Filled/Use", "click Popup/MultipleUsePopupWindow/Ok");
+                OnlineTests.RunUntil(() => Screens.Text(bag, "List/Item2/Filled/Count") == "1");
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Pvp", "click Window/PvpWindow/Arena/Exchange");
+                OnlineTests.RunUntil(() => Screens.Text("Window/PvpShopWindow/Page") == "1/2");
+                Screens.Run("drag Window/PvpShopWindow/List 1");
+                Assert.Equal("2/2", Screens.Text("Window/PvpShopWindow/Page"));
+                Assert.Equal("[ffffff]传功丹[-]", Screens.Text("Window/PvpShopWindow/List/Item0/Full/Name"));
+            });
+        }
+
         private static string Logged(StringWriter log)
         {
             lock (log)

@@ -47,9 +47,12 @@ namespace UserInterface.Basis
 			get { return requestDataArray != null && requestDataArray.Length > 0 ? requestDataArray[0] : null; }
 		}
 
+		/// <summary>
+		/// Whether the window is shown: a window whose object was turned off counts as hidden.
+		/// </summary>
 		public bool IsShow()
 		{
-			return m_IsShow && !m_IsShutdown;
+			return m_IsShow && !m_IsShutdown && gameObject.activeSelf;
 		}
 
 		public void Hide()

@@ -8,7 +8,7 @@ namespace UserInterface.Controls
 	/// 列表视图: shows Count items through at most rows x cols rows made from the template
 	/// (named "Item0", "Item1" ... under the container, the view's own object when none is set),
 	/// starting at BeginIndex. Each row shown is bound by its UIListViewItem components, then by
-	/// dataBinder; a click on a row selects its item.
+	/// dataBinder; a click on a row selects its item, a drag of the list scrolls it by dragUnit.
 	/// </summary>
 	[AddComponentMenu("SylaNo/UIControls/UIListView")]
 	public class UIListView : MonoBehaviour
@@ -155,6 +155,16 @@ namespace UserInterface.Controls
 			if (dataBinder != null)
 				shown &= dataBinder(this, go, index);
 			return shown;
+		}
+
+		/// <summary>
+		/// NGUI's drag of the list: a drag up moves BeginIndex on by dragUnit items, a drag down
+		/// back; the refresh raises scrollEvent.
+		/// </summary>
+		private void OnDrag(Vector2 delta)
+		{
+			if (delta.y != 0.0f)
+				BeginIndex = m_BeginIndex + (delta.y > 0.0f ? 1 : -1) * Mathf.RoundToInt(dragUnit);
 		}
 
 		private void OnItemClick(GameObject go)
