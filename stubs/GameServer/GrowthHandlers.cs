@@ -391,7 +391,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// Delivers a finished daily task (id), answered DeliverDailyTaskRsp (id, result code).
+        /// Delivers a finished daily task (id): the kept role gets its TaskCfg reward; answered
+        /// DeliverDailyTaskRsp (id, result code), RESULT_TASK_NOT_FINISHED for one not finished.
         /// </summary>
         private void OnDeliverDailyTask(Link link, Session session, object[] parameters)
         {
@@ -401,12 +402,16 @@ namespace GameServerStandIn
             }
             short taskID = Convert.ToInt16(parameters[0]);
             bool done = Deliver(session.player.daily_task_datas_, taskID);
+            if (done)
+            {
+                GiveReward(session.player, taskID);
+            }
             SendRpc(link, "DeliverDailyTaskRsp", taskID, (short)(done ? RESULT_OK : RESULT_TASK_NOT_FINISHED));
         }
 
         /// <summary>
-        /// Delivers a finished achievement (id), answered DeliverDeliverAchievementRsp (id). One not
-        /// finished is not answered.
+        /// Delivers a finished achievement (id): the kept role gets its TaskCfg reward; answered
+        /// DeliverDeliverAchievementRsp (id). One not finished is not answered.
         /// </summary>
         private void OnDeliverAchievement(Link link, Session session, object[] parameters)
         {
@@ -417,6 +422,7 @@ namespace GameServerStandIn
             short taskID = Convert.ToInt16(parameters[0]);
             if (Deliver(session.player.achievement_datas_, taskID))
             {
+                GiveReward(session.player, taskID);
                 SendRpc(link, "DeliverDeliverAchievementRsp", taskID);
             }
         }

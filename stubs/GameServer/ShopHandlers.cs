@@ -1,10 +1,10 @@
 // Stand-in for the game server, written for this project; the game's server is not rebuilt.
 // The shop's calls by name: the goods of the shelves come from a data file (shop.json beside the
-// accounts file): { "shelves": { "shelf id": [ { "pay_type": CommodityPayType, "goods": {
-// CommodityCommonData's fields } } ] }, "secret_refresh_cost": gold, "vip_gift_prices": { "VIP
+// accounts file): { "shelves": { "shelf id": [ { "pay_type": CommodityPayType, "pay_item": the
+// item class paid with (pay type Item), "goods": { CommodityCommonData's fields } } ] }, "secret_refresh_cost": gold, "vip_gift_prices": { "VIP
 // level": gold }, "recovery_items": { "RecoveryEnum": the item class on shelf 1 a recovery buys } }. The mystery shop's goods
 // are the kept role's commodity_datas_, paid with its soul. A purchase pays from the kept silver,
-// gold or soul; nothing ever credits money.
+// gold, soul or bag; nothing ever credits money.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,6 +24,7 @@ namespace GameServerStandIn
         {
             public sbyte shelf;
             public CommodityPayType payType;
+            public int payItem;
             public CommodityCommonData data = new CommodityCommonData();
         }
 
@@ -85,6 +86,7 @@ namespace GameServerStandIn
                     Goods one = new Goods();
                     one.shelf = sbyte.Parse(shelf.Key);
                     one.payType = (CommodityPayType)Convert.ToInt32(entry["pay_type"]);
+                    one.payItem = entry.ContainsKey("pay_item") ? Convert.ToInt32(entry["pay_item"]) : 0;
                     TableWriter.Fill(one.data, (Dictionary<string, object>)entry["goods"]);
                     goods.Add(one);
                 }
@@ -150,10 +152,10 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A purchase (shelf id, item class id, count): pays the price from the kept silver or gold,
-        /// puts the items in the kept bag and answers ChangeMoneyRsp (money type, change, reason)
-        /// and BuyCommodityRsp (shelf id, result code); without the goods or the money only
-        /// BuyCommodityRsp with the error.
+        /// A purchase (shelf id, item class id, count): pays the price from the kept silver or gold
+        /// (answered ChangeMoneyRsp: money type, change, reason) or the pay item of the bag, puts
+        /// the items in the kept bag and answers BuyCommodityRsp (shelf id, result code); without
+        /// the goods or the money only BuyCommodityRsp with the error.
         /// </summary>
         private void OnBuyCommodity(Link link, Session session, object[] parameters)
         {
@@ -171,9 +173,10 @@ namespace GameServerStandIn
             }
             long cost = (long)UnitPrice(one) * count;
             FullPlayerInfo player = session.player;
-            long money = one.payType == CommodityPayType.Silver ? player.silver_money_ : player.gold_money_;
-            if ((one.payType != CommodityPayType.Silver && one.payType != CommodityPayType.Gold) || money < cost)
+            long money = one.payType == CommodityPayType.Silver ? player.silver_money_ : (one.payType == CommodityPayType.Item ? ItemCount(player, one.payItem) : player.gold_money_);
+            if ((one.payType != CommodityPayType.Silver && one.payType != CommodityPayType.Gold && one.payType != CommodityPayType.Item) || money < cost)
             {
+                Log("purchase of " + count + " of " + one.data.class_id_ + " on shelf " + shelf + " refused: " + cost + " " + one.payType + " " + one.payItem + ", " + money + " held");
                 SendRpc(link, "BuyCommodityRsp", (short)shelf, (short)ErrorNoDefs.eEN_CommodityCostNotEnough);
                 return;
             }
@@ -181,13 +184,20 @@ namespace GameServerStandIn
             {
                 player.silver_money_ -= cost;
             }
+            else if (one.payType == CommodityPayType.Item)
+            {
+                TakeFromBag(player, one.payItem, (int)cost);
+            }
             else
             {
                 player.gold_money_ -= cost;
             }
             AddToBag(player, one.data.class_id_, one.data.count_ * count);
-            Log("bought " + count + " of " + one.data.class_id_ + " for " + cost + " " + one.payType + ", silver " + player.silver_money_ + ", gold " + player.gold_money_);
-            SendRpc(link, "ChangeMoneyRsp", (sbyte)one.payType, -cost, (sbyte)DataChangeReasons.SHOP_OP);
+            Log("bought " + count + " of " + one.data.class_id_ + " for " + cost + " " + one.payType + ", silver " + player.silver_money_ + ", gold " + player.gold_money_ + (one.payType == CommodityPayType.Item ? ", item " + one.payItem + " " + ItemCount(player, one.payItem) : ""));
+            if (one.payType != CommodityPayType.Item)
+            {
+                SendRpc(link, "ChangeMoneyRsp", (sbyte)one.payType, -cost, (sbyte)DataChangeReasons.SHOP_OP);
+            }
             SendRpc(link, "BuyCommodityRsp", (short)shelf, (short)ErrorNoDefs.eEN_NoError);
         }
 

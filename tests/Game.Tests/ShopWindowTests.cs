@@ -156,6 +156,30 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheHeroShopFromTheHubSellsForHeroSoulStonesAndRefusesWhatTheyCantPay()
+        {
+            Isolated.Run(() =>
+            {
+                OnlineTests.StartInTown(TextWriter.Null);
+                GameObj.LocalPlayer player = World.Instance.RealLocalPlayer;
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Tabs/Item3", "click Window/EnhanceWindow/Items/Item3");
+                OnlineTests.RunUntil(() => Screens.Text(UIManager.Window<HeroShopWindow>(), "List/Item2/Full/Name") == "[ffffff]传功丹[-]");
+                Assert.Equal("10", Screens.Text(UIManager.Window<HeroShopWindow>(), "List/Item0/Full/Price/Label"));
+                Screens.Run("click Window/HeroShopWindow/List/Item0/Full/Buy", "click Popup/ShopPopUpWindow/Buy");
+                OnlineTests.RunUntil(() => player.GetItemCount(3001) == 6);
+                Assert.Equal(20, player.GetItemCount(6003));
+                // 50 stones for the transfer pill, 20 held.
+                Screens.Run("click Window/HeroShopWindow/List/Item2/Full/Buy", "click Popup/ShopPopUpWindow/Buy");
+                OnlineTests.RunUntil(() => OnlineTests.Shown("购买失败: 英雄魂石不足"));
+                Assert.Equal(1, player.GetItemCount(7101));
+                Screens.Run("click Window/HeroShopWindow/Tabs/Shelf4");
+                OnlineTests.RunUntil(() => Screens.Text(UIManager.Window<HeroShopWindow>(), "List/Item0/Full/Name") == "[ffffff]招贤令[-]");
+                Screens.Run("click Window/HeroShopWindow/Close");
+                Assert.True(UIManager.Window<EnhanceWindow>().IsShow());
+            });
+        }
+
+        [Fact]
         public void TheQuickBuyWindowShowsTheEnergyPriceTheServerAnswersAndBuysWithGold()
         {
             Isolated.Run(() =>

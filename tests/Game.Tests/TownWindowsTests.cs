@@ -51,7 +51,52 @@ namespace Game.Tests
                 Assert.Equal("[ffffff]赵云", Screens.Text("Popup/AtlasPopUpWindow/Name"));
                 Assert.Equal("120", Screens.Text("Popup/AtlasPopUpWindow/Servant/Attack"));
                 Screens.Run("click Popup/AtlasPopUpWindow/Targets/Item0");
-                OnlineTests.RunUntil(Screens.Shown<HeroShopWindow>);
+                OnlineTests.RunUntil(() => Opened("Window/HeroShopWindow/List/Item0/Full") && Screens.Text("Window/HeroShopWindow/List/Item0/Full/Name") == "[ffffff]金创药[-]");
+            });
+        }
+
+        [Fact]
+        public void TheDailyTasksShowTheirProgressAndTheFinishedOneIsDeliveredOnceIntoTheBag()
+        {
+            Isolated.Run(() =>
+            {
+                StringWriter log = new StringWriter();
+                OnlineTests.StartInTown(TextWriter.Synchronized(log));
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Tabs/Item3", "click Window/EnhanceWindow/Items/Item0");
+                // The finished task first, the going one with its track and no Receive.
+                Assert.Equal("1/1", Screens.Text("Window/TaskWindow/Tasks/Item0/Progress"));
+                Assert.Equal("[ffffff]训练符", Screens.Text("Window/TaskWindow/Tasks/Item0/RewardName"));
+                Assert.Equal("1/3", Screens.Text("Window/TaskWindow/Tasks/Item1/Progress"));
+                Assert.False(Opened("Window/TaskWindow/Tasks/Item1/Receive"));
+                Screens.Run("click Window/TaskWindow/Tasks/Item0/Receive");
+                OnlineTests.RunUntil(() => Opened("Window/TaskWindow/Tasks/Item1/Done"));
+                Assert.Equal("每日历练", Screens.Text("Window/TaskWindow/Tasks/Item1/Name"));
+                Assert.Equal(5, World.Instance.RealLocalPlayer.GetItemCount(7001));
+                // Delivered again, it is refused and rewards nothing more.
+                UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.DELIVER_DAILY_TASK, (short)4);
+                OnlineTests.RunUntil(() => log.ToString().Split(new[] { "call DeliverDailyTask answered" }, System.StringSplitOptions.None).Length == 3);
+                Screens.Run("frames 2", "click Window/TaskWindow/Close");
+                Assert.Equal(5, World.Instance.RealLocalPlayer.GetItemCount(7001));
+                Assert.True(Opened("Window/EnhanceWindow"));
+            });
+        }
+
+        [Fact]
+        public void TheAchievementsShowTheirProgressAndTheFinishedOneGivesItsSoul()
+        {
+            Isolated.Run(() =>
+            {
+                OnlineTests.StartInTown(TextWriter.Null);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Tabs/Item3", "click Window/EnhanceWindow/Items/Item1");
+                Assert.Equal("初露锋芒", Screens.Text("Window/TaskWindow/Tasks/Item0/Name"));
+                Assert.Equal("x50", Screens.Text("Window/TaskWindow/Tasks/Item0/RewardCount"));
+                Assert.Equal("4/10", Screens.Text("Window/TaskWindow/Tasks/Item1/Progress"));
+                Assert.False(Opened("Window/TaskWindow/Tasks/Item1/Receive"));
+                Screens.Run("click Window/TaskWindow/Tasks/Item0/Receive");
+                OnlineTests.RunUntil(() => Opened("Window/TaskWindow/Tasks/Item1/Done"));
+                Assert.Equal(550, World.Instance.RealLocalPlayer.FullPlayerData.soul_num_);
+                Screens.Run("click Window/TaskWindow/Close");
+                Assert.True(Opened("Window/EnhanceWindow"));
             });
         }
 
