@@ -99,6 +99,7 @@ namespace GameServerStandIn
             RegisterHegemonyHandlers();
             RegisterGrowthHandlers();
             RegisterRecruitHandlers();
+            RegisterSettingHandlers();
 
             // Purchases are always refused: nothing credits gold.
             rpcHandlers["RequestOrder"] = OnRequestOrder;

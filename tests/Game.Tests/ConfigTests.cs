@@ -34,7 +34,7 @@ namespace Game.Tests
 
             List<NoticeInfoHelper> notices = new List<NoticeInfoHelper>();
             NoticeConfigHelper.Instance.GetCanUserNotices(notices);
-            Assert.Equal(new NoticeInfoHelper[] { NoticeConfigHelper.Instance.noticeMap[1] }, notices.ToArray());
+            Assert.Equal(new NoticeInfoHelper[] { NoticeConfigHelper.Instance.noticeMap[1], NoticeConfigHelper.Instance.noticeMap[3] }, notices.ToArray());
 
             ItemBuyConditionCfgDataHelper condition = ItemBuyConditionsCfgDataHelper.Instance.Get(20001, 1);
             Assert.Equal("通关竹林后可购买", condition.explainStr);

@@ -198,6 +198,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AServantsInfoIsTitledByNameAndTwoOfItsFatesAreIntroduced()
+        {
+            Isolated.Run(() =>
+            {
+                OnlineTests.StartInTown(TextWriter.Null);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Servant");
+                Assert.Equal("赵云", Screens.Text("Window/ServantInfoWindow/Info/Name"));
+                // Its fate with Guan Yu stands, the one of the iron sword doesn't.
+                Screens.Run("click Window/ServantInfoWindow/Tabs/Page2", "click Window/ServantInfoWindow/Fates/List/Fate0");
+                Assert.Equal("[33FF33]同袍之义", Screens.Text("Popup/FateIntroductionPopUpWindow/Fate/Name"));
+                Assert.Equal("[FFFFFF]与关羽同时上阵时激活", Screens.Text("Popup/FateIntroductionPopUpWindow/Fate/Info"));
+                Assert.Equal("[33FF33]攻击 +15%", Screens.Text("Popup/FateIntroductionPopUpWindow/Fate/Property"));
+                Screens.Run("click Popup/FateIntroductionPopUpWindow/Close", "click Window/ServantInfoWindow/Fates/List/Fate1");
+                Assert.Equal("[808080]装备铁剑时激活", Screens.Text("Popup/FateIntroductionPopUpWindow/Fate/Info"));
+                Assert.Equal("[808080]防御 +10%", Screens.Text("Popup/FateIntroductionPopUpWindow/Fate/Property"));
+            });
+        }
+
+        [Fact]
         public void ARestingServantsEnergyIsTransferredToTheShownOneForATransferPill()
         {
             Isolated.Run(() =>

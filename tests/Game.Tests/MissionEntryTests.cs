@@ -49,6 +49,29 @@ namespace Game.Tests
             });
         }
 
+        [Fact]
+        public void TheAtlasWayAndAnEmperorTasksGoLeadToTheBattlesMissionsOfWhichAnotherIsEntered()
+        {
+            Isolated.Run(() =>
+            {
+                OnlineTests.StartInTown(TextWriter.Null);
+                // The iron sword's mission way: scene 101 of battle 1, its pop-up over the battle's list.
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Tabs/Item1", "click Window/EnhanceWindow/Items/Item1",
+                    "click Window/AtlasHandBookWindow/Items/Item0", "click Popup/AtlasPopUpWindow/Targets/Item0", "click Popup/MissionSelectPopUpWindow/Close");
+                Assert.Equal("竹林", Screens.Text("Window/MissionSelectWindow/Missions/Item0/Name"));
+                Assert.Equal("山寨", Screens.Text("Window/MissionSelectWindow/Missions/Item1/Name"));
+                // Zhao Yun's task still going (scene 101): its 前往 shows the same battle.
+                Screens.Run("click Window/MissionSelectWindow/Close", "click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Tabs/Item1",
+                    "click Window/EnhanceWindow/Items/Item1", "click Window/AtlasHandBookWindow/Tabs/Servant", "click Window/AtlasHandBookWindow/Items/Item0",
+                    "click Popup/AtlasPopUpWindow/Targets/Item1", "click Window/EmperorTaskWindow/Tasks/Item1/Move");
+                Assert.Equal("竹林", Screens.Text("Popup/MissionSelectPopUpWindow/Name"));
+                Screens.Run("click Popup/MissionSelectPopUpWindow/Close", "click Window/MissionSelectWindow/Missions/Item1", "click Popup/MissionSelectPopUpWindow/Enter");
+                OnlineTests.RunUntil(() => World.Instance.GameScene is MissionScene);
+                Assert.Equal(202, World.Instance.GameScene.GetSceneNo());
+                Assert.False(Screens.Shown<MissionSelectWindow>());
+            });
+        }
+
         /// <summary>From the town's HUD into the battle list's second mission, whose boss beats the servants, up to the revive.</summary>
         private static MissionScene BeatenInTheBossMission()
         {

@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.IO;
 using CoreSystem.App;
 using EngineCommon.Debugger;
 using Host;
@@ -13,23 +13,32 @@ namespace Game.Tests
     public class SettingsWindowTests
     {
         [Fact]
-        public void TheNoticeWindowListsTheTitlesAndShowsTheOneChosen()
+        public void TheBulletinBoardListsTheServersNoticesOfTodayAndShowsTheOneChosen()
         {
             Isolated.Run(() =>
             {
-                WorldTests.StartInTown();
-                Announcement first = new Announcement();
-                first.title_ = "开服";
-                first.text_ = "欢迎";
-                Announcement second = new Announcement();
-                second.title_ = "维护";
-                second.text_ = "今晚维护";
-                UIManager.Show<NoticeWindow>(new List<Announcement> { first, second });
-                Transform view = UIManager.Window<NoticeWindow>().transform;
-                Assert.Equal("开服", view.Find("Title").GetComponent<UILabel>().text);
+                OnlineTests.StartInTown(TextWriter.Null);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Setting", "click Window/SettingConfigWindow/Bulletin");
+                OnlineTests.RunUntil(Screens.Shown<NoticeWindow>);
+                // The expired notice is left out; the first opens by itself.
+                Assert.Equal("维护公告", Screens.Text("Window/NoticeWindow/Titles/Item1/Label"));
+                Assert.Equal("新服开启，欢迎各位主公！", Screens.Text("Window/NoticeWindow/Info"));
                 Screens.Run("click Window/NoticeWindow/Titles/Item1");
-                Assert.Equal("今晚维护", view.Find("Info").GetComponent<UILabel>().text);
-                Assert.Equal("维护", view.Find("Titles/Item1/Label").GetComponent<UILabel>().text);
+                Assert.Equal("维护公告", Screens.Text("Window/NoticeWindow/Title"));
+                Assert.Equal("每周一早上六点维护一小时。", Screens.Text("Window/NoticeWindow/Info"));
+            });
+        }
+
+        [Fact]
+        public void AnActivationCodeTypedIsRefusedWithItsTip()
+        {
+            Isolated.Run(() =>
+            {
+                OnlineTests.StartInTown(TextWriter.Null);
+                Screens.Run("click HUD/SafeHUDWindow/TopRight/Setting", "click Window/SettingConfigWindow/CDKey",
+                    "type Popup/ActivationCodeInputWindow/Input ABCD-1234", "click Popup/ActivationCodeInputWindow/OK");
+                OnlineTests.RunUntil(() => OnlineTests.Shown("请检查您的输入!"));
+                Assert.True(Screens.Shown<ActivationCodeInputWindow>());
             });
         }
     }

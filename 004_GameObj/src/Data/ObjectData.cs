@@ -1621,12 +1621,13 @@ public class PvpPlayerRewardInfo : TBase
 }
 
 /// <summary>
-/// 公告: a notice's title and text, as the server sends them.
+/// 公告: a notice's title and text, as the server sends them, and the event it runs when followed.
 /// </summary>
 public class Announcement : TBase
 {
     public string title_ = "";
     public string text_ = "";
+    public NoticeJumpEvent jump_event_ = new NoticeJumpEvent();
 
     public Announcement()
     {
@@ -1641,6 +1642,7 @@ public class Announcement : TBase
     {
         title_ = src.title_;
         text_ = src.text_;
+        jump_event_.Clone(src.jump_event_);
     }
 
     public virtual void Read(TProtocol iprot)
@@ -1666,6 +1668,13 @@ public class Announcement : TBase
                 case 2:
                     if (field.Type == TType.String) {
                         text_ = iprot.ReadString();
+                    } else {
+                        TProtocolUtil.Skip(iprot, field.Type);
+                    }
+                    break;
+                case 3:
+                    if (field.Type == TType.Struct) {
+                        jump_event_.Read(iprot);
                     } else {
                         TProtocolUtil.Skip(iprot, field.Type);
                     }
@@ -1698,6 +1707,14 @@ public class Announcement : TBase
             field.ID = 2;
             oprot.WriteFieldBegin(field);
             oprot.WriteString(text_);
+            oprot.WriteFieldEnd();
+        }
+        if (jump_event_ != null) {
+            field.Name = "jump_event_";
+            field.Type = TType.Struct;
+            field.ID = 3;
+            oprot.WriteFieldBegin(field);
+            jump_event_.Write(oprot);
             oprot.WriteFieldEnd();
         }
         oprot.WriteFieldStop();

@@ -613,7 +613,12 @@ namespace GameWorld.NetMsgHandler
                         UIManager.WindowPostShowEvent += BulletinBoardWindowPostShowEvent;
                     }
                 }
-                UIManager.Show<BulletinBoardWindow>();
+                List<Announcement> announcements = new List<Announcement>();
+                for (int i = 0; i < noticeInfoHepers.Count; i++)
+                {
+                    announcements.Add(noticeInfoHepers[i].defData.content_);
+                }
+                UIManager.Show<NoticeWindow>(announcements);
             }
             else
             {
@@ -656,7 +661,7 @@ namespace GameWorld.NetMsgHandler
         /// </summary>
         static void BulletinBoardWindowPostShowEvent(UIWindow win)
         {
-            if (win is BulletinBoardWindow)
+            if (win is NoticeWindow)
             {
                 UIManager.WindowPostShowEvent -= BulletinBoardWindowPostShowEvent;
                 UIManager.WindowPostHideEvent += BulletinBoardWindowPostHideEvent;
@@ -673,7 +678,7 @@ namespace GameWorld.NetMsgHandler
         /// </summary>
         static void BulletinBoardWindowPostHideEvent(UIWindow win)
         {
-            if (win is BulletinBoardWindow)
+            if (win is NoticeWindow)
             {
                 UIManager.WindowPostHideEvent -= BulletinBoardWindowPostHideEvent;
                 DataProvider.EnvDataMgr.IsExcuteGuideOnCloseBulletinBoard = false;

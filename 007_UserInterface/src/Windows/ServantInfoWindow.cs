@@ -1,4 +1,5 @@
 using GameObj;
+using GameObj.Configs;
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Controls;
@@ -150,7 +151,8 @@ namespace UserInterface.Windows
                 if (pages[i] != null)
                     pages[i].SetActive(i == m_Page);
             }
-            servantName = m_Servant.class_id_.ToString();
+            ServantAttrCfg cfg = ServantCfgHelper.Instance.GetAttrCfg(m_Servant.class_id_);
+            servantName = cfg != null ? cfg.name_ : m_Servant.class_id_.ToString();
             servantLevel = "Lv." + m_Servant.level_;
             if (skillPart != null)
                 skillPart.RefreshData(m_Servant);

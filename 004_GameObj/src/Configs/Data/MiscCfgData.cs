@@ -725,74 +725,6 @@ public class NoticeJumpEvent : TBase
 }
 
 /// <summary>
-/// What a notice holds.
-/// </summary>
-public class NoticeContent : TBase
-{
-    public NoticeJumpEvent jump_event_ = new NoticeJumpEvent();
-
-    public NoticeContent()
-    {
-    }
-
-    public NoticeContent(NoticeContent src)
-    {
-        Clone(src);
-    }
-
-    public void Clone(NoticeContent src)
-    {
-        jump_event_.Clone(src.jump_event_);
-    }
-
-    public virtual void Read(TProtocol iprot)
-    {
-        TField field;
-        iprot.ReadStructBegin();
-        while (true)
-        {
-            field = iprot.ReadFieldBegin();
-            if (field.Type == TType.Stop)
-            {
-                break;
-            }
-            switch (field.ID)
-            {
-                case 1:
-                    if (field.Type == TType.Struct) {
-                        jump_event_.Read(iprot);
-                    } else {
-                        TProtocolUtil.Skip(iprot, field.Type);
-                    }
-                    break;
-                default:
-                    TProtocolUtil.Skip(iprot, field.Type);
-                    break;
-            }
-            iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
-    }
-
-    public virtual void Write(TProtocol oprot)
-    {
-        TStruct struc = new TStruct("NoticeContent");
-        oprot.WriteStructBegin(struc);
-        TField field = new TField();
-        if (jump_event_ != null) {
-            field.Name = "jump_event_";
-            field.Type = TType.Struct;
-            field.ID = 1;
-            oprot.WriteFieldBegin(field);
-            jump_event_.Write(oprot);
-            oprot.WriteFieldEnd();
-        }
-        oprot.WriteFieldStop();
-        oprot.WriteStructEnd();
-    }
-}
-
-/// <summary>
 /// The window a notice shows in, as "yyyy-MM-dd HH:mm:ss" texts; an empty one is open.
 /// </summary>
 public class NoticeShowTime : TBase
@@ -882,7 +814,7 @@ public class NoticeShowTime : TBase
 /// </summary>
 public class NoticeInfo : TBase
 {
-    public NoticeContent content_ = new NoticeContent();
+    public Announcement content_ = new Announcement();
     public NoticeShowTime show_time_ = new NoticeShowTime();
 
     public NoticeInfo()
