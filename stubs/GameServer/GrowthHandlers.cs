@@ -27,12 +27,14 @@ namespace GameServerStandIn
         private readonly SkillLearnCfg skillLearnCfg = new SkillLearnCfg();
         private readonly LevelExpCfg levelExpCfg = new LevelExpCfg();
         private readonly TaskCfg taskCfg = new TaskCfg();
+        private readonly EquipStarUpCfg starUpCfg = new EquipStarUpCfg();
 
         private void RegisterGrowthHandlers()
         {
             LoadTable(skillLearnCfg, "DataConfig/SkillLearnCfg");
             LoadTable(levelExpCfg, "DataConfig/LevelExpCfg");
             LoadTable(taskCfg, "DataConfig/TaskCfg");
+            LoadTable(starUpCfg, "DataConfig/EquipStarUpCfg");
             rpcHandlers["DeliverEmperorTask"] = OnDeliverEmperorTask;
             rpcHandlers["DeliverDailyTask"] = OnDeliverDailyTask;
             rpcHandlers["DeliverAchievement"] = OnDeliverAchievement;
@@ -240,9 +242,12 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// Raises an equipment's stars (guid, owner, the guids of the equipment it uses up): the
-        /// used ones leave the kept bag and it gets a star more, answered EquipUpStarRsp (guid,
-        /// result code); a used one the bag doesn't hold is eEN_ItemCntNotEnough.
+        /// Raises an equipment's stars (guid, owner, the guids of the equipment it uses up), paid
+        /// as EquipStarUpTemplate shows it: its star's expend_money silver and expend_item_num of
+        /// GlobalConstCfg's star-up item (EquipStarUpCfg). The used ones leave the kept bag and it
+        /// gets a star more, answered EquipUpStarRsp (guid, result code): eEN_MoneEnoughForPromote
+        /// when the silver is short, eEN_ItemCntNotEnough when the items are or a used one the bag
+        /// doesn't hold, eEN_EquipCanntUpStar for a star the table doesn't price.
         /// </summary>
         private void OnEquipUpStar(Link link, Session session, object[] parameters)
         {
@@ -256,7 +261,34 @@ namespace GameServerStandIn
             {
                 used.Add(Convert.ToInt64(one));
             }
-            ErrorNoDefs result = UseUp(link, session.player, guid, used, EX_STAR, ErrorNoDefs.eEN_ItemCntNotEnough, DataChangeReasons.EQUIP_UPSTAR);
+            FullPlayerInfo player = session.player;
+            ItemDataBase equip = FindEquip(player, guid);
+            short star = 0;
+            if (equip != null)
+            {
+                equip.ex_attrs_.TryGetValue(EX_STAR, out star);
+            }
+            int items = ItemCount(player, globalCfg.star_up_item_id_);
+            EquipStarUpData cost;
+            ErrorNoDefs result;
+            if (!starUpCfg.datas_.TryGetValue(star, out cost))
+            {
+                result = ErrorNoDefs.eEN_EquipCanntUpStar;
+            }
+            else if (player.silver_money_ < cost.expend_money || items < cost.expend_item_num)
+            {
+                Log("star-up of equipment " + guid + " refused: " + cost.expend_money + " silver of " + player.silver_money_ + ", " + cost.expend_item_num + " of item " + globalCfg.star_up_item_id_ + " of " + items);
+                result = player.silver_money_ < cost.expend_money ? ErrorNoDefs.eEN_MoneEnoughForPromote : ErrorNoDefs.eEN_ItemCntNotEnough;
+            }
+            else
+            {
+                result = UseUp(link, player, guid, used, EX_STAR, ErrorNoDefs.eEN_ItemCntNotEnough, DataChangeReasons.EQUIP_UPSTAR);
+            }
+            if (result == ErrorNoDefs.eEN_NoError)
+            {
+                player.silver_money_ -= cost.expend_money;
+                TakeFromBag(player, globalCfg.star_up_item_id_, cost.expend_item_num);
+            }
             SendRpc(link, "EquipUpStarRsp", guid, (short)result);
         }
 

@@ -206,6 +206,7 @@ namespace GameServerStandIn
             else
             {
                 FullPlayerInfo player = accounts.NewPlayer(account, request.job_, request.name_);
+                JoinArena(player);
                 reply.body_.result_ = RESULT_OK;
                 reply.body_.player_ = new PlayerInfo(player);
             }

@@ -164,7 +164,7 @@ namespace GameServerStandIn
                 case 20: return role.hegemony_data_.point_;
                 default:
                     ActivityStatus tower;
-                    return role.activity_stats_.activity_info.TryGetValue(DEFEND_ACTIVITY, out tower) ? tower.done_count_ : 0;
+                    return role.activity_stats_.activity_info.TryGetValue(DEFEND_ACTIVITY, out tower) ? tower.cur_count_ : 0;
             }
         }
 
@@ -173,6 +173,19 @@ namespace GameServerStandIn
 
         /// <summary>The offline arena's table: the day's fights and the item that gives them back.</summary>
         private readonly OfflinePvPCfg offlinePvpCfg = new OfflinePvPCfg();
+
+        /// <summary>A new role's place in the offline arena: the day's fights and the rank after the last kept one.</summary>
+        private void JoinArena(FullPlayerInfo player)
+        {
+            int last = 0;
+            foreach (Account account in accounts.byName.Values)
+            {
+                foreach (FullPlayerInfo other in account.players)
+                    last = Math.Max(last, other.offline_pvp_.rank_);
+            }
+            player.offline_pvp_.rank_ = last + 1;
+            player.offline_pvp_.enter_count_ = (short)offlinePvpCfg.misc_data_.daily_enter_count_;
+        }
 
         /// <summary>
         /// Fights an offline arena opponent (rank, player id): one of the role's fights is taken

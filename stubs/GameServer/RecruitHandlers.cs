@@ -24,6 +24,9 @@ namespace GameServerStandIn
         private readonly SplitRuleCfg splitRuleCfg = new SplitRuleCfg();
         private readonly SplitDoublePoolCfg splitDoublePoolCfg = new SplitDoublePoolCfg();
 
+        /// <summary>The type code of a hero a draw gives (not a class soul, 1820): the employ reply's 普通.</summary>
+        private const short SEEK_HERO = 1824;
+
         /// <summary>The draws made so far, which pick the next slot.</summary>
         private int seekDraws = 0;
 
@@ -59,8 +62,9 @@ namespace GameServerStandIn
         /// <summary>
         /// A draw (mode, count): takes count tokens and count times the mode's gold, adds a servant
         /// of each hero drawn to the servant bag and pushes them (MsgMiscServantDataChangeGC), then
-        /// MsgMiscServantSeekHeroRspGC (0, the heroes drawn with their counts); without tokens or
-        /// gold the result code says which and no hero comes.
+        /// MsgMiscServantSeekHeroRspGC (0, each hero drawn: its class id and SEEK_HERO), which holds
+        /// a class once, so a class drawn again in the same draw gives no second hero; without
+        /// tokens or gold the result code says which and no hero comes.
         /// </summary>
         private void OnSeekHero(Link link, Session session, object[] parameters)
         {
@@ -93,10 +97,11 @@ namespace GameServerStandIn
                 for (int i = 0; i < count; ++i)
                 {
                     short classID = NextSeekHero(player);
-                    short got;
-                    reply.body_.classid_.TryGetValue(classID, out got);
-                    reply.body_.classid_[classID] = (short)(got + 1);
-                    gained.Add(NewServant(player, classID));
+                    if (!reply.body_.classid_.ContainsKey(classID))
+                    {
+                        reply.body_.classid_[classID] = SEEK_HERO;
+                        gained.Add(NewServant(player, classID));
+                    }
                 }
                 PushServant(link, player, gained.ToArray());
             }

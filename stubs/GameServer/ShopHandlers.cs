@@ -4,7 +4,8 @@
 // CommodityCommonData's fields } } ] }, "secret_refresh_cost": gold, "vip_gift_prices": { "VIP
 // level": gold }, "recovery_items": { "RecoveryEnum": the item class on shelf 1 a recovery buys } }. The mystery shop's goods
 // are the kept role's commodity_datas_, paid with its soul. A purchase pays from the kept silver,
-// gold or soul; nothing ever credits money.
+// gold, soul or, for goods paid in an item, the arena's coins (PvpDataCfg's reward_item_classid_);
+// nothing ever credits money.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,8 +39,12 @@ namespace GameServerStandIn
         /// <summary>The item class (on shelf 1) each recovery type (RecoveryEnum) buys.</summary>
         private readonly Dictionary<int, int> recoveryItems = new Dictionary<int, int>();
 
+        /// <summary>The PvP table, whose reward item (the arena's coins) pays the goods paid in an item.</summary>
+        private readonly PvpCfgData pvpCfg = new PvpCfgData();
+
         private void RegisterShopHandlers()
         {
+            LoadTable(pvpCfg, "DataConfig/PvpDataCfg");
             LoadShop(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(options.accountsFile)), "shop.json"));
             rpcHandlers["GetShopInfo"] = OnGetShopInfo;
             rpcHandlers["GetCommodityPrice"] = OnGetCommodityPrice;
@@ -150,9 +155,10 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A purchase (shelf id, item class id, count): pays the price from the kept silver or gold,
-        /// puts the items in the kept bag and answers ChangeMoneyRsp (money type, change, reason)
-        /// and BuyCommodityRsp (shelf id, result code); without the goods or the money only
+        /// A purchase (shelf id, item class id, count): pays the price from the kept silver or gold
+        /// (answered ChangeMoneyRsp: money type, change, reason) or, for goods paid in an item,
+        /// from the arena's coins in the kept bag, puts the items in the kept bag and answers
+        /// BuyCommodityRsp (shelf id, result code); without the goods or the money only
         /// BuyCommodityRsp with the error.
         /// </summary>
         private void OnBuyCommodity(Link link, Session session, object[] parameters)
@@ -171,8 +177,8 @@ namespace GameServerStandIn
             }
             long cost = (long)UnitPrice(one) * count;
             FullPlayerInfo player = session.player;
-            long money = one.payType == CommodityPayType.Silver ? player.silver_money_ : player.gold_money_;
-            if ((one.payType != CommodityPayType.Silver && one.payType != CommodityPayType.Gold) || money < cost)
+            long money = one.payType == CommodityPayType.Silver ? player.silver_money_ : one.payType == CommodityPayType.Gold ? player.gold_money_ : ItemCount(player, pvpCfg.reward_item_classid_);
+            if ((one.payType != CommodityPayType.Silver && one.payType != CommodityPayType.Gold && one.payType != CommodityPayType.Item) || money < cost)
             {
                 SendRpc(link, "BuyCommodityRsp", (short)shelf, (short)ErrorNoDefs.eEN_CommodityCostNotEnough);
                 return;
@@ -181,13 +187,20 @@ namespace GameServerStandIn
             {
                 player.silver_money_ -= cost;
             }
-            else
+            else if (one.payType == CommodityPayType.Gold)
             {
                 player.gold_money_ -= cost;
             }
+            else
+            {
+                TakeFromBag(player, pvpCfg.reward_item_classid_, (int)cost);
+            }
             AddToBag(player, one.data.class_id_, one.data.count_ * count);
             Log("bought " + count + " of " + one.data.class_id_ + " for " + cost + " " + one.payType + ", silver " + player.silver_money_ + ", gold " + player.gold_money_);
-            SendRpc(link, "ChangeMoneyRsp", (sbyte)one.payType, -cost, (sbyte)DataChangeReasons.SHOP_OP);
+            if (one.payType != CommodityPayType.Item)
+            {
+                SendRpc(link, "ChangeMoneyRsp", (sbyte)one.payType, -cost, (sbyte)DataChangeReasons.SHOP_OP);
+            }
             SendRpc(link, "BuyCommodityRsp", (short)shelf, (short)ErrorNoDefs.eEN_NoError);
         }
 
