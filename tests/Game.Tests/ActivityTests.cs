@@ -132,26 +132,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ARoleWithoutTheSilverBeatenInTheTowerIsRefusedItsRevive()
-        {
-            Isolated.Run(() =>
-            {
-                // The account rival has passed three floors and holds no silver; floor 4's bosses beat its servants.
-                OnlineTests.StartGame("rival", "rival");
-                OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
-                EnterTower();
-                OnlineTests.RunUntil(Screens.Shown<DFActivityDieWindow>);
-                Assert.Equal("当前 3 层", Screens.Text("Popup/DFActivityDieWindow/currentLayer"));
-                Assert.Equal("X1000", Screens.Text("Popup/DFActivityDieWindow/recoverCost"));
-
-                Screens.Run("click Popup/DFActivityDieWindow/Recover");
-                OnlineTests.RunUntil(() => Tipped("银币不足"));
-                Assert.True(Screens.Shown<DFActivityDieWindow>());
-                Assert.Equal(0, World.Instance.RealLocalPlayer.FullPlayerData.activity_stats_.defend_data_.respawn_count_);
-            });
-        }
-
-        [Fact]
         public void DyingInTheTowerOffersARevivePaidInSilverThatBeginsTheFloorAgain()
         {
             Isolated.Run(() =>

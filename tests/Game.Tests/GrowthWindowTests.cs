@@ -68,7 +68,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AnEquipmentsStarIsRaisedUsingAnotherOfItsClass()
+        public void AnEquipmentsStarIsRaisedForItsSilverAndStoneUsingAnotherOfItsClass()
         {
             Isolated.Run(() =>
             {
@@ -81,8 +81,13 @@ namespace Game.Tests
                 Assert.Equal("1/1", Find("Window/EquipGrowUpWindow/StarUp/Cost/Item").GetComponent<UILabel>().text);
                 Screens.Run("click Window/EquipGrowUpWindow/StarUp/Button");
                 Assert.DoesNotContain("used up", log.ToString());
-                Screens.Run("click Window/EquipGrowUpWindow/StarUp/List/Item0", "click Window/EquipGrowUpWindow/StarUp/Button");
-                OnlineTests.RunUntil(() => { lock (log) return log.ToString().Contains("equipment 2 used up 20, extra attribute 1 now 1"); });
+                // Pressed twice before the reply: the first is paid (100 silver of the 5000, the
+                // stone), the second finds no stone left for star 1 and is refused.
+                Screens.Run("click Window/EquipGrowUpWindow/StarUp/List/Item0", "click Window/EquipGrowUpWindow/StarUp/Button", "click Window/EquipGrowUpWindow/StarUp/Button");
+                OnlineTests.RunUntil(() => OnlineTests.Shown("没有足够的道具."));
+                Assert.Equal("4900", Screens.Text("Window/EquipGrowUpWindow/Money"));
+                Assert.Equal("[FF3333]1/0", Find("Window/EquipGrowUpWindow/StarUp/Cost/Item").GetComponent<UILabel>().text);
+                Assert.Equal("200", Find("Window/EquipGrowUpWindow/StarUp/Cost/Money").GetComponent<UILabel>().text);
             });
         }
 

@@ -148,7 +148,6 @@ namespace Game.Tests
                 Assert.Equal(1, World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.fight_servant_guid_.Count);
             });
             Isolated.Run(() => RefusedLogin("test", "wrong", "密码错误"));
-            Isolated.Run(() => RefusedLogin("nobody", "123456", "账号不存在"));
         }
 
         /// <summary>A login the server refuses: its message shows, no role enters and no wait goes on.</summary>

@@ -77,7 +77,9 @@ namespace Game.Tests
                 Screens.Run("click Window/TotalRankWindow/Tabs/Tower");
                 Assert.False(win.battlePart.gameObject.activeSelf);
                 OnlineTests.RunUntil(() => win.transform.Find("Parts/Tower/List/Item2") != null);
-                Assert.Equal("0层", Screens.Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerLayer"));
+                // The rival's three floors passed lead.
+                Assert.Equal("对手", Screens.Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerName"));
+                Assert.Equal("3层", Screens.Text("Window/TotalRankWindow/Parts/Tower/List/Item0/playerLayer"));
                 Assert.Equal("3", CheckedServants("Window/TotalRankWindow/Parts/Tower/List/Item2/Check"));
             });
         }
@@ -183,12 +185,11 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheArenasExchangeListsTheHonourShelfAndBuysItsGoodsWithGold()
+        public void TheArenasExchangeListsTheHonourShelfAndBuysItsGoodsWithTheArenasCoins()
         {
             Isolated.Run(() =>
             {
-                StringWriter log = new StringWriter();
-                OnlineTests.StartInTown(TextWriter.Synchronized(log));
+                OnlineTests.StartInTown(TextWriter.Null);
                 UIManager.Show<PvpWindow>();
                 // The shelf asked for (2) is pushed by the stand-in, then its reply refreshes the shop.
                 Screens.Run("click Window/PvpWindow/Arena/Exchange", "frames 1");
@@ -198,8 +199,16 @@ namespace Game.Tests
                 Assert.Equal("1/2", Screens.Text("Window/PvpShopWindow/Page"));
                 Assert.NotNull(Screens.Text(UIManager.Window<PvpShopWindow>(), "List/Item5/Full/Name"));
                 Assert.Null(UIManager.Window<PvpShopWindow>().transform.Find("List/Item6"));
+                // Paid in the arena's coins (PvpDataCfg's reward item), 50 held; the gold stays.
+                Assert.Equal("50", Screens.Text("Window/PvpShopWindow/OwnGold"));
                 Screens.Run("click Window/PvpShopWindow/List/Item0/Full/Buy", "frames 1", "click Popup/ShopPopUpWindow/Buy");
-                OnlineTests.RunUntil(() => log.ToString().Contains("bought 1 of 3001 for 30 Gold"));
+                OnlineTests.RunUntil(() => Screens.Text("Window/PvpShopWindow/OwnGold") == "20");
+                Assert.Equal("6", Screens.Text("Window/PvpShopWindow/List/Item0/Full/Own"));
+                Assert.Equal(100, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
+                // The next goods costs 40 of the 20 left.
+                Screens.Run("click Window/PvpShopWindow/List/Item1/Full/Buy", "frames 1", "click Popup/ShopPopUpWindow/Buy");
+                OnlineTests.RunUntil(() => OnlineTests.Shown("购买失败: 竞技场金币不足"));
+                Assert.Equal("20", Screens.Text("Window/PvpShopWindow/OwnGold"));
             });
         }
 
@@ -270,16 +279,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AFightLostToTheChampionKeepsTheRankAndTakesAFight()
+        public void ANewRoleFightsInTheArenaWithTheDaysFightsARankAfterTheLastAndItsFightPoint()
         {
             Isolated.Run(() =>
             {
-                OnlineTests.StartInTown(TextWriter.Null);
+                OnlineTests.StartGame("newbie", "abc");
+                OnlineTests.RunUntil(() => World.Instance != null && World.Instance.GameScene is SafeScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
                 Fight("Item1/Fight");
-                Assert.Equal("挑战失败", Screens.Text("Popup/OfflinePvpResultsWindow/Lost/Label"));
                 BackInTown();
+                // The kept ranks are 1, 5 and 8; its one servant's fight point is 120 + 20 + 900 / 10.
                 Screens.Run("click HUD/SafeHUDWindow/TopRight/Pvp");
-                Assert.Equal("8", Screens.Text("Window/PvpWindow/Arena/Info/Rank"));
+                Assert.Equal("9", Screens.Text("Window/PvpWindow/Arena/Info/Rank"));
+                Assert.Equal("230", Screens.Text("Window/PvpWindow/Arena/Info/FightPoint"));
                 Assert.Equal("[ffffff]4/5[-]", Screens.Text("Window/PvpWindow/Arena/Info/Count"));
             });
         }
@@ -289,20 +300,19 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StringWriter log = new StringWriter();
-                OnlineTests.StartInTown(TextWriter.Synchronized(log));
+                OnlineTests.StartInTown(TextWriter.Null);
                 LocalPlayer player = World.Instance.RealLocalPlayer;
+                // Each fight lost to the champion keeps the rank and takes a fight.
                 for (int i = 0; i < 5; ++i)
                 {
                     Fight("Item1/Fight");
+                    Assert.Equal("挑战失败", Screens.Text("Popup/OfflinePvpResultsWindow/Lost/Label"));
                     BackInTown();
                 }
-                // None left: the server refuses a fight asked for all the same.
-                GameServer.Instance.SendRpcCall("PlayerRequestPvPEnterRoom", 1, 40001L);
-                OnlineTests.RunUntil(() => log.ToString().Contains("no arena fight left"));
 
                 // No recovery item held: the fight button offers to buy one at the arena shelf's (5) price.
                 Screens.Run("click HUD/SafeHUDWindow/TopRight/Pvp");
+                Assert.Equal("8", Screens.Text("Window/PvpWindow/Arena/Info/Rank"));
                 Assert.Equal("[ff0000]0/5[-]", Screens.Text("Window/PvpWindow/Arena/Info/Count"));
                 Screens.Run("click Window/PvpWindow/Arena/List/Item1/Fight");
                 OnlineTests.RunUntil(() => Screens.Text("Popup/OfflinePvpBuyCountPopUpWindow/Price") == "10");

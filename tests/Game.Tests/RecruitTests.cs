@@ -80,14 +80,16 @@ namespace Game.Tests
                 RecruitWindow window = UIManager.Window<RecruitWindow>();
                 Screens.Run("click Window/RecruitWindow/Seek/Ten");
                 OnlineTests.RunUntil(() => window.newTenTemplates.show_object.activeSelf && Tokens() == 2);
+                // The table's two classes, each drawn once.
+                Assert.Equal("求贤 x2", Screens.Text(window, "Seek/TenResult/Panel/Show/Name"));
                 Screens.Run("click Window/RecruitWindow/Seek/TenResult/Panel/Leave", "click Window/RecruitWindow/Seek/Single");
                 OnlineTests.RunUntil(() => window.gray_mask.activeSelf && Tokens() == 1);
-                // The four servants held, the ten drawn and the single one, each by its name.
+                // The four servants held, the two the ten-draw showed and the single one, each by its name.
                 Screens.Run("click Window/RecruitWindow/Seek/Op", "frames 1");
                 ServantPackWindow pack = UIManager.Window<ServantPackWindow>();
-                for (int i = 0; i < 15; ++i)
+                for (int i = 0; i < 7; ++i)
                     Assert.Contains(Screens.Text(pack, "List/Item" + i + "/Name"), new[] { "赵云", "关羽" });
-                Assert.Null(Screens.Text(pack, "List/Item15/Name"));
+                Assert.Null(Screens.Text(pack, "List/Item7/Name"));
             });
         }
 

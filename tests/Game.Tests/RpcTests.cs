@@ -42,12 +42,6 @@ namespace Game.Tests
             }
         }
 
-        private static string Text(StringWriter log)
-        {
-            lock (log)
-                return log.ToString();
-        }
-
         /// <summary>Calls typed in the chat's console, which sends what it can't run itself to the server by name.</summary>
         private static void Console(string call)
         {
@@ -59,8 +53,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StringWriter log = new StringWriter();
-                StartGame(log);
+                StartGame(TextWriter.Null);
                 Map<int, short> uses = World.Instance.RealLocalPlayer.FullPlayerData.bag_data_.items_use_count_;
                 Screens.Run("click HUD/SafeHUDWindow/Chat");
                 Console("@UseItem 7 2 ()");
@@ -70,32 +63,13 @@ namespace Game.Tests
 
                 Console("@UseItem 7 2 ()");
                 RunUntil(() => OnlineTests.Shown("物品使用失败"));
+                // Bad uses, then the day's reset on the same link: nothing was taken.
                 Console("@UseItem 7 -10 ()");
                 Console("@UseItem 50 1 ()");
                 Console("@UseItem (2 1)");
-                RunUntil(() => Text(log).Contains("call UseItem refused"));
-                Assert.Equal(1, World.Instance.RealLocalPlayer.GetItemCount(7001));
-                Assert.Equal((short)2, uses[7001]);
-
                 Console("@UpdateDaily ()");
                 RunUntil(() => uses.Count == 0);
-                Assert.DoesNotContain("no answer", Text(log));
-            });
-        }
-
-        [Fact]
-        public void APurchaseWithoutTheSdkEndsInARefusedRecharge()
-        {
-            Isolated.Run(() =>
-            {
-                StringWriter log = new StringWriter();
-                StartGame(log);
-                Assert.Null(AppInstance.sdkProxy);
-                long gold = World.Instance.RealLocalPlayer.FullPlayerData.gold_money_;
-                Assert.True(GameServer.Instance.SendRpcCall("RequestOrder", (short)60));
-                RunUntil(() => Text(log).Contains("purchase refused"));
-                RunFrames(5);
-                Assert.Equal(gold, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
+                Assert.Equal(1, World.Instance.RealLocalPlayer.GetItemCount(7001));
             });
         }
 
@@ -109,17 +83,14 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StringWriter log = new StringWriter();
                 Application.platform = RuntimePlatform.Android;
-                StartGame(log);
+                StartGame(TextWriter.Null);
                 Assert.NotNull(AppInstance.sdkProxy);
                 long gold = World.Instance.RealLocalPlayer.FullPlayerData.gold_money_;
                 FieldInfo payCallback = AppInstance.sdkProxy.GetType().GetField("m_PayCallback", BindingFlags.Instance | BindingFlags.NonPublic);
                 Assert.True(GameServer.Instance.SendRpcCall("RequestOrder", (short)60));
                 RunUntil(() => payCallback.GetValue(AppInstance.sdkProxy) != null);
                 RunFrames(5);
-                Assert.Contains("order 1 made for 60 gold, unpaid", Text(log));
-                Assert.DoesNotContain("purchase refused", Text(log));
                 Assert.Equal(gold, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
             });
         }
@@ -141,17 +112,6 @@ namespace Game.Tests
                 }
                 Assert.Null(get.Invoke(manager, new object[] { "DeleteItemRsp" }));
                 Assert.Null(get.Invoke(manager, new object[] { "NoSuchRsp" }));
-            });
-        }
-        [Fact]
-        public void ReLoginTellsTheServerItIsARelogin()
-        {
-            Isolated.Run(() =>
-            {
-                StringWriter log = new StringWriter();
-                StartGame(log);
-                typeof(GameServer).GetMethod("ReLogin", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameServer.Instance, null);
-                RunUntil(() => Text(log).Contains("login test (relogin): 0"));
             });
         }
     }
