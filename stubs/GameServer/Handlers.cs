@@ -49,13 +49,13 @@ namespace GameServerStandIn
         /// <summary>The game's constants, the revive's price among them.</summary>
         private readonly GlobalConstCfg globalCfg = new GlobalConstCfg();
 
-        /// <summary>Fills a table's root struct from its rows, as the game's tables hold them; left empty without the file.</summary>
+        /// <summary>Fills a table's root struct from its rows, as the game's tables hold them; without the file the start stops, naming it.</summary>
         private void LoadTable(object table, string path)
         {
             if (tableRows == null)
             {
-                string file = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(options.accountsFile)), "../DataConfig.json");
-                tableRows = File.Exists(file) ? (Dictionary<string, object>)new JavaScriptSerializer { MaxJsonLength = int.MaxValue }.DeserializeObject(File.ReadAllText(file)) : new Dictionary<string, object>();
+                string file = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(options.accountsFile)), "../DataConfig.json"));
+                tableRows = (Dictionary<string, object>)new JavaScriptSerializer { MaxJsonLength = int.MaxValue }.DeserializeObject(File.ReadAllText(file));
             }
             object rows;
             if (tableRows.TryGetValue(path, out rows))

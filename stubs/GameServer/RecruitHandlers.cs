@@ -3,7 +3,8 @@
 // beside the accounts file's folder): the modes' gold cost and token item, and the slots. A draw
 // takes its tokens and gold from the kept role and gives the heroes of the slots in turn: a
 // placed slot its placed hero, a quality slot the classes of that quality in turn; each hero drawn
-// joins the servant bag. The mystery shop's equipment splitting follows the game's split tables
+// joins the servant bag, as does the hero a handsel choice picks among the servant table's classes.
+// The mystery shop's equipment splitting follows the game's split tables
 // (SplitRuleCfg, SplitDoublePoolCfg) and its equipment table (ItemCfg).
 using System;
 using System.Collections.Generic;
@@ -206,8 +207,11 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The hero chosen (package id, index) of the package offered: answered
-        /// ChoseHandselServantRsp (OK, or eEN_PlayerStateNowNotOP for a package not offered).
+        /// The hero chosen (package id, index) of the package offered: nothing in the game's tables
+        /// says what a package holds, so its choices are the servant table's classes in order; the
+        /// hero chosen joins the servant bag and is pushed (MsgMiscServantDataChangeGC). Answered
+        /// ChoseHandselServantRsp (OK, eEN_PlayerStateNowNotOP for a package not offered, or
+        /// eEN_ServantNotFound for an index past the classes).
         /// </summary>
         private void OnChoseHandselServant(Link link, Session session, object[] parameters)
         {
@@ -216,12 +220,19 @@ namespace GameServerStandIn
                 return;
             }
             short package = Convert.ToInt16(parameters[0]);
+            short index = Convert.ToInt16(parameters[1]);
+            List<short> classes = new List<short>(servantCfg.attr_base_cfgs_.Keys);
+            classes.Sort();
             short offered;
             int code = (int)ErrorNoDefs.eEN_PlayerStateNowNotOP;
             if (handselOffers.TryGetValue(session.player.id_, out offered) && offered == package)
             {
+                code = index >= 0 && index < classes.Count ? RESULT_OK : (int)ErrorNoDefs.eEN_ServantNotFound;
+            }
+            if (code == RESULT_OK)
+            {
                 handselOffers.Remove(session.player.id_);
-                code = RESULT_OK;
+                PushServant(link, session.player, NewServant(session.player, classes[index]));
             }
             Log("handsel " + package + " choice " + parameters[1] + ": code " + code);
             SendRpc(link, "ChoseHandselServantRsp", code);

@@ -1,9 +1,10 @@
 // Stand-in for the game server, written for this project; the game's server is not rebuilt.
 // The shop's calls by name: the goods of the shelves come from a data file (shop.json beside the
 // accounts file): { "shelves": { "shelf id": [ { "pay_type": CommodityPayType, "goods": {
-// CommodityCommonData's fields } } ] }, "secret_refresh_cost": gold, "vip_gift_prices": { "VIP
-// level": gold }, "recovery_items": { "RecoveryEnum": the item class on shelf 1 a recovery buys } }. The mystery shop's goods
-// are the kept role's commodity_datas_, paid with its soul. A purchase pays from the kept silver,
+// CommodityCommonData's fields } } ] }, "secret_goods": [ [ { SecretGoodsData's fields } ] ],
+// "vip_gift_prices": { "VIP level": gold }, "recovery_items": { "RecoveryEnum": the item class on shelf 1 a recovery buys } }. The mystery shop's goods
+// are the kept role's commodity_datas_, paid with its soul; a refresh (SecretCommodityCfg's rule)
+// deals the next goods of secret_goods. A purchase pays from the kept silver,
 // gold or soul; nothing ever credits money.
 using System;
 using System.Collections;
@@ -29,8 +30,14 @@ namespace GameServerStandIn
 
         private readonly List<Goods> goods = new List<Goods>();
 
-        /// <summary>The gold a refresh of the mystery shop costs.</summary>
-        private long secretRefreshCost = 0;
+        /// <summary>The mystery shop's refresh rule: its interval, its gold and its card.</summary>
+        private readonly SecretCommodityCfg secretCfg = new SecretCommodityCfg();
+
+        /// <summary>The mystery shop's goods, one deal a refresh, dealt in turn.</summary>
+        private readonly List<List<SecretGoodsData>> secretDeals = new List<List<SecretGoodsData>>();
+
+        /// <summary>The deals made so far, which pick the next one.</summary>
+        private int secretDealsMade = 0;
 
         /// <summary>The gold each VIP level's gift costs.</summary>
         private readonly Dictionary<int, long> vipGiftPrices = new Dictionary<int, long>();
@@ -41,6 +48,7 @@ namespace GameServerStandIn
         private void RegisterShopHandlers()
         {
             LoadShop(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(options.accountsFile)), "shop.json"));
+            LoadTable(secretCfg, "DataConfig/SecretCommodityCfg");
             rpcHandlers["GetShopInfo"] = OnGetShopInfo;
             rpcHandlers["GetCommodityPrice"] = OnGetCommodityPrice;
             rpcHandlers["BuyCommodity"] = OnBuyCommodity;
@@ -73,9 +81,19 @@ namespace GameServerStandIn
                     recoveryItems[int.Parse(item.Key)] = Convert.ToInt32(item.Value);
                 }
             }
-            if (root.ContainsKey("secret_refresh_cost"))
+            if (root.ContainsKey("secret_goods"))
             {
-                secretRefreshCost = Convert.ToInt64(root["secret_refresh_cost"]);
+                foreach (object deal in (IEnumerable)root["secret_goods"])
+                {
+                    List<SecretGoodsData> dealt = new List<SecretGoodsData>();
+                    foreach (object item in (IEnumerable)deal)
+                    {
+                        SecretGoodsData data = new SecretGoodsData();
+                        TableWriter.Fill(data, (Dictionary<string, object>)item);
+                        dealt.Add(data);
+                    }
+                    secretDeals.Add(dealt);
+                }
             }
             foreach (KeyValuePair<string, object> shelf in (Dictionary<string, object>)root["shelves"])
             {
@@ -192,12 +210,37 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The mystery shop entered (its goods' update time): answers EnterSecretCommodityRsp
+        /// The mystery shop entered (its goods' update time): once SecretCommodityCfg's interval
+        /// has passed since the kept update time, deals new goods; answers EnterSecretCommodityRsp
         /// (eEN_UpdateShopInfo, the entry's success code).
         /// </summary>
         private void OnGetSecretShopInfo(Link link, Session session, object[] parameters)
         {
+            if (session.player != null && ServerTime() >= session.player.commodity_update_time_ + secretCfg.refresh_interval_)
+            {
+                DealSecretGoods(link, session.player);
+            }
             SendRpc(link, "EnterSecretCommodityRsp", (short)ErrorNoDefs.eEN_UpdateShopInfo);
+        }
+
+        /// <summary>
+        /// Gives the role the next deal of the mystery shop's goods, updated now, and pushes them
+        /// with their update time (MsgMiscSendCommodityInfoMsgGC).
+        /// </summary>
+        private void DealSecretGoods(Link link, FullPlayerInfo player)
+        {
+            player.commodity_datas_ = new List<SecretGoodsData>();
+            foreach (SecretGoodsData one in secretDeals[secretDealsMade++ % secretDeals.Count])
+            {
+                player.commodity_datas_.Add(new SecretGoodsData(one));
+            }
+            player.commodity_update_time_ = ServerTime();
+            MsgMiscSendCommodityInfoMsgGC info = new MsgMiscSendCommodityInfoMsgGC();
+            info.body_.commodity_data_ = player.commodity_datas_;
+            info.body_.is_update_time_ = 1;
+            info.body_.update_time_ = player.commodity_update_time_;
+            Log("mystery goods dealt: " + string.Join(", ", player.commodity_datas_.ConvertAll(g => g.commodity_id_)));
+            link.Send(info);
         }
 
         /// <summary>
@@ -237,9 +280,10 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The mystery shop refreshed: pays the refresh from the kept gold and answers
-        /// ChangeMoneyRsp and RefreshCommodityRsp (result code); without the gold only
-        /// RefreshCommodityRsp with eEN_RefreshCommodityMoneyNotEnough. The goods stay the kept ones.
+        /// The mystery shop refreshed: pays the refresh, as the window shows it, with a refresh
+        /// card when one is held, else with SecretCommodityCfg's gold (answering ChangeMoneyRsp),
+        /// deals new goods and answers RefreshCommodityRsp (result code); without card or gold only
+        /// RefreshCommodityRsp with eEN_RefreshCommodityMoneyNotEnough.
         /// </summary>
         private void OnRefreshSecretCommodity(Link link, Session session, object[] parameters)
         {
@@ -247,14 +291,25 @@ namespace GameServerStandIn
             {
                 return;
             }
-            if (session.player.gold_money_ < secretRefreshCost)
+            FullPlayerInfo player = session.player;
+            long cost = secretCfg.consume_refresh_rule_.ingot_;
+            if (ItemCount(player, secretCfg.refresh_card_class_id_) >= 1)
+            {
+                TakeFromBag(player, secretCfg.refresh_card_class_id_, 1);
+                Log("mystery shop refreshed for a refresh card");
+            }
+            else if (player.gold_money_ < cost)
             {
                 SendRpc(link, "RefreshCommodityRsp", (short)ErrorNoDefs.eEN_RefreshCommodityMoneyNotEnough);
                 return;
             }
-            session.player.gold_money_ -= secretRefreshCost;
-            Log("mystery shop refreshed for " + secretRefreshCost + " gold, " + session.player.gold_money_ + " left");
-            SendRpc(link, "ChangeMoneyRsp", (sbyte)CommodityPayType.Gold, -secretRefreshCost, (sbyte)DataChangeReasons.SECRETSHOP_OP);
+            else
+            {
+                player.gold_money_ -= cost;
+                Log("mystery shop refreshed for " + cost + " gold, " + player.gold_money_ + " left");
+                SendRpc(link, "ChangeMoneyRsp", (sbyte)CommodityPayType.Gold, -cost, (sbyte)DataChangeReasons.SECRETSHOP_OP);
+            }
+            DealSecretGoods(link, player);
             SendRpc(link, "RefreshCommodityRsp", (short)ErrorNoDefs.eEN_NoError);
         }
 

@@ -159,7 +159,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AFeaturedEquipmentPickedInTheMysteryShopIsSplitIntoTwiceItsSoul()
+        public void FeaturedEquipmentPickedInTheMysteryShopIsSplitIntoTwiceItsSoulTwiceInARow()
         {
             Isolated.Run(() =>
             {
@@ -171,13 +171,16 @@ namespace Game.Tests
                 Assert.Equal("40", window.transform.Find("Equip/Preview").GetComponent<UILabel>().text);
                 int swords = World.Instance.RealLocalPlayer.GetItemCount(2001);
                 Screens.Run("click Window/MysteryShopWindow/Equip/Eat");
-                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.soul_num_ == 540);
-                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.GetItemCount(2001) == swords - 1);
+                OnlineTests.RunUntil(() => Screens.Text(window, "Equip/Soul") == "540");
+                // The sword split has left the list and the picks: the next one splits alone.
+                Screens.Run("click Window/MysteryShopWindow/Equip/List/Item0", "frames 1", "click Window/MysteryShopWindow/Equip/Eat");
+                OnlineTests.RunUntil(() => Screens.Text(window, "Equip/Soul") == "580");
+                Assert.Equal(swords - 2, World.Instance.RealLocalPlayer.GetItemCount(2001));
             });
         }
 
         [Fact]
-        public void TheCovenantHeroOfferedIsChosenAndItsWindowCloses()
+        public void TheCovenantHeroOfferedIsChosenJoinsTheServantBagAndItsWindowCloses()
         {
             Isolated.Run(() =>
             {
@@ -185,8 +188,15 @@ namespace Game.Tests
                 UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.COVENANT_RECRUIT, (short)5);
                 OnlineTests.RunUntil(() => UIManager.Window<HandselWindow>() != null && UIManager.Window<HandselWindow>().IsShow());
                 Assert.Equal("5", UIManager.Window<HandselWindow>().transform.Find("Package").GetComponent<UILabel>().text);
+                System.Func<int> guanYus = () => System.Linq.Enumerable.Count(World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.items_.Values, s => s.class_id_ == 1102);
+                int servants = World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.items_.Count, held = guanYus();
+                // The third choice is past the servant table's two classes: refused, the window stays.
+                Screens.Run("click Popup/HandselWindow/Choice2", "frames 5");
+                Assert.True(UIManager.Window<HandselWindow>().IsShow());
                 Screens.Run("click Popup/HandselWindow/Choice1");
                 OnlineTests.RunUntil(() => UIManager.Window<HandselWindow>() == null || !UIManager.Window<HandselWindow>().IsShow());
+                Assert.Equal(servants + 1, World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.items_.Count);
+                Assert.Equal(held + 1, guanYus());
             });
         }
     }

@@ -54,7 +54,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheMysteryShopIsEnteredAGoodsBoughtWithSoulAndTheShopRefreshedWithGold()
+        public void TheMysteryShopIsEnteredAGoodsBoughtWithSoulAndTwoRefreshesWithGoldDealNewGoods()
         {
             Isolated.Run(() =>
             {
@@ -72,8 +72,16 @@ namespace Game.Tests
                 Screens.Run("frames 1");
                 Assert.True(window.transform.Find("Shop/Cells/Cell0/BuyOut").gameObject.activeSelf);
                 Assert.Contains("bought mystery goods 0 (3001) for 100 soul, 400 left", Logged(log));
+                // The goods entered were due: dealt anew, the countdown runs from the new time and asks no more.
+                Screens.Run("frames 60");
+                Assert.StartsWith("01:59:", Screens.Text(window, "Shop/Countdown"));
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(Logged(log), "call GetSecretShopInfo answered"));
                 Screens.Run("click Window/MysteryShopWindow/Shop/Refresh");
-                OnlineTests.RunUntil(() => Logged(log).Contains("mystery shop refreshed for 20 gold, 80 left"));
+                OnlineTests.RunUntil(() => Screens.Text(window, "Shop/Cells/Cell0/Name") == "[ffffff]耐力丹");
+                Screens.Run("click Window/MysteryShopWindow/Shop/Refresh");
+                OnlineTests.RunUntil(() => Screens.Text(window, "Shop/Cells/Cell0/Name") == "[ffffff]高级传功丹");
+                Assert.False(window.transform.Find("Shop/Cells/Cell0/BuyOut").gameObject.activeSelf);
+                OnlineTests.RunUntil(() => World.Instance.RealLocalPlayer.FullPlayerData.gold_money_ == 60);
             });
         }
 
@@ -100,8 +108,6 @@ namespace Game.Tests
                 Assert.True(GameServer.Instance.SendRpcCall("Recharge", 1L, 0, 0));
                 Assert.True(GameServer.Instance.SendRpcCall("VipTestRechargeGold", (short)1000));
                 OnlineTests.RunUntil(() => Logged(log).Split(new string[] { "purchase refused" }, StringSplitOptions.None).Length == 3);
-                UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.MYSTERY_FLUSH_SHOP);
-                OnlineTests.RunUntil(() => Logged(log).Contains("mystery shop refreshed for 20 gold, 80 left"));
             });
         }
 

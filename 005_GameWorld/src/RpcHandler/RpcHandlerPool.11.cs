@@ -51,6 +51,10 @@ namespace GameWorld.RpcHandler
                     }
                     FlyTipsWindow.PushFlyTips("暴击");
                 }
+                if (UIManager.Window<MysteryShopWindow>() != null)
+                {
+                    UIManager.Window<MysteryShopWindow>().FlushSplitData();
+                }
                 // The guide is notified on every successful split, with or without a crit.
                 UserInterface.Windows.GuideManager.Instance.OnEquipSplitComplete();
             }

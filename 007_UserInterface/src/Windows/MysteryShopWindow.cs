@@ -67,5 +67,14 @@ namespace UserInterface.Windows
         {
             shopTemplate.RefreshData();
         }
+
+        /// <summary>
+        /// A split done: the splitting part lets go of the equipment picked, gone from the bag,
+        /// and shows the bag and the soul again.
+        /// </summary>
+        public void FlushSplitData()
+        {
+            equipmentTemplate.CancelSelect(null);
+        }
     }
 }
