@@ -174,9 +174,22 @@ namespace GameServerStandIn
         /// <summary>The offline arena's table: the day's fights and the item that gives them back.</summary>
         private readonly OfflinePvPCfg offlinePvpCfg = new OfflinePvPCfg();
 
-        /// <summary>A new role's place in the offline arena: the day's fights and the rank after the last kept one.</summary>
+        /// <summary>
+        /// A new role's place in the offline arena: the day's fights, the rank after the last kept
+        /// one and its fight point, as the client counts it: attack + defence + hp/10 of its
+        /// fighting servants' classes.
+        /// </summary>
         private void JoinArena(FullPlayerInfo player)
         {
+            int atk = 0, def = 0, hp = 0;
+            foreach (ServantRune fighting in player.servant_bag_data_.fight_servant_guid_.Values)
+            {
+                ServantAttrCfg attr = servantCfg.attr_base_cfgs_[player.servant_bag_data_.items_[fighting.guid_].class_id_];
+                atk += attr.atk_;
+                def += attr.def_;
+                hp += attr.hp_;
+            }
+            player.fight_point_ = atk + def + hp / 10;
             int last = 0;
             foreach (Account account in accounts.byName.Values)
             {

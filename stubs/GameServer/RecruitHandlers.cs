@@ -196,8 +196,10 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The covenant employ of a gift package (its id): answered ServantCovenantEmployRsp (OK)
-        /// and SendHandselServant (the package id), whose hero the role may then choose.
+        /// The covenant employ of a class (its id), paid with the class's expend_covenant_ of the
+        /// role's covenant (pushed, MsgMiscServantDataChangeGC): answered ServantCovenantEmployRsp
+        /// (OK) and SendHandselServant (the class id), whose hero the role may then choose; an
+        /// unknown class is refused eEN_ServantNotFound, a covenant short eEN_ItemCntNotEnough.
         /// </summary>
         private void OnServantCovenantEmploy(Link link, Session session, object[] parameters)
         {
@@ -206,6 +208,20 @@ namespace GameServerStandIn
                 return;
             }
             short package = Convert.ToInt16(parameters[0]);
+            ServantAttrCfg attr;
+            int held = 0;
+            session.player.servant_bag_data_.covenant_.TryGetValue(package, out held);
+            int code = !servantCfg.attr_base_cfgs_.TryGetValue(package, out attr) ? (int)ErrorNoDefs.eEN_ServantNotFound
+                : held < attr.expend_covenant_ ? (int)ErrorNoDefs.eEN_ItemCntNotEnough : RESULT_OK;
+            Log("covenant employ of " + package + ": code " + code + ", " + held + " covenant held");
+            if (code != RESULT_OK)
+            {
+                SendRpc(link, "ServantCovenantEmployRsp", code);
+                return;
+            }
+            MsgMiscServantDataChangeGC push = new MsgMiscServantDataChangeGC();
+            push.body_.covenant_[package] = session.player.servant_bag_data_.covenant_[package] = held - attr.expend_covenant_;
+            link.Send(push);
             handselOffers[session.player.id_] = package;
             SendRpc(link, "ServantCovenantEmployRsp", RESULT_OK);
             SendRpc(link, "SendHandselServant", (int)package);

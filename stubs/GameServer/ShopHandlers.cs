@@ -64,10 +64,6 @@ namespace GameServerStandIn
         private void LoadShop(string file)
         {
             goods.Clear();
-            if (!File.Exists(file))
-            {
-                return;
-            }
             Dictionary<string, object> root = (Dictionary<string, object>)new JavaScriptSerializer().DeserializeObject(File.ReadAllText(file));
             if (root.ContainsKey("vip_gift_prices"))
             {

@@ -190,6 +190,8 @@ namespace Game.Tests
             Isolated.Run(() =>
             {
                 OnlineTests.StartInTown(TextWriter.Null);
+                // Too little gold for any goods: the shelf is judged by the coins held.
+                World.Instance.RealLocalPlayer.FullPlayerData.gold_money_ = 5;
                 UIManager.Show<PvpWindow>();
                 // The shelf asked for (2) is pushed by the stand-in, then its reply refreshes the shop.
                 Screens.Run("click Window/PvpWindow/Arena/Exchange", "frames 1");
@@ -204,10 +206,11 @@ namespace Game.Tests
                 Screens.Run("click Window/PvpShopWindow/List/Item0/Full/Buy", "frames 1", "click Popup/ShopPopUpWindow/Buy");
                 OnlineTests.RunUntil(() => Screens.Text("Window/PvpShopWindow/OwnGold") == "20");
                 Assert.Equal("6", Screens.Text("Window/PvpShopWindow/List/Item0/Full/Own"));
-                Assert.Equal(100, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
-                // The next goods costs 40 of the 20 left.
-                Screens.Run("click Window/PvpShopWindow/List/Item1/Full/Buy", "frames 1", "click Popup/ShopPopUpWindow/Buy");
-                OnlineTests.RunUntil(() => OnlineTests.Shown("购买失败: 竞技场金币不足"));
+                Assert.Equal(5, World.Instance.RealLocalPlayer.FullPlayerData.gold_money_);
+                // The next goods costs 40 of the 20 left: refused before anything is sent.
+                Screens.Run("click Window/PvpShopWindow/List/Item1/Full/Buy", "frames 1");
+                Assert.True(OnlineTests.Shown("购买条件不满足."));
+                Assert.False(Screens.Shown<ShopPopUpWindow>());
                 Assert.Equal("20", Screens.Text("Window/PvpShopWindow/OwnGold"));
             });
         }

@@ -182,14 +182,20 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheCovenantHeroOfferedIsChosenJoinsTheServantBagAndItsWindowCloses()
+        public void ACovenantHeroIsPaidInItsClassesCovenantChosenAndJoinsTheServantBag()
         {
             Isolated.Run(() =>
             {
                 OnlineTests.StartInTown(TextWriter.Null);
-                UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.COVENANT_RECRUIT, (short)5);
+                CoreSystem.Basis.Map<short, int> covenant = World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.covenant_;
+                // 关羽's covenant, none held, is short of its expend_covenant_ (10): refused.
+                UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.COVENANT_RECRUIT, (short)1102);
+                OnlineTests.RunUntil(() => OnlineTests.Shown("盟约招募失败：ErrorCode = " + (int)ErrorNoDefs.eEN_ItemCntNotEnough));
+                // 赵云's is paid with 10 of the 30 held.
+                UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.COVENANT_RECRUIT, (short)1101);
                 OnlineTests.RunUntil(() => UIManager.Window<HandselWindow>() != null && UIManager.Window<HandselWindow>().IsShow());
-                Assert.Equal("5", UIManager.Window<HandselWindow>().transform.Find("Package").GetComponent<UILabel>().text);
+                Assert.Equal(20, covenant[1101]);
+                Assert.Equal("1101", UIManager.Window<HandselWindow>().transform.Find("Package").GetComponent<UILabel>().text);
                 System.Func<int> guanYus = () => System.Linq.Enumerable.Count(World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.items_.Values, s => s.class_id_ == 1102);
                 int servants = World.Instance.RealLocalPlayer.FullPlayerData.servant_bag_data_.items_.Count, held = guanYus();
                 // The third choice is past the servant table's two classes: refused, the window stays.

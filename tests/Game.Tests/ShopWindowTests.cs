@@ -188,15 +188,18 @@ namespace Game.Tests
             {
                 OnlineTests.StartInTown(TextWriter.Null);
                 GameObj.LocalPlayer player = World.Instance.RealLocalPlayer;
+                // Too little gold for any goods: the shelves are judged by the stones held.
+                player.FullPlayerData.gold_money_ = 5;
                 Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Tabs/Item3", "click Window/EnhanceWindow/Items/Item3");
                 OnlineTests.RunUntil(() => Screens.Text(UIManager.Window<HeroShopWindow>(), "List/Item2/Full/Name") == "[ffffff]传功丹[-]");
                 Assert.Equal("10", Screens.Text(UIManager.Window<HeroShopWindow>(), "List/Item0/Full/Price/Label"));
                 Screens.Run("click Window/HeroShopWindow/List/Item0/Full/Buy", "click Popup/ShopPopUpWindow/Buy");
                 OnlineTests.RunUntil(() => player.GetItemCount(3001) == 6);
                 Assert.Equal(20, player.GetItemCount(6003));
-                // 50 stones for the transfer pill, 20 held.
-                Screens.Run("click Window/HeroShopWindow/List/Item2/Full/Buy", "click Popup/ShopPopUpWindow/Buy");
-                OnlineTests.RunUntil(() => OnlineTests.Shown("购买失败: 英雄魂石不足"));
+                // 50 stones for the transfer pill, 20 held: refused before anything is sent.
+                Screens.Run("click Window/HeroShopWindow/List/Item2/Full/Buy");
+                Assert.True(OnlineTests.Shown("购买条件不满足."));
+                Assert.False(Screens.Shown<ShopPopUpWindow>());
                 Assert.Equal(1, player.GetItemCount(7101));
                 Screens.Run("click Window/HeroShopWindow/Tabs/Shelf4");
                 OnlineTests.RunUntil(() => Screens.Text(UIManager.Window<HeroShopWindow>(), "List/Item0/Full/Name") == "[ffffff]招贤令[-]");

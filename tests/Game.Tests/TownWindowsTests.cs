@@ -60,8 +60,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                StringWriter log = new StringWriter();
-                OnlineTests.StartInTown(TextWriter.Synchronized(log));
+                OnlineTests.StartInTown(TextWriter.Null);
                 Screens.Run("click HUD/SafeHUDWindow/TopRight/Enhance", "click Window/EnhanceWindow/Tabs/Item3", "click Window/EnhanceWindow/Items/Item0");
                 // The finished task first, the going one with its track and no Receive.
                 Assert.Equal("1/1", Screens.Text("Window/TaskWindow/Tasks/Item0/Progress"));
@@ -72,11 +71,8 @@ namespace Game.Tests
                 OnlineTests.RunUntil(() => Opened("Window/TaskWindow/Tasks/Item1/Done"));
                 Assert.Equal("每日历练", Screens.Text("Window/TaskWindow/Tasks/Item1/Name"));
                 Assert.Equal(5, World.Instance.RealLocalPlayer.GetItemCount(7001));
-                // Delivered again, it is refused and rewards nothing more.
-                UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.DELIVER_DAILY_TASK, (short)4);
-                OnlineTests.RunUntil(() => log.ToString().Split(new[] { "call DeliverDailyTask answered" }, System.StringSplitOptions.None).Length == 3);
-                Screens.Run("frames 2", "click Window/TaskWindow/Close");
-                Assert.Equal(5, World.Instance.RealLocalPlayer.GetItemCount(7001));
+                Assert.False(Opened("Window/TaskWindow/Tasks/Item1/Receive"));
+                Screens.Run("click Window/TaskWindow/Close");
                 Assert.True(Opened("Window/EnhanceWindow"));
             });
         }

@@ -613,12 +613,7 @@ namespace GameWorld.NetMsgHandler
                         UIManager.WindowPostShowEvent += BulletinBoardWindowPostShowEvent;
                     }
                 }
-                List<Announcement> announcements = new List<Announcement>();
-                for (int i = 0; i < noticeInfoHepers.Count; i++)
-                {
-                    announcements.Add(noticeInfoHepers[i].defData.content_);
-                }
-                UIManager.Show<NoticeWindow>(announcements);
+                UIManager.Show<NoticeWindow>(noticeInfoHepers.ConvertAll(n => n.defData.content_));
             }
             else
             {

@@ -23,6 +23,11 @@ namespace UserInterface.Windows
         /// </summary>
         private const sbyte HeroShelfID = 3;
 
+        /// <summary>
+        /// 英雄魂石: the item the hero shelves are paid in (ItemCfg's 6003); no table names it.
+        /// </summary>
+        public const int HeroStoneClassID = 6003;
+
         sbyte mShelfID = HeroShelfID;//当前货架
 
         /// <summary>

@@ -247,9 +247,8 @@ namespace UserInterface.Windows
                 // then stripped, so 12345 shows as "12,345".
                 _defMoneyElement._label.text = data.price_.ToString("N").Replace(".00","");
 
-                // Affordability is judged against gold money only, while the window header shows
-                // the arena token count.
-                if (player.FullPlayerData.gold_money_ >= data.price_)
+                // Affordability is judged against what the shelf is paid in (GetPayCount).
+                if (GetPayCount(player) >= data.price_)
                 {
                     _canBuy = true;
                 }
@@ -277,7 +276,7 @@ namespace UserInterface.Windows
 
                 // The rounded discount price, not the original price, decides whether the player
                 // can afford the item.
-                if (player.FullPlayerData.gold_money_ >= iPrice)
+                if (GetPayCount(player) >= iPrice)
                 {
                     _canBuy = true;
                 }
@@ -373,6 +372,24 @@ namespace UserInterface.Windows
             else
             {
                 FlyTipsWindow.PushFlyTips("购买条件不满足.");
+            }
+        }
+
+        /// <summary>
+        /// 货架的货币持有数: the arena shelf is paid in its coins (PvpDataCfg's reward item), the
+        /// hero shelves in 英雄魂石, the others in gold.
+        /// </summary>
+        private long GetPayCount(LocalPlayer player)
+        {
+            switch (_curShelfID)
+            {
+                case (sbyte)GameCommon.ShelfID.PVP_SHELF:
+                    return player.GetItemCount(PvpDataCfgHelper.Instance.reward_item_classid_);
+                case (sbyte)GameCommon.ShelfID.HERO_ITEM:
+                case (sbyte)GameCommon.ShelfID.HERO_COVENANT:
+                    return player.GetItemCount(HeroShopWindow.HeroStoneClassID);
+                default:
+                    return player.FullPlayerData.gold_money_;
             }
         }
 
