@@ -3,8 +3,6 @@ using CoreSystem.Basis;
 using GameCommon;
 using GameObj.Configs;
 using UnityEngine;
-using UserInterface.Basis;
-using UserInterface.Controls;
 
 namespace UserInterface.Windows
 {
@@ -13,44 +11,20 @@ namespace UserInterface.Windows
     /// table); a row opens MissionSelectPopUpWindow for its mission.
     /// </summary>
     [AddComponentMenu("SylaNo/UIWindows/BattleSelectWindow")]
-    public sealed class BattleSelectWindow : UIWindow
+    public sealed class BattleSelectWindow : MissionListWindow
     {
-        [SerializeField]
-        private UIListView missionList = null;
-
-        private List<SceneCfgDataHelper> m_Missions = new List<SceneCfgDataHelper>();
-
-        protected override bool OnInitialized()
-        {
-            missionList.dataBinder += BindMission;
-            missionList.selectItemEvent += OnSelectMission;
-            return base.OnInitialized();
-        }
-
         protected override void OnRefresh()
         {
-            m_Missions.Clear();
+            missions.Clear();
             Map<short, SceneCfgDataHelper>.Enumerator iter = SceneCfgHelper.Instance.Datas.GetEnumerator();
             while (iter.MoveNext())
             {
                 if (iter.Current.Value.data.type_ == (sbyte)SceneTypes.SCENE_MISSION)
                 {
-                    m_Missions.Add(iter.Current.Value);
+                    missions.Add(new KeyValuePair<string, int>(iter.Current.Value.data.name_, iter.Current.Value.data.id_));
                 }
             }
-            missionList.Refresh(0, m_Missions.Count);
             base.OnRefresh();
-        }
-
-        private bool BindMission(UIListView sender, GameObject go, int index)
-        {
-            go.GetComponentInChildren<UILabel>().text = m_Missions[index].data.name_;
-            return true;
-        }
-
-        private void OnSelectMission(GameObject go, int index)
-        {
-            UIManager.Show<MissionSelectPopUpWindow>(m_Missions[index].data.id_);
         }
     }
 }

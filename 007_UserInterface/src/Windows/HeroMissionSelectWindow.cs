@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using CoreSystem.Basis;
 using GameObj.Configs;
 using UnityEngine;
-using UserInterface.Basis;
-using UserInterface.Controls;
 
 namespace UserInterface.Windows
 {
@@ -12,41 +10,17 @@ namespace UserInterface.Windows
     /// row opens MissionSelectPopUpWindow for its scene.
     /// </summary>
     [AddComponentMenu("SylaNo/UIWindows/HeroMissionSelectWindow")]
-    public sealed class HeroMissionSelectWindow : UIWindow
+    public sealed class HeroMissionSelectWindow : MissionListWindow
     {
-        [SerializeField]
-        private UIListView missionList = null;
-
-        private List<HeroMissionInfo> m_Missions = new List<HeroMissionInfo>();
-
-        protected override bool OnInitialized()
-        {
-            missionList.dataBinder += BindMission;
-            missionList.selectItemEvent += OnSelectMission;
-            return base.OnInitialized();
-        }
-
         protected override void OnRefresh()
         {
-            m_Missions.Clear();
+            missions.Clear();
             Map<short, HeroMissionInfo>.Enumerator iter = ChapterCfgHelper.Instance.hero_missions_.GetEnumerator();
             while (iter.MoveNext())
             {
-                m_Missions.Add(iter.Current.Value);
+                missions.Add(new KeyValuePair<string, int>(iter.Current.Value.name_, iter.Current.Value.scene_no_));
             }
-            missionList.Refresh(0, m_Missions.Count);
             base.OnRefresh();
-        }
-
-        private bool BindMission(UIListView sender, GameObject go, int index)
-        {
-            go.GetComponentInChildren<UILabel>().text = m_Missions[index].name_;
-            return true;
-        }
-
-        private void OnSelectMission(GameObject go, int index)
-        {
-            UIManager.Show<MissionSelectPopUpWindow>(m_Missions[index].scene_no_);
         }
     }
 }
