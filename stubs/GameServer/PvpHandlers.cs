@@ -177,14 +177,23 @@ namespace GameServerStandIn
         /// <summary>
         /// A new role's place in the offline arena: the day's fights, the rank after the last kept
         /// one and its fight point, as the client counts it: attack + defence + hp/10 of its
-        /// fighting servants' classes.
+        /// fighting servants' classes and its bag's assisting ones (CalcTotalAssistData); a guid
+        /// or class not found counts nothing.
         /// </summary>
         private void JoinArena(FullPlayerInfo player)
         {
             int atk = 0, def = 0, hp = 0;
-            foreach (ServantRune fighting in player.servant_bag_data_.fight_servant_guid_.Values)
+            List<ServantItemData> counted = new List<ServantItemData>(FightServants(player).Values);
+            foreach (ServantItemData servant in player.servant_bag_data_.items_.Values)
             {
-                ServantAttrCfg attr = servantCfg.attr_base_cfgs_[player.servant_bag_data_.items_[fighting.guid_].class_id_];
+                if (servant.status_ == (sbyte)GameCommon.ServantStatus.SERVANT_ASSIST)
+                    counted.Add(servant);
+            }
+            foreach (ServantItemData servant in counted)
+            {
+                ServantAttrCfg attr;
+                if (!servantCfg.attr_base_cfgs_.TryGetValue(servant.class_id_, out attr))
+                    continue;
                 atk += attr.atk_;
                 def += attr.def_;
                 hp += attr.hp_;

@@ -114,10 +114,10 @@ namespace GameServerStandIn
             return goods.Find(g => g.shelf == shelf && g.data.class_id_ == classID);
         }
 
-        /// <summary>The price of one after the discount (100 none).</summary>
+        /// <summary>The price of one after the discount (100 none), a half rounded up as the client's row does.</summary>
         private static int UnitPrice(Goods one)
         {
-            return (int)Math.Round(one.data.price_ * one.data.discount_ / 100.0);
+            return (int)(one.data.price_ * one.data.discount_ / 100.0 + 0.5);
         }
 
         /// <summary>

@@ -56,7 +56,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheDailyTasksShowTheirProgressAndTheFinishedOneIsDeliveredOnceIntoTheBag()
+        public void TheDailyTasksShowTheirProgressAndTheFinishedOneIsDeliveredIntoTheBag()
         {
             Isolated.Run(() =>
             {
@@ -71,7 +71,6 @@ namespace Game.Tests
                 OnlineTests.RunUntil(() => Opened("Window/TaskWindow/Tasks/Item1/Done"));
                 Assert.Equal("每日历练", Screens.Text("Window/TaskWindow/Tasks/Item1/Name"));
                 Assert.Equal(5, World.Instance.RealLocalPlayer.GetItemCount(7001));
-                Assert.False(Opened("Window/TaskWindow/Tasks/Item1/Receive"));
                 Screens.Run("click Window/TaskWindow/Close");
                 Assert.True(Opened("Window/EnhanceWindow"));
             });

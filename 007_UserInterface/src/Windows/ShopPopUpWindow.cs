@@ -36,11 +36,12 @@ namespace UserInterface.Windows
         private int count = 1;
 
         /// <summary>
-        /// The price of one after the discount (100 none), rounded.
+        /// The price of one of a goods after its discount (100 none), a half rounded up as the
+        /// shelf's row (ShopListViewItemPvpTemplete) rounds it.
         /// </summary>
-        public int UnitPrice
+        public static int UnitPrice(CommodityCommonData commodity)
         {
-            get { return commodity == null ? 0 : (int)Math.Round(commodity.price_ * commodity.discount_ / 100.0); }
+            return commodity == null ? 0 : (int)(commodity.price_ * commodity.discount_ / 100.0 + 0.5);
         }
 
         protected override void OnPreShow()
@@ -50,7 +51,7 @@ namespace UserInterface.Windows
             count = 1;
             ItemCfgDataHelper cfg = commodity != null ? ItemCfgHelper.Instance.Get(commodity.class_id_) : null;
             nameLabel.text = cfg != null ? ColorCfgHelper.Instance.GetQualityColor(cfg.data.quality_) + cfg.data.name_ + "[-]" : string.Empty;
-            priceLabel.text = UnitPrice.ToString();
+            priceLabel.text = UnitPrice(commodity).ToString();
             ShowCount();
             base.OnPreShow();
         }
@@ -58,7 +59,7 @@ namespace UserInterface.Windows
         private void ShowCount()
         {
             countLabel.text = count.ToString();
-            costLabel.text = (UnitPrice * count).ToString();
+            costLabel.text = (UnitPrice(commodity) * count).ToString();
         }
 
         private void OnAddClick(UIEventDispatcher sender)

@@ -81,7 +81,7 @@ namespace UserInterface.Windows
                 if (label.name == "Name")
                     label.text = cfg != null ? cfg.data.name_ : data.class_id_.ToString();
                 else if (label.name == "Price")
-                    label.text = data.price_.ToString();
+                    label.text = ShopPopUpWindow.UnitPrice(data).ToString();
             }
             return true;
         }
