@@ -216,21 +216,26 @@ namespace CoreSystem.Asset
 		private IEnumerator LoadSceneProcess(object param)
 		{
 			// store scene data
-			m_SceneDataInfo = (AssetDataInfo)param;
+			AssetDataInfo sceneDataInfo = (AssetDataInfo)param;
+			m_SceneDataInfo = sceneDataInfo;
 
 			// create async scene object
-			m_SceneProcessor = Application.LoadLevelAsync(m_SceneDataInfo.path);
+			AsyncOperation sceneProcessor = Application.LoadLevelAsync(sceneDataInfo.path);
+			m_SceneProcessor = sceneProcessor;
 			// Until this yield finishes, Update reports progress from m_SceneProcessor.
-			yield return m_SceneProcessor;
+			yield return sceneProcessor;
 			
 			// push loaded event
-			AssetDataInfo loadedInfo = new AssetDataInfo(AssetEventType.Loaded, m_SceneDataInfo);
+			AssetDataInfo loadedInfo = new AssetDataInfo(AssetEventType.Loaded, sceneDataInfo);
 			PushLoadEvent(loadedInfo);
 			
 			// clear scene information
-			m_SceneDataInfo = null;
-			// Both fields are cleared so Update stops pushing Loading events.
-			m_SceneProcessor = null;
+			if (m_SceneDataInfo == sceneDataInfo) {
+				m_SceneDataInfo = null;
+				// Both fields are cleared so Update stops pushing Loading events, unless a newer
+				// scene load has replaced them.
+				m_SceneProcessor = null;
+			}
 			
 			// unload unused assets
 			UnloadUnusedAssets(true);
