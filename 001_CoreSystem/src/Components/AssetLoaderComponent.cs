@@ -78,14 +78,18 @@ namespace CoreSystem.Components
 					return;
 				}
 				
-				// check result
-				if (args.results == null) return;
+				// remove event handler
+				AssetManager.AssetLoadedEvent -= handler;
+				AssetManager.AssetLoadFailedEvent -= handler;
 
 				// remove pending object
 				ms_PendingList.Remove(args.handleId);
 				// The completed event fires when the last pending load anywhere finishes, not just
 				// this one.
 				if (ms_PendingList.Count == 0 && PendingCompletedEvent != null) PendingCompletedEvent();
+
+				// check result
+				if (args.results == null) return;
 
 				// send message to receiver
 				if (m_EventReceiver != null && m_EventMethod != string.Empty) {
@@ -98,6 +102,7 @@ namespace CoreSystem.Components
 			
 			// add event handler
 			AssetManager.AssetLoadedEvent += handler;
+			AssetManager.AssetLoadFailedEvent += handler;
 			
 			// apply asset load request.
 			handleId = AssetManager.LoadObject(m_AssetPath, m_LoadCount, null, (args) => {
