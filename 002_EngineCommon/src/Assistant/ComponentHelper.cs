@@ -46,8 +46,8 @@ namespace EngineCommon.Assistant
 		/// </param>
 		public static void FindAll(Transform transform, Type type, List<Component> result, int depth)
 		{
-			// curDepth is shared by reference but never increased, so the depth limit has no
-			// effect on the search.
+			// curDepth is shared by reference and tracks the level of the node being searched,
+			// so nodes deeper than the depth limit are skipped.
 			int curDepth = 0;
 			RecursiveFindAll(transform, type, ref result, depth, ref curDepth);
 		}
@@ -85,8 +85,10 @@ namespace EngineCommon.Assistant
 			int ibegin = 0;
 			int iend = transform.childCount;
 			// Searches depth-first, adding the current node before its children.
+			++curDepth;
 			for(int i = ibegin; i < iend; ++i)
 				RecursiveFindAll(transform.GetChild(i), type, ref resultList, depth, ref curDepth);
+			--curDepth;
 		}
 
 
@@ -268,12 +270,14 @@ namespace EngineCommon.Assistant
             if(null != com)
                 return com;
 
+            ++curDepth;
             foreach(Transform trans in transform)
             {
                 com = RecursionFind(trans, type, depth, ref curDepth);
                 if (null != com)
                     return com;
             }
+            --curDepth;
 
             return null;
         }
