@@ -38,12 +38,11 @@ namespace EngineCommon.Atomic
 		public void Update()
 		{
 			// Count is read once, so atoms added during this pass wait for the next frame. An atom
-			// removed during the pass shifts the list, which can skip an atom or index past the
-			// end.
-			int limit = m_AtomList.Count;
-			for(int i = 0; i < limit; i++)
+			// removed during the pass adjusts the current index and limit in Remove.
+			m_UpdateLimit = m_AtomList.Count;
+			for(m_UpdateIndex = 0; m_UpdateIndex < m_UpdateLimit; m_UpdateIndex++)
 			{
-				Atom atom = m_AtomList[i];
+				Atom atom = m_AtomList[m_UpdateIndex];
 				atom.Update();
 			}
 		}
@@ -63,17 +62,32 @@ namespace EngineCommon.Atomic
 
 		internal void Remove(Atom atom)
 		{
-			m_AtomList.Remove(atom);
+			int index = m_AtomList.IndexOf(atom);
+			if(index < 0)
+			{
+				return;
+			}
+
+			m_AtomList.RemoveAt(index);
+			if(index < m_UpdateLimit)
+				m_UpdateLimit--;
+			if(index <= m_UpdateIndex)
+				m_UpdateIndex--;
 		}
 
 
 		internal void Clear()
 		{
 			m_AtomList.Clear();
+			m_UpdateLimit = 0;
 		}
 
 
 		// atom list
 		private List<Atom> m_AtomList = new List<Atom>();
+
+		// position and end of the pass in progress in Update
+		private int m_UpdateIndex = 0;
+		private int m_UpdateLimit = 0;
 	}
 }
