@@ -12,7 +12,7 @@ namespace EngineCommon.Atomic
 	{
 		#region Temporary Variables
 		protected float		m_Acceleration = 1;
-		protected float		m_Deceleration = 1;
+		protected float		m_Deceleration = -1;
 
 		/// <summary>
 		/// Accelerates from beginSpeed to speed, cruises, then changes to endSpeed. The three
@@ -143,8 +143,7 @@ namespace EngineCommon.Atomic
 		#region Functions
 		public SmoothMover()
 		{
-			// OnBegin computes the profile at Play time and then unsubscribes itself, so it runs
-			// only once.
+			// OnBegin computes the profile each time Play is called.
 			BeginEvent += new Param1Handler<Animer>(OnBegin);
 		}
 
@@ -257,7 +256,7 @@ namespace EngineCommon.Atomic
 				}
 				else
 				{
-					float realSpeed = Mathf.Sqrt(2 * endAcceleration * possibleLength + this.speed * this.speed);
+					float realSpeed = Mathf.Sqrt(2 * endAcceleration * (possibleLength - aLength) + this.speed * this.speed);
 					m_ThirdSegmentTime = (realSpeed - this.speed) / endAcceleration;
 					m_ThirdSegmentTime = Mathf.Abs(m_ThirdSegmentTime);
 				}
@@ -269,10 +268,6 @@ namespace EngineCommon.Atomic
 		{
 			m_ElapseTime = 0;
 			Recaculate();
-
-			// A new delegate instance still removes OnBegin, because delegate equality compares
-			// the target and the method.
-			BeginEvent -= new Param1Handler<Animer>(OnBegin);
 		}
 
 
