@@ -383,6 +383,8 @@ namespace EngineCommon.Basis
                 if (touchState == TouchPhase.Began)
                 {
                     stateInfo.holdingQueue.Clear();
+                    stateInfo.holdingState = false;
+                    stateInfo.slidingState = false;
                     stateInfo.downTime = Time.realtimeSinceStartup;
                     // The previous press position and object are kept. The object is what the
                     // double-click comparison uses.
