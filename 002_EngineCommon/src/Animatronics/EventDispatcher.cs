@@ -74,6 +74,9 @@ namespace EngineCommon.Animatronics
 			int layerCount = animation.GetLayerCount();
 			for(int i=0; i<layerCount; ++i)
             {
+				// A layer kept from an earlier back end keeps its mask and maps.
+				if(m_LayerEventMask.ContainsKey(i))
+					continue;
 				m_LayerEventMask.Add(i, 0);
 				m_EndStageTouched.Add(i, false);
 

@@ -275,6 +275,17 @@ namespace EngineCommon.Components
                 {
                     return;
                 }
+                m_GroupIdHash = m_AnimImpl.StringToHash("GroupId");
+                m_AnimIdHash = m_AnimImpl.StringToHash("AnimId");
+                m_BlendIdHash = m_AnimImpl.StringToHash("BlendId");
+                m_SpeedHash = m_AnimImpl.StringToHash("Speed");
+                m_HeightHash = m_AnimImpl.StringToHash("Height");
+                m_PitchHash = m_AnimImpl.StringToHash("Pitch");
+                m_RidingHash = m_AnimImpl.StringToHash("Riding");
+                m_EventDispatcher.Shutdown();
+                m_EventDispatcher.Initialize(m_AnimImpl);
+                m_EventDispatcher.AddCollectParam(m_AnimIdHash, ParamType.Int);
+                m_EventDispatcher.AddCollectParam(m_BlendIdHash, ParamType.Int);
                 m_AnimImpl.PostInitialize();
             }
 
