@@ -375,10 +375,12 @@ public sealed class MovementComponent : ComponentBase
 			return;
 
 		// During recovery the new target is queued and recovery restarts with it; later steps
-		// still run.
+		// are skipped.
 		if (IsRecovering())
 		{
+			EndRecovery(true);
 			BeginRecovery(target);
+			return;
 		}
 
 		// disable NavMesh => enable
@@ -762,7 +764,8 @@ public sealed class PhysicsComponent : ComponentBase
 	public void Stop()
 	{
 		ActiveRagdoll(false);
-		ShutdownPhysics();
+		if (m_IsPlaying)
+			ShutdownPhysics();
 		m_IsPlaying = false;
 		m_RootRigidbody = null;
 		m_LastPartPosition = Vector3.zero;
