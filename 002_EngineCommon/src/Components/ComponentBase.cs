@@ -55,7 +55,8 @@ namespace EngineCommon.Components
                 ComponentBase c = components[i];
                 c.OnComponentAdded(this);
 
-                m_ComponentList.Add(c);
+                if (!m_ComponentList.Contains(c))
+                    m_ComponentList.Add(c);
             }
 
             // Added explicitly in case GetComponents did not include this instance.
