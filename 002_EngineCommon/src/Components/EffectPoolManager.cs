@@ -206,8 +206,8 @@ namespace EngineCommon.Components
             if(effectPaths == null)
                 Debug.LogException(new ArgumentNullException("effectPaths"));
 
-            // Drops pending requests; a placeholder for a path that stays listed remains null
-            // until it is requested again.
+            // Drops pending requests; a placeholder for a path that stays listed is discarded
+            // below, so Add requests it again.
             m_QueueLoader.Reset();
 
             List<int> unchangedList = new List<int>();
@@ -216,7 +216,8 @@ namespace EngineCommon.Components
             {
                 string effectPath = effectPaths.Key;
                 int assetId = GetAssetId(effectPath);
-                if (m_PoolMap.ContainsKey(assetId))
+                PoolGenerator<GameObject> poolGenerator = null;
+                if (m_PoolMap.TryGetValue(assetId, out poolGenerator) && poolGenerator != null)
                     unchangedList.Add(assetId);
             }
 
