@@ -403,8 +403,8 @@ namespace EngineCommon.Components
 			{
 				Vector3 endPos = CalTargetPos();
 				// Flight time grows with distance: a point at RadiusMax takes FlyTime, and one at
-				// half that distance takes half. RadiusMax of 0 divides by zero.
-				obj.GetComponent<PrefabParticle>().OnEmit(transform.position, endPos, m_Height, (endPos-transform.position).magnitude/m_RadiusMax*m_Time, this);
+				// half that distance takes half. With RadiusMax of 0 every launch takes FlyTime.
+				obj.GetComponent<PrefabParticle>().OnEmit(transform.position, endPos, m_Height, m_RadiusMax > 0.0f ? (endPos-transform.position).magnitude/m_RadiusMax*m_Time : m_Time, this);
 				// OnEmit positions the object before it is shown, so it never appears for a frame
 				// at its old place.
 				obj.gameObject.SetActive(true);
