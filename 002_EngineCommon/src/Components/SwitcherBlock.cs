@@ -39,15 +39,13 @@ namespace EngineCommon.Components
             if (target == null || target.activeSelf == isActive)
                 return;
 
+            if (resetEffect && !isActive)
+                target.BroadcastMessage("OnPoolCollect", SendMessageOptions.DontRequireReceiver);
+
             target.SetActive(isActive);
 
-            if (resetEffect)
-            {
-                if(isActive)
-                    target.BroadcastMessage("OnPoolGenerate", -1, SendMessageOptions.DontRequireReceiver);
-                else
-                    target.BroadcastMessage("OnPoolCollect", SendMessageOptions.DontRequireReceiver);
-            }
+            if (resetEffect && isActive)
+                target.BroadcastMessage("OnPoolGenerate", -1, SendMessageOptions.DontRequireReceiver);
         }
 
         private void OnTargetReady(GameObject[] targets)
