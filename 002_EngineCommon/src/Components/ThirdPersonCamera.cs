@@ -302,7 +302,7 @@ namespace EngineCommon.Components
             // alone would never reach zero.
             if (Mathf.Abs(ZoomMovement) > ZoomAttenuation)
             {
-                ZoomMovement -= ZoomMovement * ZoomAttenuation * deltaTime; //视图缩放逐渐衰减
+                ZoomMovement -= ZoomMovement * Mathf.Min(ZoomAttenuation * deltaTime, 1); //视图缩放逐渐衰减
             }
             else
             {
