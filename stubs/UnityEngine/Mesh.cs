@@ -43,6 +43,15 @@ namespace UnityEngine
             bounds = b;
         }
 
+        /// <summary>Drops the vertices and what joins and paints them.</summary>
+        public void Clear()
+        {
+            m_Vertices = new Vector3[0];
+            triangles = new int[0];
+            colors = new Color[0];
+            uv = new Vector2[0];
+        }
+
         /// <summary>Nothing is lit, so normals are not computed.</summary>
         public void RecalculateNormals()
         {

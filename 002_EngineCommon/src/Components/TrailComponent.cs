@@ -487,11 +487,12 @@ namespace EngineCommon.Components
             var nVerticesCount = m_Sections.Count;
             for (var i = 0; i < m_Sections.Count; i++) nVerticesCount += m_Sections[i].interp.Count;
 
-            // A single point cannot form a strip. If that last point is left while fading out, the
-            // trail is stopped.
+            // A single point cannot form a strip, so the mesh is emptied. If that last point is
+            // left while fading out, the trail is stopped.
             if (nVerticesCount <= 1)
             {
                 if (nVerticesCount == 1 && m_TargetLifeTime == 0f) Stop();
+                m_TrailMesh.Clear();
                 return;
             }
 
