@@ -53,11 +53,11 @@ namespace EngineCommon.Geometry
                 return false;
             }
 
-            // The shared denominator uses only x and y terms, so the result depends on how the
-            // lines project onto the XY plane.
-            result.x = (startX * p2lX * p2sY - startX * p2sX * p2lY) / (startY * p2lX + p2sY * startX - p2lY * startX - p2sX * startY) + ws.x;
-            result.y = (startY * p2lX * p2sY - startY * p2sX * p2lY) / (startY * p2lX + p2sY * startX - p2lY * startX - p2sX * startY) + ws.y;
-            result.z = (startZ * p2lX * p2sY - startZ * p2sX * p2lY) / (startY * p2lX + p2sY * startX - p2lY * startX - p2sX * startY) + ws.z;
+            // The shared denominator is the squared length of the cross product of both
+            // directions, so the result does not depend on any projection plane.
+            Vector3 n = Vector3.Cross(v1, v2);
+            float t = Vector3.Dot(Vector3.Cross(p2 - p1, v2), n) / n.sqrMagnitude;
+            result = p1 + v1 * t;
 
             return true;
         }
@@ -95,9 +95,9 @@ namespace EngineCommon.Geometry
                 return false;
             }
 
-            result.x = (startX * p2lX * p2sY - startX * p2sX * p2lY) / (startY * p2lX + p2sY * startX - p2lY * startX - p2sX * startY) + ws.x;
-            result.y = (startY * p2lX * p2sY - startY * p2sX * p2lY) / (startY * p2lX + p2sY * startX - p2lY * startX - p2sX * startY) + ws.y;
-            result.z = (startZ * p2lX * p2sY - startZ * p2sX * p2lY) / (startY * p2lX + p2sY * startX - p2lY * startX - p2sX * startY) + ws.z;
+            Vector3 n = Vector3.Cross(v1, v2);
+            float t = Vector3.Dot(Vector3.Cross(p2 - p1, v2), n) / n.sqrMagnitude;
+            result = p1 + v1 * t;
 
             return true;
         }
