@@ -13,6 +13,7 @@ namespace GameObj.Configs
     public class NpcPoolHelper : NpcPool
     {
         public NpcPool data;
+        private static readonly Random sharedRnd = new Random();
         public NpcPoolHelper(NpcPool cfg)
         {
             data = cfg;
@@ -25,7 +26,7 @@ namespace GameObj.Configs
         /// </summary>
         public NpcItem Perduce()
         {
-            Random rnd=new Random();
+            Random rnd=sharedRnd;
             int val=rnd.Next(0,(int)data.npc_pool.Count);
             NpcItem item=data.npc_pool[val];
             return item;
