@@ -1194,8 +1194,13 @@ namespace GameWorld.NetMsgHandler
                 return;
             }
 
-            // The email is appended; an entry already holding the same id is not replaced.
-            World.Instance.RealLocalPlayer.FullPlayerData.email_datas_.Add(msg.body_.email_info_);
+            // The email replaces an entry already holding the same id, or is appended when none does.
+            List<EmailInfo> emails = World.Instance.RealLocalPlayer.FullPlayerData.email_datas_;
+            int index = emails.FindIndex(e => e.email_id_ == msg.body_.email_info_.email_id_);
+            if (index >= 0)
+                emails[index] = msg.body_.email_info_;
+            else
+                emails.Add(msg.body_.email_info_);
             World.Instance.RealLocalPlayer.PlayerDataComponent.EmailDirty = true;
             UseableDataManager.Instance.CheckEmailTag(World.Instance.RealLocalPlayer);
         }
