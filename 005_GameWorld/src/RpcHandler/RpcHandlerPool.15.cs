@@ -114,7 +114,7 @@ namespace GameWorld.RpcHandler
             }
 
             //开始转换参数
-            Int32 type      = Convert.ToInt32(parameters[0]);
+            Int64 type      = Convert.ToInt64(parameters[0]);
             Int32 finishCnt = Convert.ToInt32(parameters[1]);
 
             LocalPlayer localPlayer = (LocalPlayer)runParams.self;
