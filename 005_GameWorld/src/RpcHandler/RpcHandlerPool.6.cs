@@ -200,13 +200,16 @@ namespace GameWorld.RpcHandler
                     break;
             }
             DebugHelper.Log("CancelHegemonyMatchRsp Error:" + retCode.ToString());
-            // These lines run for every result code. They assume the hegemony window exists, and
+            // These lines run for every result code while the hegemony window exists, and
             // they re-enable all tab colliders, including inactive ones.
-            UnityEngine.BoxCollider[] controlBoxs = UIManager.Window<HegemonyWindow>().tabControl.gameObject.GetComponentsInChildren<UnityEngine.BoxCollider>(true);
-            for (int i = 0; i < controlBoxs.Length; i++)
-			{
-                controlBoxs[i].enabled = true;
-			}
+            if (UIManager.Window<HegemonyWindow>() != null)
+            {
+                UnityEngine.BoxCollider[] controlBoxs = UIManager.Window<HegemonyWindow>().tabControl.gameObject.GetComponentsInChildren<UnityEngine.BoxCollider>(true);
+                for (int i = 0; i < controlBoxs.Length; i++)
+                {
+                    controlBoxs[i].enabled = true;
+                }
+            }
 
             // Both paths reset the depart status to ready. Only the auto-search path also clears
             // the flag and fires a new depart click.
