@@ -34,6 +34,10 @@ namespace GameWorld.Scene
         /// </summary>
         private int reconnectTimeTick = -1;
         /// <summary>
+        /// 是否有待处理的重连.
+        /// </summary>
+        private bool reconnectPending = false;
+        /// <summary>
         /// 玩家死亡的副将计数器.
         /// </summary>
         protected short localServantDeadCount = 0;
@@ -788,10 +792,11 @@ namespace GameWorld.Scene
             // deferred to UpdateReconnect rather than requested at once.
             if (GetRealLocalPlayer().IsAlive() && !this.missionOverFlag)
             {
-                // A negative tick means no reconnect is pending; only the first request while
-                // alive and mid-mission schedules one.
-                if (this.reconnectTimeTick < 0)
+                // The pending flag tells whether a reconnect is scheduled; only the first request
+                // while alive and mid-mission schedules one.
+                if (!this.reconnectPending)
                 {
+                    this.reconnectPending = true;
                     // Arms a one-shot reconnect about 3000 ms later; a second drop while armed
                     // keeps the first deadline instead of pushing it back. Example: TickCount
                     // 50000 gives a deadline of 53000.
@@ -806,6 +811,7 @@ namespace GameWorld.Scene
                 // Dead or finished: any pending deferred reconnect is cancelled so it cannot fire
                 // after the base request.
                 this.reconnectTimeTick = -1;
+                this.reconnectPending = false;
                 base.RequestReconnect(message);
             }
         }
@@ -826,12 +832,13 @@ namespace GameWorld.Scene
         private void UpdateReconnect()
         {
             int tick = System.Environment.TickCount;
-            // The deadline is compared against the raw TickCount, so it only fires when the value
-            // is positive and the current tick has passed it; -1 never fires.
-            if (this.reconnectTimeTick > 0 && tick > this.reconnectTimeTick)
+            // The deadline is compared by tick difference, so it fires once a reconnect is pending
+            // and the current tick has passed it, even across TickCount wrap-around.
+            if (this.reconnectPending && unchecked(tick - this.reconnectTimeTick) > 0)
             {
                 // Clearing the deadline before ReConnect makes this fire once per armed request.
                 this.reconnectTimeTick = -1;
+                this.reconnectPending = false;
                 this.ReConnect();
             }
         }
