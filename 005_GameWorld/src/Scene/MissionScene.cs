@@ -482,10 +482,10 @@ namespace GameWorld.Scene {
 						trigger.events.Execute(this.sceneEventRunParams);
 					}
 					// If a trigger's events requested a stage change, evaluation stops at once.
-					// The fired trigger stays in the list and the stage's trigger list is rebuilt
-					// on the next Update. A global trigger that changes stage is therefore not
-					// removed here and can fire again.
+					// The fired global trigger is removed and the stage's trigger list is rebuilt
+					// on the next Update.
 					if(newStageNo!=-1) {
+						this.sceneTriggers.RemoveAt(i);
 						return;
 					} else {
 						// A fired trigger runs only once. The index is stepped back so the element
