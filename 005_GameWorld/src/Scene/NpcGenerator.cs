@@ -112,11 +112,12 @@ namespace GameWorld.Scene
             while (npcSpawnData.Next())
             {
                 // Setting the level writes into the shared config object stored in npcSpawnData.
-                // After this call, every entry keeps the given level for later CreateAll calls as
-                // well.
+                // The original level is restored right after the NPC is created.
                 LevelspawnCfg = npcSpawnData.Value;//得到该的生成点信息
+                var originalLevel = LevelspawnCfg.level_;
                 LevelspawnCfg.level_ = level;
                 Npc npc = CreateBySpawnData(LevelspawnCfg);
+                LevelspawnCfg.level_ = originalLevel;
                 if (null != npc)
                 {
                     npcs[npc.NpcData.id_] = npc;
