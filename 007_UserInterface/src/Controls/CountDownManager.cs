@@ -91,11 +91,14 @@ namespace UserInterface.Controls
         }
 
         /// <summary>
-        /// Registering again overwrites offlinePvPTimeID without removing the previous timer, which
-        /// then keeps running and calling the same event.
+        /// Registering again removes the previous timer before offlinePvPTimeID is overwritten.
         /// </summary>
         public void RegionOfflinePVPTime(float time)
         {
+            if (offlinePvPTimeID != 0 && countDownMap.ContainsKey(offlinePvPTimeID))
+            {
+                countDownMap.Remove(offlinePvPTimeID);
+            }
             offlinePvPTimeID = Instance.Region(time, 1.0f, (float f) => {
                 if (OfflinePVPTimeCallBack != null)
                 {
