@@ -34,9 +34,8 @@ public class HegemonyRecordInfoWindow : UIWindow
             long offsetTime = 28800;
             curTime += offsetTime;
             DateTime startTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            // The epoch is also moved to device local time, so the shown time includes both the 8
-            // hour shift and the device's own offset.
-            startTime = startTime.ToLocalTime();
+            // The epoch stays in UTC, so the shown time includes only the 8 hour shift and not the
+            // device's own offset.
 
             DateTime now = startTime.AddSeconds(curTime);
 
