@@ -279,9 +279,9 @@ namespace UserInterface.Windows
         #region ButtonAction
         private void OnPressGold1(UIEventDispatcher sender)
         {
-            // The money check runs before the queue state is looked at, so leaving the queue also
-            // requires the player to still afford the fee.
-            if (isMoneyPass(0))
+            // The money check runs only while idle, so leaving the queue does not require the
+            // player to still afford the fee.
+            if (curType != PVPTYPE.IDLE || isMoneyPass(0))
             {
                 lastPressType = PVP_PRESS_TYPE.PRESS_GOLD1;
                 if (curType == PVPTYPE.IDLE)
@@ -306,7 +306,7 @@ namespace UserInterface.Windows
         }
         private void OnPressSlider1(UIEventDispatcher sender)
         {
-            if (isMoneyPass(2))
+            if (curType != PVPTYPE.IDLE || isMoneyPass(2))
             {
                 lastPressType = PVP_PRESS_TYPE.PRESS_SILDER1;
                 if (curType == PVPTYPE.IDLE)
