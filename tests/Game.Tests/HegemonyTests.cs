@@ -164,6 +164,8 @@ namespace Game.Tests
                 Screens.Run("click MsgBox/MsgBoxWindow/Box/Ok");
                 OnlineTests.RunUntil(() => Screens.Text("Window/HegemonyWindow/Mask/Defend/DefendLabel") == "[fffeac]守将：[-]0/8");
                 Assert.Equal("[fffeac]守将：[-]0/2", Screens.Text("Window/HegemonyWindow/Mask/Defend/Buildings/Building1/DefendHero"));
+                // The slot left tells that none guards it.
+                Assert.Equal("未派驻", Screens.Text(UIManager.Window<HegemonyWindow>(), "Mask/Defend/Buildings/Building1/HeroLabels/Label0"));
             });
         }
 

@@ -235,12 +235,12 @@ namespace UserInterface.Windows.Common
 
                         // 清空守将标签
                         UILabel[] hero_lable = item_container[(sbyte)buildType - 1].defHeroItemLabelContainer.GetComponentsInChildren<UILabel>(true);
-                        // Labels are reset to hidden before the slots are filled, so stale text
+                        // Labels are reset to shown before the slots are filled, so stale text
                         // from a previous Flush does not remain.
                         for (int i = 0; i < hero_lable.Length; i++)
                         {
                             hero_lable[i].text = "未派驻";
-                            hero_lable[i].gameObject.SetActive(false);
+                            hero_lable[i].gameObject.SetActive(true);
                         }
 
                         // 设置格子(需要设置条件的方法是：SetWindow(curWindow); ShowMask(true); ShowServantInfo(null,0);红字标签)
