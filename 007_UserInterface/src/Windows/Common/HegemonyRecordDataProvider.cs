@@ -49,14 +49,14 @@ namespace UserInterface.Windows.Common
 				startTime = startTime.ToLocalTime();
 
 				startTime = startTime.AddSeconds(HegemonyRecordTemplate._list[index].time_);
+				startTime = startTime.AddHours(8);
 				
 				playerID = HegemonyRecordTemplate._list[index].target_guid_;
 				int year = startTime.Year;
 				int moth = startTime.Month;
 				int day = startTime.Day;
-				// Adding 8 is not carried into the day, so late times show hours 24 to 31 on the
-				// same date.
-				int hour = startTime.Hour + 8;
+				// The 8 hours are added to the time above, so they carry into the date.
+				int hour = startTime.Hour;
 				int min = startTime.Minute;
 				int second = startTime.Second;
 				string year_str = "";
