@@ -111,10 +111,12 @@ namespace UserInterface.Windows.Common
                 list.Add(temp[i]);
             }
 
-            // This replaces the shared static list, so every index in beSelectItem now points into
-            // a different list than the one it was picked from.
+            // This replaces the shared static list, so the indexes in beSelectItem are moved to
+            // the new positions of the items they were picked for.
+            List<ItemDataBase> oldList = new List<ItemDataBase>(remoteServantList);
             remoteServantList.Clear();
             remoteServantList.AddRange(list);
+            RemapSelection(oldList);
 
             beServantListView.Count = list.Count;
             // Setting Count rebuilds the list view, and index 0 is always the requested item.
@@ -146,6 +148,7 @@ namespace UserInterface.Windows.Common
         /// </summary>
         private void LoadBagList()
         {
+            List<ItemDataBase> oldList = new List<ItemDataBase>(remoteServantList);
             remoteServantList.Clear();
             List<ItemDataBase> equips = new List<ItemDataBase>();
             Map<long,ItemDataBase> items = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetBagComponent().GetBlockData(1).items_;
@@ -179,7 +182,29 @@ namespace UserInterface.Windows.Common
                         return 0;
                     }
                 }));
+            RemapSelection(oldList);
 
+        }
+
+        private void RemapSelection(List<ItemDataBase> oldList)
+        {
+            for (int i = beSelectItem.Count - 1; i >= 0; --i)
+            {
+                int idx = beSelectItem[i];
+                int newIdx = -1;
+                if (idx >= 0 && idx < oldList.Count)
+                {
+                    ItemDataBase old = oldList[idx];
+                    newIdx = remoteServantList.FindIndex(x => x == old || x.guid_.Equals(old.guid_));
+                }
+                if (newIdx < 0)
+                    beSelectItem.RemoveAt(i);
+                else
+                    beSelectItem[i] = newIdx;
+            }
+            beSelectMap.Clear();
+            for (int i = 0; i < beSelectItem.Count; ++i)
+                beSelectMap.Add(i, beSelectItem[i]);
         }
 
         /// <summary>
