@@ -124,7 +124,7 @@ namespace GameServerStandIn
             {
                 result = ErrorNoDefs.eEN_TransPowerNoItem;
             }
-            else if (ServantAllExp(heir, (short)((int)globalCfg.servant_float_level_ * player.level_), 0) <= ServantAllExp(heir, heir.level_, heir.level_expr_))
+            else if (ServantAllExp(heir, (short)(globalCfg.servant_float_level_ * player.level_), 0) <= ServantAllExp(heir, heir.level_, heir.level_expr_))
             {
                 result = ErrorNoDefs.eEN_TransPowerFailed;
             }

@@ -125,7 +125,7 @@ namespace UserInterface.Windows
         {
             // The cap is a config factor times the player level; this truncates to int and then to
             // short.
-            int limitLevel = (int)GlobalConstCfgHelper.Instance.servant_float_level_ * DataProvider.LocalFullPlayerData.level_;
+            int limitLevel = (int)(GlobalConstCfgHelper.Instance.servant_float_level_ * DataProvider.LocalFullPlayerData.level_);
             long inheritServantAllExp = GameObj.Configs.LevelExpCfgHelper.Instance.GetServantAllExpFromLevel((short)limitLevel , inheritServantData);
             // Transfer is allowed only while the receiver's total experience is below what the cap
             // level needs.
