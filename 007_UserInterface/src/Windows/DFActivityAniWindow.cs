@@ -112,25 +112,22 @@ namespace UserInterface.Windows
 			_gain_template.gameObject.SetActive(false);
 			btn_obj.SetActive(false);
 
-            // The cells are built only on the first refresh, one per floor up to this stop_layer,
-            // each 220 units above the previous; later refreshes reuse them even if stop_layer is
-            // larger.
+            // The cells are built one per floor up to this stop_layer, each 220 units above the
+            // previous; later refreshes reuse them and add only the floors still missing.
+            if (cell.Count == 0) cell.Add(cell_obj);
+            for (int i = cell.Count; i < stop_layer; ++i)
+            {
+                GameObject temp_cell = (GameObject.Instantiate(cell_obj)) as GameObject;
+                Vector3 pos = new Vector3(cell[i - 1].transform.localPosition.x, cell[i - 1].transform.localPosition.y + 220, cell[i - 1].transform.localPosition.z);
+                temp_cell.transform.parent = cell_obj.transform.parent;
+                temp_cell.transform.localPosition = pos;
+                temp_cell.transform.localScale = new Vector3(1f, 1f, 1f);
+                cell.Add(temp_cell);
+                DFActivityCell temp = temp_cell.GetComponent<DFActivityCell>();
+                temp.layer.text = (i + 1).ToString() + "层";
+            }
             if (_view == null)
             {
-                cell.Add(cell_obj);
-                for (int i = 1; i < stop_layer; ++i)
-                {
-                    GameObject temp_cell = (GameObject.Instantiate(cell_obj)) as GameObject;
-                    Vector3 pos = new Vector3(cell[i - 1].transform.localPosition.x, cell[i - 1].transform.localPosition.y + 220, cell[i - 1].transform.localPosition.z);
-                    temp_cell.transform.parent = cell_obj.transform.parent;
-                    temp_cell.transform.localPosition = pos;
-                    temp_cell.transform.localScale = new Vector3(1f, 1f, 1f);
-                    cell.Add(temp_cell);
-                    DFActivityCell temp = temp_cell.GetComponent<DFActivityCell>();
-                    temp.layer.text = (i + 1).ToString() + "层";
-                }
-
-
                 _view = scroll_obj.AddComponent<UIScrollView>();
                 _index = 0;
                 isRun = true;
@@ -173,13 +170,13 @@ namespace UserInterface.Windows
 			// target floor is marked and isEnd blocks further steps.
 			if(!isEnd)
 			{
-				++_index;
+				_index = Mathf.Min(_index + 1, stop_layer - 1);
 				// _index counts from zero, so the target floor's cell is at stop_layer - 1.
 				if(_index == stop_layer - 1)		//到达目的层
 				{
 					// Each page is five floors of 220 units, 1100 in all; the view moves down a
 					// page when the target cell starts a new page.
-					if(stop_layer % 5 == 1)
+					if(stop_layer % 5 == 1 && _index != 0)
 					{
 						_view.MoveRelative(new Vector3(0f ,-1100 , 0f));
 					}
