@@ -165,15 +165,21 @@ namespace UserInterface.Windows
                         // short range. The catch then keeps the current scroll position, or the
                         // top if the list view reports -1.
                         short id = Convert.ToInt16(requestDataArray[0]);
+                        bool found = false;
                         for (int i = 0; i < emperorTaskData.Count; i++)
                         {
                             if (id == emperorTaskData[i].emperor_task_no)
                             {
-                                // If no task matches the id, the list view is not refreshed at all
-                                // on this path.
+                                // If no task matches the id, the list keeps its current scroll
+                                // position, or the top if the list view reports -1.
                                 m_listView.Refresh(i, emperorTaskData.Count);
+                                found = true;
                                 break;
                             }
+                        }
+                        if (!found)
+                        {
+                            m_listView.Refresh(m_listView.BeginIndex == -1 ? 0 : m_listView.BeginIndex, emperorTaskData.Count);
                         }
                     }
                     catch
