@@ -81,6 +81,9 @@ namespace Game.Tests
                 Assert.Equal("1/1", Find("Window/EquipGrowUpWindow/StarUp/Cost/Item").GetComponent<UILabel>().text);
                 Screens.Run("click Window/EquipGrowUpWindow/StarUp/Button");
                 Assert.DoesNotContain("used up", log.ToString());
+                // The list's last row holds no equipment: picking it chooses nothing.
+                Screens.Run("drag Window/EquipGrowUpWindow/StarUp/List 10", "click Window/EquipGrowUpWindow/StarUp/List/Item5",
+                      "drag Window/EquipGrowUpWindow/StarUp/List -10");
                 // Pressed twice before the reply: the first is paid (100 silver of the 5000, the
                 // stone), the second finds no stone left for star 1 and is refused.
                 Screens.Run("click Window/EquipGrowUpWindow/StarUp/List/Item0", "click Window/EquipGrowUpWindow/StarUp/Button", "click Window/EquipGrowUpWindow/StarUp/Button");

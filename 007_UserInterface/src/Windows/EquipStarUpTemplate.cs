@@ -407,6 +407,8 @@ namespace UserInterface.Windows
         void SelectItem(GameObject gameobj, int index)
         {
             ExpendEquipTemplate lock_item = gameobj.GetComponent<ExpendEquipTemplate>();
+            if (lock_item.EquipData == null)
+                return;
             int lock_index = -1;
             int max_expend_equip = starup_cfg.expend_equip_num;
             // 判断是否已经选择该装备
