@@ -62,7 +62,8 @@ namespace UserInterface.Windows
         protected override void OnRefresh()
         {
 
-            shuaiYinItemData = (ShuaiYinItem)requestDataArray[0];
+            if (requestDataArray[0] is ShuaiYinItem)
+                shuaiYinItemData = (ShuaiYinItem)requestDataArray[0];
             LocalPlayer localPlayer = DataProvider.SceneObjProvider.GetRealLocalPlayer();
             ServantItemData servant = localPlayer.GetServantData(shuaiYinItemData.guid);
             // Progress is current experience plus the gain, divided by the experience needed for
