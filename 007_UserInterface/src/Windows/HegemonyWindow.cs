@@ -68,9 +68,9 @@ namespace UserInterface.Windows
             HegemonyDepartTemplate.isAutoSearch = false;
             if (rollbackFlag)
             {
-                // On a return by rollback the tab is set to its own index, so the current tab
+                // On a return by rollback the tab is set to the remembered index, so the last tab
                 // stays.
-                tabControl.selectIndex = tabControl.selectIndex;
+                tabControl.selectIndex = curTabIndex;
             }
             else
             {
