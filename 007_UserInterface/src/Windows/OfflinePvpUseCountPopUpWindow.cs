@@ -102,9 +102,10 @@ namespace UserInterface.Windows
 			playinfo.bag_data_.items_use_count_.TryGetValue(itemid, out bag_cur);
 			int total = lp.GetItemUseCount ( itemid);
 			// For example, 2 used of 3 allowed shows white "2 / 3". Once 3 of 3 are used the text
-			// turns red and the use button is disabled. The button is never re-enabled here.
+			// turns red and the use button is disabled. The button is re-enabled while uses remain.
 			if (bag_cur < total) {
 				mUseCount.text = Localization.Get ("Pvp_Item_UserCount_Text") + "：[ffffff]" + bag_cur.ToString () + "[-] / " + total.ToString ();
+				mUseBtn.Disabled = false;
 			} else {
 				mUseCount.text = Localization.Get ("Pvp_Item_UserCount_Text") + "：[ff0000]" + bag_cur.ToString () + "[-] / " + total.ToString ();
 				mUseBtn.Disabled = true;
@@ -122,8 +123,8 @@ namespace UserInterface.Windows
 		void OnUseButtonClicked(UIEventDispatcher sender)
 		{
 			if (showBuy) {
-				UIManager.Hide<OfflinePvpBuyCountPopUpWindow>();
-				UIManager.Show<OfflinePvpUseCountPopUpWindow>();
+				UIManager.Hide<OfflinePvpUseCountPopUpWindow>();
+				UIManager.Show<OfflinePvpBuyCountPopUpWindow>();
 			} else {
 				GameObj.LocalPlayer lp = DataProvider.SceneObjProvider.GetRealLocalPlayer ();
 				// The first matching item in the bag is the one that gets used. If none is found,
