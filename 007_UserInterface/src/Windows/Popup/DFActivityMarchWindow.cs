@@ -100,11 +100,12 @@ namespace UserInterface.Windows.Popup
             for (int i = 0; i < 4; ++i)
             {
                 AnimationItem item = this.items[i];
+                item.isLastLayer = false;
 
                 if (layer >= tLayer)
                 {
-                    // isLastLayer is never cleared here, so once set a tile keeps the reward icon
-                    // on later refreshes of the same window.
+                    // isLastLayer is cleared above, so a tile shows the reward icon only while
+                    // its floor reaches the current target.
                     item.isLastLayer = true;
                     this.RequestLoad(path + "UI_ItemIcon_137.png", item.texture);
                 }
@@ -190,6 +191,9 @@ namespace UserInterface.Windows.Popup
             }
 
             // Always starts from floor 1 each time the window is refreshed.
+            this.isElapseRun = false;
+            this.elapse = 0.0f;
+            this.cLayer = 1;
             this.UpdateLayerView(1);
 
             base.OnRefresh();
