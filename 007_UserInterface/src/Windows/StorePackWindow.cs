@@ -357,16 +357,16 @@ namespace UserInterface.Windows
             }
             else if (totalCount != 0)
             {
-                // When a related item exists its count caps the result, and the daily remainder is
-                // not applied in this branch.
+                // When a related item exists its count caps the result, together with the daily
+                // remainder.
                 if (totalCount - userCount > 1 && relatedClassID != -1)
                 {
                     if (relatedCount < itemCount)
                     {
-                        return relatedCount;
+                        return Math.Min(relatedCount, totalCount - userCount);
                     }
 
-                    return itemCount;
+                    return Math.Min(itemCount, totalCount - userCount);
                 }
                 else if (totalCount - userCount <= itemCount)
                 {
