@@ -258,7 +258,11 @@ namespace Game.Tests
             PlayerLoop.RunFrame(0.5f);
             Assert.True(wait.activeSelf);
             Assert.StartsWith("Connecting.", win.transform.Find("Wait/Note").GetComponent<UILabel>().text);
-            for (int i = 0; i < 4 && !dialog.activeSelf; ++i)
+            // The dialog comes once the wait has run its 3 s, not sooner.
+            for (int i = 0; i < 3; ++i)
+                PlayerLoop.RunFrame(0.5f);
+            Assert.False(dialog.activeSelf);
+            for (int i = 0; i < 2 && !dialog.activeSelf; ++i)
                 PlayerLoop.RunFrame(0.5f);
             Assert.True(dialog.activeSelf);
             Assert.False(wait.activeSelf);

@@ -246,10 +246,6 @@ namespace UserInterface.Windows
                 if (currentWait.elapse < currentWait.threshold) return;
                 CoreUtility.SetActive(this.waitRoot, true);
                 this.ProcessSign(currentWait.note, deltaTime);
-                // Elapse grows a second time per frame once past the threshold, so the visible
-                // part runs at twice real time. With threshold 1 and timeout 5, the dialog comes
-                // after about 3 seconds.
-                currentWait.elapse += deltaTime;
                 // Timeout only fires when it is greater than the threshold, so a timeout of zero,
                 // or one at or below the threshold, waits forever.
                 if (currentWait.timeout > currentWait.threshold && currentWait.elapse >= currentWait.timeout)
@@ -389,6 +385,8 @@ namespace UserInterface.Windows
             // okHandler ends the app.
             DefaultHandler handler = this.m_CurrentDialog.okHandler;
             this.StopCurrentDialog();
+            if (!this.m_WaitQueue.Contains(this.m_CurrentWait))
+                this.m_CurrentWait = null;
             if (handler != null)
                 handler();
             else
@@ -398,6 +396,8 @@ namespace UserInterface.Windows
         private void OnCancelClick(UIEventDispatcher sender)
         {
             this.StopCurrentDialog();
+            if (!this.m_WaitQueue.Contains(this.m_CurrentWait))
+                this.m_CurrentWait = null;
         }
 
         private void OnRetryClick(UIEventDispatcher sender)
