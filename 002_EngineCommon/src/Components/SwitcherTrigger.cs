@@ -62,6 +62,10 @@ namespace EngineCommon.Components
         {
             if (target == null || target.activeSelf == isActive)
                 return;
+            // On deactivation, children get OnPoolCollect while still active, as an inactive
+            // object receives no message; receivers are optional.
+            if (resetEffect && !isActive)
+                target.BroadcastMessage("OnPoolCollect", SendMessageOptions.DontRequireReceiver);
             CoreSystem.Assistant.CoreUtility.SetActive(target, triggerEnable);
             // With resetEffect off, only the active flag changes and pooled effects keep their
             // state.
@@ -72,11 +76,6 @@ namespace EngineCommon.Components
                 // On activation, OnPoolGenerate is broadcast with -1 to every child; receivers are
                 // optional.
                 target.BroadcastMessage("OnPoolGenerate", -1, SendMessageOptions.DontRequireReceiver);
-            }
-            else
-            {
-                // On deactivation, children get OnPoolCollect; receivers are optional.
-                target.BroadcastMessage("OnPoolCollect", SendMessageOptions.DontRequireReceiver);
             }
         }
 
