@@ -62,6 +62,10 @@ namespace GameWorld
         /// is being timed; Update polls it.
         /// </summary>
         private int connectTimeOutTimeTick = -1;
+        /// <summary>
+        /// Whether a connect is being timed.
+        /// </summary>
+        private bool connectTimeOutPending = false;
         private int connectTimeOutDelay = 6*1000;
 
         public GameServer()
@@ -149,6 +153,7 @@ namespace GameWorld
             // Only the timeout deadline and the delayed-prompt timer are cleared; connect links
             // are left to the caller.
             this.connectTimeOutTimeTick = -1;
+            this.connectTimeOutPending = false;
             if (requestReconnectTimerID != 0)
             {
                 TimerManager.Instance.DeleteTimer(requestReconnectTimerID);
@@ -225,7 +230,7 @@ namespace GameWorld
             // While a connect deadline is still set, the prompt is delayed by connectTimeOutDelay
             // minus the time left. Example: deadline 6000 ms with 2000 ms left gives a 4000 ms
             // timer.
-            if (connectTimeOutTimeTick > 0)
+            if (connectTimeOutPending)
             {
                 World.Instance.CurrentScene.ShowWaitRspPanel(true);
                 int remain = this.connectTimeOutTimeTick - Environment.TickCount;
@@ -312,6 +317,7 @@ namespace GameWorld
             // Deadline is set before ConnectEx, so a null result is still handled by the timeout
             // path in Update.
             this.connectTimeOutTimeTick = Environment.TickCount + this.connectTimeOutDelay;
+            this.connectTimeOutPending = true;
             World.Instance.CurrentScene.ShowWaitRspPanel(true, 0.5f, "WaitWin_Connecting_Msg");
             this.ip = ip;
             this.port = port;
@@ -340,6 +346,7 @@ namespace GameWorld
         private void OnConnectTimeOut()
         {
             this.connectTimeOutTimeTick = -1;
+            this.connectTimeOutPending = false;
 
             // A link that has connected by the deadline is left to its OnConnected callback.
             if (connectingServer != null && connectingServer.IsConnected())
@@ -365,13 +372,13 @@ namespace GameWorld
         /// </summary>
         public void Update()
         {
-            // Environment.TickCount wraps after about 24.9 days of uptime, at which point the
-            // deadline comparison can fire early or late.
-            if (connectTimeOutTimeTick < 0)
+            // The deadline is compared by tick difference, so it holds across the wrap of
+            // Environment.TickCount after about 24.9 days of uptime.
+            if (!connectTimeOutPending)
             {
                 return;
             }
-            if (Environment.TickCount > this.connectTimeOutTimeTick)
+            if (unchecked(Environment.TickCount - this.connectTimeOutTimeTick) > 0)
             {
                 this.OnConnectTimeOut();
             }
