@@ -97,7 +97,7 @@ namespace Game.Tests
                 Assert.Equal("100", Screens.Text("Popup/PvpPopUpWindow/EnterItem/Down"));
                 Screens.Run("click Popup/PvpPopUpWindow/BeginMatch");
                 OnlineTests.RunUntil(() => log.ToString().Contains("match queue joined, kind 1"));
-                // MatchInstanceRsp (RpcHandlerPool.10): waiting for an opponent.
+                // MatchInstanceRsp (RpcHandlerPool.Scene): waiting for an opponent.
                 OnlineTests.RunUntil(() => BetBucketTabElement.curStatus == PVP_STATUS.WAITING);
                 // The arena's window gives way to the HUD's match clock, which counts the wait.
                 Assert.True(UIManager.Window<PvpWindow>() == null || !UIManager.Window<PvpWindow>().IsShow());
