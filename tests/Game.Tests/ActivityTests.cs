@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The activity list and the dragon tower (issues 13, 16, 18), from the town as the game opens them, against the stand-in.</summary>
+    /// <summary>The activity list and the dragon tower, from the town as the game opens them, against the stand-in.</summary>
     public class ActivityTests
     {
         private static Transform Find(string path)

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The hegemony window (issue 18) and its attack (issue 13), online from the town as the player reaches them.</summary>
+    /// <summary>The hegemony window and its attack, online from the town as the player reaches them.</summary>
     public class HegemonyTests
     {
         private const string DEPART = "Window/HegemonyWindow/Mask/Depart/";

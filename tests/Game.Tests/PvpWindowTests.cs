@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The PvP and rank windows (issue 17), shown as the game shows them and clicked as the player's touches come.</summary>
+    /// <summary>The PvP and rank windows, shown as the game shows them and clicked as the player's touches come.</summary>
     public class PvpWindowTests
     {
         private static RankInfo Row(long id, string name, int key, short servantClass)
