@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The UI's events (007's UPPER_CASE UiEventTypes) reach the game's handlers (UiEventsHandler),
+    /// The UI's events (UserInterface's UPPER_CASE UiEventTypes) reach the game's handlers (UiEventsHandler),
     /// registered by World at its start.
     /// </summary>
     public class UiEventsTests
