@@ -267,9 +267,9 @@ namespace CoreSystem.App
 			int count = ms_DestroyList.Count;
 			for (int i = 0; i < count; ++i)
 			{
-				var me = ms_DestroyList[i];
+				var duplicate = ms_DestroyList[i];
 
-				CoreUtility.Destroy(me.gameObject);
+				CoreUtility.Destroy(duplicate.gameObject);
 			}
 			ms_DestroyList.Clear();
         }

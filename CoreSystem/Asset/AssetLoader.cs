@@ -262,10 +262,10 @@ namespace CoreSystem.Asset
 					// that call can find this set by its asset id.
 					m_PendingRequests.Add(requestSet); 
 					
-					int assetId = ExecuteLoadObject(requestSet.path, requestSet.count, null, null, requestSet.outside); 
+					int handleId = ExecuteLoadObject(requestSet.path, requestSet.count, null, null, requestSet.outside); 
 					// A rejected start is reported right away as a failure, which also removes the
 					// set from the pending list.
-					if (assetId == AssetLoader.invaildId)
+					if (handleId == AssetLoader.invaildId)
 					{
 						AssetDataInfo loadInfo = new AssetDataInfo(requestSet.path, requestSet.assetId, 0, requestSet.count, null, null); 
 						loadInfo.Failed(); 

@@ -334,7 +334,7 @@ namespace CoreSystem.Asset
         {
             if (ms_AssetLoader == null || sceneName.Length == 0)
             {
-                return 0;
+                return invaildId;
             }
 
             ms_CurrentSceneHandleId = ms_AssetLoader.LoadScene(sceneName, appendData, handler);

@@ -157,10 +157,10 @@ namespace CoreSystem.Asset
 
             // Loading is only started from idle. If Begin is called while loads are running, it
             // just refreshes the total, and the chain continues through OnAssetLoaded.
-            bool resubscribe = isCompleted;
+            bool wasIdle = isCompleted;
 
             m_TotalCount = m_LoadQueue.Count;
-            if (resubscribe)
+            if (wasIdle)
             {
                 RequestLoadNext();
             }

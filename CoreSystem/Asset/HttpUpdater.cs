@@ -475,9 +475,8 @@ namespace CoreSystem.Asset
 				{
 					foreach(AssetBundleInfo localAbInfo in localDB.assetBundleInfos)
 					{
-						AssetBundleInfo abInfo = localAbInfo;
-						RemoveFromList(m_NewVersionAssetList, abInfo.id);
-						string deletePath = LocalPath(abInfo.path);
+						RemoveFromList(m_NewVersionAssetList, localAbInfo.id);
+						string deletePath = LocalPath(localAbInfo.path);
 						if(IsInsideFolder(deletePath, LocalPath("")))
 						{
 							m_DeleteAssetList.Add(deletePath);
@@ -492,12 +491,11 @@ namespace CoreSystem.Asset
 			{
 				foreach(AssetBundleInfo localAbInfo in localDB.assetBundleInfos)
 				{
-					AssetBundleInfo abInfo = localAbInfo;
-					string filePath		= LocalPath(ToBundleExt(abInfo.path));
+					string filePath		= LocalPath(ToBundleExt(localAbInfo.path));
 					if(File.Exists(filePath))
 					{
 						string abVersion = CoreUtility.MD5HashFromFile(filePath);
-						if(abVersion != abInfo.version && !IsInList(m_NewVersionAssetList,abInfo.id))
+						if(abVersion != localAbInfo.version && !IsInList(m_NewVersionAssetList,localAbInfo.id))
 						{
 							m_NewVersionAssetList.Add(localAbInfo);
 						}

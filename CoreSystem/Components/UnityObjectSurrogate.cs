@@ -47,7 +47,7 @@ namespace CoreSystem.Components
         public object SetObjectData(object obj, SerializationInfo info, StreamingContext context, ISurrogateSelector selector)
         {
             int index = (int)info.GetValue("_objectindex", typeof(int));
-            int size = (int)m_SerializedField.unityObjects.Count;
+            int size = m_SerializedField.unityObjects.Count;
             if (index < 0 || index >= size)
             {
                 return null;

@@ -26,7 +26,7 @@ namespace EngineCommon.Animatronics
             switch (value.type)
             {
                 case ParamType.Int:
-                    int iv = (int)animation.GetInteger(conditionerId);
+                    int iv = animation.GetInteger(conditionerId);
                     // A method that does not match the parameter type (for example If on an Int)
                     // leaves the value unchecked, so the condition passes.
                     switch (method)

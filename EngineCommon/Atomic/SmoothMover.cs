@@ -215,20 +215,19 @@ namespace EngineCommon.Atomic
 			Vector3 direction		= m_TargetPos - m_InitPos;
 			m_NormalDirection		= direction.normalized;
 			float	possibleLength	= direction.magnitude;
-			float	normalizeSpeed	= speed;
 
 
 			float	time = m_FirstSegmentTime;
 			float	acce = acceleration;
-			if(beginSpeed > normalizeSpeed)
+			if(beginSpeed > speed)
 				acce = deceleration;
 			float	aLength = beginSpeed * time + acce * time * time * 0.5f;
 
 			time = m_ThirdSegmentTime;
 			acce = endAcceleration;
-			if(endSpeed < normalizeSpeed)
+			if(endSpeed < speed)
 				acce = deceleration;
-			float	cLength = normalizeSpeed * time + acce * time * time * 0.5f;
+			float	cLength = speed * time + acce * time * time * 0.5f;
 
 			// The cruise length is what is left of the path. Example: length 10, aLength 6,
 			// cLength 2 gives bLength 2, which at speed 5 is 0.4 seconds.
@@ -238,7 +237,7 @@ namespace EngineCommon.Atomic
 
 			// calculate Tb
 			if(bLength > 0)
-				m_SecondSegmentTime = bLength / normalizeSpeed;
+				m_SecondSegmentTime = bLength / speed;
 			else
 			{
 				m_SecondSegmentTime = 0;
@@ -289,9 +288,8 @@ namespace EngineCommon.Atomic
 			}
 			else if(m_ElapseTime < (m_FirstSegmentTime + m_SecondSegmentTime))
 			{
-				float firstSegmentLength = m_FirstSegmentLength;
 				float secondSegmentLength = speed * (time - m_FirstSegmentTime);
-				m_CurrentPos = m_InitPos + m_NormalDirection * (firstSegmentLength + secondSegmentLength);
+				m_CurrentPos = m_InitPos + m_NormalDirection * (m_FirstSegmentLength + secondSegmentLength);
 			}
 			else if(m_ElapseTime < (m_FirstSegmentTime + m_SecondSegmentTime + m_ThirdSegmentTime))
 			{

@@ -537,17 +537,17 @@ namespace EngineCommon.Basis
 
             // growStep -1 grows by the original build size. For example, a pool built with 5 grows
             // to 10, then 15.
-            if (growStep == -1)
+            if (growStep == (int)PoolGrowMode.Add)
             {
                 Capacity += m_OriginCount;
             }
-            else if (growStep == 0)
+            else if (growStep == (int)PoolGrowMode.Multiple)
             {
                 // growStep 0 doubles the pool. A pool of 4 goes to 8, then 16. The minimum
                 // capacity of 2 keeps this from staying at 0.
                 Capacity *= 2;
             }
-            else if (growStep == -2)
+            else if (growStep == (int)PoolGrowMode.Stop)
             {
                 // Recycle mode (-2): force-collect items in round-robin order starting at
                 // m_StopIndex, so the oldest handed-out slot is reused instead of growing.

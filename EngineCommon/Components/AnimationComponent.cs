@@ -66,7 +66,7 @@ namespace EngineCommon.Components
         [SerializeField]
         private bool m_DebugMessage = false;
 
-        #region Simanim/Macanim 共用参数哈希
+        #region Simanim/Mecanim 共用参数哈希
         protected int m_GroupIdHash = 0;
         protected int m_AnimIdHash = 0;
         protected int m_BlendIdHash = 0;
@@ -215,7 +215,7 @@ namespace EngineCommon.Components
             // names differently; if creation fails they stay 0.
             if (CreateAnimImpl(m_AnimImplMode))
             {
-                // Simanim/Macanim 共用参数哈希
+                // Simanim/Mecanim 共用参数哈希
                 m_GroupIdHash = m_AnimImpl.StringToHash("GroupId");
                 m_AnimIdHash = m_AnimImpl.StringToHash("AnimId");
                 m_BlendIdHash = m_AnimImpl.StringToHash("BlendId");
@@ -372,7 +372,7 @@ namespace EngineCommon.Components
         #region 动画事件处理器
         protected virtual void OnAnimFadeInBegin(DispatcherEventArgs args)
         {
-            if (args.layer == 1)
+            if (args.layer == (int)AnimationLayer.Skill)
             {
                 ParamValue animId;
                 // Layer 1 carries skill animations; AnimId is cleared only when the fading-in clip
@@ -388,13 +388,13 @@ namespace EngineCommon.Components
             // latched after it has already taken effect.
             if (args.length == 0)
             {
-                if (args.layer == 2)
+                if (args.layer == (int)AnimationLayer.Blend)
                 {
                     m_AnimImpl.SetInteger(m_BlendIdHash, 0);
                 }
             }
 
-            if (m_DebugMessage && args.layer == 1)
+            if (m_DebugMessage && args.layer == (int)AnimationLayer.Skill)
             {
                 var e = CreateEventArgs(args);
                 DebugHelper.LogWarning("淡入开始: " + e.animId + " Unit:" + args.unitTime + " Time:" + Time.time);
@@ -408,7 +408,7 @@ namespace EngineCommon.Components
 
         protected virtual void OnAnimFadeInEnd(DispatcherEventArgs args)
         {
-            if (m_DebugMessage && args.layer == 1)
+            if (m_DebugMessage && args.layer == (int)AnimationLayer.Skill)
             {
                 var e = CreateEventArgs(args);
                 DebugHelper.LogWarning("淡入结束: " + e.animId + " Unit:" + args.unitTime + " Time:" + Time.time);
@@ -422,7 +422,7 @@ namespace EngineCommon.Components
 
         protected virtual void OnAnimFadeOutBegin(DispatcherEventArgs args)
         {
-            if (m_DebugMessage && args.layer == 1)
+            if (m_DebugMessage && args.layer == (int)AnimationLayer.Skill)
             {
                 var e = CreateEventArgs(args);
                 DebugHelper.LogWarning("淡出开始: " + e.animId + " Unit:" + args.unitTime + " Time:" + Time.time);
@@ -436,7 +436,7 @@ namespace EngineCommon.Components
 
         protected virtual void OnAnimFadeOutEnd(DispatcherEventArgs args)
         {
-            if (m_DebugMessage && args.layer == 1)
+            if (m_DebugMessage && args.layer == (int)AnimationLayer.Skill)
             {
                 var e = CreateEventArgs(args);
                 DebugHelper.LogWarning("淡出结束: " + e.animId + " Unit:" + args.unitTime + " Time:" + Time.time);
@@ -458,7 +458,7 @@ namespace EngineCommon.Components
 
         protected virtual void OnAnimStage(DispatcherEventArgs args)
         {
-            if (m_DebugMessage && args.layer == 1)
+            if (m_DebugMessage && args.layer == (int)AnimationLayer.Skill)
             {
                 var e = CreateEventArgs(args);
                 DebugHelper.LogWarning("阶段事件: " + e.animId + " Stage:" + args.value.intValue + " Unit:" + args.unitTime + " Time:" + Time.time);
@@ -544,24 +544,24 @@ namespace EngineCommon.Components
             switch (eventFilterMode)
             {
                 case EventFilterMode.None:
-                    m_EventDispatcher.SetLayerEventType(0, EventFilterMask.None);
-                    m_EventDispatcher.SetLayerEventType(1, EventFilterMask.None);
-                    m_EventDispatcher.SetLayerEventType(2, EventFilterMask.None);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Base, EventFilterMask.None);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Skill, EventFilterMask.None);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Blend, EventFilterMask.None);
                     break;
                 case EventFilterMode.Simple:
-                    m_EventDispatcher.SetLayerEventType(0, EventFilterMask.None);
-                    m_EventDispatcher.SetLayerEventType(1, EventFilterMask.All);
-                    m_EventDispatcher.SetLayerEventType(2, EventFilterMask.None);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Base, EventFilterMask.None);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Skill, EventFilterMask.All);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Blend, EventFilterMask.None);
                     break;
                 case EventFilterMode.Normal:
-                    m_EventDispatcher.SetLayerEventType(0, EventFilterMask.None);
-                    m_EventDispatcher.SetLayerEventType(1, EventFilterMask.All);
-                    m_EventDispatcher.SetLayerEventType(2, EventFilterMask.Basis);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Base, EventFilterMask.None);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Skill, EventFilterMask.All);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Blend, EventFilterMask.Basis);
                     break;
                 case EventFilterMode.Full:
-                    m_EventDispatcher.SetLayerEventType(0, EventFilterMask.All);
-                    m_EventDispatcher.SetLayerEventType(1, EventFilterMask.All);
-                    m_EventDispatcher.SetLayerEventType(2, EventFilterMask.All);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Base, EventFilterMask.All);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Skill, EventFilterMask.All);
+                    m_EventDispatcher.SetLayerEventType((int)AnimationLayer.Blend, EventFilterMask.All);
                     break;
             }
         }

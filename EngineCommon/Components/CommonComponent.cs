@@ -814,16 +814,15 @@ public sealed class PhysicsComponent : ComponentBase
 			{
 				// Dequeue first elment
 				m_OffsetQueue.Dequeue();
-				float avgOffset = 0;
+				float offsetSum = 0;
 				foreach (float offset in m_OffsetQueue)
 				{
-					float offsetf = (float)offset;
-					avgOffset += offsetf;
+					offsetSum += offset;
 				}
 
 				// Compares the summed squared offsets with deactivateThreshold; the body also
 				// stops earlier if the engine reports the rigidbody as sleeping.
-				if (avgOffset < deactivateThreshold)
+				if (offsetSum < deactivateThreshold)
 				{
 					// end, deactivate use static mass
 					if (autoStop)
@@ -925,16 +924,16 @@ public sealed class PhysicsComponent : ComponentBase
 		// Time to the apex from height = g*t*t/2; a negative height gives NaN and zero height
 		// gives no vertical launch.
 		float timeToReachApex = Mathf.Sqrt(2.0f * height / gravity);
-		float mgh = gravity * timeToReachApex; // initial vertical speed
-		float tREDouble = timeToReachApex * 2;
+		float verticalSpeed = gravity * timeToReachApex; // initial vertical speed
+		float flightTime = timeToReachApex * 2;
 		// Holds the upward acceleration needed to reach height, plus the vertical speed gravity*t
 		// delivered as one physics step of force (speed*mass/fixedDeltaTime). Example: height 2,
 		// gravity 9.81, mass 80, fixedDeltaTime 0.02 gives t≈0.639, speed≈6.26, value≈9.81+25050.
-		float uDivm = gravity + (mgh * mass) / Time.fixedDeltaTime; // force calculation
+		float uDivm = gravity + (verticalSpeed * mass) / Time.fixedDeltaTime; // force calculation
 		// Horizontal speed covering the offset within the full flight time of twice the apex time;
-		// the name says force but the value is metres per second.
-		float force = offset.magnitude / tREDouble;
-		float xDivm = (force / Time.fixedDeltaTime) * mass;
+		// the value is in metres per second.
+		float horizontalSpeed = offset.magnitude / flightTime;
+		float xDivm = (horizontalSpeed / Time.fixedDeltaTime) * mass;
 		Vector3 upVector = Vector3.up * uDivm;
 		Vector3 xVector = offset.normalized * xDivm;
 		return upVector + xVector;

@@ -156,7 +156,7 @@ namespace EngineCommon.Components
 				// A zero handle means the load did not start. The loader then keeps the info, so
 				// it is never returned to m_EffectInfoPool.
 				handleId = AssetManager.LoadObject( effectPath, 1, info, OnAssetImmetLoaded );
-                if (handleId == 0)
+                if (handleId == AssetManager.invaildId)
                 {
 					return invalidId;
                 }
@@ -268,7 +268,7 @@ namespace EngineCommon.Components
 				}
 
 				handleId = AssetManager.LoadObject( effectPath, 1, info, OnAssetImmetLoaded );
-				if ( handleId == 0 )
+				if ( handleId == AssetManager.invaildId )
 				{
 					return invalidId;
 				}

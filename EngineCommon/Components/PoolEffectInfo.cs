@@ -23,7 +23,7 @@ namespace EngineCommon.Components
         public PoolEffectInfo(int count)
         {
             this.count = count;
-            this.growStep = 0;
+            this.growStep = (int)PoolGrowMode.Multiple;
         }
 
         public PoolEffectInfo(int count, int growStep)

@@ -59,8 +59,8 @@ namespace EngineCommon.Components
             {
                 if (gameObject.collider != null) CoreUtility.Destroy(gameObject.collider);
 
-                var collider = newSkinObj.collider.GetType();
-                var oldCollider = gameObject.AddComponent(collider) as Collider;
+                var colliderType = newSkinObj.collider.GetType();
+                var oldCollider = gameObject.AddComponent(colliderType) as Collider;
                 ComponentHelper.CloneComponet(newSkinObj.collider, oldCollider);
             }
 

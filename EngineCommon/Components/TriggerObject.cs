@@ -182,7 +182,7 @@ namespace EngineCommon.Components
             if (targetGo == null || targetGo == gameObject) 
                 return false;
 
-            if ((layerMask.value & (1 << (int)targetGo.layer)) == 0)
+            if ((layerMask.value & (1 << targetGo.layer)) == 0)
                 return false;
 
             if (customFiter != null && targetGo.GetComponent(customFiter) == null)

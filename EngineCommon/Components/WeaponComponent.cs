@@ -70,9 +70,9 @@ namespace EngineCommon.Components
             // read it.
             if (m_LeftWeapon != null)
             {
-                for (int count = 0; count < components.Count; count++)
+                for (int i = 0; i < components.Count; i++)
                 {
-                    components[count].OnChildRemoved(m_LeftWeapon, false);
+                    components[i].OnChildRemoved(m_LeftWeapon, false);
                 }
 
                 CoreSystem.Assistant.CoreUtility.Destroy(m_LeftWeapon);
@@ -96,9 +96,9 @@ namespace EngineCommon.Components
             TransformHelper.AttachChild(m_LeftHangPoint, m_LeftWeapon, true);
             TransformHelper.NormalizeTransform(m_LeftWeapon);
 
-            for (int count = 0; count < components.Count; count++)
+            for (int i = 0; i < components.Count; i++)
             {
-                components[count].OnChildAdded(m_LeftWeapon, false);
+                components[i].OnChildAdded(m_LeftWeapon, false);
             }
 
             // The trail is looked up again for each weapon; if the new weapon has none, the trail
@@ -134,9 +134,9 @@ namespace EngineCommon.Components
 
             if (m_RightWeapon != null)
             {
-                for (int count = 0; count < components.Count; count++)
+                for (int i = 0; i < components.Count; i++)
                 {
-                    components[count].OnChildRemoved(m_RightWeapon, false);
+                    components[i].OnChildRemoved(m_RightWeapon, false);
                 }
 
                 CoreSystem.Assistant.CoreUtility.Destroy(m_RightWeapon);
@@ -157,9 +157,9 @@ namespace EngineCommon.Components
             TransformHelper.AttachChild(m_RightHangPoint, m_RightWeapon, true);
             TransformHelper.NormalizeTransform(m_RightWeapon);
 
-            for (int count = 0; count < components.Count; count++)
+            for (int i = 0; i < components.Count; i++)
             {
-                components[count].OnChildAdded(m_RightWeapon, false);
+                components[i].OnChildAdded(m_RightWeapon, false);
             }
 
             m_RightTrail = ComponentHelper.Find(m_RightWeapon, typeof(TrailComponent)) as TrailComponent;

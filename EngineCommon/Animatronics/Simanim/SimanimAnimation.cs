@@ -965,7 +965,7 @@ namespace EngineCommon.Animatronics.Simanim
                         }
                         break;
                     case ParamType.Float:
-                        float samllFloat = (float)condition.threshold;
+                        float samllFloat = condition.threshold;
                         float selfFloat = param.value.floatValue;
                         switch (condition.method)
                         {
