@@ -33,8 +33,7 @@ public class LoginDeletePlayerRequestGW : LoginDeletePlayerRequestCG, Thrift.Pro
     public override void Read(Thrift.Protocol.TProtocol iprot)
     {
       // The base fields are read first as their own complete struct, and this class's struct
-      // follows it. Read must keep this order because Write emits the base struct first, at line
-      // 54.
+      // follows it. Read must keep this order because Write emits the base struct first.
       base.Read(iprot);
       iprot.ReadStructBegin();
       // The loop runs until a Stop field. Fields that are absent leave their current values, so a

@@ -92,8 +92,8 @@ namespace GameObj
         /// </summary>
         protected override void OnInitComplete()
         {
-            var s = new Vector3((float)RoleData.scale_, (float)RoleData.scale_, (float)RoleData.scale_);
-            Transform.localScale = Vector3.Scale(Transform.localScale, s);
+            var scale = new Vector3(RoleData.scale_, RoleData.scale_, RoleData.scale_);
+            Transform.localScale = Vector3.Scale(Transform.localScale, scale);
 
             // Starts hidden. The scene decides when the servant becomes visible.
             Active = false;

@@ -39,8 +39,8 @@ namespace GameObj
 
         protected override void OnInitComplete()
         {
-            var s = new Vector3((float)RoleData.scale_, (float)RoleData.scale_, (float)RoleData.scale_);
-            Transform.localScale = Vector3.Scale(Transform.localScale, s);
+            var scale = new Vector3(RoleData.scale_, RoleData.scale_, RoleData.scale_);
+            Transform.localScale = Vector3.Scale(Transform.localScale, scale);
 
             Active = false;
             // Without a scene there is nowhere to register, so listeners are told through

@@ -58,11 +58,11 @@ namespace GameObj.Assistant
         /// </summary>
         public int GetMaxStar(short quality)
         {
-            if (quality == 2)
+            if (quality == (short)EquipQulityColors.BLUE)
             {
                 return GlobalConstCfgHelper.Instance.upstar_limit_blue;
             }
-            if (quality == 3)
+            if (quality == (short)EquipQulityColors.PURPLE)
             {
                 return GlobalConstCfgHelper.Instance.upstar_limit_purple;
             }

@@ -732,7 +732,7 @@ namespace GameObj
             MoveTargetInfo info = GetMoveTargetInfo();
             info.targetType = MoveTargetType.NPC;
             info.sceneNo = CurrScene.GetSceneNo();
-            info.npcClassID = (short)NpcIDPolicy.GetClassID(npc.CreatureData.id_);
+            info.npcClassID = NpcIDPolicy.GetClassID(npc.CreatureData.id_);
             info.npc = npc;
             info.events = events;
             info.needKeepMove = true;

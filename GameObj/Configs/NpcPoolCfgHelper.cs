@@ -26,8 +26,7 @@ namespace GameObj.Configs
         /// </summary>
         public NpcItem Perduce()
         {
-            Random rnd=sharedRnd;
-            int val=rnd.Next(0,(int)data.npc_pool.Count);
+            int val=sharedRnd.Next(0,data.npc_pool.Count);
             NpcItem item=data.npc_pool[val];
             return item;
         }
@@ -84,12 +83,12 @@ namespace GameObj.Configs
         public NpcPoolHelper Get(Int16 PoolID)
         {
             
-            NpcPoolHelper script=null;
-            if ( !datas.TryGetValue(PoolID, out script) )
+            NpcPoolHelper pool=null;
+            if ( !datas.TryGetValue(PoolID, out pool) )
             {
                 DebugHelper.Log("npc pool id = "+PoolID.ToString()+"not found.");
             }
-            return script;
+            return pool;
         }
 
         public void Load()
@@ -118,8 +117,8 @@ namespace GameObj.Configs
             this.npc_lib.Begin();
             while (this.npc_lib.Next())
             {
-                NpcPoolHelper script = new NpcPoolHelper(this.npc_lib.Value);
-                this.datas.Add(this.npc_lib.Key, script);
+                NpcPoolHelper pool = new NpcPoolHelper(this.npc_lib.Value);
+                this.datas.Add(this.npc_lib.Key, pool);
             }
 
         

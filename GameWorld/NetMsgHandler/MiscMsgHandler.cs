@@ -337,7 +337,7 @@ namespace GameWorld.NetMsgHandler
             DebugHelper.Log("被攻击之后更新数据");
             if (UIManager.Window<HegemonySliderWindow>() != null && UIManager.Window<HegemonySliderWindow>().IsShow())
             {
-                (UIManager.Window<HegemonySliderWindow>() as UIWindow).Refresh();
+                UIManager.Window<HegemonySliderWindow>().Refresh();
             }
         }
 
@@ -388,8 +388,8 @@ namespace GameWorld.NetMsgHandler
                     _tab_controls[i].enabled = false;
                 }
 
-                // 计算自身战力
-                double _sel_point = 0;
+                // 计算对手战力
+                double _opponent_point = 0;
                 // Sums physique, intelligence and strength, each times its configured ratio, over
                 // every defending hero in every build of the opponent data. An attribute with no
                 // mark config adds nothing.
@@ -403,32 +403,32 @@ namespace GameWorld.NetMsgHandler
                         int _intelligence = msg.body_.hegemony_data_.builds_.Value.defend_servants_.Value.attr_[(sbyte)EAttributeKind.ATTR_INTELLIGENCE];
                         int _strength = msg.body_.hegemony_data_.builds_.Value.defend_servants_.Value.attr_[(sbyte)EAttributeKind.ATTR_STRENGTH];
 
-                        AttrMarkCfgHelper _attrMarkCfgHp = AttrMarkCfgHelper.Instance;
-                        AttributeMarkData _attrMarkDataHp;
+                        AttrMarkCfgHelper _attrMarkCfg = AttrMarkCfgHelper.Instance;
+                        AttributeMarkData _attrMarkData;
 
-                        _attrMarkDataHp = _attrMarkCfgHp.Get((sbyte)EAttributeKind.ATTR_PHYSIQUE);
-                        if (_attrMarkDataHp != null)
+                        _attrMarkData = _attrMarkCfg.Get((sbyte)EAttributeKind.ATTR_PHYSIQUE);
+                        if (_attrMarkData != null)
                         {
-                            _sel_point += _physical * _attrMarkDataHp.attr_value_ratio;
+                            _opponent_point += _physical * _attrMarkData.attr_value_ratio;
                         }
 
-                        _attrMarkDataHp = _attrMarkCfgHp.Get((sbyte)EAttributeKind.ATTR_INTELLIGENCE);
-                        if (_attrMarkDataHp != null)
+                        _attrMarkData = _attrMarkCfg.Get((sbyte)EAttributeKind.ATTR_INTELLIGENCE);
+                        if (_attrMarkData != null)
                         {
-                            _sel_point += _intelligence * _attrMarkDataHp.attr_value_ratio;
+                            _opponent_point += _intelligence * _attrMarkData.attr_value_ratio;
                         }
 
-                        _attrMarkDataHp = _attrMarkCfgHp.Get((sbyte)EAttributeKind.ATTR_STRENGTH);
-                        if (_attrMarkDataHp != null)
+                        _attrMarkData = _attrMarkCfg.Get((sbyte)EAttributeKind.ATTR_STRENGTH);
+                        if (_attrMarkData != null)
                         {
-                            _sel_point += _strength * _attrMarkDataHp.attr_value_ratio;
+                            _opponent_point += _strength * _attrMarkData.attr_value_ratio;
                         }
                     }
                 }
                 // The summed score is divided by 4 and then multiplied by the number of own heroes
                 // in SERVANT_PLATTING status. For example, a sum of 800 becomes 200, and with 3 such
                 // heroes the score is 600. With none it is 0.
-                _sel_point /= 4;
+                _opponent_point /= 4;
                 int _apprenceship = 0;
                 FullPlayerInfo _full = DataProvider.LocalFullPlayerData;
                 foreach (ServantItemData _servant in _full.servant_bag_data_.items_.Values)
@@ -438,13 +438,13 @@ namespace GameWorld.NetMsgHandler
                         _apprenceship++;
                     }
                 }
-                _sel_point *= _apprenceship;
+                _opponent_point *= _apprenceship;
                 // An AI opponent (ai_type_ not -1 and player_id_ equal to -1) gets the locally
                 // computed score. A real player gets the team fight point sent by the server.
                 if (msg.body_.hegemony_data_.ai_type_ != -1 && msg.body_.hegemony_data_.player_id_ == -1)
                 {
                     // The cast to int truncates toward zero, so 600.75 becomes 600.
-                    UIManager.Window<HegemonyWindow>().departPart.opponentPoint = (int)_sel_point;
+                    UIManager.Window<HegemonyWindow>().departPart.opponentPoint = (int)_opponent_point;
                 }
                 else
                 {
@@ -516,10 +516,10 @@ namespace GameWorld.NetMsgHandler
 
             if (UIManager.Window<ServantPackWindow>() != null && UIManager.Window<ServantPackWindow>().IsShow())
             {
-                (UIManager.Window<ServantPackWindow>() as UIWindow).Hide();
+                UIManager.Window<ServantPackWindow>().Hide();
                 if (UIManager.Window<HegemonySliderWindow>() != null && UIManager.Window<HegemonySliderWindow>().IsShow())
                 {
-                    (UIManager.Window<HegemonySliderWindow>() as UIWindow).Refresh();
+                    UIManager.Window<HegemonySliderWindow>().Refresh();
                 }
                 return;
             }
@@ -560,7 +560,7 @@ namespace GameWorld.NetMsgHandler
             // themselves.
             if (UIManager.Window<HegemonySliderWindow>() != null && UIManager.Window<HegemonySliderWindow>().IsShow())
             {
-                (UIManager.Window<HegemonySliderWindow>() as UIWindow).Refresh();
+                UIManager.Window<HegemonySliderWindow>().Refresh();
             }
 
             // Reached only when none of the servant pack, abort or reward popups was showing.
@@ -767,7 +767,7 @@ namespace GameWorld.NetMsgHandler
                     if (pvpWindow != null && pvpWindow.IsShow())
                     {
                         // Command 2 carries the arena ranking to the PvP window.
-                        UIManager.Command<PvpWindow>(2, RankComponent.Rank_Arena);
+                        UIManager.Command<PvpWindow>(CommandConst.UPDATE_RANK, RankComponent.Rank_Arena);
                     }
                     break;
                 case (short)RankComponent.RankListType.FIGHT:
@@ -1232,7 +1232,7 @@ namespace GameWorld.NetMsgHandler
                 if (_win != null)
                 {
                     // Stops the waiting spinner that was shown while the body was being fetched.
-                    UIHelper.StopConnectWatting((UIWindow)_win);
+                    UIHelper.StopConnectWatting(_win);
                 }
             }
         }
@@ -1260,9 +1260,9 @@ namespace GameWorld.NetMsgHandler
             // logged.
             foreach (KeyValuePair<short, TBinaryData> data in msg.body_.data_)
             {
-                TBinaryProtocol bp = new TBinaryProtocol((TTransport)data.Value);
+                TBinaryProtocol bp = new TBinaryProtocol(data.Value);
                 AccumRechargeData arData = new AccumRechargeData();
-                arData.Read((TProtocol)bp);
+                arData.Read(bp);
                 // Both nested lists need at least one entry, or the indexing throws.
                 DebugHelper.Log(data.Key.ToString() + " + " + arData.accum_recharge_data_[0].reward_data_[0].id_);
             }

@@ -43,7 +43,7 @@ namespace GameWorld.RpcHandler
             {
                 // Slot 0 of UpdateSourceFlag is raised for strengthen; star-up uses slot 1 and mix
                 // uses slot 2.
-                DataProvider.EnvDataMgr.UpdateSourceFlag[0] = true;
+                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPSTRENGTHEN] = true;
                 // A count above 1 shows the localized text, with the count filled into its
                 // placeholder.
                 if(reqCount > 1)
@@ -78,7 +78,7 @@ namespace GameWorld.RpcHandler
 
             if (retCode == (Int16)ErrorNoDefs.eEN_NoError)
             {
-                DataProvider.EnvDataMgr.UpdateSourceFlag[1] = true;
+                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPUPSTAR] = true;
                 // Success returns early, so the NoError case in the switch below is not reached.
                 return;
             }//end if
@@ -158,7 +158,7 @@ namespace GameWorld.RpcHandler
             {
                 // Slot 2 of UpdateSourceFlag marks the mix result for refresh before the guide is
                 // notified.
-                DataProvider.EnvDataMgr.UpdateSourceFlag[2] = true;
+                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPMIX] = true;
                 UserInterface.Windows.GuideManager.Instance.OnEquipBreachComplete();
                 return;
             }

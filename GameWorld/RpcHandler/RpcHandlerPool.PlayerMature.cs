@@ -201,9 +201,9 @@ namespace GameWorld.RpcHandler
             {
                 // With an SDK proxy, payment goes through the SDK in yuan. The callback only logs
                 // the result.
-                CoreSystem.App.AppInstance.sdkProxy.Pay(orderId.ToString(), playerId.ToString(), orderFeeEffect, (int)CoreSystem.App.FeeTypes.FT_Yuan, (int retCode2, string retMsg) =>
+                CoreSystem.App.AppInstance.sdkProxy.Pay(orderId.ToString(), playerId.ToString(), orderFeeEffect, (int)CoreSystem.App.FeeTypes.FT_Yuan, (int payCode, string retMsg) =>
                 {
-                    UnityEngine.Debug.Log("Pay Code: " + retCode2);
+                    UnityEngine.Debug.Log("Pay Code: " + payCode);
                     UnityEngine.Debug.Log("Pay Message: " + retMsg);
                 });
             }

@@ -189,7 +189,7 @@ namespace GameWorld.RpcHandler
 
             // State 1 means the match is done. The matching pop-up for the current phase is hidden
             // and all static match state is reset.
-            if (state == (Byte)1)//副本匹配成功
+            if (state == 1)//副本匹配成功
             {
                 if (BetBucketTabElement.curStatus == PVP_STATUS.WAITING)
                 {
@@ -204,7 +204,7 @@ namespace GameWorld.RpcHandler
                 BetBucketTabElement.pvpTime             = 0;
                 BetBucketTabElement.isUpdate            = true;
             }
-            else if (state == (Byte)2)//副本匹配处于准备转场阶段
+            else if (state == 2)//副本匹配处于准备转场阶段
             {
                 if (BetBucketTabElement.curStatus == PVP_STATUS.BATTLE)//如果处于战斗匹配则进行浮动清理
                 {
@@ -261,7 +261,7 @@ namespace GameWorld.RpcHandler
                 }
 
             }
-            else if (state == (Byte)3)//匹配成功开始打斗
+            else if (state == 3)//匹配成功开始打斗
             {
                 // State 3 means battle starts. The status changes and the battle pop-up opens; any
                 // other state value does nothing.
@@ -471,7 +471,7 @@ namespace GameWorld.RpcHandler
                     gameScene.OnCreatureRespawn(creature, (RespawnTypes)dungeonReviveTimes, (RespawnRecoveryTypes)seniorTimes);
                 }
 
-				((Player)localPlayer).FlushSwitchCD();
+				localPlayer.FlushSwitchCD();
 				// The all-dead flag is cleared after the servants respawn so the HUD does not
 				// treat the team as lost.
 				localPlayer.IsAllServantDie = false;
@@ -483,7 +483,7 @@ namespace GameWorld.RpcHandler
             }
 
             // The achievement is granted when the revive value equals the configured preset.
-            if (dungeonReviveTimes == ((DungeonPresetValue)DungeonPresetDataHelper.Instance).max_count_for_revived_by_god_.preset_value_)
+            if (dungeonReviveTimes == DungeonPresetDataHelper.Instance.max_count_for_revived_by_god_.preset_value_)
             {
                 gameScene.GotAchievement(AchievementTypes.eAT_DieTwice);
             }
@@ -601,7 +601,7 @@ namespace GameWorld.RpcHandler
             FullPlayerInfo fullData     = localPlayer.FullPlayerData;
             // The fight point includes the assist attributes, and the max fight point is logged
             // next to it for comparison.
-            Int32 fightPoint            = CalcFunctionHelper.Instance.GetPlayerFightPoint(fullData, ((Player)localPlayer).TotalAssistAttrs);
+            Int32 fightPoint            = CalcFunctionHelper.Instance.GetPlayerFightPoint(fullData, localPlayer.TotalAssistAttrs);
             Int32 maxFightPoint         = CalcFunctionHelper.Instance.MaxFightPoint;
             Int16 deadCount             = fightScene.GetLocalServantDeadCount();
             // Scene number, level, fight point, max fight point and servant deaths are logged with

@@ -55,7 +55,7 @@ namespace GameWorld.RpcHandler
             Int32 retCode = Convert.ToInt32(parameters[2]);
             // The column is stored locally only when the code is 0, but the grid below refreshes
             // for any code.
-            if (retCode == 0)
+            if (retCode == (Int32)ErrorNoDefs.eEN_NoError)
             {
                 World.Instance.RealLocalPlayer.SetSeekHeroColum(column, guid);
             }

@@ -43,7 +43,7 @@ namespace GameWorld.RpcHandler
             LocalPlayer.SwitchSkillOp((SkillOpTypes)opType, enable);
             if (enable && opType != (int)SkillOpTypes.DEFAULT)
             {
-                Int32 skillId = ((Player)LocalPlayer).CurrServant.GetSkillByOpType(opType);
+                Int32 skillId = LocalPlayer.CurrServant.GetSkillByOpType(opType);
                 // A skill id of 0 means the current servant has no skill for this operation, so
                 // nothing opens.
                 if (skillId == 0)

@@ -246,14 +246,14 @@ namespace GameWorld.Scene
             return info;
         }
 
-        private long GenID(NpcClassData cfg, short spawnPoint)
+        private long GenID(NpcClassData cfg, short camp)
         {
             short classID = cfg.class_id_;
             // Every NPC made by any ActivityNpcGenerator takes the next value down from the shared
             // static counter, giving -1, -2, and so on. The camp is passed as the third part of
             // the id.
             short orgID = DefaultOrgID--;
-            return NpcIDPolicy.GenID(classID, orgID, spawnPoint);
+            return NpcIDPolicy.GenID(classID, orgID, camp);
         }
 
         private short GenType(NpcClassData cfg, byte subType)

@@ -177,7 +177,7 @@ namespace GameWorld.Scene
                 var guid = kvp.Value.guid_;
                 // Companions whose data or attribute config is missing are logged and skipped, so
                 // the scene can hold fewer than the bag lists.
-                var servantItemData = (ServantItemData)player.GetServantData(guid);
+                var servantItemData = player.GetServantData(guid);
 
                 if (servantItemData == null)
                 {
@@ -227,7 +227,7 @@ namespace GameWorld.Scene
             while (enumer.MoveNext())
             {
                 var guid = enumer.Current.Value.guid_;
-                var servantItemData = (ServantItemData)player.GetServantData(guid);
+                var servantItemData = player.GetServantData(guid);
 
                 if (servantItemData == null)
                 {
@@ -301,7 +301,7 @@ namespace GameWorld.Scene
 
             int servant_fp = CalcFunctionHelper.Instance.GetPlayerFightPoint(player.FightServantItems, player.TotalAssistAttrs);
 
-            int index = AiSelectCfgHelper.Instance.Get(player_fp, servant_fp);
+            int aiId = AiSelectCfgHelper.Instance.Get(player_fp, servant_fp);
 
             var fightServants = player.FightServantItems;
             var assistServants = player.AssistServantItems;
@@ -338,7 +338,7 @@ namespace GameWorld.Scene
                 servant.RoleID = attrCfg.role_id_;
                 // The config-based AI is overridden by the matched AI index for every offline
                 // companion.
-                servant.InitAiID(index);
+                servant.InitAiID(aiId);
                 this.AddPreparingOjbect(servant);
 
                 if (enumer.Current.Key < minIdx)
@@ -372,7 +372,7 @@ namespace GameWorld.Scene
 
                 var servant = new OfflineServant(servantInfo, servantItemData, player);
                 servant.RoleID = attrCfg.role_id_;
-                servant.InitAiID(index);
+                servant.InitAiID(aiId);
                 this.AddPreparingOjbect(servant);
             }
         }
@@ -607,7 +607,7 @@ namespace GameWorld.Scene
 
             // In local mode, or with a game stage below -1, the local player hosts the game
             // itself.
-            if (LocalPlayerCfgHelper.Instance.localMode || fullPlayerData.game_stage_ < -1)
+            if (LocalPlayerCfgHelper.Instance.localMode || fullPlayerData.game_stage_ < (int)PlayerGameStage.GAME_ON_INTROED)
             {
                 this.SetHostPlayer(this.GetRealLocalPlayer().CreatureData.id_);
             }
@@ -628,7 +628,7 @@ namespace GameWorld.Scene
 
             // The same condition as in OnStartGame decides whether to change scene locally or ask
             // the server to leave the room.
-            if (LocalPlayerCfgHelper.Instance.localMode || player.game_stage_ < -1)//如果是离线模式 或者是 自动战斗 直接发送切换场消息
+            if (LocalPlayerCfgHelper.Instance.localMode || player.game_stage_ < (int)PlayerGameStage.GAME_ON_INTROED)//如果是离线模式 或者是 自动战斗 直接发送切换场消息
             {
                 // HP is restored before the local scene change back to town.
                 this.GetRealLocalPlayer().DoRespawn(RespawnRecoveryTypes.RESPAWN_FULL);

@@ -73,12 +73,12 @@ namespace GameWorld.Scene
             hegemony_data_ = data;
             sceneStage = SceneStageTypes.PREPARING;
             int fight_point = CalcFunctionHelper.Instance.GetPlayerFightPoint(GetRealLocalPlayer().FullPlayerData, GetRealLocalPlayer().TotalAssistAttrs);
-            int ai_level = data.team_fight_point_;
+            int ai_fight_point = data.team_fight_point_;
             // A player id of -1 means the opponent is not a real player, so the AI strength is
             // computed from the local player's data instead of using the stored team fight point.
             if (data.player_id_ == -1)
-                ai_level = (int)CalcFunctionHelper.CalcHegemonyAiFightPoint(GetRealLocalPlayer().FullPlayerData, data);
-            int aiId = AiSelectCfgHelper.Instance.Get(fight_point, ai_level);
+                ai_fight_point = (int)CalcFunctionHelper.CalcHegemonyAiFightPoint(GetRealLocalPlayer().FullPlayerData, data);
+            int aiId = AiSelectCfgHelper.Instance.Get(fight_point, ai_fight_point);
             //////////构造虚拟玩家
             PlayerInfo player_info = new PlayerInfo();
             // The opponent starts as a copy of the local player's data, then takes the id and name
@@ -89,45 +89,45 @@ namespace GameWorld.Scene
             VirtualPlayer virtual_player = new VirtualPlayer(player_info);
             AddPreparingOjbect(virtual_player);
 
-            var beg = hegemony_data_.builds_.GetEnumerator();
+            var buildIter = hegemony_data_.builds_.GetEnumerator();
             sbyte index = 0;
-            while (beg.MoveNext())
+            while (buildIter.MoveNext())
             {
                 // The build table and its level data are indexed directly, so an unknown building
                 // or level throws.
-                HegemonyBuildCfgData build_cfg = HegemonyCfgHelper.Instance.build_data_[beg.Current.Key];
-                NpcClassData npc_class_data = HegemonyCfgHelper.Instance.GenBuildNpc(beg.Current.Key, (short)beg.Current.Value.level_);
-                BuildProduceData build_level_data = build_cfg.level_data_[(short)beg.Current.Value.level_];
-                NpcSpawnCfg build_npc = HegemonyCfgHelper.Instance.GetBuildSpawn(beg.Current.Key);
-                DebugHelper.Log("建筑物:" + beg.Current.Key + "   X:" + build_npc.pos_.x_ + "Y:" + build_npc.pos_.y_);
+                HegemonyBuildCfgData build_cfg = HegemonyCfgHelper.Instance.build_data_[buildIter.Current.Key];
+                NpcClassData npc_class_data = HegemonyCfgHelper.Instance.GenBuildNpc(buildIter.Current.Key, (short)buildIter.Current.Value.level_);
+                BuildProduceData build_level_data = build_cfg.level_data_[(short)buildIter.Current.Value.level_];
+                NpcSpawnCfg build_npc = HegemonyCfgHelper.Instance.GetBuildSpawn(buildIter.Current.Key);
+                DebugHelper.Log("建筑物:" + buildIter.Current.Key + "   X:" + build_npc.pos_.x_ + "Y:" + build_npc.pos_.y_);
                 Npc npc = npcGenerator.CreateNpcByData(CountSkillEffects, npc_class_data, build_npc);
                 npc.ServerGen = true;
                 AddPreparingOjbect(npc);
                 //生成护矩玩家仆从
-                var rets = beg.Current.Value.defend_servants_.GetEnumerator();
-                while (rets.MoveNext())
+                var defendIter = buildIter.Current.Value.defend_servants_.GetEnumerator();
+                while (defendIter.MoveNext())
                 {
-                    var servantData = rets.Current.Value;
-                    var server = GameData.DataDefs.DefsHelper.ServantInfoHelper.ToServantItemData(servantData, build_level_data);
+                    var servantData = defendIter.Current.Value;
+                    var servantItem = GameData.DataDefs.DefsHelper.ServantInfoHelper.ToServantItemData(servantData, build_level_data);
                     // The index is shared across all buildings, so the virtual player's fight
                     // servants get keys 0, 1, 2… in visiting order. More than 127 servants would
                     // overflow the sbyte.
-                    virtual_player.FightServantItems.Add(index++, server);
-                    HegemonyServantGenCfgData ses = build_cfg.servant_gen_[rets.Current.Key];
+                    virtual_player.FightServantItems.Add(index++, servantItem);
+                    HegemonyServantGenCfgData genCfg = build_cfg.servant_gen_[defendIter.Current.Key];
                     ServantInfo servant_info = new ServantInfo();
                     servant_info.name_ = hegemony_data_.player_name_;
-                    servant_info.pos_.Clone(ses.pos_);
-                    servant_info.direction_ = ses.direction_;
-                    servant_info.camp_ = ses.camp_;
+                    servant_info.pos_.Clone(genCfg.pos_);
+                    servant_info.direction_ = genCfg.direction_;
+                    servant_info.camp_ = genCfg.camp_;
                     servant_info.id_ = servantData.guid_;
-                    OfflineServant os = new OfflineServant(servant_info, server, virtual_player);
-                    ServantAttrCfg attr_cfg = ServantCfgHelper.Instance.GetAttrCfg(server.class_id_);
+                    OfflineServant os = new OfflineServant(servant_info, servantItem, virtual_player);
+                    ServantAttrCfg attr_cfg = ServantCfgHelper.Instance.GetAttrCfg(servantItem.class_id_);
                     os.RoleID = attr_cfg.role_id_;
-                    os.batch_id_ = ses.batch_id_;
+                    os.batch_id_ = genCfg.batch_id_;
                     os.InitAiID(aiId);
-                    AddOfflineServant(ses.batch_id_, os);
+                    AddOfflineServant(genCfg.batch_id_, os);
 
-                    var npc_spawns = HegemonyCfgHelper.Instance.GenNpcSpawnCfg(ses.npcs_gen_, servantData.level_);
+                    var npc_spawns = HegemonyCfgHelper.Instance.GenNpcSpawnCfg(genCfg.npcs_gen_, servantData.level_);
                     for (int i = 0; i < npc_spawns.Count; i++)
                     {
                         NpcSpawnCfg cfg = npc_spawns[i];
@@ -177,17 +177,17 @@ namespace GameWorld.Scene
             long srv_guid = servant.CreatureData.id_;
             var player = GetRealLocalPlayer();
             var servants = player.FullPlayerData.servant_bag_data_.fight_servant_guid_;
-            var measter = servants.GetEnumerator();
-            while (measter.MoveNext())
+            var servantIter = servants.GetEnumerator();
+            while (servantIter.MoveNext())
             {
                 // The companion that just died is skipped, even before its death is reflected by
                 // IsAlive.
-                if (srv_guid == measter.Current.Value.guid_)
+                if (srv_guid == servantIter.Current.Value.guid_)
                     continue;
-                var localSrv = GetLocalServant(measter.Current.Value.guid_);
+                var localSrv = GetLocalServant(servantIter.Current.Value.guid_);
                 if (localSrv != null && localSrv.IsAlive())
                 {
-                    guid = measter.Current.Value.guid_;
+                    guid = servantIter.Current.Value.guid_;
                     break;
                 }
             }

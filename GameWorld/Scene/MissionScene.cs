@@ -304,7 +304,7 @@ namespace GameWorld.Scene {
 				me.IsAllServantDie = true;
 
 				// 强制结束战斗
-				if(me.FullPlayerData.game_stage_ < -1) {
+				if(me.FullPlayerData.game_stage_ < (int)PlayerGameStage.GAME_ON_INTROED) {
 					ReturnLogin();
 				} else {
 					this.OnReliveWindowShow();
@@ -404,7 +404,7 @@ namespace GameWorld.Scene {
 			if(isPassed) {
 				GameServer.Instance.SendRpcCall("CheckMissionComplete", isPassed, UnsafeHUDWindow.costTime);
 			} else {
-				if(GetRealLocalPlayer().FullPlayerData.game_stage_ < -1) {
+				if(GetRealLocalPlayer().FullPlayerData.game_stage_ < (int)PlayerGameStage.GAME_ON_INTROED) {
 					World.Instance.GameScene.ReturnLogin();
 				} else {
 					GameServer.Instance.SendRpcCall("MissionFailed");

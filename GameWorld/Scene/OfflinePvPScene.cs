@@ -92,14 +92,12 @@ namespace GameWorld.Scene
             // slot keys.
             for (sbyte i = 0; i < PvpData.servants_.fight_servants_.Count; i++)
             {
-                ServantItemData ServantData = PvpData.servants_.fight_servants_[i];
-                NewUser.FightServantItems[i] = ServantData;
+                NewUser.FightServantItems[i] = PvpData.servants_.fight_servants_[i];
 
             }
             for (sbyte i = 0; i < PvpData.servants_.assist_servants_.Count; i++)
             {
-                ServantItemData AssistData = PvpData.servants_.assist_servants_[i];
-                NewUser.AssistServantItems[i] = AssistData;
+                NewUser.AssistServantItems[i] = PvpData.servants_.assist_servants_[i];
             }
             CreateOtherPlayerOfflineServant(NewUser);
             // Base loading runs only after the opponent and its servants are added, so that they

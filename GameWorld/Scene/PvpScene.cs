@@ -42,8 +42,8 @@ namespace GameWorld.Scene
                 // replacement even if it still reports alive.
                 if (curGuid == item.Value.guid_) continue;
 
-                LocalServant servant1 = GetLocalServant(item.Value.guid_);
-                if (servant1 != null && servant1.IsAlive())
+                LocalServant candidate = GetLocalServant(item.Value.guid_);
+                if (candidate != null && candidate.IsAlive())
                 {
                     servantGuid = item.Value.guid_;
                     break;
@@ -77,8 +77,8 @@ namespace GameWorld.Scene
             {
                 if (curGuid == item.Value.guid_) continue;
 
-                OtherServant servant1 = GetOtherServant(item.Value.guid_);
-                if (servant1 != null && servant1.IsAlive())
+                OtherServant candidate = GetOtherServant(item.Value.guid_);
+                if (candidate != null && candidate.IsAlive())
                 {
                     servantGuid = item.Value.guid_;
                     break;
@@ -121,9 +121,9 @@ namespace GameWorld.Scene
                 FlyTipsWindow.PushFlyTips("看来没发挥好啊! 你个撸Sir!只获得了" + rewardLst[GetRealLocalPlayer().PlayerData.id_].pvp_point_.ToString() + "点积分！");
             }
 
-            var win1 = UIManager.Window<UnsafeHUDWindow>();
+            var hud = UIManager.Window<UnsafeHUDWindow>();
             // Starts the 5-unit on-screen countdown after the result tips.
-            win1.StartActivityClock(5);
+            hud.StartActivityClock(5);
         }
 
         protected override void OnSwitchLocalServant(long guid)

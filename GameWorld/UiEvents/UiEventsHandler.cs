@@ -624,7 +624,7 @@ namespace GameWorld.UiEvents
 			else
 			{
 				PlayerInfo currentPlayer = DataProvider.LocalFullPlayerData;
-				if (currentPlayer.game_stage_ < -1){
+				if (currentPlayer.game_stage_ < (int)PlayerGameStage.GAME_ON_INTROED){
 					World.Instance.GameScene.ReturnLogin();
 				}
 				else{
@@ -915,11 +915,11 @@ namespace GameWorld.UiEvents
 
 			for (int i = 0; i < feedItems.Count; ++i)
 			{
-				TalentMark bag = new TalentMark();
-				bag.guid_ = feedItems[i].guid_;
-				bag.owner_ = feedItems[i].owner_guid_;
+				TalentMark feedMark = new TalentMark();
+				feedMark.guid_ = feedItems[i].guid_;
+				feedMark.owner_ = feedItems[i].owner_guid_;
 
-				eatList.Add(bag);
+				eatList.Add(feedMark);
 			}
 
 			GameServer.Instance.SendLevelUpTalent(item, eatList);
@@ -1055,17 +1055,17 @@ namespace GameWorld.UiEvents
 		/// </summary>
 		public void OnEnterJBPActivity(params object[] parmeters)
 		{
-			short cachId = (short)parmeters[0];
+			short sceneNo = (short)parmeters[0];
 			short receiveId = (short)parmeters[1];
 
             SafeScene scene = World.Instance.CurrentScene as SafeScene;
-            scene.EnterActivityRoom(cachId, receiveId);
+            scene.EnterActivityRoom(sceneNo, receiveId);
 		}
 
 		public void OnOpenSignUp(params object[] parmeters)
 		{
 			int tableRow = (int)parmeters[0];
-			GameServer.Instance.SendRpcCall("UpdateActivity", new object[]{(int)1});//1代表细节信息
+			GameServer.Instance.SendRpcCall("UpdateActivity", new object[]{1});//1代表细节信息
 
 		}
 
@@ -1129,13 +1129,13 @@ namespace GameWorld.UiEvents
 		/// </summary>
 		public void OnEnterRoom(params object[] parmeters)
 		{
-			short index = Convert.ToInt16(parmeters[0]);
+			short sceneNo = Convert.ToInt16(parmeters[0]);
 
 			SafeScene scene = World.Instance.CurrentScene as SafeScene;
 
 			if (scene != null)
 			{
-				scene.EnterRoom(index);
+				scene.EnterRoom(sceneNo);
 			}
 		}
 
