@@ -47,7 +47,7 @@ public class HegemonyRecordInfoWindow : UIWindow
             int nSecond = now.Second;
 
              
-            string tmp = "";
+            string szYear = "";
             string szMonth = "";
             string szDay = "";
             string szHour = "";
@@ -104,10 +104,10 @@ public class HegemonyRecordInfoWindow : UIWindow
             
 
 
-            tmp =nYear.ToString ();
+            szYear =nYear.ToString ();
 
             // Shown as yyyy-MM-dd  HH:mm:ss, with two spaces between date and time.
-            time_label.text = tmp+"-"+szMonth +"-"+szDay +"  "+szHour+":"+szMin+":"+szSec;
+            time_label.text = szYear+"-"+szMonth +"-"+szDay +"  "+szHour+":"+szMin+":"+szSec;
             elapse_t = 0;
         }
 

@@ -35,13 +35,13 @@ public class HegemonyRecordTemplate : UIDataSource
     /// </summary>
     public void Flush()
     {
-        List<BattleRecord> _tmp = new List<BattleRecord>();
-        List<BattleRecord> _tmp2 = new List<BattleRecord>();
-        _tmp.Clear();
-        _tmp2.Clear();
-        _tmp.AddRange(DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.hegemony_data_.battle_record_);
+        List<BattleRecord> remaining = new List<BattleRecord>();
+        List<BattleRecord> sorted = new List<BattleRecord>();
+        remaining.Clear();
+        sorted.Clear();
+        remaining.AddRange(DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.hegemony_data_.battle_record_);
 
-        int l = _tmp.Count;
+        int l = remaining.Count;
 
         for (int j = 0; j < l; j++)
         {
@@ -49,22 +49,22 @@ public class HegemonyRecordTemplate : UIDataSource
             // replaced by the empty placeholder in the sorted list.
             BattleRecord temp = new BattleRecord();
             temp.time_ = 0;
-            for (int i = 0; i < _tmp.Count; i++)
+            for (int i = 0; i < remaining.Count; i++)
             {
-                if(_tmp[i].time_>temp.time_)
+                if(remaining[i].time_>temp.time_)
                 {
-                    temp = _tmp[i];
+                    temp = remaining[i];
                 }
             }
 
-            _tmp2.Add(temp);
+            sorted.Add(temp);
             // Removes one record per pass so each is placed once; with equal times, the first one
             // found wins.
-            _tmp.Remove(temp);
+            remaining.Remove(temp);
         
         }
         _list.Clear();
-        _list.AddRange(_tmp2);
+        _list.AddRange(sorted);
         // Row count comes from the source list, which has the same length as _list.
         list_view.Count = DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.hegemony_data_.battle_record_.Count;
     }

@@ -158,7 +158,7 @@ public class MysteryShopTemplate : UIDataSource
 		int interval = SecretCommodityCfgDataHelper.Instance.refresh_interval_;
 		// Seconds left until the next refresh: last update time plus the interval minus the
 		// estimated server now. Example: update 1000, interval 3600, now 2000 gives 2600.
-		_flush_time = (long)DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.commodity_update_time_ + interval - GetServerTime ();
+		_flush_time = DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.commodity_update_time_ + interval - GetServerTime ();
 		cost.text = SecretCommodityCfgDataHelper.Instance.consume_refresh_rule_.ingot_.ToString ();
 		flush_item_num.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount(SecretCommodityCfgDataHelper.Instance.refresh_card_class_id_).ToString ();
 

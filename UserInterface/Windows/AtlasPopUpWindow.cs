@@ -89,7 +89,7 @@ namespace UserInterface.Windows
             {
                 ItemDataBase item = null;
                 item = GameObj.Assistant.ItemFactory.CreateItem(equipItem.class_id_, 1, equipItem.default_quality_);
-                short beginAttr = GameObj.Assistant.CalcFunctionHelper.Instance.GetEquipExAttr((sbyte)2, item);
+                short quality = GameObj.Assistant.CalcFunctionHelper.Instance.GetEquipExAttr(GameObj.Assistant.CalcFunctionHelper.EquipAttr.quality, item);
                 sbyte attrType = 0;
                 for (int i = 0; i < item.attrs_.Count; i++)
                 {
@@ -115,8 +115,8 @@ namespace UserInterface.Windows
                         }
                     }
                 }
-                growpValue.text = "成长：" + GameObj.Assistant.CalcFunctionHelper.Instance.EquipStrengthenUpAttr(beginAttr, equipItem.class_id_, attrType).ToString("0.00");
-                beginValue.text = string.Format("{0}：{1:f2}", Localization.Get("PlayProperyName" + attrType), GameObj.Assistant.CalcFunctionHelper.Instance.EquipBaseAttr(beginAttr, equipItem.class_id_, attrType));
+                growpValue.text = "成长：" + GameObj.Assistant.CalcFunctionHelper.Instance.EquipStrengthenUpAttr(quality, equipItem.class_id_, attrType).ToString("0.00");
+                beginValue.text = string.Format("{0}：{1:f2}", Localization.Get("PlayProperyName" + attrType), GameObj.Assistant.CalcFunctionHelper.Instance.EquipBaseAttr(quality, equipItem.class_id_, attrType));
             }
         }
         [SerializeField]
@@ -653,7 +653,7 @@ namespace UserInterface.Windows
                     break;
                 case 6: //苍龙塔
                     DebugHelper.Log("跳转到苍龙塔:" + tGetTarget);
-                    UIManager.Show<ActivityWindow> ((short)1);
+                    UIManager.Show<ActivityWindow> ((short)ActivityType.DefendActivity);
                     break;
                 case 7: //宝箱开出
                     DebugHelper.Log("跳转到宝箱开出:" + tGetTarget);
@@ -665,11 +665,11 @@ namespace UserInterface.Windows
                     break;
                 case 9: //签到活动礼包
                     DebugHelper.Log("跳转到签到礼包:" + tGetTarget);
-                    UIManager.Show<ActivityWindow> ((short)3);
+                    UIManager.Show<ActivityWindow> ((short)ActivityType.SignActivity);
                     break;
                 case 10: //商城购买
                     DebugHelper.Log("跳转到商城购买:" + tGetTarget);
-                    UIManager.Show<ShopWindow>((sbyte)1, 0);
+                    UIManager.Show<ShopWindow>((sbyte)ShopType.ST_NORMAL, 0);
                     break;
                 case 11: //商城礼包购买
                     DebugHelper.Log("跳转到礼包购买:" + tGetTarget);

@@ -19,7 +19,7 @@ namespace UserInterface.Windows
         private GameObject buttonContainer = null;
         private List<PvpButtonItem> btnList = new List<PvpButtonItem>();
         private bool isClockStart = false;
-        private float tempTimeLeft = 0;
+        private float secondAccumulator = 0;
 
         /// <summary>
         /// Static so the queue state and wait time outlive this element being hidden and shown;
@@ -73,12 +73,12 @@ namespace UserInterface.Windows
             {
                 // Accumulates frame time and adds one whole second to pvpTime each time a second
                 // has passed.
-                tempTimeLeft += Time.deltaTime;
-                if (tempTimeLeft >= 1)
+                secondAccumulator += Time.deltaTime;
+                if (secondAccumulator >= 1)
                 {
                     // Reset to zero rather than subtracting one, so the part of a second beyond
                     // the boundary is lost and the shown wait can lag behind real time.
-                    tempTimeLeft = 0;
+                    secondAccumulator = 0;
                     pvpTime += 1;
                     if (curType == PVPTYPE.GOLD1)
                     {

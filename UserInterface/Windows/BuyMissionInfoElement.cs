@@ -121,7 +121,7 @@ namespace UserInterface.Windows
 				// The 体力 branch reads the energy_* config fields, and the 耐力 branch reads power_*.
 				// The RecoveryEnum values are crossed in the same way.
 				buyPowerElement.class_id = GlobalConstCfgHelper.Instance.power_and_energy_restore_.energy_class_id_;
-				buyPowerElement.add_power = (int)GlobalConstCfgHelper.Instance.power_and_energy_restore_.energy_restore_val_;
+				buyPowerElement.add_power = GlobalConstCfgHelper.Instance.power_and_energy_restore_.energy_restore_val_;
 
 			}
 			else if (value == 1)        //耐力
@@ -131,7 +131,7 @@ namespace UserInterface.Windows
 
 				buyPowerElement.type = RecoveryEnum.RecoveryEnergy;
 				buyPowerElement.class_id = GlobalConstCfgHelper.Instance.power_and_energy_restore_.power_class_id_;
-				buyPowerElement.add_power = (int)GlobalConstCfgHelper.Instance.power_and_energy_restore_.power_restore_val_;
+				buyPowerElement.add_power = GlobalConstCfgHelper.Instance.power_and_energy_restore_.power_restore_val_;
 			}	
 				
 			//获取当前购买行动力的值

@@ -572,8 +572,8 @@ namespace UserInterface.Windows
             chat.sender_name_ = DataProvider.LocalFullPlayerData.name_;
             // Seconds since the Unix epoch in UTC. This is the value ChatTemplate passes to
             // GameTime.
-            TimeSpan ts24 = DateTime.UtcNow - new DateTime(1970, 1, 1);
-            chat.send_time_ = (long)ts24.TotalSeconds;
+            TimeSpan sinceEpoch = DateTime.UtcNow - new DateTime(1970, 1, 1);
+            chat.send_time_ = (long)sinceEpoch.TotalSeconds;
             RefreshChatMessage(chat);
         }
 

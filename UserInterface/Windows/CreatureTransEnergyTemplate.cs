@@ -241,7 +241,7 @@ namespace UserInterface.Windows
                 // Heroes with no experience are left out because they have nothing to transfer.
                 bool zeroExp = CalcFunctionHelper.Instance.GetServantAllExp(tempList[i]) == 0;
                 //不能是自身，不能上阵，不能出征，不能经验<=0，不能是霸主军团英雄
-                if (tempList[i].guid_!= inheritServantData.guid_ && tempList[i].status_ != 1 && tempList[i].status_ != 2 && !zeroExp && !IsHegemonyHero(tempList[i].guid_))
+                if (tempList[i].guid_!= inheritServantData.guid_ && tempList[i].status_ != (sbyte)GameCommon.ServantStatus.SERVANT_FIGHTTING && tempList[i].status_ != (sbyte)GameCommon.ServantStatus.SERVANT_ASSIST && !zeroExp && !IsHegemonyHero(tempList[i].guid_))
                 {
                     newTempList.Add(tempList[i]);
                 }
@@ -499,7 +499,7 @@ namespace UserInterface.Windows
             // Indexed by player level; the predicted level is clamped to the level cap for that
             // player level.
             LevelExpCfgData levelExpCfgData = LevelExpCfgHelper.Instance.data_[DataProvider.LocalFullPlayerData.level_];
-            int levelUpperlimit = (int)levelExpCfgData.servant_level_up_limit_;
+            int levelUpperlimit = levelExpCfgData.servant_level_up_limit_;
             if (resLvBefore > levelUpperlimit)
             {
                 inheritLvAfterLabel.text = string.Format("→  {0}", levelUpperlimit);

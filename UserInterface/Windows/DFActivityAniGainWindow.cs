@@ -39,7 +39,7 @@ namespace UserInterface.Windows
 
 			List<RewardItem> items = new List<RewardItem> ();
 
-			ActivityDefendData defend = (GameObj.Configs.ActivityCfgHelper.Instance.Get(1).activity as ActivityDefendData);
+			ActivityDefendData defend = (GameObj.Configs.ActivityCfgHelper.Instance.Get((int)ActivityType.DefendActivity).activity as ActivityDefendData);
 
 			for(short i = 1; i <= _layer; ++i)
 			{

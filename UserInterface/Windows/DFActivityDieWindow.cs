@@ -65,7 +65,7 @@ namespace UserInterface.Windows
 
 		void OnRecover(UIEventDispatcher sender)
 		{
-            ActivityDefendData defend = (GameObj.Configs.ActivityCfgHelper.Instance.Get(1).activity as ActivityDefendData);
+            ActivityDefendData defend = (GameObj.Configs.ActivityCfgHelper.Instance.Get((int)ActivityType.DefendActivity).activity as ActivityDefendData);
 
             DefendActivityData defenddata = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetActivityComponent().GetActivityInfo().defend_data_;
 			// Only an exact match with the maximum stops the revive here.
@@ -79,7 +79,7 @@ namespace UserInterface.Windows
 			ActivityStatus status = null;
             long _payNum = 0;
 
-			if(info.activity_info.TryGetValue(1, out status))
+			if(info.activity_info.TryGetValue((short)ActivityType.DefendActivity, out status))
 			{	
 				// The cost of the next revive is keyed by respawn count plus one; with no activity
 				// status the first cost is used.
@@ -140,7 +140,7 @@ namespace UserInterface.Windows
 
 		private void FlushAll()
 		{
-            ActivityDefendData defend = (GameObj.Configs.ActivityCfgHelper.Instance.Get(1).activity as ActivityDefendData);
+            ActivityDefendData defend = (GameObj.Configs.ActivityCfgHelper.Instance.Get((int)ActivityType.DefendActivity).activity as ActivityDefendData);
             DefendActivityData defendData = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetActivityComponent().GetActivityInfo().defend_data_;
 			currentDimNum.text = defendData.stone_.ToString();
 
@@ -150,7 +150,7 @@ namespace UserInterface.Windows
 			goldTex.SetActive (false);
 			sliderTex.SetActive (false);
 
-			if(info.activity_info.TryGetValue(1, out status))
+			if(info.activity_info.TryGetValue((short)ActivityType.DefendActivity, out status))
 			{
 				currentLayer.text = "当前 " + status.cur_count_.ToString() + " 层";
 				recoverNum.text = defendData.respawn_count_.ToString() + "/" + defend.respawn_data_.max_respawn_count_.ToString();

@@ -129,10 +129,10 @@ namespace UserInterface.Windows
             foreach (var data in fplayer.emperor_task_datas_.task_states_.Values)
             {
                 if (data == null) continue;
-                var di = new TaskListData(data);
-                if (di.data_ != null)
+                var taskData = new TaskListData(data);
+                if (taskData.data_ != null)
                 {
-                    SetTargetDesc(di);
+                    SetTargetDesc(taskData);
                 }
             }
             // 已提交的任务标记为“”
@@ -140,10 +140,10 @@ namespace UserInterface.Windows
             {
                 // Delivered tasks carry only an id, so a state of -1 is made up here to mark them
                 // as already claimed.
-                TaskListData data3 = new TaskListData(new TaskStateInfo() { task_id_ = fplayer.emperor_task_datas_.delivered_[i], state_ = -1 });
-                if (data3.data_ != null)
+                TaskListData deliveredTask = new TaskListData(new TaskStateInfo() { task_id_ = fplayer.emperor_task_datas_.delivered_[i], state_ = -1 });
+                if (deliveredTask.data_ != null)
                 {
-                    SetTargetDesc(data3);
+                    SetTargetDesc(deliveredTask);
                 }
             }
             // The sort must happen before any Refresh call below, because the scroll targets are

@@ -69,8 +69,7 @@ namespace UserInterface.Windows
             // Progress is current experience plus the gain, divided by the experience needed for
             // this level; it can pass 100% when the hero levels up.
             sliderObj.value = ((float)servant.level_expr_ + (float)shuaiYinItemData.exp) / LevelExpCfgHelper.Instance.GetServantExp(servant);
-            float ddd = sliderObj.value * 100;
-            sliderLabel.text = ((int)ddd).ToString() + "%";
+            sliderLabel.text = ((int)(sliderObj.value * 100)).ToString() + "%";
             
             getExp.text = "获得经验 : [00ffff]" + shuaiYinItemData.exp.ToString()+"[-]";
             if (LevelExpCfgHelper.Instance.GetServantExp(servant) <= servant.level_expr_ + shuaiYinItemData.exp)
@@ -124,7 +123,7 @@ namespace UserInterface.Windows
         {
             // Rollback reopens the window with a single argument of 0.
             object[] objects = new object[1];
-            objects[0] = ((long)(0));
+            objects[0] = 0L;
             return objects;
         }
     }

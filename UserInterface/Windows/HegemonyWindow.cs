@@ -149,7 +149,7 @@ namespace UserInterface.Windows
                 defendPart.Show(false);
                 // Status 0 refreshes from nothing; any other status reuses the data already held
                 // by the depart part.
-                if ((int)HegemonyDepartTemplate.curStatus == 0)
+                if (HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_BEFORE)
                 {
                     departPart.Flush();
                 }
@@ -201,7 +201,7 @@ namespace UserInterface.Windows
                 {
                     // After rollback, tab 2 refreshes the depart part and tab 3 the records; tabs
                     // 0 and 1 are left as they were.
-                    if ((int)HegemonyDepartTemplate.curStatus == 0)
+                    if (HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_BEFORE)
                     {
                         departPart.Flush();
                     }

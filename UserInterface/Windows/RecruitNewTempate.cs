@@ -577,7 +577,7 @@ namespace UserInterface.Windows
 						_one_round  = true;
 						// Chooses which green or blue slot position (0 to 3) stops the highlight
 						// on each lap after the first.
-						_r = UnityEngine.Random.Range(0,4);
+						_stopPos = UnityEngine.Random.Range(0,4);
 						index = 0;
 					}
 				}
@@ -612,10 +612,10 @@ namespace UserInterface.Windows
 			}
 		}
 		
-		private int _r = 0;
+		private int _stopPos = 0;
 		/// <summary>
 		/// Stops the highlight when it lands on a matching slot. Custom and locked slots match by
-		/// the exact class id; green and blue slots match by quality and the random position _r.
+		/// the exact class id; green and blue slots match by quality and the random position _stopPos.
 		/// </summary>
 		private void OnEnterNext() {
 
@@ -649,14 +649,14 @@ namespace UserInterface.Windows
 				}	
 				// If the drawn quality never matches any reachable slot, the highlight keeps
 				// cycling.
-				if (_t_item._status == 1 && _r == _t_item._pos && _t_cfg.quality_ == 1) 
+				if (_t_item._status == 1 && _stopPos == _t_item._pos && _t_cfg.quality_ == 1) 
 				{//绿
 					UIManager.Window<RecruitWindow>().gray_mask.SetActive(true);
 					showTemplate.SetWindow(UIManager.Window<RecruitWindow>());
 					showTemplate.PlayAnimation(_single_drop_serid, true, false,5, true);
 					isRun = false;
 				}
-				else if (_t_item._status == 2 && _r == _t_item._pos && _t_cfg.quality_ == 2)
+				else if (_t_item._status == 2 && _stopPos == _t_item._pos && _t_cfg.quality_ == 2)
 				{//蓝
 					UIManager.Window<RecruitWindow>().gray_mask.SetActive(true);
 					showTemplate.SetWindow(UIManager.Window<RecruitWindow>());

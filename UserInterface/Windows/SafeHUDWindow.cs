@@ -670,7 +670,7 @@ namespace UserInterface.Windows
         /// <param name="sender"></param>
         void OnShopButtonClick(Controls.UIEventDispatcher sender)
         {
-            Basis.UIManager.Show<ShopWindow>((sbyte)1, 0);
+            Basis.UIManager.Show<ShopWindow>((sbyte)ShopType.ST_NORMAL, 0);
         }
 
         /// <summary>

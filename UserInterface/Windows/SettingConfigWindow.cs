@@ -279,14 +279,14 @@ namespace UserInterface.Windows
         {
             if (isHighDisplay)
             {
-                QualitySettings.SetQualityLevel((int)0);
+                QualitySettings.SetQualityLevel(0);
                 display.text = "画质： 低";
                 isHighDisplay = false;
                 PlayerPrefs.SetInt("DisplayQuality", 0);
             }
             else
             {
-                QualitySettings.SetQualityLevel((int)2);
+                QualitySettings.SetQualityLevel(2);
                 display.text = "画质： 高";
                 isHighDisplay = true;
                 PlayerPrefs.SetInt("DisplayQuality", 2);

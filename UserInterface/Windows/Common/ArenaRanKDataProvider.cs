@@ -160,39 +160,39 @@ namespace UserInterface.Windows.Common
                     player_grids.SetActive(false);
                     playerName.text = "神秘人";
                     playerVipNum.text = "VIP 0";
-                    List<int> list2 = new List<int>();
-                    List<int> list3 = new List<int>();
+                    List<int> poolKeys = new List<int>();
+                    List<int> sortedKeys = new List<int>();
                     short level = DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.level_;
                     OfflinePvPCfgDataHelper.Instance.offline_rank_robot_pool_.Begin();
                     while (OfflinePvPCfgDataHelper.Instance.offline_rank_robot_pool_.Next())
                     {
-                        list2.Add(OfflinePvPCfgDataHelper.Instance.offline_rank_robot_pool_.Key);
+                        poolKeys.Add(OfflinePvPCfgDataHelper.Instance.offline_rank_robot_pool_.Key);
                     }
 
-                    var list2Count = list2.Count;
-                    for (int i = 0; i < list2Count; i++)
+                    var poolKeyCount = poolKeys.Count;
+                    for (int i = 0; i < poolKeyCount; i++)
                     {
-                        int temp = list2[0];
-                        for (int j = 0; j < list2.Count; j++)
+                        int temp = poolKeys[0];
+                        for (int j = 0; j < poolKeys.Count; j++)
                         {
                             // Sorts the pool keys ascending; each key is read as the highest rank
                             // its pool covers.
-                            if (temp >= list2[j])
+                            if (temp >= poolKeys[j])
                             {
-                                temp = list2[j];
+                                temp = poolKeys[j];
                             }
                         }
-                        list3.Add(temp);
-                        list2.Remove(temp);
+                        sortedKeys.Add(temp);
+                        poolKeys.Remove(temp);
                     }
 
-                    for (int i = 0; i < list3.Count; i++)
+                    for (int i = 0; i < sortedKeys.Count; i++)
                     {
                         // Uses the first bracket whose key is at least the rank; a rank beyond
                         // every key leaves the level and power labels as they were.
-                        if (index + 1 <= list3[i])
+                        if (index + 1 <= sortedKeys[i])
                         {
-                            List<FightServant> fs = OfflinePvPCfgDataHelper.Instance.offline_rank_robot_pool_[list3[i]];
+                            List<FightServant> fs = OfflinePvPCfgDataHelper.Instance.offline_rank_robot_pool_[sortedKeys[i]];
                             // Only the first entry of a pool is shown; this throws on an empty
                             // pool.
                             FightServant curFs = fs[0];

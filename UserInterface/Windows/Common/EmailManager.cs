@@ -297,20 +297,20 @@ namespace UserInterface.Windows.Common
                 {
                 // Sort rule: unread before read, then newest received first, then ascending email
                 // id.
-                int damCmp = a.be_read_.CompareTo(b.be_read_);
-                int computerCmp = b.received_time_.CompareTo(a.received_time_);
-                int itemIDCmp = a.email_id_.CompareTo(b.email_id_);
-                if (damCmp != 0)
+                int readCmp = a.be_read_.CompareTo(b.be_read_);
+                int timeCmp = b.received_time_.CompareTo(a.received_time_);
+                int idCmp = a.email_id_.CompareTo(b.email_id_);
+                if (readCmp != 0)
                 {
-                    return damCmp;
+                    return readCmp;
                 }
-                else if (computerCmp != 0)
+                else if (timeCmp != 0)
                 {
-                    return computerCmp;
+                    return timeCmp;
                 }
-                else if (itemIDCmp != 0)
+                else if (idCmp != 0)
                 {
-                    return itemIDCmp;
+                    return idCmp;
                 }
                 return 0;
             });

@@ -106,20 +106,20 @@ namespace UserInterface.Windows.Common
             ItemCfgDataHelper helper = GameObj.Configs.ItemCfgHelper.Instance.Get(itemId);
             // Item type 1 is an equipment popup, 0 an item popup, 2 a talent popup; any other type
             // shows nothing.
-            if (helper.data.item_type_ == 1)
+            if (helper.data.item_type_ == (sbyte)_eItemClassType.EQUIP)
             {
                 ItemDataBase itemData = ItemFactory.CreateEquip(itemId, helper.data.quality_);
                 itemData.count_ = (int) itemCount;
 
                 UIManager.Show<EquipPopUpWindow>(new object[] { itemData, 2 });
             }
-            else if (helper.data.item_type_ == 0)
+            else if (helper.data.item_type_ == (sbyte)_eItemClassType.ITEM)
             {
                 ItemDataBase itemData = ItemFactory.CreateItem(itemId, (int) helper.data.quality_, 0);
                 itemData.count_ = (int) itemCount;
                 UIManager.Show<ItemPopUpWindow>(new object[] {itemData, 2});
             }
-            else if (helper.data.item_type_ == 2)
+            else if (helper.data.item_type_ == (sbyte)_eItemClassType.TALENT)
             {
                 ItemDataBase itemData = TalentCfgHelper.Instance.CreateTalentItemData(itemId, (short) helper.data.quality_);
                 itemData.count_ = (int) itemCount;
@@ -336,17 +336,17 @@ namespace UserInterface.Windows.Common
 
                         ItemCfgDataHelper helper = GameObj.Configs.ItemCfgHelper.Instance.Get(data.Key);
 
-                        if (helper.data.item_type_ == 1)
+                        if (helper.data.item_type_ == (sbyte)_eItemClassType.EQUIP)
                         {
                             ItemDataBase itemData = ItemFactory.CreateEquip(data.Key, helper.data.quality_);
                             icons[i].ShowItemInfo(itemData, 9);
                         }
-                        else if (helper.data.item_type_ == 0)
+                        else if (helper.data.item_type_ == (sbyte)_eItemClassType.ITEM)
                         {
                             ItemDataBase itemData = ItemFactory.CreateItem(data.Key, (int)helper.data.quality_, 0);
                             icons[i].ShowItemInfo(itemData, 9);
                         }
-                        else if (helper.data.item_type_ == 2)
+                        else if (helper.data.item_type_ == (sbyte)_eItemClassType.TALENT)
                         {
                             ItemDataBase itemData = TalentCfgHelper.Instance.CreateTalentItemData(data.Key, (short)helper.data.quality_);
                             icons[i].ShowTalentInfo(itemData);

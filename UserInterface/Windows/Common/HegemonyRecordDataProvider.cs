@@ -118,7 +118,7 @@ namespace UserInterface.Windows.Common
 				{
 					desc_label.text = year_str + "-" + moth_str + "-" + day_str + "  " + hour_str + ":" + min_str + ":" + second_str +  "         你抢夺了[00ff00]" +  HegemonyRecordTemplate._list[index].target_name_ + "[-]";
 					// Abs shows the point change without a sign when the player attacked.
-					labels[0].text = System.Math.Abs((int)HegemonyRecordTemplate._list[index].change_point_).ToString();
+					labels[0].text = System.Math.Abs(HegemonyRecordTemplate._list[index].change_point_).ToString();
 
 					 labels[0].color = Color.white;
 					// Spoils keys missing from the map show as 0.

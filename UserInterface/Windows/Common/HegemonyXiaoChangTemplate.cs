@@ -102,38 +102,37 @@ namespace UserInterface.Windows.Common
 
                 if (data == null)
                     return;
-                long e1 = 0;
-                 long e2 = 0;
+                long stored0 = 0;
+                 long stored1 = 0;
                  // Warehouse slots 0 and 1 are the two base resources; a missing slot counts as 0.
                  if (data.resources_warehouse_.ContainsKey(0))
                  {
-                     e1 = (long)data.resources_warehouse_[0];
+                     stored0 = (long)data.resources_warehouse_[0];
                  }
                  if (data.resources_warehouse_.ContainsKey(1))
                  {
-                     e2 = (long)data.resources_warehouse_[1];
+                     stored1 = (long)data.resources_warehouse_[1];
                  }
 
                  // The third warehouse slot does not follow the building type: 2 maps to 2, 3 to
                  // 4, 4 to 3.
                  sbyte exeType = 0;
-                 if (build_type == 2)
+                 if (build_type == (sbyte)HegemonyBuildingType.XIAOCHANG)
                  {
                      exeType = 2;
                  }
-                 else if (build_type == 3)
+                 else if (build_type == (sbyte)HegemonyBuildingType.JUNJIYIN)
                  {
                      exeType = 4;
                  }
-                 else if (build_type == 4)
+                 else if (build_type == (sbyte)HegemonyBuildingType.SHUYUAN)
                  {
                      exeType = 3;
                  }
-                 long e3 = 0;
+                 long storedExtra = 0;
                  if (data.resources_warehouse_.ContainsKey(exeType))
                  {
-                     double d = data.resources_warehouse_[exeType];
-                     e3 = (long)d;
+                     storedExtra = data.resources_warehouse_[exeType];
                  }
 
 
@@ -147,7 +146,7 @@ namespace UserInterface.Windows.Common
                  }
                  else
                  {
-                     UIManager.Show<HegemonyRewardGainWindow>(build_type, e1, e2, e3);
+                     UIManager.Show<HegemonyRewardGainWindow>(build_type, stored0, stored1, storedExtra);
                  }
              }
              else
@@ -359,11 +358,11 @@ namespace UserInterface.Windows.Common
                  
                  if(data.resources_warehouse_.ContainsKey(0))
                  {
-                     int id1 = (int)data.resources_warehouse_[0];
+                     int alreadyIn = data.resources_warehouse_[0];
                      int ymax = c_data.level_data_[(short)data.level_].produce_limit_[(sbyte)0];
                      // The NGUI colour tag tints the "/cap" part; stored amounts are truncated to
                      // int.
-                     inResMoney.text = id1.ToString()+"[ffc823]"+"/" + ymax + "[-]";
+                     inResMoney.text = alreadyIn.ToString()+"[ffc823]"+"/" + ymax + "[-]";
                  }
                  else
                  {
@@ -372,7 +371,7 @@ namespace UserInterface.Windows.Common
                  }
                  if (data.resources_warehouse_.ContainsKey(1))
                  {
-                     int alreadyIn = (int)data.resources_warehouse_[1];
+                     int alreadyIn = data.resources_warehouse_[1];
                      int maxLimit = c_data.level_data_[(short)data.level_].produce_limit_[(sbyte)1];
                      inResWodd.text = alreadyIn.ToString() + "[ffc823]" + "/" + maxLimit + "[-]";
                  }
@@ -383,23 +382,21 @@ namespace UserInterface.Windows.Common
                  }
                  curLevel.text = data.level_.ToString();
                  sbyte exeType = 0;
-                 if (build_type == 2)
+                 if (build_type == (sbyte)HegemonyBuildingType.XIAOCHANG)
                  {
                      exeType = 2;
                  }
-                 else if (build_type == 3)
+                 else if (build_type == (sbyte)HegemonyBuildingType.JUNJIYIN)
                  {
                      exeType = 4;
                  }
-                 else if (build_type == 4)
+                 else if (build_type == (sbyte)HegemonyBuildingType.SHUYUAN)
                  {
                      exeType = 3;
                  }
                  if (data.resources_warehouse_.ContainsKey(exeType))
                  {
-                     double di = data.resources_warehouse_[exeType];
-                     long exeNumVar = (long)di;
-                     exeNum.text = "X" + exeNumVar.ToString();
+                     exeNum.text = "X" + data.resources_warehouse_[exeType].ToString();
                  }
                  else
                  {

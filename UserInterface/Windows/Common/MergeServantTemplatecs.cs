@@ -235,8 +235,8 @@ namespace UserInterface.Windows.Common {
             for (int i = 0; i < playerInfo.servant_bag_data_.items_.Count; i++) {
                 // The main hero is left out by guid, so it can never be offered as material for
                 // itself.
-                if (playerInfo.servant_bag_data_.items_[i].guid_ != data.guid_ && playerInfo.servant_bag_data_.items_[i].status_ != 1 && playerInfo.servant_bag_data_.items_[i].status_ != 3 &&
-                    playerInfo.servant_bag_data_.items_[i].status_ != 2 && !IsHegemonyHero(playerInfo.servant_bag_data_.items_[i].guid_)) {//状态1，3，2是出征、押镖、守城 的英雄 不能洗髓
+                if (playerInfo.servant_bag_data_.items_[i].guid_ != data.guid_ && playerInfo.servant_bag_data_.items_[i].status_ != (sbyte)ServantStatus.SERVANT_FIGHTTING && playerInfo.servant_bag_data_.items_[i].status_ != (sbyte)ServantStatus.SERVANT_PLATTING &&
+                    playerInfo.servant_bag_data_.items_[i].status_ != (sbyte)ServantStatus.SERVANT_ASSIST && !IsHegemonyHero(playerInfo.servant_bag_data_.items_[i].guid_)) {//状态1，3，2是出征、押镖、守城 的英雄 不能洗髓
                     remoteServantList.Add(playerInfo.servant_bag_data_.items_[i]);
                 }
             }

@@ -75,23 +75,22 @@ namespace UserInterface.Windows.Common
             list.Add(equip);
             temp.Remove(equip);
 
-            List<ItemDataBase> temp2 = new List<ItemDataBase>();
+            List<ItemDataBase> splittable = new List<ItemDataBase>();
             for (int i = 0; i < temp.Count; i++)
             {
-                ItemDataBase temp3 = temp[i];
-                ItemCfgDataHelper temp2Helper = ItemCfgHelper.Instance.Get (temp3.class_id_);
-                short resolve = CalcFunctionHelper.Instance.GetEquipExAttr(2,temp3);
+                ItemDataBase candidate = temp[i];
+                short resolve = CalcFunctionHelper.Instance.GetEquipExAttr(CalcFunctionHelper.EquipAttr.quality,candidate);
                 if(resolve >= 1)
-                    temp2.Add (temp3);
+                    splittable.Add (candidate);
             }
             temp.Clear ();
-            temp.AddRange (temp2);
+            temp.AddRange (splittable);
             // Sort ascending by attribute 2, then by class id. Equal pairs return 0, and List.Sort
             // is not stable, so their relative order is not fixed.
             temp.Sort(new Comparison<ItemDataBase>((ItemDataBase a, ItemDataBase b) =>
                 {
-                    short ai = CalcFunctionHelper.Instance.GetEquipExAttr(2,a);
-                    short bi = CalcFunctionHelper.Instance.GetEquipExAttr(2,b);
+                    short ai = CalcFunctionHelper.Instance.GetEquipExAttr(CalcFunctionHelper.EquipAttr.quality,a);
+                    short bi = CalcFunctionHelper.Instance.GetEquipExAttr(CalcFunctionHelper.EquipAttr.quality,b);
 
                     if (ai > bi)
                         return 1;
@@ -157,8 +156,7 @@ namespace UserInterface.Windows.Common
             for (int i = 0; i < remoteServantList.Count; i++)
             {
                 ItemDataBase temp = remoteServantList[i];
-                ItemCfgDataHelper temp2 = ItemCfgHelper.Instance.Get (temp.class_id_);
-                short resolve = CalcFunctionHelper.Instance.GetEquipExAttr(2,temp);
+                short resolve = CalcFunctionHelper.Instance.GetEquipExAttr(CalcFunctionHelper.EquipAttr.quality,temp);
                 if(resolve >= 1)
                     list.Add (temp);
             }
@@ -166,8 +164,8 @@ namespace UserInterface.Windows.Common
             remoteServantList.AddRange (list);
             remoteServantList.Sort(new Comparison<ItemDataBase>((ItemDataBase a, ItemDataBase b) =>
                 {
-                    short ai = CalcFunctionHelper.Instance.GetEquipExAttr(2,a);
-                    short bi = CalcFunctionHelper.Instance.GetEquipExAttr(2,b);
+                    short ai = CalcFunctionHelper.Instance.GetEquipExAttr(CalcFunctionHelper.EquipAttr.quality,a);
+                    short bi = CalcFunctionHelper.Instance.GetEquipExAttr(CalcFunctionHelper.EquipAttr.quality,b);
 
                     if (ai > bi)
                         return 1;
@@ -420,13 +418,13 @@ namespace UserInterface.Windows.Common
                 ichildrens [0].ShowName (true);
                 // Item type 1 is built as equipment, type 0 as an ordinary item and type 2 as a
                 // talent. Any other type leaves the cell as it was.
-                if (itemHelper.data.item_type_ == 1) {
+                if (itemHelper.data.item_type_ == (sbyte)_eItemClassType.EQUIP) {
                     ItemDataBase itemdata = ItemFactory.CreateEquip (reward.class_id_, reward.quality_);
                     ichildrens [0].ShowItemInfo (itemdata, 9);
-                } else if (itemHelper.data.item_type_ == 0) {
+                } else if (itemHelper.data.item_type_ == (sbyte)_eItemClassType.ITEM) {
                     ItemDataBase itemdata = ItemFactory.CreateItem(reward.class_id_, (int)itemHelper.data.quality_,0);
                     ichildrens [0].ShowItemInfo(itemdata, 9);
-                } else if (itemHelper.data.item_type_ == 2) {
+                } else if (itemHelper.data.item_type_ == (sbyte)_eItemClassType.TALENT) {
                     ItemDataBase itemdata = GameObj.Configs.TalentCfgHelper.Instance.CreateTalentItemData(reward.class_id_, (short)itemHelper.data.quality_);
                     ichildrens[0].ShowTalentInfo(itemdata, 0);
                 }
@@ -447,13 +445,13 @@ namespace UserInterface.Windows.Common
                 ItemCfgDataHelper itemHelper = ItemCfgHelper.Instance.Get (reward.class_id_);
                 ichildrens [1].SetWindow (UIManager.Window<MysteryShopWindow>());
                 ichildrens [1].ShowName (true);
-                if (itemHelper.data.item_type_ == 1) {
+                if (itemHelper.data.item_type_ == (sbyte)_eItemClassType.EQUIP) {
                     ItemDataBase itemdata = ItemFactory.CreateEquip (reward.class_id_, reward.quality_);
                     ichildrens [1].ShowItemInfo (itemdata, 9);
-                } else if (itemHelper.data.item_type_ == 0) {
+                } else if (itemHelper.data.item_type_ == (sbyte)_eItemClassType.ITEM) {
                     ItemDataBase itemdata = ItemFactory.CreateItem(reward.class_id_, (int)itemHelper.data.quality_,0);
                     ichildrens [1].ShowItemInfo(itemdata, 9);
-                } else if (itemHelper.data.item_type_ == 2) {
+                } else if (itemHelper.data.item_type_ == (sbyte)_eItemClassType.TALENT) {
                     ItemDataBase itemdata = GameObj.Configs.TalentCfgHelper.Instance.CreateTalentItemData(reward.class_id_, (short)itemHelper.data.quality_);
                     ichildrens[1].ShowTalentInfo(itemdata, 0);
                 }
@@ -507,8 +505,8 @@ namespace UserInterface.Windows.Common
             // Attribute values other than 1–3 add nothing.
             for (int i = 0; i < beSelectItem.Count; i++) {
                 ItemDataBase itemData = remoteServantList [beSelectItem[i]];
-                short ainfo = CalcFunctionHelper.Instance.GetEquipExAttr(2,itemData);
-                if (ainfo == 1) {
+                short quality = CalcFunctionHelper.Instance.GetEquipExAttr(CalcFunctionHelper.EquipAttr.quality,itemData);
+                if (quality == 1) {
                     if (reward0 != null && reward0.class_id_ == itemData.class_id_) {
                         equip_value += value_one * 2;
                     } else if (reward1 != null && reward1.class_id_ == itemData.class_id_) {
@@ -517,7 +515,7 @@ namespace UserInterface.Windows.Common
                         equip_value += value_one;
                     }
                         
-                } else if (ainfo == 2) {
+                } else if (quality == 2) {
                     if (reward0 != null && reward0.class_id_ == itemData.class_id_) {
                         equip_value += value_two * 2;
                     } else if (reward1 != null && reward1.class_id_ == itemData.class_id_) {
@@ -525,7 +523,7 @@ namespace UserInterface.Windows.Common
                     } else {
                         equip_value += value_two;
                     }
-                } else if (ainfo == 3) {
+                } else if (quality == 3) {
                     if (reward0 != null && reward0.class_id_ == itemData.class_id_) {
                         equip_value += value_three * 2;
                     } else if (reward1 != null && reward1.class_id_ == itemData.class_id_) {

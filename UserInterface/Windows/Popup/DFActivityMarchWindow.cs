@@ -234,7 +234,6 @@ namespace UserInterface.Windows.Popup
 
             if ( (index != 4) && (items[index].isLastLayer))
             {
-                // Step 1
                 // Disable the last Effect
                 UITexture[] target_effectList = this.target_effects.GetComponentsInChildren<UITexture>(true);
                 for ( int j = 0; j < target_effectList.Length; ++j)
@@ -257,7 +256,6 @@ namespace UserInterface.Windows.Popup
 
                 if (items[index].isLastLayer)
                 {
-                    // Step 1
                     // Disable the last Effect
                     UITexture[] target_effectList = this.target_effects.GetComponentsInChildren<UITexture>(true);
                     for (int j = 0; j < target_effectList.Length; ++j)
