@@ -116,7 +116,7 @@ namespace GameServerStandIn
             ServantItemData heir, source = null;
             ServantMiscCfg misc = servantCfg.servant_misc_cfg_;
             ErrorNoDefs result = ErrorNoDefs.eEN_NoError;
-            if (!player.servant_bag_data_.items_.TryGetValue(heirGuid, out heir) || !player.servant_bag_data_.items_.TryGetValue(sourceGuid, out source) || source.status_ != 0 || heir == source || kind < 0 || kind >= misc.servant_transpower_data.Count)
+            if (!player.servant_bag_data_.items_.TryGetValue(heirGuid, out heir) || !player.servant_bag_data_.items_.TryGetValue(sourceGuid, out source) || source.status_ != (sbyte)GameCommon.ServantStatus.SERVANT_FREE || heir == source || kind < 0 || kind >= misc.servant_transpower_data.Count)
             {
                 result = ErrorNoDefs.eEN_TransPowerServantStatusError;
             }

@@ -471,7 +471,7 @@ namespace GameServerStandIn
         /// </summary>
         public void UpdateDaily()
         {
-            lock (state)
+            lock (stateLock)
             {
                 foreach (Session session in sessions.Values)
                 {

@@ -298,7 +298,7 @@ namespace GameServerStandIn
             foreach (ItemDataBase item in equips)
             {
                 short quality;
-                if (!item.ex_attrs_.TryGetValue(2, out quality))
+                if (!item.ex_attrs_.TryGetValue(EX_QUALITY, out quality))
                 {
                     quality = (short)itemCfg.equips_[item.class_id_].default_quality_;
                 }

@@ -79,7 +79,7 @@ namespace GameServerStandIn
 
         public readonly ServerOptions options;
         private readonly TextWriter log;
-        private readonly object state = new object();
+        private readonly object stateLock = new object();
         private readonly Dictionary<ulong, Session> sessions = new Dictionary<ulong, Session>();
         private readonly Dictionary<int, MessageHandler> handlers = new Dictionary<int, MessageHandler>();
         private readonly Random random = new Random();
@@ -112,7 +112,7 @@ namespace GameServerStandIn
         public void Stop()
         {
             listener.Stop();
-            lock (state)
+            lock (stateLock)
             {
                 foreach (Session session in sessions.Values)
                 {
@@ -139,7 +139,7 @@ namespace GameServerStandIn
         {
             System.Threading.Tasks.Task.Delay(delayMs).ContinueWith(t =>
             {
-                lock (state)
+                lock (stateLock)
                 {
                     if (session.link != null)
                         action(session.link);
@@ -183,7 +183,7 @@ namespace GameServerStandIn
             client.NoDelay = true;
             client.ReceiveTimeout = options.idleSeconds * 1000;
             link.stream = client.GetStream();
-            lock (state)
+            lock (stateLock)
             {
                 Attach(link, NewSession());
                 long key = (long)link.session.key;
@@ -194,7 +194,7 @@ namespace GameServerStandIn
                 byte[] frame;
                 while ((frame = NetFrame.Read(link.stream)) != null)
                 {
-                    lock (state)
+                    lock (stateLock)
                     {
                         if (!Handle(link, frame))
                         {
@@ -207,7 +207,7 @@ namespace GameServerStandIn
             {
             }
             client.Close();
-            lock (state)
+            lock (stateLock)
             {
                 if (link.session != null && link.session.link == link)
                 {

@@ -126,7 +126,7 @@ public class UIPlayTween : MonoBehaviour
                 return;
         }
         m_Playing = null;
-        if ((int)disableWhenFinished == (m_Forward ? 1 : -1))
+        if (disableWhenFinished == (m_Forward ? AnimationOrTween.DisableCondition.DisableAfterForward : AnimationOrTween.DisableCondition.DisableAfterReverse))
             (tweenTarget != null ? tweenTarget : gameObject).SetActive(false);
         if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
             eventReceiver.SendMessage(callWhenFinished, SendMessageOptions.DontRequireReceiver);

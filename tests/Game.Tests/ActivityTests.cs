@@ -124,7 +124,7 @@ namespace Game.Tests
                     OnlineTests.RunUntil(() => World.Instance.GameScene != tower && World.Instance.GameScene is ActivityScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME);
                 }
                 FullPlayerInfo player = World.Instance.RealLocalPlayer.FullPlayerData;
-                Assert.Equal(3, player.activity_stats_.activity_info[1].cur_count_);
+                Assert.Equal(3, player.activity_stats_.activity_info[(short)ActivityType.DefendActivity].cur_count_);
                 // Floors 1 to 3: 100 + 200 + 300 silver, 1 + 2 + 3 stones.
                 Assert.Equal(5600, player.silver_money_);
                 Assert.Equal(6, player.activity_stats_.defend_data_.stone_);
@@ -189,7 +189,7 @@ namespace Game.Tests
             {
                 WorldTests.StartInTown();
                 FullPlayerInfo player = World.Instance.RealLocalPlayer.FullPlayerData;
-                player.activity_stats_.activity_info[1] = new ActivityStatus();
+                player.activity_stats_.activity_info[(short)ActivityType.DefendActivity] = new ActivityStatus();
                 player.activity_stats_.defend_data_.respawn_count_ = 1;
                 player.gold_money_ = 10;
                 DFActivityDieWindow.isSafe = true;

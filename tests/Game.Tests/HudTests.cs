@@ -37,8 +37,7 @@ namespace Game.Tests
             List<string> raised = new List<string>();
             foreach (UiEventTypes type in types)
             {
-                UiEventTypes t = type;
-                UiEventsDispatcher.Instance.RegHandler(t, args => raised.Add((t + " " + string.Join(",", Array.ConvertAll(args, a => Convert.ToString(a)))).Trim()));
+                UiEventsDispatcher.Instance.RegHandler(type, args => raised.Add((type + " " + string.Join(",", Array.ConvertAll(args, a => Convert.ToString(a)))).Trim()));
             }
             return raised;
         }

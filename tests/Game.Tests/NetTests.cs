@@ -157,7 +157,7 @@ namespace Game.Tests
                 check.body_.version_ = msg_base_defConstants.MESSAGE_VERSION_CG;
                 Assert.True(link.Send(check));
                 Pump(net, () => version() != null);
-                Assert.Equal(0, version().body_.result_);
+                Assert.Equal(StandInServer.RESULT_OK, version().body_.result_);
                 Assert.Null(login());
             }
             finally

@@ -61,9 +61,9 @@ namespace Game.Tests
 
         internal static bool Shown(string text)
         {
-            foreach (UnityEngine.Object label in UnityEngine.Object.FindObjectsOfType(typeof(UILabel)))
+            foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
             {
-                if (((UILabel)label).text == text)
+                if (label.text == text)
                     return true;
             }
             return false;

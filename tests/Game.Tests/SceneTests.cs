@@ -18,7 +18,7 @@ namespace Game.Tests
             ServantItemData servant = new ServantItemData();
             servant.guid_ = guid;
             servant.class_id_ = classID;
-            servant.status_ = 1;
+            servant.status_ = (sbyte)GameCommon.ServantStatus.SERVANT_FIGHTTING;
             servant.level_ = 10;
             return servant;
         }
@@ -75,7 +75,7 @@ namespace Game.Tests
                 World.Instance.ChangeScene(301);
                 WorldTests.RunUntil(() => World.Instance.GameScene is ActivityScene && World.Instance.GameScene.SceneStage == SceneStageTypes.GAME, 50);
                 ActivityScene scene = (ActivityScene)World.Instance.GameScene;
-                scene.InitActivity(1);
+                scene.InitActivity((short)ActivityType.DefendActivity);
                 Assert.IsType<ActivityDefend>(scene.activity);
                 WorldTests.RunUntil(() => scene.GetNpcs(1001) != null && scene.GetNpcs(1001).Count == 2, 30);
                 Npc wave = scene.GetNpcs(1001)[0];

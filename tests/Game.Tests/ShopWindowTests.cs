@@ -112,7 +112,7 @@ namespace Game.Tests
             {
                 StringWriter log = new StringWriter();
                 OnlineTests.StartInTown(log);
-                UIManager.Show<ShopWindow>((sbyte)1, 0);
+                UIManager.Show<ShopWindow>((sbyte)ShopType.ST_NORMAL, 0);
                 OnlineTests.RunUntil(() => UIManager.Window<ShopWindow>().transform.Find("Goods/Item0") != null);
                 Assert.Equal("100", Screens.Text(UIManager.Window<ShopWindow>(), "Goods/Item0/Price"));
                 Assert.Equal("5000 / 100", Screens.Text(UIManager.Window<ShopWindow>(), "Money"));
