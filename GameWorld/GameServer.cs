@@ -58,8 +58,8 @@ namespace GameWorld
 
 
         /// <summary>
-        /// Absolute Environment.TickCount deadline for the pending connect, or -1 when no connect
-        /// is being timed; Update polls it.
+        /// Absolute Environment.TickCount deadline for the pending connect, read while
+        /// connectTimeOutPending is set; Update polls it.
         /// </summary>
         private int connectTimeOutTimeTick = -1;
         /// <summary>
@@ -152,7 +152,6 @@ namespace GameWorld
         {
             // Only the timeout deadline and the delayed-prompt timer are cleared; connect links
             // are left to the caller.
-            this.connectTimeOutTimeTick = -1;
             this.connectTimeOutPending = false;
             if (requestReconnectTimerID != 0)
             {
@@ -345,7 +344,6 @@ namespace GameWorld
 
         private void OnConnectTimeOut()
         {
-            this.connectTimeOutTimeTick = -1;
             this.connectTimeOutPending = false;
 
             // A link that has connected by the deadline is left to its OnConnected callback.

@@ -810,7 +810,6 @@ namespace GameWorld.Scene
             {
                 // Dead or finished: any pending deferred reconnect is cancelled so it cannot fire
                 // after the base request.
-                this.reconnectTimeTick = -1;
                 this.reconnectPending = false;
                 base.RequestReconnect(message);
             }
@@ -836,8 +835,7 @@ namespace GameWorld.Scene
             // and the current tick has passed it, even across TickCount wrap-around.
             if (this.reconnectPending && unchecked(tick - this.reconnectTimeTick) > 0)
             {
-                // Clearing the deadline before ReConnect makes this fire once per armed request.
-                this.reconnectTimeTick = -1;
+                // Clearing the pending flag before ReConnect makes this fire once per armed request.
                 this.reconnectPending = false;
                 this.ReConnect();
             }
