@@ -215,18 +215,25 @@ namespace EngineCommon.Components
             // names differently; if creation fails they stay 0.
             if (CreateAnimImpl(m_AnimImplMode))
             {
-                // Simanim/Mecanim 共用参数哈希
-                m_GroupIdHash = m_AnimImpl.StringToHash("GroupId");
-                m_AnimIdHash = m_AnimImpl.StringToHash("AnimId");
-                m_BlendIdHash = m_AnimImpl.StringToHash("BlendId");
-                m_SpeedHash = m_AnimImpl.StringToHash("Speed");
-                m_HeightHash = m_AnimImpl.StringToHash("Height");
-                m_PitchHash = m_AnimImpl.StringToHash("Pitch");
-                m_RidingHash = m_AnimImpl.StringToHash("Riding");
+                HashParameters();
 
                 // 初始化动画事件分发器
                 m_EventDispatcher.Initialize(m_AnimImpl);
             }
+        }
+
+        /// <summary>
+        /// Simanim/Mecanim 共用参数哈希: the parameters' hashes, as the current back end computes them.
+        /// </summary>
+        private void HashParameters()
+        {
+            m_GroupIdHash = m_AnimImpl.StringToHash("GroupId");
+            m_AnimIdHash = m_AnimImpl.StringToHash("AnimId");
+            m_BlendIdHash = m_AnimImpl.StringToHash("BlendId");
+            m_SpeedHash = m_AnimImpl.StringToHash("Speed");
+            m_HeightHash = m_AnimImpl.StringToHash("Height");
+            m_PitchHash = m_AnimImpl.StringToHash("Pitch");
+            m_RidingHash = m_AnimImpl.StringToHash("Riding");
         }
 
         /// <summary>
@@ -275,13 +282,7 @@ namespace EngineCommon.Components
                 {
                     return;
                 }
-                m_GroupIdHash = m_AnimImpl.StringToHash("GroupId");
-                m_AnimIdHash = m_AnimImpl.StringToHash("AnimId");
-                m_BlendIdHash = m_AnimImpl.StringToHash("BlendId");
-                m_SpeedHash = m_AnimImpl.StringToHash("Speed");
-                m_HeightHash = m_AnimImpl.StringToHash("Height");
-                m_PitchHash = m_AnimImpl.StringToHash("Pitch");
-                m_RidingHash = m_AnimImpl.StringToHash("Riding");
+                HashParameters();
                 m_EventDispatcher.Shutdown();
                 m_EventDispatcher.Initialize(m_AnimImpl);
                 m_EventDispatcher.AddCollectParam(m_AnimIdHash, ParamType.Int);
