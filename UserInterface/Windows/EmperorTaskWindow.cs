@@ -170,16 +170,16 @@ namespace UserInterface.Windows
                         {
                             if (id == emperorTaskData[i].emperor_task_no)
                             {
-                                // If no task matches the id, the list keeps its current scroll
-                                // position, or the top if the list view reports -1.
                                 m_listView.Refresh(i, emperorTaskData.Count);
                                 found = true;
                                 break;
                             }
                         }
+                        // If no task matches the id, the list keeps its current scroll
+                        // position, or the top before any (setting Count keeps the first row).
                         if (!found)
                         {
-                            m_listView.Refresh(m_listView.BeginIndex == -1 ? 0 : m_listView.BeginIndex, emperorTaskData.Count);
+                            m_listView.Count = emperorTaskData.Count;
                         }
                     }
                     catch
