@@ -254,6 +254,7 @@ namespace CoreSystem.Asset
 				return;
 			}
 
+			m_TemporaryFileList.Clear();
 			CollectUpdateFileList();
 
 			if(m_NewVersionAssetList.Count != 0)
@@ -268,7 +269,6 @@ namespace CoreSystem.Asset
 				File.WriteAllBytes(dbpath,bytes);
 
 				m_NewVersionIndex = 0;
-				m_TemporaryFileList.Clear();
 			}
 
 			ProcessNewVersionAssets(false);

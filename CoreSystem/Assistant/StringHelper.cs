@@ -74,13 +74,13 @@ namespace CoreSystem.Assistant
         /// </summary>
         public static int LowerHashCode(string str)
         {
-            // Logging does not stop the call. For lengths of 256 or more, the pool index below
-            // then throws.
+            // Logging does not stop the call. For lengths of 256 or more, a new array stands in for
+            // the pool's.
             if (str.Length >= ms_CharArrayPool.Length)
             {
                 DebugHelper.LogException(new Exception("str out of range " + ms_CharArrayPool.Length + " count."));
             }
-            char[] array = ms_CharArrayPool[str.Length];
+            char[] array = str.Length < ms_CharArrayPool.Length ? ms_CharArrayPool[str.Length] : new char[str.Length];
             Array.Clear(array, 0, array.Length);
             for (int i = 0; i < str.Length; i++)
             {
@@ -107,7 +107,7 @@ namespace CoreSystem.Assistant
             {
                 DebugHelper.LogException(new Exception("str out of range " + ms_CharArrayPool.Length + " count."));
             }
-            char[] array = ms_CharArrayPool[str.Length];
+            char[] array = str.Length < ms_CharArrayPool.Length ? ms_CharArrayPool[str.Length] : new char[str.Length];
             Array.Clear(array, 0, array.Length);
             for (int i = 0; i < str.Length; i++)
             {

@@ -53,8 +53,10 @@ namespace CoreSystem.Components
 				m_SerializedFields.Add(new SerializedField());
 				index = m_SerializedKeys.Count - 1;
 			}
-			// Serializing an existing key overwrites the data stored for it.
+			// Serializing an existing key overwrites the data stored for it, and drops the object
+			// deserialized before.
 			m_SerializedFields[index].Serialize(scriptableObject);
+			m_SerializedTarget = null;
 			return true;
 		}
 		/// <summary>
@@ -72,16 +74,20 @@ namespace CoreSystem.Components
 			// return result
 			int index = m_SerializedKeys.IndexOf(key);
 			if (index < 0) return null;
-			// The first deserialized object is cached and returned for every key from then on,
-			// whatever key is asked for.
-			if (m_SerializedTarget != null) return m_SerializedTarget;
+			// The object deserialized last is cached and returned again while the same key is asked
+			// for.
+			if (m_SerializedTarget != null && m_SerializedTargetKey == key) return m_SerializedTarget;
 			m_SerializedTarget = m_SerializedFields[index].Deserialize();
+			m_SerializedTargetKey = key;
 			return m_SerializedTarget;
 		}
 		
 		// serialized target
 		[SerializeField]
 		private object			m_SerializedTarget = null;
+		
+		// key of the serialized target
+		private string			m_SerializedTargetKey = null;
 		
 		// serialized key.
 		[SerializeField]

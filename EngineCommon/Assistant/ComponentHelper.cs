@@ -559,9 +559,9 @@ namespace EngineCommon.Assistant
 				}
 				
 				Vector3 temp = meshCollider.sharedMesh.bounds.size;
-				// Uses the full longest side of the mesh bounds, not half, so this radius is twice
-				// the box rule.
+				// Half the longest side of the mesh bounds, as the box rule.
 				radius = Mathf.Max(temp.x, Mathf.Max(temp.y, temp.z));
+				radius *= 0.5f;
 				center = meshCollider.sharedMesh.bounds.center;
 			}
 			else

@@ -660,11 +660,11 @@ namespace EngineCommon.Basis
                 }
             }
 
-            // Only a cloned template is owned by the pool. Whether it is destroyed depends on
-            // IsUnityAsset.
+            // Only a cloned template is owned by the pool. It is destroyed unless it is a Unity
+            // asset.
             if (m_IsCloneTemplate && m_TemplateValue != null)
             {
-                if (IsUnityAsset(m_TemplateValue))
+                if (!IsUnityAsset(m_TemplateValue))
                 {
                     Destroy(m_TemplateValue);
                 }
@@ -819,7 +819,7 @@ namespace EngineCommon.Basis
         protected bool IsUnityAsset(T val)
         {
             Type type = val.GetType();
-            if (type != m_UnityObjectType || !type.IsSubclassOf(m_UnityObjectType))
+            if (type != m_UnityObjectType && !type.IsSubclassOf(m_UnityObjectType))
             {
                 return false;
             }

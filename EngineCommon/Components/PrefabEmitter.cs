@@ -198,13 +198,14 @@ namespace EngineCommon.Components
 
 		/// <summary>
 		/// Only the first emitter to init a given prefab builds its pool, using its own scene root
-		/// and capacity; later emitters reuse that pool and overwrite its Capacity with their own.
+		/// and capacity; later emitters reuse that pool and overwrite its Capacity with their own,
+		/// until a scene load destroys the pool's template with its root and the next builds anew.
 		/// </summary>
 		public void Init()
 		{
 			if (s_Pools != null && m_Prefab != null)
 			{
-				if(!s_Pools.ContainsKey(m_Prefab))
+				if(!s_Pools.ContainsKey(m_Prefab) || s_Pools[m_Prefab].Template == null)
 				{
 					// When the path finds nothing, m_ParticleRoot stays null and the template and
 					// build handlers below dereference it when the pool runs them.
@@ -285,7 +286,7 @@ namespace EngineCommon.Components
 				
 					pool.Build(pre,m_Capacity);
 					m_CurPool = pool;
-					s_Pools.Add(m_Prefab, pool);
+					s_Pools[m_Prefab] = pool;
 					
 					// Destroyed only after Build has cloned it into the pool.
 					pre.Destroy();

@@ -38,9 +38,9 @@ namespace GameWorld.RpcHandler
             }
 
             Int16 retCode   = Convert.ToInt16(parameters[0]);
-            // The crit flag is at index 1. A value of 1 plays the double effect if the shop window
-            // is showing, and always shows the crit tip.
-            sbyte critFlag  = Convert.ToSByte(parameters[1]);
+            // The crit flag is at index 1, absent from a reply of the return code alone. A value of
+            // 1 plays the double effect if the shop window is showing, and always shows the crit tip.
+            sbyte critFlag  = parameters.Length > 1 ? Convert.ToSByte(parameters[1]) : (sbyte)0;
             if (retCode == (Int16)ErrorNoDefs.eEN_NoError)
             {
                 if (critFlag == 1)

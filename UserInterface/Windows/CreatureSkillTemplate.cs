@@ -43,8 +43,10 @@ namespace UserInterface.Windows
 
         public void RefreshData(ServantItemData servantItemData)
         {
-            // Skills with no config, a position of -1, or a position beyond the template count are
-            // skipped and leave their slot unchanged.
+            // Every slot is emptied first. Skills with no config, a position of -1, or a position
+            // beyond the template count are skipped and leave their slot empty.
+            foreach (SkillInfoTemplate template in skillTemplate)
+                template.SetSkillInfo(-1);
             foreach (KeyValuePair<int, LearnedSkill> var in servantItemData.learned_skills_)
             {
                 int skillID = var.Value.skill_id_;

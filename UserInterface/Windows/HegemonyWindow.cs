@@ -191,16 +191,17 @@ namespace UserInterface.Windows
         {
             if (rollbackFlag)
             {
-                if (curTabIndex == 0)
+                if (curTabIndex == 2)
                 {
+                    shuaiYinPart.FlushData();
                 }
                 else if (curTabIndex == 1)
                 { 
                 }
-                else if (curTabIndex == 2)
+                else if (curTabIndex == 0)
                 {
-                    // After rollback, tab 2 refreshes the depart part and tab 3 the records; tabs
-                    // 0 and 1 are left as they were.
+                    // After rollback, tab 0 refreshes the depart part, tab 2 the ShuaiYin part and
+                    // tab 3 the records; tab 1 is left as it was.
                     if (HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_BEFORE)
                     {
                         departPart.Flush();

@@ -46,6 +46,7 @@ namespace Game.Tests
         public void RemoteUpdateRetriesTheServerShowsTheLogDownloadsAndStartsOnTheNewFiles()
         {
             Isolated.Run(UpdateFromTheServer);
+            Isolated.Run(ResumeAnUpdate);
         }
 
         private static void UpdateFromTheServer()
@@ -74,6 +75,39 @@ namespace Game.Tests
             Assert.False(Directory.Exists(PathHelper.LocalPath("temporary")));
             GameObject crate = LoadOne("assets/prefabs/crate.prefab", printer);
             Assert.NotNull(crate.transform.Find("Lid"));
+        }
+
+        /// <summary>
+        /// An update of a local 1.3.0.0 stopped with 2.0.0.0's crate already in temporary/: the
+        /// crate is moved into place and only the notes are downloaded.
+        /// </summary>
+        private static void ResumeAnUpdate()
+        {
+            int port = FreePort();
+            StarterScene scene = Start(AssetLoaderType.BundleRemote, "http://127.0.0.1:" + port);
+            string app = Path.Combine(DataFolder(), "StreamingAssets");
+            string latest = Path.Combine(DataFolder(), "server/latest");
+            foreach (string file in new string[] { "database.bundle", "assets/prefabs/crate.bundle", "assets/texts/notes.bundle" })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(PathHelper.LocalPath(file)));
+                File.Copy(Path.Combine(app, file), PathHelper.LocalPath(file));
+            }
+            File.WriteAllText(PathHelper.LocalPath("version.txt"), "1.3.0.0");
+            Directory.CreateDirectory(PathHelper.LocalPath("temporary/assets/prefabs"));
+            File.Copy(Path.Combine(latest, "assets/prefabs/crate.bundle"), PathHelper.LocalPath("temporary/assets/prefabs/crate.bundle"));
+
+            FileServer server;
+            using (server = new FileServer(Path.Combine(DataFolder(), "server"), port))
+            {
+                ScreenPrinter printer = Run(() => scene.shownButton == "OnLogBoxOk");
+                scene.Press();
+                Run(printer, ScreenPrinter.IsAppInitialized);
+            }
+
+            Assert.DoesNotContain("/latest/assets/prefabs/crate.bundle", server.requests);
+            Assert.Contains("/latest/assets/texts/notes.bundle", server.requests);
+            Assert.Equal(CoreUtility.MD5HashFromFile(Path.Combine(latest, "assets/prefabs/crate.bundle")),
+                CoreUtility.MD5HashFromFile(PathHelper.LocalPath("assets/prefabs/crate.bundle")));
         }
 
         [Fact]

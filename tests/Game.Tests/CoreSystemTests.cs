@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
+using CoreSystem.Components;
 using CoreSystem.Utility;
 using Xunit;
 
@@ -47,6 +48,26 @@ namespace Game.Tests
             Assert.Equal("assets/ui/a.bundle", PathHelper.ChangeExtension("assets/ui/a.prefab", ".bundle"));
             Assert.Equal("a", PathHelper.GetFileNameWithoutExt("assets/x.y/a.prefab"));
             Assert.Equal("assets/x.y/a", PathHelper.GetPathWithoutExt("assets/x.y/a"));
+        }
+
+        [Fact]
+        public void HashesOfPathsLongerThanThePoolsBuffersFoldCaseAndSlashes()
+        {
+            string path = "Assets/" + new string('x', 300) + ".prefab";
+            Assert.Equal(StringHelper.PathHashCode(path.ToLowerInvariant()), StringHelper.PathHashCode(path.Replace('/', '\\')));
+            Assert.Equal(StringHelper.LowerHashCode(path.ToLowerInvariant()), StringHelper.LowerHashCode(path));
+        }
+
+        [Fact]
+        public void ASerializedAssetGivesBackWhatEachKeyLastHeld()
+        {
+            SerializedAsset asset = (SerializedAsset)UnityEngine.ScriptableObject.CreateInstance(typeof(SerializedAsset));
+            asset.Serialize("a", "first");
+            asset.Serialize("b", "second");
+            Assert.Equal("first", asset.Deserialize("a"));
+            Assert.Equal("second", asset.Deserialize("b"));
+            asset.Serialize("b", "third");
+            Assert.Equal("third", asset.Deserialize("b"));
         }
 
         [Fact]

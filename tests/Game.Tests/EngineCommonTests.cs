@@ -260,6 +260,33 @@ namespace Game.Tests
 
             emitter.DestroyAllParticles();
             Assert.All(emitted, coin => Assert.False(coin.activeSelf));
+
+            // A level loaded takes the root and the pool's coins with it; the coin's emitter in
+            // the new level builds its pool again.
+            UnityEngine.Object.DontDestroyOnLoad(prefab);
+            Application.LoadLevel("Next");
+            new GameObject("Particles");
+            PrefabEmitter next = new GameObject("Emitter").AddComponent<PrefabEmitter>();
+            next.Prefab = prefab;
+            next.ScenePath = "Particles";
+            next.Capacity = 2;
+            next.Count = 1;
+            List<GameObject> again = new List<GameObject>();
+            next.OnEmit += go => again.Add(go);
+            PlayerLoop.RunFrame(0.1f);
+            next.Emit();
+            PlayerLoop.RunFrame(0.1f);
+            Assert.Single(again);
+            Assert.True(again[0] != null);
+
+            // A pool cleared destroys the template it cloned.
+            PoolGenerator<GameObject> coins = new PoolGenerator<GameObject>();
+            coins.Build(prefab, 1);
+            GameObject template = coins.Template;
+            coins.Clear();
+            PlayerLoop.RunFrame(0.1f);
+            Assert.True(template == null);
+            Assert.True(prefab != null);
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace Game.Tests
         }
 
         /// <summary>The stand-in calls the client's function by name on the one logged-in link.</summary>
-        private static void Push(StandInServer server, string funcName, params object[] parameters)
+        internal static void Push(StandInServer server, string funcName, params object[] parameters)
         {
             FieldInfo field = typeof(StandInServer).GetField("sessions", BindingFlags.Instance | BindingFlags.NonPublic);
             Link link = null;
@@ -324,6 +324,10 @@ namespace Game.Tests
                 OnlineTests.RunUntil(() => Screens.Text("Popup/SkillPopUpWindow/Level") == "Lv.2");
                 Assert.Equal("训练符 [FF3333]4/1", Screens.Text("Popup/SkillPopUpWindow/Cost"));
                 Assert.Equal("Lv.2", Screens.Text("Window/ServantInfoWindow/Skills/List/Skill1/Icon0/Num"));
+                // The window shown again for a servant of one learned skill empties the other slot.
+                UIManager.Show<ServantInfoWindow>(World.Instance.RealLocalPlayer.GetServantData(4), 1, 0);
+                Assert.Equal("Lv.2", Screens.Text("Window/ServantInfoWindow/Skills/List/Skill0/Icon0/Num"));
+                Assert.Equal(string.Empty, Screens.Text("Window/ServantInfoWindow/Skills/List/Skill1/Icon0/Name"));
             });
         }
 

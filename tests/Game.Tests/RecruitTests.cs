@@ -165,7 +165,7 @@ namespace Game.Tests
         {
             Isolated.Run(() =>
             {
-                OnlineTests.StartInTown(TextWriter.Null);
+                StandInServer server = OnlineTests.StartInTown(TextWriter.Null);
                 UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.MYSTERY_ENTER_SHOP, 0L);
                 OnlineTests.RunUntil(() => UIManager.Window<MysteryShopWindow>() != null && UIManager.Window<MysteryShopWindow>().IsShow());
                 Screens.Run("click Window/MysteryShopWindow/Tabs/Equip", "frames 1", "click Window/MysteryShopWindow/Equip/List/Item0", "frames 1");
@@ -178,6 +178,9 @@ namespace Game.Tests
                 Screens.Run("click Window/MysteryShopWindow/Equip/List/Item0", "frames 1", "click Window/MysteryShopWindow/Equip/Eat");
                 OnlineTests.RunUntil(() => Screens.Text(window, "Equip/Soul") == "580");
                 Assert.Equal(swords - 2, World.Instance.RealLocalPlayer.GetItemCount(2001));
+                // A refusal of the return code alone shows its tip.
+                GrowthWindowTests.Push(server, "EquipSplitRsp", (short)ErrorNoDefs.eEN_EquipMixEquipNotFound);
+                OnlineTests.RunUntil(() => OnlineTests.Shown("装备拆解失败"));
             });
         }
 

@@ -355,8 +355,8 @@ namespace UserInterface.Windows.Common {
             for (int i = 0; i < beSelectItem.Count; i++) {
                 // The first term is the geometric sum 1 + c + … + c^(grade-1). For example, c = 2
                 // and grade 3 give (1-8)/(1-2) = 7. The cast to long truncates it, and progress
-                // keeps growing across all picks in the loop.
-                progress += (long)((1 - System.Math.Pow(m_servant_misc_cfg.breakthrough_const_, remoteServantList[beSelectItem[i]].grade_)) /
+                // starts from 1 again for each pick.
+                progress = 1 + (long)((1 - System.Math.Pow(m_servant_misc_cfg.breakthrough_const_, remoteServantList[beSelectItem[i]].grade_)) /
                     (1 - m_servant_misc_cfg.breakthrough_const_) + remoteServantList[beSelectItem[i]].gradation_expr_);
                 // The quality base exp is scaled by progress, and then the hero's own gradation
                 // exp is added on top.
@@ -605,8 +605,8 @@ namespace UserInterface.Windows.Common {
                     for (int j = 0; j < beSelectItem.Count; j++) {
                         icon[j].gameObject.SetActive(true);
                     }
+                    tween.Play(true);
                 }
-                tween.Play(true);
 
                 //通知服务器洗髓
                 if (m_UITabControl.selectIndex == 0) {
@@ -780,9 +780,9 @@ namespace UserInterface.Windows.Common {
                     continue;
                 }
                 for (int addServant = 0; addServant < tempServantItemData.Count; addServant++) {
-                    // The class id is matched to the first entry with that id in the full list,
-                    // and its position is used as the index.
-                    if (tempServantItemData[addServant].class_id_ == data.class_id_) {
+                    // The entry itself is found in the full list, and its position is used as the
+                    // index.
+                    if (tempServantItemData[addServant] == data) {
                         filterData.Add(addServant);
                         break;
                     }
