@@ -350,13 +350,12 @@ namespace UserInterface.Windows.Common {
         //获取副将的转化经验值
         private long GetServantConvertExp() {
             long convertExp = 0;
-            double progress = 1;
             ServantMiscCfg m_servant_misc_cfg = ServantCfgHelper.Instance.servant_misc_cfg_;
             for (int i = 0; i < beSelectItem.Count; i++) {
                 // The first term is the geometric sum 1 + c + … + c^(grade-1). For example, c = 2
-                // and grade 3 give (1-8)/(1-2) = 7. The cast to long truncates it, and progress
-                // starts from 1 again for each pick.
-                progress = 1 + (long)((1 - System.Math.Pow(m_servant_misc_cfg.breakthrough_const_, remoteServantList[beSelectItem[i]].grade_)) /
+                // and grade 3 give (1-8)/(1-2) = 7. The cast to long truncates it, and each pick's
+                // progress starts from 1.
+                double progress = 1 + (long)((1 - System.Math.Pow(m_servant_misc_cfg.breakthrough_const_, remoteServantList[beSelectItem[i]].grade_)) /
                     (1 - m_servant_misc_cfg.breakthrough_const_) + remoteServantList[beSelectItem[i]].gradation_expr_);
                 // The quality base exp is scaled by progress, and then the hero's own gradation
                 // exp is added on top.
